@@ -1,0 +1,22 @@
+using UI_Data_Center.ActionDrawing;
+using System.Windows.Interop;
+using System.Windows.Threading;
+using System.ComponentModel.Design;
+using Client.Common;
+using MovieEditor.Core.DataCenter.DataLayer.FrameProperty;
+using MovieEditor.Core.DataCenter.DataLayer.FrameProperty.FX;
+using MovieEditor.Core.DataCenter.DataLayer;
+
+namespace MovieEditor.DataLayer
+{
+    public class ChangeValueArg
+    {
+        public bool bSendMessageToView = false;
+        public bool bUpdateFrameViewInstantly = false;
+        /// <summary>
+        /// Defaults: the change is synced to the engine, but the view is neither messaged nor
+        /// refreshed at once unless a caller asks.
+        /// </summary>
+        public bool bSyncToEngine = true;
+    }
+}

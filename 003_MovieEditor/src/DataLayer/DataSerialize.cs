@@ -1,0 +1,634 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace MovieEditor.DataLayer
+{    
+    public class KTRSValue
+    {
+        private RTS_Movie m_Value = new RTS_Movie();
+
+        public float TranX
+        {
+            get
+            {
+                return m_Value.Trans.x;
+            }
+            set
+            {
+                m_Value.Trans.x = value;
+            }
+        }
+        public float TranY
+        {
+            get
+            {
+                return m_Value.Trans.y;
+            }
+            set
+            {
+                m_Value.Trans.y = value;
+            }
+        }
+        public float TranZ
+        {
+            get
+            {
+                return m_Value.Trans.z;
+            }
+            set
+            {
+                m_Value.Trans.z = value;
+            }
+        }
+        public float ScaleX
+        {
+            get
+            {
+                return m_Value.Scaling.x;
+            }
+            set
+            {
+                m_Value.Scaling.x = value;
+            }
+        }
+        public float ScaleY
+        {
+            get
+            {
+                return m_Value.Scaling.y;
+            }
+            set
+            {
+                m_Value.Scaling.y = value;
+            }
+        }
+        public float ScaleZ
+        {
+            get
+            {
+                return m_Value.Scaling.z;
+            }
+            set
+            {
+                m_Value.Scaling.z = value;
+            }
+        }
+        public float RotationX
+        {
+            get
+            {
+                return m_Value.Rotation.x;
+            }
+            set
+            {
+                m_Value.Rotation.x = value;
+            }
+        }
+        public float RotationY
+        {
+            get
+            {
+                return m_Value.Rotation.y;
+            }
+            set
+            {
+                m_Value.Rotation.y = value;
+            }
+        }
+        public float RotationZ
+        {
+            get
+            {
+                return m_Value.Rotation.z;
+            }
+            set
+            {
+                m_Value.Rotation.z = value;
+            }
+        }          
+  
+        /// <summary>
+        /// Expects nine ','-separated floats in the order translation, scale, rotation, as written
+        /// by ToString; fewer fields raise an exception that is shown to the user and give null.
+        /// </summary>
+        public static KTRSValue Parse(String content)
+        {
+            try
+            {
+                KTRSValue KeyValue = new KTRSValue();
+                string[] Valuelist = content.Split(new char[] { ',' });
+                // float.Parse uses the current culture, so text written with ',' as the decimal
+                // separator would split into the wrong fields.
+                KeyValue.TranX = float.Parse(Valuelist[0]);
+                KeyValue.TranY = float.Parse(Valuelist[1]);
+                KeyValue.TranZ = float.Parse(Valuelist[2]);
+                KeyValue.ScaleX = float.Parse(Valuelist[3]);
+                KeyValue.ScaleY = float.Parse(Valuelist[4]);
+                KeyValue.ScaleZ = float.Parse(Valuelist[5]);
+                KeyValue.RotationX = float.Parse(Valuelist[6]);
+                KeyValue.RotationY = float.Parse(Valuelist[7]);
+                KeyValue.RotationZ = float.Parse(Valuelist[8]);
+                return KeyValue;
+            }
+            catch (Exception ex)
+            {
+                string content2 = "KTRSValue::Parse :" + ex.Message;
+                System.Windows.Forms.MessageBox.Show(content2);
+
+                return null;
+            }        
+        }
+
+        public override string ToString()
+        {
+            // Each value is written with three decimals, so round-tripping through text loses
+            // precision below 0.001.
+            string text = this.TranX.ToString("f3") + "," + this.TranY.ToString("f3") + "," + this.TranZ.ToString("f3") + "," + this.ScaleX.ToString("f3") + "," + this.ScaleY.ToString("f3") + "," + this.ScaleZ.ToString("f3") + "," + this.RotationX.ToString("f3") + "," + this.RotationY.ToString("f3") + "," + this.RotationZ.ToString("f3");
+
+            return text;
+        }
+
+        public static int Size()
+        {            
+            return Marshal.SizeOf(typeof(RTS_Movie));
+        }
+        public RTS_Movie TRS
+        {
+            get { return m_Value; }
+            set { m_Value = value; }
+        }
+        /// <summary>
+        /// Hash stays reference-based, so two instances that Equals reports equal can still hash
+        /// differently.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+        /// <summary>
+        /// Equality compares the three-decimal text forms, so values that differ only beyond the
+        /// third decimal count as equal; a null obj throws.
+        /// </summary>
+        public override bool Equals(Object obj)
+        {
+
+            string thisString = ToString();
+            string objString = obj.ToString();
+
+            bool bEquals = thisString == objString;
+            return bEquals;
+        }
+
+        public Object Clone()
+        {
+            KTRSValue temp = new KTRSValue();
+            // RTS_Movie is copied on assignment only if it is a value type; Clone relies on that
+            // to avoid sharing state.
+            temp.TRS = this.TRS;
+            return temp;
+        }
+    }
+
+         public class Positon3D
+         {
+             private float x;
+             private float y;
+             private float z;
+             public float X
+             {
+                 get { return x; }
+                 set { x = value; }
+             }
+        
+             public float Y
+             {
+                 get { return y; }
+                 set { y = value; }
+             }
+        
+             public float Z
+             {
+                 get { return z; } 
+                 set { z = value; }
+             }
+
+             /// <summary>
+             /// Expects three ','-separated floats; on failure the user is shown a message and null
+             /// is returned.
+             /// </summary>
+             public static Positon3D Parse(String content)
+             {
+                 try
+                 {
+                     Positon3D Key = new Positon3D();
+                     string[] Valuelist = content.Split(new char[] { ',' });
+                     Key.X = float.Parse(Valuelist[0]);
+                     Key.Y = float.Parse(Valuelist[1]);
+                     Key.Z = float.Parse(Valuelist[2]);
+                     return Key;
+                 }
+                 catch (Exception ex)
+                 {
+                     string content2 = "Positon3D::Parse :" + ex.Message;
+                     System.Windows.Forms.MessageBox.Show(content2);
+
+                     return null;
+                 }
+             }
+
+             public override string ToString()
+             {
+                 string text = this.X.ToString("f3") + "," + this.Y.ToString("f3") + "," + this.Z.ToString("f3");
+
+                 return text;
+             }
+
+
+             /// <summary>
+             /// Fixed at three 4-byte floats.
+             /// </summary>
+             public static int Size()
+             {
+                 return 12;
+             }
+             public override int GetHashCode()
+             {
+                 return base.GetHashCode();
+             }
+             public override bool Equals(Object obj)
+             {
+
+                 string thisString = ToString();
+                 string objString = obj.ToString();
+
+                 bool bEquals = thisString == objString;
+                 return bEquals;
+             }
+         }
+
+
+   public  class KTrackKey
+    {
+        private KeyValue m_Value = new KeyValue();
+
+        public KeyValue Value
+        {
+            get { return m_Value; }
+            set { m_Value = value; }
+        }
+        public int InterType
+        {
+            get { return m_Value.m_nInterType; }
+            set { m_Value.m_nInterType = value; }
+        }
+        public int SegmentCount
+        {
+            get { return m_Value.m_nSegmentCount; }
+            set { m_Value.m_nSegmentCount = value; }
+        }
+        public float Speed
+        {
+            get { return m_Value.m_fSpeed; }
+            set { m_Value.m_fSpeed = value; }
+        }
+        public int SegmentFunctionType
+        {
+            get { return m_Value.m_SegmentFunctionType; }
+            set { m_Value.m_SegmentFunctionType = value; }
+        }
+
+        public KTRSValue KeyPoint
+        {
+            get
+            {
+                // Returns a fresh copy; changing fields on the result does not alter this key
+                // until it is assigned back.
+                return new KTRSValue { TranX = m_Value.m_TranX, TranY = m_Value.m_TranY, TranZ = m_Value.m_TranZ,                                               
+                                              ScaleX = m_Value.m_ScaleX, ScaleY = m_Value.m_ScaleY, ScaleZ = m_Value.m_ScaleZ,                                              
+                                              RotationX = m_Value.m_RotationX, RotationY = m_Value.m_RotationY, RotationZ = m_Value.m_RotationZ };
+            }
+
+            set
+            {
+                KTRSValue key2 = value;
+                m_Value.m_TranX = key2.TranX;
+                m_Value.m_TranY = key2.TranY;
+                m_Value.m_TranZ = key2.TranZ;
+                
+                m_Value.m_ScaleX = key2.ScaleX;
+                m_Value.m_ScaleY = key2.ScaleY;                
+                m_Value.m_ScaleZ = key2.ScaleZ;
+                
+                m_Value.m_RotationX = key2.RotationX;
+                m_Value.m_RotationY = key2.RotationY;                
+                m_Value.m_RotationZ = key2.RotationZ;
+            }
+        }
+
+        public Positon3D Control1
+        {
+            get
+            {
+                // Returns a copy, so setting X, Y or Z on the result alone changes nothing in the
+                // key.
+                return new Positon3D
+                 {
+                     X = m_Value.m_Control1_X,
+                     Y = m_Value.m_Control1_Y,
+                     Z = m_Value.m_Control1_Z
+                 };
+            }
+
+            set
+            {
+                Positon3D key2 = value;
+                m_Value.m_Control1_X = key2.X;
+                m_Value.m_Control1_Y = key2.Y;
+                m_Value.m_Control1_Z = key2.Z; 
+            }
+        }
+
+        public Positon3D Control2
+        {
+            get
+            {
+                return new Positon3D
+                 {
+                     X = m_Value.m_Control2_X,
+                     Y = m_Value.m_Control2_Y,
+                     Z = m_Value.m_Control2_Z
+                 };
+            }
+
+            set
+            {
+                Positon3D key2 = value;
+                m_Value.m_Control2_X = key2.X;
+                m_Value.m_Control2_Y = key2.Y;
+                m_Value.m_Control2_Z = key2.Z; 
+            }
+        }
+
+        
+   
+        /// <summary>
+        /// Text form is seven ';'-separated fields: key point, control 1, control 2, interpolation
+        /// type, speed, segment count and segment function type by enum name.
+        /// </summary>
+        public static KTrackKey Parse(String content)
+        {
+            try
+            {
+                KTrackKey Value = new KTrackKey();
+                string[] Valuelist = content.Split(new char[] { ';' });
+
+                // A null from a failed inner parse makes the setter throw, so the outer catch
+                // shows a second message and this method returns null.
+                Value.KeyPoint = KTRSValue.Parse(Valuelist[0]);
+              
+                Value.Control1 = Positon3D.Parse(Valuelist[1]);
+                Value.Control2 = Positon3D.Parse(Valuelist[2]);
+
+                Value.InterType = int.Parse(Valuelist[3]);
+                Value.Speed = float.Parse(Valuelist[4]);
+                Value.SegmentCount = int.Parse(Valuelist[5]);
+
+                // The segment function type is stored as an int but written and read as its enum
+                // name, so renaming an enum member breaks existing text.
+                Value.SegmentFunctionType = (int)(EnumSegmentFunctionType)Enum.Parse(typeof(EnumSegmentFunctionType),Valuelist[6]);
+
+                return Value;
+            }
+            catch (Exception ex)
+            {
+                string content2 = "KTrackKey::Parse :" + ex.Message;
+                System.Windows.Forms.MessageBox.Show(content2);
+
+                return null;
+            }        
+        }
+
+        public override string ToString()
+        {
+            string text = this.KeyPoint.ToString() +";"+ 
+                this.Control1.ToString() + ";" + this.Control2.ToString() + ";" +
+                this.InterType.ToString() + ";" +
+                this.Speed.ToString("f3") + ";" +   
+                this.SegmentCount.ToString()
+                +";"+((EnumSegmentFunctionType)this.SegmentFunctionType).ToString()
+                ;
+            return text;
+        }
+
+        public static int Size()
+        {
+            return Marshal.SizeOf(typeof(KeyValue));
+        }
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+        public override bool Equals(Object obj)
+        {
+
+            string thisString = ToString();
+            string objString = obj.ToString();
+
+            bool bEquals = thisString == objString;
+            return bEquals;
+        }
+    }
+
+    public class KTrack
+    {
+        private List<KTrackKey> m_listKey = new List<KTrackKey>();
+
+        public KTrackKey this[int nIndex]
+        {
+            get { return m_listKey[nIndex]; }
+            set { m_listKey[nIndex] = value; }
+        }
+
+        public int Size()
+        {
+            // Byte size of the native form: a 4-byte count plus one packed KeyValue per key; it
+            // must agree with the checks in ParseFromBuffer and WriteToBuffer.
+            return 4 + KTrackKey.Size() * m_listKey.Count;
+        }
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
+        public override bool Equals(Object obj)
+        {
+            string thisString = ToString();
+            string objString = obj.ToString();
+
+            bool bEquals = thisString == objString;
+            return bEquals;
+        }
+
+        /// <summary>
+        /// Keys are joined with '#'; an empty track yields an empty string, which Parse turns back
+        /// into an empty track.
+        /// </summary>
+        public override string ToString()
+        {
+            string text = string.Empty;
+            if (m_listKey.Count <= 0)
+            {
+                return text;
+            }
+            foreach (KTrackKey current in m_listKey)
+            {
+                text += current.ToString();
+                text += "#";
+            }
+            // Drops the trailing '#' added after the last key.
+            string result = text.Substring(0, text.Length - 1);
+            return result;
+        }
+
+        public static KTrack Parse(String content)
+        {
+            try
+            {
+                KTrack track = new KTrack();
+                string[] Keylist = content.Split(new char[] { '#' });
+                foreach (string str in Keylist)
+                {
+                    // Empty segments, such as those from an empty string or doubled '#', are
+                    // skipped rather than parsed.
+                    if (str != "")
+                    {
+                        // A key that fails to parse comes back as null after its own message box
+                        // and is still added to the list.
+                        KTrackKey key = KTrackKey.Parse(str);
+                        track.m_listKey.Add(key);
+                    }
+                }
+
+                return track;
+            }
+            catch (Exception ex)
+            {
+                string content2 = "KTrack::Parse :" + ex.Message;
+                System.Windows.Forms.MessageBox.Show(content2);
+
+                return null;
+            }
+        }
+        public static KTrack ParseFromBuffer(IntPtr BufferPtr, int nSize)
+        {
+            try
+            {
+                KTrack track = new KTrack();
+                IntPtr NewPtr = BufferPtr;
+                int nKeySize = KTrackKey.Size();
+                // The buffer is a 4-byte key count followed by nCount packed KeyValue structs;
+                // integer division drops any trailing partial key, so a size of 4 + 2.5 keys reads
+                // as 2 keys and then must match the stored count.
+                int nCount = (nSize - 4) / nKeySize;
+                int[] nArray = new int[1];
+                // The leading count is read as a native-endian int before any key; the pointer is
+                // advanced past those 4 bytes so that key data starts at offset 4.
+                Marshal.Copy(NewPtr, nArray, 0, 1);
+                NewPtr = IntPtr.Add(NewPtr, 4);
+
+                // The stored count must match the count derived from nSize, otherwise the buffer
+                // layout is rejected and null is returned after the user is told.
+                if (nCount != nArray[0])
+                {
+                    string content2 = "ParseFromBuffer : (nCount != nArray[0]) 数组个数不正确！";
+                    System.Windows.Forms.MessageBox.Show(content2);
+
+                    return null;
+                }
+                for (int i = 0; i < nCount; i++)
+                {
+                    KTrackKey key = new KTrackKey();
+                    // Each key is copied out of native memory into a new KeyValue, so the track
+                    // never keeps a pointer into the caller's buffer.
+                    key.Value = (KeyValue)Marshal.PtrToStructure(NewPtr, typeof(KeyValue));
+                    track.m_listKey.Add(key);
+                    NewPtr = IntPtr.Add(NewPtr, nKeySize);
+                }
+
+                return track;
+            }
+            catch (Exception ex)
+            {
+                string content2 = "KTrack::ParseFromBuffer :" + ex.Message;
+                System.Windows.Forms.MessageBox.Show(content2);
+
+                return null;
+            }
+        }
+        /// <summary>
+        /// Writes the same layout that ParseFromBuffer reads: a 4-byte count, then one KeyValue per
+        /// key in list order.
+        /// </summary>
+        public static void WriteToBuffer(KTrack track, IntPtr BufferPtr, int nBufferSize)
+        {
+            try
+            {
+                int[] nKeyCount = new int[1];
+                nKeyCount[0] = track.m_listKey.Count;
+                IntPtr NewPtr = BufferPtr;
+
+                int nKeySize = KTrackKey.Size();
+                // With a KeyValue of size S and 3 keys, the buffer must be exactly 3*S + 4 bytes;
+                // any other size leaves the buffer untouched.
+                int nSize = nKeySize * nKeyCount[0] + 4;
+
+                if (nSize != nBufferSize)
+                {
+                    string content2 = "WriteToBuffer : (nSize != nBufferSize) Buffer大小不匹配！";
+                    System.Windows.Forms.MessageBox.Show(content2);
+                    return;
+                }
+                Marshal.Copy(nKeyCount, 0, NewPtr, 1);
+                NewPtr = IntPtr.Add(NewPtr, 4);
+
+
+                foreach (var item in track.m_listKey)
+                {                    
+                    // fDeleteOld is false, so nothing already in the destination memory is freed
+                    // before it is overwritten.
+                    Marshal.StructureToPtr((object)item.Value, NewPtr, false);
+                    NewPtr = IntPtr.Add(NewPtr, nKeySize);
+                }
+            }
+            catch (Exception ex)
+            {
+                string content2 = "KTrack::WriteToBuffer :" + ex.Message;
+                System.Windows.Forms.MessageBox.Show(content2);
+            }
+
+      
+        }
+    }
+
+     /// <summary>
+     /// Holds two untyped values with no checks on either.
+     /// </summary>
+     public class KPair
+     {
+         private object m_a;
+         private object m_b;
+         public object a
+         {
+             get { return m_a; }
+             set { m_a = value; }
+         }
+         public object b
+         {
+             get { return m_b; }
+             set { m_b = value; }
+         }
+     }
+}

@@ -1,0 +1,9 @@
+namespace MovieEditor.DataLayer
+{
+    /// <summary>
+    /// Internal class with no members and no base type.
+    /// </summary>
+    class KActionIKBone
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace MovieEditor.DataLayer
+{
+    /// <summary>
+    /// IKBone has no properties or timelines of its own.
+    /// </summary>
+    class KActionIKBone
+    {
+        public KActionIKBone()
+        {
+
+        }
+    }
+}

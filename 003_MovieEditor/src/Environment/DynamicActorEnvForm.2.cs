@@ -1,0 +1,50 @@
+using System;
+using System.Windows.Forms;
+using System.Windows.Media.Media3D;
+
+
+using NCIOPlugin.NCPreviewEditor;
+using NCIOPlugin.NCManager;
+using NCIOPlugin.NCResource;
+using NCIOPlugin.NCManager.NCEnviornmentActor;
+using NCIOPlugin.NCManager.NCSequenceNode;
+using NCIOPlugin.NCManager.NCSequenceNode.NCAudioTrackNodes;
+using NCIOPlugin.NCManager.NCSequenceNode.NCCameraTrackNodes;
+using NCIOPlugin.NCManager.NCSequenceNode.NCCurveTrackNodes;
+using NCIOPlugin.NCManager.NCSequenceNode.NCControlRigWeightTrackNodes;
+using NCIOPlugin.NCManager.NCSequenceNode.NCEventTrackNodes;
+using NCIOPlugin.NCManager.NCSequenceNode.NCLightingTrackNodes;
+using NCIOPlugin.NCManager.NCSequenceNode.NCMatineeTrackNodes;
+using NCIOPlugin.NCManager.NCSequenceNode.NCPauseTrackNodes;
+using NCIOPlugin.NCManager.NCSequenceNode.NCSubTimeShaftTrackNodes;
+using NCIOPlugin.NCEditer;
+
+using CurveDataManageControlLib;
+using CurveDataManageFormLib;
+using NCIOPlugin.NCManager.NCSequenceNode.NCEventTrackNodes.NCGSEvents;
+using DevComponents.DotNetBar;
+using NCIOPlugin.NCManager.NCSequenceNode.NCColorGradientTrackNodes;
+using Newtonsoft.Json;
+
+namespace MovieEditor.Environment
+{
+    public partial class DynamicActorEnvForm : Office2007Form, IEnvironmentView
+    {
+        #region struct
+        /// <summary>
+        /// Members take implicit values from 0, so ELT_DX9 is 0 and ELT_DX11 is 1; reordering
+        /// changes those numbers.
+        /// </summary>
+        enum EnvLihgtType
+        {
+            ELT_DX9,
+            ELT_DX11,
+            /// <summary>
+            /// Keep ELT_COUNT last: its implicit value equals the number of back ends listed before
+            /// it, here 2, so any new back end goes above it.
+            /// </summary>
+            ELT_COUNT,
+        };
+        #endregion
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+
+using System.Runtime.InteropServices;
+
+namespace MovieEditor
+{
+    class RegisterComDll
+    {
+        #region 动态链接库基本函数
+        [DllImport("Kernel32.dll")]
+        public static extern int GetProcAddress(int handle, string funcname);
+
+        [DllImport("Kernel32.dll")]
+        public static extern int LoadLibrary(string funcname);
+
+        [DllImport("Kernel32.dll")]
+        public static extern int FreeLibrary(int handle);
+
+        private static Delegate GetAddress(int dllModule, string functionname, Type t)
+        {
+            int address = GetProcAddress(dllModule, functionname);
+            // Zero means the export was not found; callers get null instead.
+            if (address == 0)
+            {
+                return null;
+            }
+            else
+            {
+                return Marshal.GetDelegateForFunctionPointer(
+                    new IntPtr(address), t);
+            }
+        }
+        #endregion
+
+        public delegate void DllEntryPoint();
+        public static bool RegComDll(string strFullFileName)
+        {
+            int dllModu = 0;
+
+            //动态加载类型库
+            dllModu = RegisterComDll.LoadLibrary(strFullFileName);
+            try
+            {
+                DllEntryPoint dllRegisterServer =
+                    (DllEntryPoint)GetAddress(dllModu,
+                    "DllRegisterServer", typeof(DllEntryPoint));
+
+                // Without this export the library cannot self-register, so false is returned.
+                if (dllRegisterServer == null) //类型库中没有该函数
+                    return false;
+                dllRegisterServer();
+            }
+            finally
+            {
+                // Runs on every path, including a missing export or a throwing DllRegisterServer,
+                // so the library is always released after the call.
+                FreeLibrary(dllModu);
+            }
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using Newtonsoft.Json;
+using System.Windows;
+using System.Windows.Forms;
+
+namespace MovieEditorLauncher
+{
+}

@@ -1,0 +1,20 @@
+using CurveDataEditControlLib.Elements;
+using System;
+
+namespace CurveDataEditControlLib.Events
+{
+    /// <summary>
+    /// Raised for a single line controler.
+    /// </summary>
+    public class LineControlerEventArgs : EventArgs
+    {
+        private readonly LineControler currentLineControler;
+
+        public LineControlerEventArgs(LineControler lineControler)
+        {
+            currentLineControler = lineControler;
+        }
+
+        public LineControler CurrentLineControler => currentLineControler;
+    }
+}
