@@ -1,3 +1,5 @@
+namespace MovieEditor.DataLayer
+{
 /// <summary>
 /// Four float channels in r, g, b, a order; the layout is kept in this field order.
 /// </summary>
@@ -7,4 +9,5 @@ public struct D3DCOLORVALUE
     public float g;
     public float b;
     public float a;
+}
 }

@@ -392,7 +392,7 @@ public struct KResourceArg
 /// Sequential layout as in KENGINE_OPTION; each bool crosses as a 4-byte BOOL, so order and count
 /// must match the native side.
 /// </summary>
-public struct KSceneViewRenderOption
+public partial struct KSceneViewRenderOption
 {
     [MarshalAs(UnmanagedType.Bool)]
     public bool bEnablePointLight;
@@ -493,11 +493,6 @@ public struct KSceneViewRenderOption
     public int nShadowType;
 }
 
-public enum LOADMODELOPTION
-{
-    OPTION_DEFAULT = 0,
-    OPTION_NEW_INSTANCE = 1,
-}
 
 public enum ME_ROLETYPE
 {
@@ -673,17 +668,12 @@ public enum MOVIEEDITOR_ACTION_TYPE
     ME_ACTION_ExportCameraToUsd = 1053,
 }
 
-public enum MOVIEEDITOR_LOAD_TYPE
-{
-    ME_LOAD_BY_FileName = 0,
-    ME_LOAD_BY_RepresentID = 1,
-}
 
 /// <summary>
 /// Three float3 fields of 12 bytes each: Trans at offset 0, Scaling at 12, Rotation at 24, 36 bytes
 /// in all.
 /// </summary>
-public struct RTS_Movie
+public partial struct RTS_Movie
 {
     public float3 Trans;
     public float3 Scaling;
@@ -694,34 +684,29 @@ public struct RTS_Movie
 /// In all three Random* structs Max comes first and Min follows. Min sits at offset 16 here, 8 in
 /// Randomfloat2 and 12 in Randomfloat3.
 /// </summary>
-public struct RandomColor
+public partial struct RandomColor
 {
     public f4color clrMax;
     public f4color clrMin;
 }
 
-public struct Randomfloat2
+public partial struct Randomfloat2
 {
     public float2 Max;
     public float2 Min;
 }
 
-public struct Randomfloat3
+public partial struct Randomfloat3
 {
     public float3 Max;
     public float3 Min;
 }
 
-public enum enumAddTrackMode
-{
-    EATM_HEAD = 0,
-    EATM_TAIL = 1,
-}
 
 /// <summary>
 /// Channels are laid out r, g, b, a, 16 bytes with no padding.
 /// </summary>
-public struct f4color
+public partial struct f4color
 {
     public float r;
     public float g;
@@ -729,7 +714,7 @@ public struct f4color
     public float a;
 }
 
-public struct float2
+public partial struct float2
 {
     public float x;
     public float y;
@@ -739,14 +724,14 @@ public struct float2
 /// Three floats, 12 bytes, no padding. Other structs embed it inline, so its size sets their
 /// offsets.
 /// </summary>
-public struct float3
+public partial struct float3
 {
     public float x;
     public float y;
     public float z;
 }
 
-public struct float4
+public partial struct float4
 {
     public float x;
     public float y;

@@ -7,18 +7,9 @@ namespace MovieEditor
     /// <summary>
     /// 脚本载入
     /// </summary>
-    class KScriptParser
+    partial class KScriptParser
     {
 
-        public static KScriptParser Instance
-        {
-            get { return s_Instance; }
-        }
-
-        public void DoFile(string luaFileName)
-        {
-            m_lua.DoFile(luaFileName);
-        }
 
         /// <summary>
         /// Runs the script and calls its GetParamTable function. Only string keys from the first
@@ -48,8 +39,6 @@ namespace MovieEditor
             return res;
         }
 
-        private static KScriptParser s_Instance = new KScriptParser();
-        public LuaInterface.Lua m_lua = new LuaInterface.Lua();
         
     }
 

@@ -1,10 +1,6 @@
 using System.Windows.Controls;
 using System.Windows;
-using MovieEditor.EditUnit.Actions;
-using MovieEditor.Managers;
 using MovieEditor.History;
-using MovieEditor.EditState;
-using MovieEditor.EditUnit;
 using System.Windows.Media.Media3D;
 
 using ResourcePack;

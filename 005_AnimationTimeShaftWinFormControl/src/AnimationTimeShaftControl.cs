@@ -1337,6 +1337,22 @@ namespace AnimationTimeShaftWinFormControl
         }
 
         /// <summary>
+        /// The same three values with the quotiety as a double, the form the .2 copy of this class
+        /// gave them in.
+        /// </summary>
+        public void GetHorizontalScrollInfo(out double zeroFrameLogicalOffset, out double xScale, out double xValueQuotiety)
+        {
+            int quotiety;
+            GetHorizontalScrollInfo(out zeroFrameLogicalOffset, out xScale, out quotiety);
+            xValueQuotiety = quotiety;
+        }
+
+        public void UpdateHorizontalScroll(double zeroFrameLogicalOffset, double xScale, double xValueQuotiety)
+        {
+            UpdateHorizontalScroll(zeroFrameLogicalOffset, xScale, (int)xValueQuotiety);
+        }
+
+        /// <summary>
         /// 放大
         /// </summary>
         public void ZoomIn()

@@ -22,6 +22,9 @@ namespace SequenceManageControlLib
         public event EventHandler<BaseElementEventArgs> OnAddKeyFrame;
         public event EventHandler<KeyEventArgs> OnEditorKeyDown;
         public event EventHandler<KeyEventArgs> OnEditorKeyUp;
+        // The sender of these two is the name of the button clicked.
+        public event EventHandler<PlayerGroupElementEventArgs> OnPlayerGroupCustomToolButtonClick;
+        public event EventHandler<SequenceGroupElementEventArgs> OnSequenceGroupCustomToolButtonClick;
 
         private GraphManager currentGraphManager;
         
@@ -105,7 +108,7 @@ namespace SequenceManageControlLib
         /// </summary>
         private void InitControl()
         {
-            this.sequenceToolPanel.Background = AnimationTimeShaftControlLib.Utils.GenericSetting.ControlBackgroundBrush;
+            this.sequenceToolPanel.Background = AnimationTimeShaftControlLib.Utils.GraphSetting.ControlBackgroundBrush;
             SequenceManageControlLib.Utils.Helper.InitBorder(this.sequenceTopToolBorder);
             SequenceManageControlLib.Utils.Helper.InitButton(this.gotoNextKeyFrameButton);
             SequenceManageControlLib.Utils.Helper.InitButton(this.gotoPreviousKeyFrameButton);
@@ -114,7 +117,7 @@ namespace SequenceManageControlLib
             SequenceManageControlLib.Utils.Helper.InitTextBox(this.scaleBox);
             SequenceManageControlLib.Utils.Helper.InitTextBlock(this.timeShaftFrameTextBlock);
             SequenceManageControlLib.Utils.Helper.InitTextBox(this.timeShaftFrameBox);
-            this.Background = AnimationTimeShaftControlLib.Utils.GenericSetting.BackgroundBrush;
+            this.Background = AnimationTimeShaftControlLib.Utils.GraphSetting.BackgroundBrush;
         }
 
         /// <summary>
@@ -163,6 +166,61 @@ namespace SequenceManageControlLib
             }
         }
 
+        internal void InvokeOnPlayerGroupCustomToolButtonClick(string buttonName, PlayerGroupElement playerGroupElement)
+        {
+            if (OnPlayerGroupCustomToolButtonClick != null)
+            {
+                OnPlayerGroupCustomToolButtonClick(buttonName, new PlayerGroupElementEventArgs(playerGroupElement));
+            }
+        }
+
+        internal void InvokeOnSequenceGroupElementToolButtonClick(string buttonName, SequenceGroupElement sequenceGroupElement)
+        {
+            if (OnSequenceGroupCustomToolButtonClick != null)
+            {
+                OnSequenceGroupCustomToolButtonClick(buttonName, new SequenceGroupElementEventArgs(sequenceGroupElement));
+            }
+        }
+
+        public void AddPlayerGroupCustomToolButton(string buttonName, string tooltip, System.Drawing.Bitmap toggleOnImage, System.Drawing.Bitmap toggleOffImage)
+        {
+            currentGraphManager.AddPlayerGroupCustomToolButton(buttonName, tooltip, toggleOnImage, toggleOffImage);
+        }
+
+        public void RemovePlayerGroupCustomToolButton(string buttonName)
+        {
+            currentGraphManager.RemovePlayerGroupCustomToolButton(buttonName);
+        }
+
+        public void UpdatePlayerGroupCustomToolButtonToggleState(int playerGroupID, string buttonName, bool isOn)
+        {
+            currentGraphManager.UpdatePlayerGroupCustomToolButtonToggleState(playerGroupID, buttonName, isOn);
+        }
+
+        public void AddSequenceGroupCustomToolButton(string buttonName, string tooltip, System.Drawing.Bitmap toggleOnImage, System.Drawing.Bitmap toggleOffImage)
+        {
+            currentGraphManager.AddSequenceGroupCustomToolButton(buttonName, tooltip, toggleOnImage, toggleOffImage);
+        }
+
+        public void RemoveSequenceGroupCustomToolButton(string buttonName)
+        {
+            currentGraphManager.RemoveSequenceGroupCustomToolButton(buttonName);
+        }
+
+        public void UpdateSequenceGroupCustomToolButtonToggleState(int sequenceGroupID, string buttonName, bool isOn)
+        {
+            currentGraphManager.UpdateSequenceGroupCustomToolButtonToggleState(sequenceGroupID, buttonName, isOn);
+        }
+
+        /// <summary>
+        /// Moves a sequence group to a new index in both views.
+        /// </summary>
+        internal void UpdateSequenceGroupManageControlIndex(int id, int index)
+        {
+            if (currentGraphManager.UpdateSequenceGroupManageControlIndex(id, index))
+                CurrentAnimationTimeShaftControl.UpdateSequenceGroupControlIndex(id, index);
+        }
+
         internal void InvokeOnAddKeyFrame(BaseElement baseElement)
         {
             if (OnAddKeyFrame != null)
@@ -199,7 +257,7 @@ namespace SequenceManageControlLib
             // The spacer fills the viewport minus one default group height. For example, a
             // viewport of 500 and a default height of 40 give a 460 high label. When the result is
             // zero or less, the label keeps its previous height.
-            Double height = sequenceScrollViewer.ViewportHeight - AnimationTimeShaftControlLib.Utils.GenericSetting.SequenceGroupDefaultHeight;
+            Double height = sequenceScrollViewer.ViewportHeight - AnimationTimeShaftControlLib.Utils.GraphSetting.SequenceGroupDefaultHeight;
             if (height > 0)
             {
                 sequenceSpanLabel.Height = height;

@@ -119,6 +119,10 @@ namespace CurveDataManageWinFormControlLib
         {
             this.curveDataManageControl.SetTreeViewItemChecked(lineIDGroup, isChecked);
         }
+        public void SetTreeViewItemChecked(System.Collections.Generic.List<int> lineIDGroup, bool isChecked, bool updateCurrentLine)
+        {
+            this.curveDataManageControl.SetTreeViewItemChecked(lineIDGroup, isChecked, updateCurrentLine);
+        }
         #endregion
         #endregion
         #region Protected

@@ -59,6 +59,7 @@ namespace CurveDataEditControlLib
         public event EventHandler AfterUserMoveLineControler;
         public event EventHandler BeforeUserUpdateLineType;
         public event EventHandler AfterUserUpdateLineType;
+        public event EventHandler DefaultLineTypeChanged;
 
         public event EventHandler AfterLoaded;
 
@@ -126,6 +127,12 @@ namespace CurveDataEditControlLib
         {
             get { return currentGraphManager.KeyFrameElementVisible; }
             set { currentGraphManager.KeyFrameElementVisible = value; }
+        }
+
+        public bool EnableLineControler
+        {
+            get { return currentGraphManager.EnableLineControler; }
+            set { currentGraphManager.EnableLineControler = value; }
         }
 
         /// <summary>
@@ -438,6 +445,15 @@ namespace CurveDataEditControlLib
             }
         }
 
+        internal void InvokeDefaultLineTypeChanged()
+        {
+            if (DefaultLineTypeChanged != null)
+            {
+                EventArgs e = new EventArgs();
+                this.DefaultLineTypeChanged(this, e);
+            }
+        }
+
 
         internal void InvokeAfterLoaded()
         {
@@ -530,6 +546,11 @@ namespace CurveDataEditControlLib
             currentGraphManager.SetCurrentLine(id);
         }
 
+        public Line GetCurrentLine()
+        {
+            return currentGraphManager.GetCurrentLine();
+        }
+
         /// <summary>
         /// Each ID is applied one at a time. An empty list changes nothing, and a null list throws
         /// before any line is touched.
@@ -565,6 +586,11 @@ namespace CurveDataEditControlLib
         public void SetSelectedLineControlerLineType(LineType lineType)
         {
             currentGraphManager.UpdateSelectedLineControlerLineType(lineType);
+        }
+
+        public void SetLineControlerLineType(int lineID, LineType lineType)
+        {
+            currentGraphManager.UpdateLineControlerLineType(lineID, lineType);
         }
 
 
@@ -703,12 +729,12 @@ namespace CurveDataEditControlLib
         /// The three out values are what UpdateHorizontalScroll accepts, so one control's
         /// horizontal view can be copied to another with a matching pair of calls.
         /// </summary>
-        public void GetHorizontalScrollInfo(out double zeroFrameLogicalOffset, out double xScale, out double xValueQuotiety)
+        public void GetHorizontalScrollInfo(out double zeroFrameLogicalOffset, out double xScale, out int xValueQuotiety)
         {
             currentGraphManager.GetHorizontalScrollInfo(out zeroFrameLogicalOffset, out xScale, out xValueQuotiety);
         }
 
-        public void UpdateHorizontalScroll(double zeroFrameLogicalOffset, double xScale, double xValueQuotiety)
+        public void UpdateHorizontalScroll(double zeroFrameLogicalOffset, double xScale, int xValueQuotiety)
         {
             currentGraphManager.UpdateHorizontalScroll(zeroFrameLogicalOffset, xScale, xValueQuotiety);
         }

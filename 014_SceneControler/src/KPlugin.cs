@@ -1,6 +1,5 @@
 using KCommonData;
 using AppFramework;
-using EngineInteroperation;
 
 namespace SceneControler
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using KCommonData;
 using AppFramework;
-using EngineInteroperation;
 using ResourcePack;
 
 namespace SceneControler

@@ -42,11 +42,10 @@ namespace ResourcePackMaker
 
             node.ImageIndex = 0;
             node.ImageExpandedIndex = 1;
-            // Nodes of this type get no expand arrow, so BeforeExpand never fires for them and
-            // they are never lazily filled.
-            if (m_OffPack.ResourceType == ResourceType.RT_Texture)
+            // Folders show an expand arrow before their children are loaded in BeforeExpand.
+            if (m_OffPack.ResourceType == ResourceType.ERT_Folder)
             {
-                node.ExpandVisibility = eNodeExpandVisibility.Hidden;
+                node.ExpandVisibility = eNodeExpandVisibility.Visible;
             }
             advTree_OutputList.Nodes.Add(node);
         }
@@ -68,7 +67,7 @@ namespace ResourcePackMaker
 
                 node.ImageIndex = 0;
                 node.ImageExpandedIndex = 1;
-                if (item.ResourceType == ResourceType.RT_Texture)
+                if (item.ResourceType == ResourceType.ERT_Folder)
                 {
                     node.ExpandVisibility = eNodeExpandVisibility.Hidden;
                 }
@@ -90,7 +89,7 @@ namespace ResourcePackMaker
             node.ImageExpandedIndex = 1;
             if (m_filterPack.bIsPack)
             {
-                node.ExpandVisibility = eNodeExpandVisibility.Hidden;
+                node.ExpandVisibility = eNodeExpandVisibility.Visible;
             }
             advTree_FilterList.Nodes.Add(node);
         }
@@ -158,9 +157,9 @@ namespace ResourcePackMaker
             advTree_OutputList.BeginUpdate();
             foreach (KResourcePack item in pack.Nodes.Values)
             {
-                // Texture items are always listed. Only the other types are checked against the HD
+                // Folders are always listed. Only the other types are checked against the HD
                 // setting and the filter.
-                if (item.ResourceType != ResourceType.RT_Texture)
+                if (item.ResourceType != ResourceType.ERT_Folder)
                 {
                     // Case-insensitive match anywhere in the name, so "icon_HD_02" counts as HD.
                     if (checkBox_ShowOutputHDSourceOnly.Checked && !item.PackName.ToLower().Contains("_hd"))
@@ -182,9 +181,9 @@ namespace ResourcePackMaker
 
                 node.ImageIndex = 0;
                 node.ImageExpandedIndex = 1;
-                if (item.ResourceType == ResourceType.RT_Texture)
+                if (item.ResourceType == ResourceType.ERT_Folder)
                 {
-                    node.ExpandVisibility = eNodeExpandVisibility.Hidden;
+                    node.ExpandVisibility = eNodeExpandVisibility.Visible;
                 }
                 ParentNode.Nodes.Add(node);
             }
@@ -225,7 +224,7 @@ namespace ResourcePackMaker
                 node.ImageExpandedIndex = 1;
                 if (item.bIsPack)
                 {
-                    node.ExpandVisibility = eNodeExpandVisibility.Hidden;
+                    node.ExpandVisibility = eNodeExpandVisibility.Visible;
                 }
                 else
                 {
@@ -339,7 +338,7 @@ namespace ResourcePackMaker
             return bRet;
         }
         /// <summary>
-        /// Texture packs are walked recursively and never added themselves. Other items are matched
+        /// Folder packs are walked recursively and never added themselves. Other items are matched
         /// by name, must pass the HD setting, must not already be in the filter, and are collected
         /// into one flat list.
         /// </summary>
@@ -351,7 +350,7 @@ namespace ResourcePackMaker
             }
             foreach(KResourcePack item in Pack.Nodes.Values)
             {
-                if(item.ResourceType == ResourceType.RT_Texture)
+                if(item.ResourceType == ResourceType.ERT_Folder)
                 {
                     SearchResource(text, bHDResourceOnly, item, listPack);
                     continue;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using System.Windows.Forms;
 
@@ -494,7 +495,8 @@ namespace ResourcePackMaker
                                 nLevel -= 1;
                             }
                         }
-                        foreach (KFilterItem subItem in item.Items)
+                        // Sub-packs are pushed first so this pack's own items pop while the path is still its own.
+                        foreach (KFilterItem subItem in item.Items.OrderByDescending(i => i.bIsPack))
                         {
                             stack.Push(subItem);
                         }

@@ -51,7 +51,7 @@ namespace ResourcePackMaker
 			// do not mix in.
 			ResourceHelper.Instance.ResetResourcePack();
 
-			KResourceTable RootTable = ResourceHelper.Instance.GetReourceTable(ResourceType.ResourceType_Folder);
+			KResourceTable RootTable = ResourceHelper.Instance.GetReourceTable(ResourceType.ERT_Folder);
 
 			m_Pack = new KResourcePack();
 			ResourceHelper.Instance.RootResourcePack = m_Pack;
@@ -63,7 +63,7 @@ namespace ResourcePackMaker
 			// this order. Reordering these blocks changes their IDs.
 			RootInfo.ResourceID = RootTable.GetNextResourceID();
 			RootInfo.ShellPath = "Root";
-			RootInfo.ResourceType = ResourceType.ResourceType_Folder;
+			RootInfo.ResourceType = ResourceType.ERT_Folder;
 			RootTable.AddResouce(RootInfo);
 
 			m_Pack.PackName = "Root";
@@ -75,7 +75,7 @@ namespace ResourcePackMaker
 			SubRootInfo_Official.Path = "";
 			SubRootInfo_Official.ResourceID = RootTable.GetNextResourceID();
 			SubRootInfo_Official.ShellPath = RootInfo.ShellPath+"\\官方资源";
-			SubRootInfo_Official.ResourceType = ResourceType.ResourceType_Folder;
+			SubRootInfo_Official.ResourceType = ResourceType.ERT_Folder;
 			RootTable.AddResouce(SubRootInfo_Official);
 
 			KResourcePack subRootPack_Official = new KResourcePack();
@@ -89,7 +89,7 @@ namespace ResourcePackMaker
 			SubRootInfo_UserDefine.Path = "";
 			SubRootInfo_UserDefine.ResourceID = RootTable.GetNextResourceID();
 			SubRootInfo_UserDefine.ShellPath = RootInfo.ShellPath + "\\自定义资源";
-			SubRootInfo_UserDefine.ResourceType = ResourceType.ResourceType_Folder;
+			SubRootInfo_UserDefine.ResourceType = ResourceType.ERT_Folder;
 			RootTable.AddResouce(SubRootInfo_UserDefine);
 
 			KResourcePack subRootPack_UserDefine = new KResourcePack();
@@ -103,7 +103,7 @@ namespace ResourcePackMaker
 			SubRootInfo_Expression.Path = "";
 			SubRootInfo_Expression.ResourceID = RootTable.GetNextResourceID();
 			SubRootInfo_Expression.ShellPath = RootInfo.ShellPath + "\\表现资源";
-			SubRootInfo_Expression.ResourceType = ResourceType.ResourceType_Folder;
+			SubRootInfo_Expression.ResourceType = ResourceType.ERT_Folder;
 			RootTable.AddResouce(SubRootInfo_Expression);
 
 			KResourcePack subRootPack_Expression = new KResourcePack();
@@ -271,9 +271,9 @@ namespace ResourcePackMaker
 					tempPack.bBodyRoot = CurrentItem.m_IsBodyTypeRoot;
 
 					ResourcePack.KResourceInfo SubResourceInfo = new ResourcePack.KResourceInfo();
-					var FolderResourcTable = ResourceHelper.Instance.GetReourceTable(ResourceType.ResourceType_Folder);
+					var FolderResourcTable = ResourceHelper.Instance.GetReourceTable(ResourceType.ERT_Folder);
 
-					SubResourceInfo.ResourceType = ResourceType.ResourceType_Folder;
+					SubResourceInfo.ResourceType = ResourceType.ERT_Folder;
 					SubResourceInfo.Path = "";
 					SubResourceInfo.Name = "";
 					SubResourceInfo.ShellPath = ParentResourceInfo.ShellPath + "\\" + tempPack.PackName;
@@ -466,7 +466,7 @@ namespace ResourcePackMaker
 							// Adding Folder makes SearchResource return subdirectories as entries,
 							// so the recursion can descend into them. The list was built fresh for
 							// this call, so the change stays local to it.
-							ResourceTypeTable.Add(ResourceType.ResourceType_Folder);
+							ResourceTypeTable.Add(ResourceType.ERT_Folder);
 
 							if (IsPack)
 							{
@@ -621,7 +621,7 @@ namespace ResourcePackMaker
 
 				// Subdirectories become entries only when Folder is among the searched types.
 				// Recursion into them still happens in recursive mode either way.
-				testReverse = TestResourceType(ResourceType.ResourceType_Folder, ResourceTypeTable);
+				testReverse = TestResourceType(ResourceType.ERT_Folder, ResourceTypeTable);
 
 				//依次遍历所有文件夹
 				foreach (DirectoryInfo subDir in Searcher.EnumerateDirectories())
@@ -668,7 +668,7 @@ namespace ResourcePackMaker
 					{
 						// A file whose type maps to Folder is never listed as a file, even when
 						// Folder is requested.
-						if(ResType == ResourceType.ResourceType_Folder)
+						if(ResType == ResourceType.ERT_Folder)
 						{
 							continue;
 						}

@@ -2,6 +2,13 @@ using System.Collections.Generic;
 
 namespace TerrainTool
 {
+    //--资源编辑消息Id-------------------------------------------------------------
+    public enum REId
+    {
+        Null,
+        ResourceSelected,
+    }
+
     //--资源编辑消息参数-------------------------------------------------------------
     public class REArg
     {

@@ -16,6 +16,11 @@ namespace SequenceManageWinFormControlLib {
 		}
 
 		/// <summary>
+		/// The hosted WPF control; set once by Init.
+		/// </summary>
+		public AnimationSequenceManageControl CurrentAnimationSequenceManageControl { get; private set; }
+
+		/// <summary>
 		/// No value is stored here; the hosted control holds the header text.
 		/// </summary>
 		public string HeaderName {

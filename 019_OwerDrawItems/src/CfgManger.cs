@@ -316,7 +316,7 @@ scfg.brushcolor_selected.A, scfg.brushcolor_selected.R, scfg.brushcolor_selected
             {
                 ButtonCfg cfg = ( ButtonCfg )he.Value;
                 string buff = string.Format(
-@"{0},			{1}, 			{2}, 			{3}, 		{4, 3 :f},	{5, 3 :f},	{6, 3 :f},	{7, 3 :f},		{8}
+@"{0},			{1},			{2},			{3},		{4, 3 :f},	{5, 3 :f},	{6, 3 :f},	{7, 3 :f},		{8}
 ",
 cfg.name,
 cfg.style_name,

@@ -377,13 +377,13 @@ namespace OwerDrawItems
         {
         }
         /// <summary>
-        /// Direction_Null is ignored and the previous direction stays. Otherwise the path is
+        /// Direction_None is ignored and the previous direction stays. Otherwise the path is
         /// rebuilt from the last stored rectangle, which is empty until SetRect has been called
         /// with a real size.
         /// </summary>
         public void SetDirection( GraphicDirection direct )
         {
-            if( GraphicDirection.Direction_Null != direct )
+            if( GraphicDirection.Direction_None != direct )
             {
                 m_Direction = direct;
                 SetRect( m_Rect );

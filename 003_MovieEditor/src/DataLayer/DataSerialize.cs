@@ -6,109 +6,10 @@ using System.Windows.Forms;
 
 namespace MovieEditor.DataLayer
 {    
-    public class KTRSValue
+    public partial class KTRSValue
     {
         private RTS_Movie m_Value = new RTS_Movie();
 
-        public float TranX
-        {
-            get
-            {
-                return m_Value.Trans.x;
-            }
-            set
-            {
-                m_Value.Trans.x = value;
-            }
-        }
-        public float TranY
-        {
-            get
-            {
-                return m_Value.Trans.y;
-            }
-            set
-            {
-                m_Value.Trans.y = value;
-            }
-        }
-        public float TranZ
-        {
-            get
-            {
-                return m_Value.Trans.z;
-            }
-            set
-            {
-                m_Value.Trans.z = value;
-            }
-        }
-        public float ScaleX
-        {
-            get
-            {
-                return m_Value.Scaling.x;
-            }
-            set
-            {
-                m_Value.Scaling.x = value;
-            }
-        }
-        public float ScaleY
-        {
-            get
-            {
-                return m_Value.Scaling.y;
-            }
-            set
-            {
-                m_Value.Scaling.y = value;
-            }
-        }
-        public float ScaleZ
-        {
-            get
-            {
-                return m_Value.Scaling.z;
-            }
-            set
-            {
-                m_Value.Scaling.z = value;
-            }
-        }
-        public float RotationX
-        {
-            get
-            {
-                return m_Value.Rotation.x;
-            }
-            set
-            {
-                m_Value.Rotation.x = value;
-            }
-        }
-        public float RotationY
-        {
-            get
-            {
-                return m_Value.Rotation.y;
-            }
-            set
-            {
-                m_Value.Rotation.y = value;
-            }
-        }
-        public float RotationZ
-        {
-            get
-            {
-                return m_Value.Rotation.z;
-            }
-            set
-            {
-                m_Value.Rotation.z = value;
-            }
-        }          
   
         /// <summary>
         /// Expects nine ','-separated floats in the order translation, scale, rotation, as written
@@ -142,14 +43,6 @@ namespace MovieEditor.DataLayer
             }        
         }
 
-        public override string ToString()
-        {
-            // Each value is written with three decimals, so round-tripping through text loses
-            // precision below 0.001.
-            string text = this.TranX.ToString("f3") + "," + this.TranY.ToString("f3") + "," + this.TranZ.ToString("f3") + "," + this.ScaleX.ToString("f3") + "," + this.ScaleY.ToString("f3") + "," + this.ScaleZ.ToString("f3") + "," + this.RotationX.ToString("f3") + "," + this.RotationY.ToString("f3") + "," + this.RotationZ.ToString("f3");
-
-            return text;
-        }
 
         public static int Size()
         {            
@@ -192,7 +85,7 @@ namespace MovieEditor.DataLayer
         }
     }
 
-         public class Positon3D
+         public partial class Positon3D
          {
              private float x;
              private float y;
@@ -246,14 +139,6 @@ namespace MovieEditor.DataLayer
                  return text;
              }
 
-
-             /// <summary>
-             /// Fixed at three 4-byte floats.
-             /// </summary>
-             public static int Size()
-             {
-                 return 12;
-             }
              public override int GetHashCode()
              {
                  return base.GetHashCode();
@@ -270,7 +155,7 @@ namespace MovieEditor.DataLayer
          }
 
 
-   public  class KTrackKey
+   public  partial class KTrackKey
     {
         private KeyValue m_Value = new KeyValue();
 
@@ -300,33 +185,6 @@ namespace MovieEditor.DataLayer
             set { m_Value.m_SegmentFunctionType = value; }
         }
 
-        public KTRSValue KeyPoint
-        {
-            get
-            {
-                // Returns a fresh copy; changing fields on the result does not alter this key
-                // until it is assigned back.
-                return new KTRSValue { TranX = m_Value.m_TranX, TranY = m_Value.m_TranY, TranZ = m_Value.m_TranZ,                                               
-                                              ScaleX = m_Value.m_ScaleX, ScaleY = m_Value.m_ScaleY, ScaleZ = m_Value.m_ScaleZ,                                              
-                                              RotationX = m_Value.m_RotationX, RotationY = m_Value.m_RotationY, RotationZ = m_Value.m_RotationZ };
-            }
-
-            set
-            {
-                KTRSValue key2 = value;
-                m_Value.m_TranX = key2.TranX;
-                m_Value.m_TranY = key2.TranY;
-                m_Value.m_TranZ = key2.TranZ;
-                
-                m_Value.m_ScaleX = key2.ScaleX;
-                m_Value.m_ScaleY = key2.ScaleY;                
-                m_Value.m_ScaleZ = key2.ScaleZ;
-                
-                m_Value.m_RotationX = key2.RotationX;
-                m_Value.m_RotationY = key2.RotationY;                
-                m_Value.m_RotationZ = key2.RotationZ;
-            }
-        }
 
         public Positon3D Control1
         {
@@ -351,26 +209,6 @@ namespace MovieEditor.DataLayer
             }
         }
 
-        public Positon3D Control2
-        {
-            get
-            {
-                return new Positon3D
-                 {
-                     X = m_Value.m_Control2_X,
-                     Y = m_Value.m_Control2_Y,
-                     Z = m_Value.m_Control2_Z
-                 };
-            }
-
-            set
-            {
-                Positon3D key2 = value;
-                m_Value.m_Control2_X = key2.X;
-                m_Value.m_Control2_Y = key2.Y;
-                m_Value.m_Control2_Z = key2.Z; 
-            }
-        }
 
         
    
@@ -442,15 +280,10 @@ namespace MovieEditor.DataLayer
         }
     }
 
-    public class KTrack
+    public partial class KTrack
     {
         private List<KTrackKey> m_listKey = new List<KTrackKey>();
 
-        public KTrackKey this[int nIndex]
-        {
-            get { return m_listKey[nIndex]; }
-            set { m_listKey[nIndex] = value; }
-        }
 
         public int Size()
         {
@@ -472,26 +305,6 @@ namespace MovieEditor.DataLayer
             return bEquals;
         }
 
-        /// <summary>
-        /// Keys are joined with '#'; an empty track yields an empty string, which Parse turns back
-        /// into an empty track.
-        /// </summary>
-        public override string ToString()
-        {
-            string text = string.Empty;
-            if (m_listKey.Count <= 0)
-            {
-                return text;
-            }
-            foreach (KTrackKey current in m_listKey)
-            {
-                text += current.ToString();
-                text += "#";
-            }
-            // Drops the trailing '#' added after the last key.
-            string result = text.Substring(0, text.Length - 1);
-            return result;
-        }
 
         public static KTrack Parse(String content)
         {
@@ -616,7 +429,7 @@ namespace MovieEditor.DataLayer
      /// <summary>
      /// Holds two untyped values with no checks on either.
      /// </summary>
-     public class KPair
+     public partial class KPair
      {
          private object m_a;
          private object m_b;

@@ -2,7 +2,7 @@ using System;
 
 namespace MovieEditor.DataLayer
 {
-    public struct EditorData
+    public partial struct EditorData
     {
         #region 摄影机参数
         public float m_CameraPosX;
@@ -35,46 +35,7 @@ namespace MovieEditor.DataLayer
                 m_CameraRoll = value[6];
             }
         }
-        public float3 CameraPos
-        {
-            get
-            {
-                return new float3() { x = m_CameraPosX, y = m_CameraPosY, z = m_CameraPosZ };
-            }
-            set
-            {
-                m_CameraPosX = value.x;
-                m_CameraPosY = value.y;
-                m_CameraPosZ = value.z;
-            }
-        }
-        public float3 CameraLookAt
-        {
-            get
-            {
-                return new float3() { x = m_CameraLookAtX, y = m_CameraLookAtY, z = m_CameraLookAtZ };
-            }
-            set
-            {
-                m_CameraLookAtX = value.x;
-                m_CameraLookAtY = value.y;
-                m_CameraLookAtZ = value.z;
-            }
-        }
 
-        /// <summary>
-        /// This is position minus look-at, so it points from the target back to the camera and is
-        /// not normalized. Example: pos (0,0,10) with look-at (0,0,0) gives (0,0,10).
-        /// </summary>
-        public float3 CameraPosToLookAtDir
-        {
-            get
-            {
-                return new float3() { x = m_CameraPosX - m_CameraLookAtX,
-                    y = m_CameraPosY - m_CameraLookAtY,
-                    z = m_CameraPosZ - m_CameraLookAtZ };
-            }
-        }
         #region Convert
         /// <summary>
         /// Each component is rounded to 3 decimals, so 1.23456 is written as "1.235". A parse of

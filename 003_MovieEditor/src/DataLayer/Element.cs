@@ -2,60 +2,19 @@ using System;
 
 namespace MovieEditor.DataLayer
 {
-    /// <summary>
-    /// Values are implicit from 0, so inserting a member renumbers every event after it.
-    /// </summary>
-    public enum ViewEventId
-    {
-        Refresh,
-        ObjectAdded,                          
-        ObjectRemoved,                    // 移除物体
-        FullScreen,                           // 全屏
-        ExitFullScreen,                      // 退出全屏
-        EditStateChanged,               // 编辑状态改变
-        ValueChanged,                        // 物体任意属性值改变
-        ActionAdded,                          // 增加新的动作
-        ActionRemoved,                    // 移除动作
-        ActionSelected,                        // 动作被选中
-        SceneViewAdded,                 // 新增加一个ScenView
-        SceneViewRemoved,               // 移除一个SceneView
-        BeforeLoadScene,              //加载场景之前
-        AfterLoadScene,               //加载场景之后
-        HistoryChanged,
-        ElementAniGroupAdded,           //给物件增加动作组
-        ElementsSelected,              //多选物体
 
-        BoneSelected,//骨骼
-        SaveFile,//保存文件
-        ChangeTimeShaft,//切换时间轴
-        EditBindTrans,//编辑绑定信息
-        PackObj,
-        UnPackObj,//解绑
-
-        ShowCameraView,//查看摄像机视图
-        UnShowCameraView,//关闭摄像机视图
-
-        ItemCopied, //copy event
-
-        FaceLiftTimeLineActivationChanged,
-        FaceLiftTimeLineSelected,
-
-        SetKey,   // 对话中, VisitorView需要响应这个事件
-
-        ShowActionDialog,
-    }
 
     /// <summary>
     /// Plain value type, so a copy does not update the original tag.
     /// </summary>
-    public struct ElementTag
+    public partial struct ElementTag
     {
-        public uint          elementID;
+
         public EnumObjectType objectType;
 
         public int nPlayerGroupID;
     }
-    public interface IView
+    public partial interface IView
     {
         void UpdateView(Object pSender, PlotEventArg e);
     }
@@ -72,7 +31,7 @@ namespace MovieEditor.DataLayer
     /// <summary>
     /// 关键点结构
     /// </summary>
-    public struct KeyValue
+    public partial struct KeyValue
     {
         /// <summary>
         /// Translation, scale and rotation per axis come first, followed by the two control points,

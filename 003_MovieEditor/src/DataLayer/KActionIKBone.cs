@@ -3,7 +3,7 @@ namespace MovieEditor.DataLayer
     /// <summary>
     /// IKBone has no properties or timelines of its own.
     /// </summary>
-    class KActionIKBone
+    partial class KActionIKBone
     {
         public KActionIKBone()
         {

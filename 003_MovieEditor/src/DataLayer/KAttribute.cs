@@ -6,7 +6,7 @@ namespace MovieEditor.DataLayer
     /// Holds one value for a property panel, with its display name, description, editability and
     /// visibility flags.
     /// </summary>
-    public class KAttribute
+    public partial class KAttribute
     {
         public KAttribute(EnumValueType eType, object objVal)
         {
@@ -22,28 +22,16 @@ namespace MovieEditor.DataLayer
             m_objValue = objVal;
         }
 
-        // 数据大类型
-        EnumValueType m_eValType;
         public EnumValueType DataType { get { return m_eValType; } }
 
-        // 值
-        object m_objValue;
         public object Data { get { return m_objValue; } }
 
-        // 名称
-        string m_strName = "unnamed";
         public string Name { get { return m_strName; } set { m_strName = value; } }
 
-        // 描述
-        string m_strDesc = "no describe";
         public string Describe { get { return m_strDesc; } set { m_strDesc = value; } }
 
-        // 可编辑性
-        bool m_bEditable = true;
         public bool Editable { get { return m_bEditable; } set { m_bEditable = value; } }
 
-        // 可见性
-        bool m_bVisible = true;
         public bool Visible { get { return m_bVisible; } set { m_bVisible = value; } }
 
         // 用户数据

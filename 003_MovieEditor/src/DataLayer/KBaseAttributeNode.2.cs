@@ -7,7 +7,7 @@ namespace MovieEditor.DataLayer
     /// Tree node for property-panel attributes. Ownership is kept consistent: a node sits in at
     /// most one parent's ChildList, and its Parent always points back to that parent.
     /// </summary>
-    public class KBaseAttributeNode
+    public partial class KBaseAttributeNode
     {
         public KBaseAttributeNode(KBaseAttributeNode parent)
         {
@@ -36,34 +36,5 @@ namespace MovieEditor.DataLayer
 
         public KBaseAttributeNode GetChild(int nIndex) { return m_listChildNode[nIndex]; }
 
-        public void AddChild(KBaseAttributeNode childNode)
-        {
-            if (childNode == null)
-                return;
-
-            // The check is "> 0", so a child already at index 0 passes this test, is removed below
-            // and is then re-added at the end of the list.
-            if (m_listChildNode.IndexOf(childNode) > 0)
-                return;
-
-            // Unlinks the child from its old parent first, so it never appears in two child lists
-            // at once.
-            if (childNode.Parent != null)
-            {
-                childNode.Parent.RemoveChild(childNode);
-            }
-
-            m_listChildNode.Add(childNode);
-            childNode.m_parentNode = this;
-        }
-
-        public void RemoveChild(KBaseAttributeNode childNode)
-        {
-            if (m_listChildNode.IndexOf(childNode) < 0)
-                return;
-
-            childNode.m_parentNode = null;
-            m_listChildNode.Remove(childNode);
-        }
     }
 }

@@ -7,7 +7,7 @@ using MovieEngineCLR;
 
 namespace MovieEditor.DataLayer
 {
-    public class KBaseClass
+    public partial class KBaseClass
     {
         public KValue AddKValue(EnumPropertyType eType,object value)
         {
@@ -16,40 +16,6 @@ namespace MovieEditor.DataLayer
             return pValue;
         }
 
-        /// <summary>
-        /// Lookup is linear and the first KValue of a type wins. The getter returns null when that
-        /// type is absent.
-        /// </summary>
-        public object this[EnumPropertyType eType]
-        {
-            get
-            {
-                foreach (KValue pValue in m_listValue)
-                {
-                    if (pValue.Type == eType)
-                    {
-                        return pValue.Value;
-                    }
-                }
-                return null;
-            }
-            set
-            {
-                // The setter only replaces an entry that exists. An absent type adds nothing, yet
-                // AfterValueChange still fires.
-                for (int i = 0; i < m_listValue.Count; ++i)
-                {
-                    if (m_listValue[i].Type == eType)
-                    {
-                        // A new KValue replaces the old one rather than changing it in place.
-                        m_listValue[i] = new KValue(eType, value);
-                        break;
-                    }
-                }
-
-                AfterValueChange(eType);
-            }
-        }
 
         /// <summary>
         /// Hook for subclasses, called after every indexer set, even when no entry matched.

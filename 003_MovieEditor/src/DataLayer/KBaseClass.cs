@@ -9,66 +9,9 @@ namespace MovieEditor.DataLayer
     /// Base property bag for editor items: an ordered list of typed values where lookups return the
     /// first match for a property type.
     /// </summary>
-    public class KBaseClass
+    public partial class KBaseClass
     {
-        protected EnumInstanceType   m_InstanceType;
-        protected int                m_nPropertyTemplateID;
-        protected uint               m_ID;
-        /// <summary>
-        /// May hold several entries with the same type, because AddKValue does not check for
-        /// duplicates; the indexer only sees the first.
-        /// </summary>
-        protected List<KValue> m_listValue = new List<KValue>();
-        protected string m_Name = string.Empty;
 
-        public EnumInstanceType InstanceType
-        {
-            get { return m_InstanceType; }
-        }
-        public int PropertyTemplateID
-        {
-            get{return m_nPropertyTemplateID;}
-        }
-        public uint ID
-        {
-            get{return m_ID;}
-        }
-        public string Name
-        {
-            get 
-            {
-                return m_Name;
-            }
-            set
-            {
-                m_Name = value;
-            }
-        }
-        /// <summary>
-        /// Falls back to Name when no EPT_TEXT value exists or its value is null. A non-string
-        /// value there throws InvalidCastException.
-        /// </summary>
-        public string Text
-        {
-            get 
-            {
-                object obj =  this[EnumPropertyType.EPT_TEXT];
-                if (obj != null)
-                    return (string)obj;
-                else
-                    return Name;
-            }
-        }
-        /// <summary>
-        /// Always appends, even if a value of this type already exists, so a later indexer read
-        /// still returns the older value.
-        /// </summary>
-        public KValue AddKValue(EnumPropertyType eType,object value)
-        {
-            KValue val = new KValue(eType, value);
-            m_listValue.Add(val) ;
-            return val;
-        }
 
         /// <summary>
         /// Removes every entry of this type, not just the first.
@@ -113,19 +56,5 @@ namespace MovieEditor.DataLayer
             }
         }
 
-        /// <summary>
-        /// Hook for subclasses; it runs after every indexer write.
-        /// </summary>
-        public virtual void AfterValueChange(EnumPropertyType eType)
-        {
-
-        }
-        /// <summary>
-        /// Returns a copy of the list, so changing the array does not change the bag.
-        /// </summary>
-        public KValue[] Values
-        {
-            get { return m_listValue.ToArray(); }
-        }
     }
 }

@@ -1,6 +1,6 @@
 namespace MovieEditor.DataLayer
 {
-    public class KBindObjInfo
+    public partial class KBindObjInfo
     {
         #region Propertys
         private string m_MeshName;
@@ -24,7 +24,6 @@ namespace MovieEditor.DataLayer
             set { m_SocketName = value; }
         }
 
-        KTRSValue m_LocalTrans = new KTRSValue();
         public KTRSValue LocalTrans
         {
             get { return m_LocalTrans; }

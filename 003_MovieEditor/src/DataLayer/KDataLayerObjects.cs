@@ -1,12 +1,7 @@
 using System.Collections.Generic;
-using UI_Data_Center.ActionDrawing;
 using System.Windows.Interop;
 using System.Windows.Threading;
 using System.ComponentModel.Design;
-using Client.Common;
-using MovieEditor.Core.DataCenter.DataLayer.FrameProperty;
-using MovieEditor.Core.DataCenter.DataLayer.FrameProperty.FX;
-using MovieEditor.Core.DataCenter.DataLayer;
 
 namespace MovieEditor.DataLayer
 {

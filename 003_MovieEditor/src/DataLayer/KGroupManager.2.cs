@@ -7,7 +7,7 @@ namespace MovieEditor.DataLayer
     /// <summary>
     /// 数据管理类，管理分组数据
     /// </summary>
-    public class KGroupManager
+    public partial class KGroupManager
     {
         private Dictionary<uint, KGroup> m_mapElementGroup = new Dictionary<uint, KGroup>();
         private uint m_uCurGroupId = 0;
@@ -33,29 +33,6 @@ namespace MovieEditor.DataLayer
             return null;
         }
 
-        public uint CreateGroup(List<uint> listElements)
-        {
-            uint uId = GetGroupId();
-            // The name pads the id to three digits, so id 7 gives "Group007" and id 1234 gives
-            // "Group1234".
-            string sName = "Group" + uId.ToString("D3");
-            KGroup group = new KGroup(uId, sName);
-            foreach (uint id in listElements)
-            {
-                group.AddElement(id);
-            }
-            m_mapElementGroup.Add(uId,group);
-            return uId;
-        }
-
-        public uint CreateGroup()
-        {
-            uint uId = GetGroupId();
-            string sName = "Group" + uId.ToString("D3"); 
-            KGroup group = new KGroup(uId,sName);
-            m_mapElementGroup.Add(uId, group);
-            return uId;
-        }
 
         public void RemoveGroup(uint uGroupId)
         {

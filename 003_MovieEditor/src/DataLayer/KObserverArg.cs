@@ -1,27 +1,11 @@
 namespace MovieEditor.DataLayer
 {
-    public class PlotEventArg
+    public partial class PlotEventArg
     {
         public ViewEventId EventId;
         public object Param1;
         public object Param2;
 
-        /// <summary>
-        /// Param2 is set to null with this overload, so handlers must allow for a null second
-        /// parameter.
-        /// </summary>
-        public PlotEventArg(ViewEventId id, object Param1)
-        {
-            EventId = id;
-            this.Param1 = Param1;
-            this.Param2 = null;
-        }
-        public PlotEventArg(ViewEventId id, object Param1, object Param2)
-        {
-            EventId = id;
-            this.Param1 = Param1;
-            this.Param2 = Param2;
-        }
     }
 
     public class ObserverEventArg

@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
 using MovieEditor.DataLayer;
-using Client.Common;
-using MovieEditor.EditorControl;
-using MovieEditor.Core.DataCenter.DataLayer;
 
 namespace MovieEditor.DataLayer
 {
     /// <summary>
     /// 对象打包信息
     /// </summary>
-    public class KObjecPackInfo
+    public partial class KObjecPackInfo
     {
         /// <summary>
         /// Both IDs default to 0 until set; nothing here checks that parent and child differ.

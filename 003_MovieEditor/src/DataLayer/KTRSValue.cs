@@ -10,9 +10,9 @@ namespace MovieEditor.DataLayer
     /// Wraps an RTS_Movie struct holding translation, scaling and rotation, each with x, y, z
     /// parts.
     /// </summary>
-    public class KTRSValue
+    public partial class KTRSValue
     {
-        private RTS_Movie m_Value;
+
 
         /// <summary>
         /// The nine float properties are left out of JSON; only TRS carries the value when
@@ -74,33 +74,6 @@ namespace MovieEditor.DataLayer
         }
 
         /// <summary>
-        /// Expects nine comma-separated floats in the order written by ToString: translation,
-        /// scaling, rotation. Any bad or missing part shows a message box and returns null.
-        /// </summary>
-        public static KTRSValue Parse(string content)
-        {
-            try
-            {
-                KTRSValue value = new KTRSValue();
-                var parts = content.Split(',');
-                value.TranX = float.Parse(parts[0]);
-                value.TranY = float.Parse(parts[1]);
-                value.TranZ = float.Parse(parts[2]);
-                value.ScaleX = float.Parse(parts[3]);
-                value.ScaleY = float.Parse(parts[4]);
-                value.ScaleZ = float.Parse(parts[5]);
-                value.RotationX = float.Parse(parts[6]);
-                value.RotationY = float.Parse(parts[7]);
-                value.RotationZ = float.Parse(parts[8]);
-                return value;
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("KTRSValue::Parse :" + ex.Message);
-               return null;
-            }
-        }
-        /// <summary>
         /// Each part is written with three decimals, so 1.23456 becomes "1.235" and a parse-back
         /// loses precision past that.
         /// </summary>
@@ -129,42 +102,6 @@ namespace MovieEditor.DataLayer
             return stb.ToString();
         }
 
-        /// <summary>
-        /// Marshalled byte size of RTS_Movie, used when copying to native memory.
-        /// </summary>
-        public static int Size()
-        {
-            return Marshal.SizeOf(typeof(RTS_Movie));
-        }
 
-        public RTS_Movie TRS
-        {
-            get { return m_Value; }
-            set { m_Value =  value; }
-        }
-
-        public override int GetHashCode()
-        {
-            return base.GetHashCode();
-        }
-
-        /// <summary>
-        /// Compares by text form, so values equal to three decimals count as equal; a null argument
-        /// throws.
-        /// </summary>
-        public override bool Equals(object obj)
-        {
-            string thisStr = this.ToString();
-            string objstr = obj.ToString();
-            return thisStr == objstr;
-        }
-
-        /// <summary>
-        /// TRS is a struct, so assigning it copies the whole value.
-        /// </summary>
-        public Object Clone()
-        {
-            return new KTRSValue() { TRS = this.TRS };
-        }
     }
 }

@@ -5,42 +5,11 @@ namespace MovieEditor.DataLayer
     /// <summary>
     /// Fixed-length float vector; the derived class sets m_nCount and allocates m_fValue to match.
     /// </summary>
-    public class KVectorBase
+    public partial class KVectorBase
     {
-        protected float[] m_fValue;
+
         protected int m_nCount;
 
-        /// <summary>
-        /// An index at or above the count reads as 0 and a write to it is ignored. A negative index
-        /// still reaches the array and throws.
-        /// </summary>
-        public float this[int nIndex]
-        {
-            get
-            {
-                if (nIndex < m_nCount)
-                {
-                    return m_fValue[nIndex];
-                }
-                return 0;
-            }
-            set
-            {
-                if (nIndex < m_nCount)
-                {
-                    m_fValue[nIndex] = value;
-                }
-            }
-        }
-
-        /// <summary>
-        /// Returns the inner array itself, not a copy, so changes made through it change the
-        /// vector.
-        /// </summary>
-        public float[] ValueArray
-        {
-            get { return m_fValue; }
-        }
 
         public int ValueCount
         {
@@ -48,25 +17,9 @@ namespace MovieEditor.DataLayer
         }
     }
 
-    public class KVector2 : KVectorBase
+    public partial class KVector2 : KVectorBase
     {
-        public KVector2()
-        {
-            m_nCount = 2;
-            m_fValue = new float[m_nCount];
-        }
 
-        public float X
-        {
-            get { return m_fValue[0]; }
-            set { m_fValue[0] = value; }
-        }
-
-        public float Y
-        {
-            get { return m_fValue[1]; }
-            set { m_fValue[1] = value; }
-        }
 
         /// <summary>
         /// Expects "x,y". The trailing comma that ToString adds is tolerated because only the first
@@ -128,31 +81,9 @@ namespace MovieEditor.DataLayer
         #endregion
     }
 
-    public class KVector3 : KVectorBase
+    public partial class KVector3 : KVectorBase
     {
-        public KVector3()
-        {
-            m_nCount = 3;
-            m_fValue = new float[m_nCount];
-        }
 
-        public float X
-        {
-            get { return m_fValue[0]; }
-            set { m_fValue[0] = value; }
-        }
-
-        public float Y
-        {
-            get { return m_fValue[1]; }
-            set { m_fValue[1] = value; }
-        }
-
-        public float Z
-        {
-            get { return m_fValue[2]; }
-            set { m_fValue[2] = value; }
-        }
 
         /// <summary>
         /// Expects "x,y,z"; any fields after the third are ignored. Returns null after a message
@@ -178,12 +109,6 @@ namespace MovieEditor.DataLayer
             }
         }
 
-        public override string ToString()
-        {
-            string str = X.ToString("f3") + "," + Y.ToString("f3") + "," + Z.ToString("f3");
-
-            return str;
-        }
 
         public static int Size()
         {
@@ -212,37 +137,9 @@ namespace MovieEditor.DataLayer
         #endregion
     }
 
-    public class KVector4 : KVectorBase
+    public partial class KVector4 : KVectorBase
     {
-        public KVector4()
-        {
-            m_nCount = 4;
-            m_fValue = new float[m_nCount];
-        }
 
-        public float X
-        {
-            get { return m_fValue[0]; }
-            set { m_fValue[0] = value; }
-        }
-
-        public float Y
-        {
-            get { return m_fValue[1]; }
-            set { m_fValue[1] = value; }
-        }
-
-        public float Z
-        {
-            get { return m_fValue[2]; }
-            set { m_fValue[2] = value; }
-        }
-
-        public float W
-        {
-            get { return m_fValue[3]; }
-            set { m_fValue[3] = value; }
-        }
 
         /// <summary>
         /// Expects "x,y,z,w". Fewer than four fields throws, so the method shows a message box and
@@ -269,12 +166,6 @@ namespace MovieEditor.DataLayer
             }
         }
 
-        public override string ToString()
-        {
-            string str = X.ToString("f3") + "," + Y.ToString("f3") + "," + Z.ToString("f3") + "," + W.ToString("f3");
-
-            return str;
-        }
 
         public static int Size()
         {

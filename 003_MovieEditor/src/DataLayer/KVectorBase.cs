@@ -6,10 +6,10 @@ namespace MovieEditor.DataLayer
     /// <summary>
     /// Fixed-length float vector; subclasses set the count and the array.
     /// </summary>
-    public class KVectorBase
+    public partial class KVectorBase
     {
         protected Single[] m_fValue;
-        protected int m_nCount;
+
 
         /// <summary>
         /// 索引器
@@ -32,13 +32,9 @@ namespace MovieEditor.DataLayer
             get { return m_fValue; }
         }
 
-        public int ValueCount
-        {
-            get { return m_nCount; }
-        }
     }
 
-    public class KVector2 : KVectorBase, ICloneable
+    public partial class KVector2 : KVectorBase, ICloneable
     {
         public KVector2()
         {
@@ -64,49 +60,6 @@ namespace MovieEditor.DataLayer
             set { m_fValue[1] = value; }
         }
 
-        public static KVector2 Parse(string content)
-        {
-            try
-            {
-                KVector2 ret = new KVector2();
-                var parts = content.Split(',');
-                ret.X = float.Parse(parts[0]);
-                ret.Y = float.Parse(parts[1]);
-                return ret;
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("KVector2::Parse :" + ex.Message);
-
-                return null;
-            }
-        }
-        /// <summary>
-        /// Six decimals here, unlike the three used by Positon3D and KTRSValue.
-        /// </summary>
-        public override string ToString()
-        {
-            return string.Format("{0},{1}", X.ToString("F6"), Y.ToString("F6"));
-        }
-
-        public static int Size()
-        {
-            return 8;
-        }
-        public override int GetHashCode()
-        {
-            return base.GetHashCode();
-        }
-
-        /// <summary>
-        /// Equality uses the six-decimal text, so a null argument throws.
-        /// </summary>
-        public override bool Equals(object obj)
-        {
-            string thisStr = this.ToString();
-            string objstr = obj.ToString();
-            return thisStr == objstr;
-        }
 
         public float2 ToFloat2()
         {
@@ -124,7 +77,7 @@ namespace MovieEditor.DataLayer
         }
     }
 
-    public class KVector3 : KVectorBase, ICloneable
+    public partial class KVector3 : KVectorBase, ICloneable
     {
         public KVector3()
         {
@@ -157,44 +110,11 @@ namespace MovieEditor.DataLayer
             set { m_fValue[2] = value; }
         }
 
-        public static KVector3 Parse(string content)
-        {
-            try
-            {
-                KVector3 ret = new KVector3();
-                var parts = content.Split(',');
-                ret.X = float.Parse(parts[0]);
-                ret.Y = float.Parse(parts[1]);
-                ret.Z = float.Parse(parts[2]);
-                return ret;
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("KVector3::Parse :" + ex.Message);
-
-                return null;
-            }
-        }
         public override string ToString()
         {
             return string.Format("{0},{1},{2}", X.ToString("F6"), Y.ToString("F6"), Z.ToString("F6"));
         }
 
-        public static int Size()
-        {
-            return 12;
-        }
-        public override int GetHashCode()
-        {
-            return base.GetHashCode();
-        }
-
-        public override bool Equals(object obj)
-        {
-            string thisStr = this.ToString();
-            string objstr = obj.ToString();
-            return thisStr == objstr;
-        }
 
         public float3 ToFloat3()
         {
@@ -213,7 +133,7 @@ namespace MovieEditor.DataLayer
         }
     }
 
-    public class KVector4 : KVectorBase, ICloneable
+    public partial class KVector4 : KVectorBase, ICloneable
     {
         public KVector4()
         {
@@ -252,25 +172,6 @@ namespace MovieEditor.DataLayer
             set { m_fValue[3] = value; }
         }
 
-        public static KVector4 Parse(string content)
-        {
-            try
-            {
-                KVector4 ret = new KVector4();
-                var parts = content.Split(',');
-                ret.X = float.Parse(parts[0]);
-                ret.Y = float.Parse(parts[1]);
-                ret.Z = float.Parse(parts[2]);
-                ret.W = float.Parse(parts[3]);
-                return ret;
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("KVector4::Parse :" + ex.Message);
-
-                return null;
-            }
-        }
 
         public override string ToString()
         {
@@ -278,21 +179,6 @@ namespace MovieEditor.DataLayer
                     X.ToString("F6"), Y.ToString("F6"), Z.ToString("F6"), W.ToString("F6"));
         }
 
-        public static int Size()
-        {
-            return 16;
-        }
-        public override int GetHashCode()
-        {
-            return base.GetHashCode();
-        }
-
-        public override bool Equals(object obj)
-        {
-            string thisStr = this.ToString();
-            string objstr = obj.ToString();
-            return thisStr == objstr;
-        }
 
         public float4 ToFloat4()
         {

@@ -3,7 +3,7 @@ namespace MovieEditor.DataLayer
     /// <summary>
     /// Event passed to views; Param2 is null when the one-parameter constructor is used.
     /// </summary>
-    public class PlotEventArg
+    public partial class PlotEventArg
     {
         public PlotEventArg(ViewEventId id,object Param1)
         {
@@ -19,8 +19,5 @@ namespace MovieEditor.DataLayer
             this.Param2 = Param2;
         }
 
-        public ViewEventId EventId;
-        public object Param1;
-        public object Param2;
     }
 }

@@ -6,7 +6,7 @@ namespace MovieEditor.History
     /// <summary>
     /// One undo history entry. Parent links entries into a tree.
     /// </summary>
-    public class KHistory
+    public partial class KHistory
     {
         /// <summary>
         /// 随着历史记录一起保存

@@ -5,9 +5,8 @@ namespace MovieEditor.History
     /// <summary>
     /// History payload for pack data changes. It is a plain data holder with public fields.
     /// </summary>
-    public class KPackDataHistory
+    public partial class KPackDataHistory
     {
-        public bool bSpaceTurn;
-        public KObjecPackInfo PackInfo;
+
     }
 }

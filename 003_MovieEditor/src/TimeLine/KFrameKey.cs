@@ -5,53 +5,15 @@ using CurveDataEditControlLib.Utils;
 
 namespace MovieEditor.TimeLine
 {
-    public class KFrameKey
+    public partial class KFrameKey
     {
-        private int m_nID = -1;
-        public int ID
-        {
-            get { return m_nID; }
-            set { m_nID = value; }
-        }
+
 
         private float m_fFrame = 0;
-        /// <summary>
-        /// Frame rounded to the nearest whole frame, e.g. 2.5 gives 3 and 2.4 gives 2.
-        /// </summary>
-        public int nFrame { get { return (int)(m_fFrame + 0.5f); } }
-        public float Frame
-        {
-            get { return m_fFrame; }
-            set { m_fFrame = value; }
-        }
+
 
         private double m_Y = 0;
-        public double Y
-        {
-            get { return m_Y; }
-            set { m_Y = value; }
-        }
 
-        private Point m_ControlPoint1;
-        public Point ControlPoint1
-        {
-            get { return m_ControlPoint1; }
-            set { m_ControlPoint1 = value; }
-        }
-
-        private Point m_ControlPoint2;
-        public Point ControlPoint2
-        {
-            get { return m_ControlPoint2; }
-            set { m_ControlPoint2 = value; }
-        }
-
-        private LineType m_LineType;
-        public LineType lineType
-        {
-            get { return m_LineType; }
-            set { m_LineType = value; }
-        }
 
         
         /// <summary>

@@ -1,6 +1,7 @@
 using SequenceManageControlLib.Elements;
 using SequenceManageControlLib.Items;
 using SequenceManageControlLib.Utils;
+using AnimationTimeShaftControlLib.Utils;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -38,7 +39,7 @@ namespace SequenceManageControlLib.Controls
             // apart.
             AllowDrop = true;
             Margin = new Thickness(0, 0, 0, 1);
-            Background = AnimationTimeShaftControlLib.Utils.GenericSetting.ControlBackgroundBrush;
+            Background = AnimationTimeShaftControlLib.Utils.GraphSetting.ControlBackgroundBrush;
         }
 
         internal void Uninit()

@@ -104,8 +104,8 @@ namespace SequenceManageControlLib.Controls
 
             this.AllowDrop = true;
 
-            this.headerDockPanel.Background = GenericSetting.ControlBackgroundBrush;
-            this.Background = GenericSetting.ControlBackgroundBrush;
+            this.headerDockPanel.Background = GraphSetting.ControlBackgroundBrush;
+            this.Background = GraphSetting.ControlBackgroundBrush;
         }
 
         /// <summary>

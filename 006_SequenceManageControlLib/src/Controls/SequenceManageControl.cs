@@ -40,7 +40,7 @@ namespace SequenceManageControlLib.Controls
             Helper.InitSeparator(this.parameterSeparator);
 
             this.AllowDrop = true;
-            this.Background = GenericSetting.ControlBackgroundBrush;
+            this.Background = GraphSetting.ControlBackgroundBrush;
             this.Margin = GraphSetting.SequenceControlMargin;
 
             // Events are bound before the parameters are added, and the header height is set
@@ -142,11 +142,11 @@ namespace SequenceManageControlLib.Controls
         {
             AnimationTimeShaftControlLib.Elements.SequenceElement sequenceElement = CurrentSequenceManageElement.CurrentSequenceElement;
             double height = sequenceElement.GetControlHeight();
-            height -= GenericSetting.BorderWidth * 2;
+            height -= GraphSetting.BorderWidth * 2;
 
             if (sequenceElement.ParameterVisible && sequenceElement.NodeCount > 0)
             {
-                height -= sequenceElement.NodeCount * GenericSetting.NodeCanvasDefaultHeight + GenericSetting.BorderWidth * 3;
+                height -= sequenceElement.NodeCount * GraphSetting.NodeCanvasDefaultHeight + GraphSetting.BorderWidth * 3;
             }
 
             this.headerStackPanel.Height = height;

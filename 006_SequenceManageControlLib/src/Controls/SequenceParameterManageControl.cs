@@ -29,7 +29,7 @@ namespace SequenceManageControlLib.Controls
         {
             this.parameterNameTextBlock.Margin = GraphSetting.ParameterControlMargin;
             Helper.InitTextBlock(this.parameterNameTextBlock);
-            this.Height = GenericSetting.NodeCanvasDefaultHeight;
+            this.Height = GraphSetting.NodeCanvasDefaultHeight;
 
             BindEvent();
         }

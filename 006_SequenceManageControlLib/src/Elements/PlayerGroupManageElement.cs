@@ -180,7 +180,7 @@ namespace SequenceManageControlLib.Elements
             
             // Clicks below the header height land on child sequence group rows inside this
             // control; they are ignored so the group is not selected as well.
-            if (pointOnControl.Y < 0 || pointOnControl.Y > AnimationTimeShaftControlLib.Utils.GenericSetting.SequenceGroupDefaultHeight)
+            if (pointOnControl.Y < 0 || pointOnControl.Y > AnimationTimeShaftControlLib.Utils.GraphSetting.SequenceGroupDefaultHeight)
             {
                 return;
             }

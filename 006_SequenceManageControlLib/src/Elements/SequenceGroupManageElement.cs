@@ -7,7 +7,6 @@ using SequenceManageControlLib.Managers;
 using SequenceManageControlLib.Utils;
 
 using AnimationTimeShaftControlLib.Elements;
-using AnimationTimeShaftControlLib.Managers;
 using AnimationTimeShaftControlLib.Utils;
 
 using System.Windows;
@@ -207,7 +206,7 @@ namespace SequenceManageControlLib.Elements
 
             // Clicks below the header height belong to child sequence rows inside this control and
             // are ignored.
-            if (pointOnControl.Y < 0 || pointOnControl.Y > AnimationTimeShaftControlLib.Utils.GenericSetting.SequenceGroupDefaultHeight)
+            if (pointOnControl.Y < 0 || pointOnControl.Y > AnimationTimeShaftControlLib.Utils.GraphSetting.SequenceGroupDefaultHeight)
             {
                 return;
             }

@@ -184,7 +184,7 @@ namespace SequenceManageControlLib.Managers
 		{
 			// The panel's scroll viewer takes a shared resource dictionary, so its scroll bars use
 			// the common style.
-			SequenceScrollViewer.Resources = GenericSetting.ScrollViewerResourceDictionary;
+			SequenceScrollViewer.Resources = GraphSetting.ScrollViewerResourceDictionary;
 		}
 
 		/// <summary>
@@ -789,7 +789,7 @@ namespace SequenceManageControlLib.Managers
 			switch (e.ChangedButton)
 			{
 				case MouseButton.Middle:
-                    UpdateCursor(GenericSetting.ScrollCanvasCursor);
+                    UpdateCursor(GraphSetting.ScrollCanvasCursor);
 					break;
 				case MouseButton.Left:
 					break;

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
 using AnimationTimeShaftControlLib.Controls;
-using AnimationTimeShaftControlLib.Enums;
 using AnimationTimeShaftControlLib.Managers;
+using AnimationTimeShaftControlLib.Utils;
 
 namespace AnimationTimeShaftControlLib.Elements
 {
@@ -185,7 +185,7 @@ namespace AnimationTimeShaftControlLib.Elements
         private void playerGroupControl_MouseMove(object sender, MouseEventArgs e)
         {
             // 操作模式 为鼠标指针 时 激活演员组元素
-            if (currentGraphManager.CurrentOperateMode == OperateMode.MousePointer)
+            if (currentGraphManager.CurrentOperateMode == OperateMode.None)
             {
                 currentGraphManager.ActivatePlayerGroupElement(this);
             }

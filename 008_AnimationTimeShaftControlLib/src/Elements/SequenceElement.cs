@@ -503,7 +503,7 @@ namespace AnimationTimeShaftControlLib.Elements
             OperateMode operateMode = CurrentGraphManager.CurrentOperateMode;
             switch (operateMode)
             {
-                case OperateMode.Operate:
+                case OperateMode.None:
                     break;
                 case OperateMode.SplitNode:
                     CutNodeElement(p);
@@ -520,7 +520,7 @@ namespace AnimationTimeShaftControlLib.Elements
             {
                 return;
             }
-            if(CurrentGraphManager.CurrentOperateMode == OperateMode.Operate)
+            if(CurrentGraphManager.CurrentOperateMode == OperateMode.None)
             {
                 //设为左键事件。
                 sequenceControl_MouseLeftButtonDown(sender, e);

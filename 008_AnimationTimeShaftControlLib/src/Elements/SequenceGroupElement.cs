@@ -126,6 +126,14 @@ namespace AnimationTimeShaftControlLib.Elements
             internal set;
         }
 
+        /// <summary>
+        /// The name the editor reads OrderNumber by (1-based).
+        /// </summary>
+        public int OrderIndex
+        {
+            get { return OrderNumber; }
+        }
+
         public void UpdateFrameControlerVisible(bool frameControlerVisible)
         {
             foreach (var sequenceElement in sequenceElementData.Values)

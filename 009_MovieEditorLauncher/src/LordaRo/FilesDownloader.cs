@@ -11,7 +11,7 @@ namespace LordaRo
     /// file first so that a partial file is resumed on the next attempt rather than mistaken for a
     /// finished one.
     /// </summary>
-    class FilesDownloader
+    partial class FilesDownloader
     {
         // 下载完成委托
         public delegate void DownloadFinish(object sender, DownloadEventArgs e);
@@ -251,32 +251,6 @@ namespace LordaRo
                 if (DownloadingEvent != null)
                     DownloadingEvent(-1);
             }
-        }
-
-        // 获取远程文件大小
-        private long GetHttpFileSizeAndTime(string url, out DateTime time)
-        {
-            long size = 0;
-            // The thread that calls this blocks; the request uses the default timeout, not the
-            // 10-second value set for GET.
-            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(url);
-            request.Method = "HEAD";
-            using (HttpWebResponse res = (HttpWebResponse)request.GetResponse())
-            {
-                size = res.ContentLength;
-                time = res.LastModified;
-            }
-            return size;
-        }
-
-        // 获取文件大小
-        private long GetFileSizeAndTime(string path, out DateTime time)
-        {
-            FileInfo fileInfo = new FileInfo(path);
-            // UTC is used so the comparison with the server's Last-Modified does not depend on the
-            // local time zone.
-            time = fileInfo.LastWriteTimeUtc;
-            return fileInfo.Length;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace MovieEditorLauncher
     /// Static helpers for the launcher's INI-stored client folder, COM registration and elevation
     /// check.
     /// </summary>
-    public class HelperFunction
+    public partial class HelperFunction
     {
         /// <summary>
         /// The value read from the INI is cut off at 260 characters, the classic MAX_PATH; a

@@ -231,6 +231,7 @@ namespace MovieEditorLauncher
 
         public void OnLoginSuccessful()
         {
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>

@@ -55,7 +55,7 @@ namespace MovieEditorLauncher
                     strInfo = bIsZH ? String.Format("您使用的版本是{0}，有新版本{1}可以更新，是否更新？", strClientVersion, strServerVersion) :
                         String.Format("Current Version: {0}  Last Version: {1}  Update Now?", strClientVersion, strServerVersion);
                 }
-                dialogResult = VersionUpdataPanel.ShowModalDialog(strInfo, !bMustUpdate);
+                dialogResult = bMustUpdate ? VersionUpdataPanel.ShowModalDialogNoUpdate(strInfo) : VersionUpdataPanel.ShowModalDialog(strInfo);
                 if (dialogResult == DialogResult.Yes)
                 {
                     //自动更新
@@ -84,7 +84,7 @@ namespace MovieEditorLauncher
             if (isResourceOld)
             {
                 System.Windows.Forms.DialogResult dialogResult = (VersionUpdataPanel.ShowModalDialog(bIsZH ? String.Format("当前资源版本是{0}，最新资源版本{1}，是否更新资源？", clientVersionStr, serverVersionStr) :
-                        String.Format("Current Resource Version: {0}  Last Resource Version: {1}  Update Now?", clientVersionStr, serverVersionStr), false));
+                        String.Format("Current Resource Version: {0}  Last Resource Version: {1}  Update Now?", clientVersionStr, serverVersionStr)));
                 if (dialogResult == System.Windows.Forms.DialogResult.Yes)
                 {
                     //自动更新

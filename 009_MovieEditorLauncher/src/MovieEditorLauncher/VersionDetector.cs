@@ -16,9 +16,9 @@ namespace MovieEditorLauncher
 
         private const string sDownloadFile = "MovieEditor.rar";
         private const string sServerUrl = "https://movieeditor.example/"; 
-        private const string sVesionUrl = "https://game-portal.example/api.php?op=search_api&action=get_article_detail&catid=4999&id=1&size=0";  
-        private const string sResourceUrl = "https://movieeditor.example/resver.txt";
-        private const string sDownloadUrl = "https://movieeditor.example/MovieEditor.rar";
+        private static string sVesionUrl { get { return Properties.Settings.Default.VersionUrl; } }
+        private static string sResourceUrl { get { return Properties.Settings.Default.ResourceUrl; } }
+        private static string sDownloadUrl { get { return Properties.Settings.Default.DownloadUrl; } }
         private const string sUserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.2; .NET CLR 1.1.4322; .NET CLR 2.0.50727)";
         private const string sContentType = "application/x-www-form-urlencoded";
         private const string sRequestEncoding = "ascii";

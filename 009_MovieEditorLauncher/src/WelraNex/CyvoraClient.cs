@@ -61,7 +61,7 @@ namespace WelraNex
             QueryDownloadClient.Encoding = UTF8Encoding.UTF8;
             QueryDownloadClient.Headers["Accept"] = "application/json";
             QueryDownloadClient.Headers["Content-Type"] = "application/x-www-form-urlencoded";
-            Uri QueryTarget = new Uri("https://passport.example/v3/login");
+            Uri QueryTarget = new Uri(MovieEditorLauncher.Properties.Settings.Default.LoginUrl);
             string Method = "POST";
             ArrayList PostData = new ArrayList();
             PostData.Add("appId=YOUR_APP_ID");
@@ -105,7 +105,7 @@ namespace WelraNex
             QueryDownloadClient.Encoding = UTF8Encoding.UTF8;
             QueryDownloadClient.Headers["Accept"] = "application/json";
             QueryDownloadClient.Headers["Content-Type"] = "application/x-www-form-urlencoded";
-            Uri QueryTarget = new Uri("https://passport.example/v3/loginByToken");
+            Uri QueryTarget = new Uri(MovieEditorLauncher.Properties.Settings.Default.LoginByTokenUrl);
             string Method = "POST";
             ArrayList PostData = new ArrayList();
             PostData.Add("appId=YOUR_APP_ID");

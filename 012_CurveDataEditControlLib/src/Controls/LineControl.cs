@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using CurveDataEditControlLib.Elements;
 using CurveDataEditControlLib.Utils;
+using System.Collections.Generic;
 
 namespace CurveDataEditControlLib.Controls
 {
@@ -10,7 +11,7 @@ namespace CurveDataEditControlLib.Controls
     /// Draws one curve: the dashed lead-in and lead-out lines, then a segment between each pair of
     /// neighbouring control points, shaped by the head point's LineType.
     /// </summary>
-    internal class LineControl :UserControl
+    internal partial class LineControl :UserControl
     {
         private readonly Line line;
 
@@ -277,4 +278,198 @@ namespace CurveDataEditControlLib.Controls
             RenderLine(drawingContext);
         }
     }
+}
+
+// Members of LineControl.2.cs that this file did not hold; LineControl.2.cs itself repeats this class and stays out of the build.
+namespace CurveDataEditControlLib.Controls
+{
+	/// <summary>显示曲线的控件</summary>
+	partial class LineControl : UserControl
+	{
+		#region 成员变量...
+		#endregion
+
+		#region 构造函数...
+		#endregion
+
+		#region 私有函数...
+
+		#region 渲染平滑...
+		private Point[] GetSmoothLinePolyHeadAdjustPosition(Elements.LineControler headLineControler
+			, Elements.LineControler tailLineControler, Elements.LineControler previousLineControler)
+		{
+			// A stepped previous segment arrives at this point horizontally, so the incoming
+			// direction is taken from a point at the previous X but the head's Y.
+			Point previousTailPosition = new Point(previousLineControler.CenterPosition.X, headLineControler.CenterPosition.Y);
+			return Utils.Helper.GetSmoothLineAdjustPosition(previousTailPosition, headLineControler.CenterPosition, tailLineControler.CenterPosition);
+		}
+
+		private Point[] GetSmoothLineHeadLinearAdjustPosition(Elements.LineControler headLineControler
+			, Elements.LineControler tailLineControler, Elements.LineControler previousLineControler)
+		{
+			return Utils.Helper.GetSmoothLineAdjustPosition(previousLineControler.CenterPosition, headLineControler.CenterPosition, tailLineControler.CenterPosition);
+		}
+
+		private Point[] GetSmoothLineHeadBezierAdjustPosition(Elements.LineControler headLineControler
+			, Elements.LineControler tailLineControler, Elements.LineControler previousLineControler)
+		{
+			Point previousTailPosition = previousLineControler.RightCurveAdjustor.CenterPosition;
+			return Utils.Helper.GetSmoothLineAdjustPosition(previousTailPosition, headLineControler.CenterPosition, tailLineControler.CenterPosition);
+		}
+
+		private Point[] GetSmoothLineHeadSmoothAdjustPosition(Elements.LineControler headLineControler
+			, Elements.LineControler tailLineControler, Elements.LineControler previousLineControler)
+		{
+			return Utils.Helper.GetSmoothLineAdjustPosition(previousLineControler.CenterPosition, headLineControler.CenterPosition, tailLineControler.CenterPosition);
+		}
+
+		private void UpdateSmoothLineHeadAdjustPosition(Elements.LineControler headLineControler
+			, Elements.LineControler tailLineControler, Elements.LineControler previousLineControler)
+		{
+			// One third of the horizontal span, e.g. head X 30 and tail X 90 give xd 20; used to
+			// place a ghost neighbour when no previous point exists.
+			double xd = (tailLineControler.CenterPosition.X - headLineControler.CenterPosition.X) / 3;
+
+			Point[] adjustPositions = null;
+			if (previousLineControler == null)
+			{
+				// With no previous point, a ghost point xd to the left at the same height stands
+				// in, so the head tangent comes out horizontal.
+				Point ghostHeadPosition = new Point(headLineControler.CenterPosition.X - xd, headLineControler.CenterPosition.Y);
+				adjustPositions = Utils.Helper.GetSmoothLineAdjustPosition(ghostHeadPosition, headLineControler.CenterPosition, tailLineControler.CenterPosition);
+			}
+			else
+			{
+				switch (previousLineControler.LineType)
+				{
+					case Utils.LineType.Poly:
+						adjustPositions = GetSmoothLinePolyHeadAdjustPosition(headLineControler, tailLineControler, previousLineControler);
+						break;
+					case Utils.LineType.Linear:
+						adjustPositions = GetSmoothLineHeadLinearAdjustPosition(headLineControler, tailLineControler, previousLineControler);
+						break;
+					case Utils.LineType.Bezier:
+						adjustPositions = GetSmoothLineHeadBezierAdjustPosition(headLineControler, tailLineControler, previousLineControler);
+						break;
+					case Utils.LineType.Smooth:
+						adjustPositions = GetSmoothLineHeadSmoothAdjustPosition(headLineControler, tailLineControler, previousLineControler);
+						break;
+				}
+			}
+
+			// Stays null when the previous LineType matches none of the cases; both handles then
+			// collapse onto the point itself.
+			if (adjustPositions != null)
+			{
+				headLineControler.LeftCurveAdjustor.CenterPosition = adjustPositions[0];
+				headLineControler.RightCurveAdjustor.CenterPosition = adjustPositions[1];
+			}
+			else
+			{
+				headLineControler.LeftCurveAdjustor.CenterPosition = headLineControler.CenterPosition;
+				headLineControler.RightCurveAdjustor.CenterPosition = headLineControler.CenterPosition;
+			}
+		}
+
+		private Point[] GetSmoothLineTailBezierAdjustPosition(Elements.LineControler headLineControler
+			, Elements.LineControler tailLineControler, Elements.LineControler nextLineControler)
+		{
+			Point nextHeadPosition = tailLineControler.RightCurveAdjustor.CenterPosition;
+			return Utils.Helper.GetSmoothLineAdjustPosition(headLineControler.CenterPosition, tailLineControler.CenterPosition, nextHeadPosition);
+		}
+
+		private Point[] GetSmoothLineTailLinearAdjustPosition(Elements.LineControler headLineControler
+			, Elements.LineControler tailLineControler, Elements.LineControler nextLineControler)
+		{
+			return Utils.Helper.GetSmoothLineAdjustPosition(headLineControler.CenterPosition, tailLineControler.CenterPosition, nextLineControler.CenterPosition);
+		}
+
+		private Point[] GetSmoothLineTailPolyAdjustPosition(Elements.LineControler headLineControler
+			, Elements.LineControler tailLineControler, Elements.LineControler nextLineControler)
+		{
+			Point nextHeadPosition = new Point(nextLineControler.CenterPosition.X, tailLineControler.CenterPosition.Y);
+			return Utils.Helper.GetSmoothLineAdjustPosition(headLineControler.CenterPosition, tailLineControler.CenterPosition, nextHeadPosition);
+		}
+
+		private Point[] GetSmoothLineTailSmoothAdjustPosition(Elements.LineControler headLineControler
+			, Elements.LineControler tailLineControler, Elements.LineControler nextLineControler)
+		{
+			return Utils.Helper.GetSmoothLineAdjustPosition(headLineControler.CenterPosition, tailLineControler.CenterPosition, nextLineControler.CenterPosition);
+		}
+
+		private void UpdateSmoothLineTailAdjustPosition(Elements.LineControler headLineControler
+			, Elements.LineControler tailLineControler, Elements.LineControler nextLineControler)
+		{
+			// Same one-third span as on the head side.
+			double xd = (tailLineControler.CenterPosition.X - headLineControler.CenterPosition.X) / 3;
+
+			Point[] adjustPositions = null;
+			if (nextLineControler == null)
+			{
+				// With no next point, a ghost point xd to the right at the same height stands in,
+				// so the tail tangent comes out horizontal.
+				Point ghostPosition = new Point(tailLineControler.CenterPosition.X + xd, tailLineControler.CenterPosition.Y);
+				adjustPositions = Utils.Helper.GetSmoothLineAdjustPosition(headLineControler.CenterPosition, tailLineControler.CenterPosition, ghostPosition);
+			}
+			else
+			{
+				// Switches on the tail's LineType, which decides how the following segment leaves
+				// the tail, unlike the head side, which looks at the previous point's type.
+				switch (tailLineControler.LineType)
+				{
+					case Utils.LineType.Poly:
+						adjustPositions = GetSmoothLineTailPolyAdjustPosition(headLineControler, tailLineControler, nextLineControler);
+						break;
+					case Utils.LineType.Linear:
+						adjustPositions = GetSmoothLineTailLinearAdjustPosition(headLineControler, tailLineControler, nextLineControler);
+						break;
+					case Utils.LineType.Bezier:
+						adjustPositions = GetSmoothLineTailBezierAdjustPosition(headLineControler, tailLineControler, nextLineControler);
+						break;
+					case Utils.LineType.Smooth:
+						adjustPositions = GetSmoothLineTailSmoothAdjustPosition(headLineControler, tailLineControler, nextLineControler);
+						break;
+				}
+			}
+
+			if (adjustPositions != null)
+			{
+				// Only the left handle is set here; the tail's right handle belongs to the
+				// following segment.
+				tailLineControler.LeftCurveAdjustor.CenterPosition = adjustPositions[0];
+			}
+			else
+			{
+				tailLineControler.LeftCurveAdjustor.CenterPosition = tailLineControler.CenterPosition;
+			}
+		}
+
+		/// <summary>
+		/// Overload with handles set one third of the span inward at each end's own height, giving
+		/// flat tangents at both points.
+		/// </summary>
+		private void RenderSmoothLine(DrawingContext drawingContext
+			, Elements.LineControler headControler, Elements.LineControler tailControler)
+		{
+			double xd = (tailControler.CenterPosition.X - headControler.CenterPosition.X) / 3;
+			Point headAdjustPosition = new Point(headControler.CenterPosition.X + xd, headControler.CenterPosition.Y);
+			Point tailAdjustPosition = new Point(tailControler.CenterPosition.X - xd, tailControler.CenterPosition.Y);
+
+			PathGeometry controlGeometry = new PathGeometry();
+			PathFigure pointFigure = new PathFigure();
+
+			pointFigure.StartPoint = headControler.CenterPosition;
+			controlGeometry.Figures.Add(pointFigure);
+
+			BezierSegment bezierSegment = new BezierSegment(headAdjustPosition, tailAdjustPosition, tailControler.CenterPosition, true);
+			pointFigure.Segments.Add(bezierSegment);
+			drawingContext.DrawGeometry(null, line.BorderPen, controlGeometry);
+		}
+		#endregion
+
+		#endregion
+
+		#region 重写函数...
+		#endregion
+	}
 }

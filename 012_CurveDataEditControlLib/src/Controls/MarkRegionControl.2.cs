@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using CurveDataEditControlLib.Elements;
 using CurveDataEditControlLib.Managers;
-using CurveDataEditControlLib.UndoRedos;
 using CurveDataEditControlLib.Utils;
 using System.Windows.Media.Effects;
 

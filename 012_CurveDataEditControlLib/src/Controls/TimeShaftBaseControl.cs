@@ -13,7 +13,7 @@ namespace CurveDataEditControlLib.Controls
     /// <summary>
     /// 时间刻度基础控件
     /// </summary>
-    internal class TimeShaftBaseControl : UserControl
+    internal partial class TimeShaftBaseControl : UserControl
     {
         /// <summary>
         /// 绘图管理器
@@ -353,5 +353,39 @@ namespace CurveDataEditControlLib.Controls
             base.OnMouseMove(e);
         }
         #endregion
+    }
+}
+
+// Members of TimeShaftBaseControl.2.cs that this file did not hold; TimeShaftBaseControl.2.cs itself repeats this class and stays out of the build.
+namespace CurveDataEditControlLib.Controls
+{
+    /// <summary>
+    /// Time axis drawing: the highlighted selection range, the section ticks with value labels, and
+    /// the smaller ticks between them, all in local X offset by XOffset.
+    /// </summary>
+    internal partial class TimeShaftBaseControl : UserControl
+    {
+        private GraphManager currentGraphManager;
+        private TimeShaftControl currentTimeShaftControl;
+        private double xOffset;
+
+        #region Private Methods
+
+        private double GetCanvasGridWidth()
+        {
+            double delta = GraphSetting.CanvasGridSize.Width * currentGraphManager.CanvasXScale;
+            return delta;
+        }
+
+        #endregion
+
+        #region Internal Methods
+
+        #endregion
+
+        #region Protected Methods
+
+        #endregion
+
     }
 }

@@ -8,6 +8,7 @@ using CurveDataEditControlLib.Events;
 using CurveDataEditControlLib.Utils;
 using CurveDataEditControlLib.Elements;
 using CurveDataEditControlLib.Managers;
+using System.Linq;
 
 namespace CurveDataEditControlLib.Controls
 {
@@ -905,6 +906,158 @@ namespace CurveDataEditControlLib.Controls
                 AfterTimeShaftCursorVisibleChanged(this, EventArgs.Empty);
             }
         }
+        #endregion
+    }
+}
+
+// Members of TimeShaftControl.cs that this file did not hold; TimeShaftControl.cs itself repeats this class and stays out of the build.
+namespace CurveDataEditControlLib.Controls
+{
+    /// <summary>
+    /// Interaction logic for TimeShaftControl.xaml
+    /// </summary>
+    public partial class TimeShaftControl : UserControl
+    {
+        #region 构造
+
+        #endregion
+
+        #region 属性
+
+        internal List<double> KeyFrameLogicalXData { get { return keyFrameLogicalXData; } }
+
+        #endregion
+
+        #region 控件外观相关
+
+        #region 初始化及控件外观
+
+        #endregion
+
+        #region 事件绑定与响应事件
+
+        #endregion
+
+        #region Region选择相关
+
+        #endregion
+
+        #region TimeShaft整体重绘
+
+        #endregion
+
+        #region 背景色
+
+        #endregion
+
+        #region 控件大小自动适应
+
+        #endregion
+
+        #region 光标
+
+        #endregion
+
+        #endregion
+
+        #region 鼠标事件处理
+
+        #region KeyFrame Element
+
+        #region 序列选择管理
+
+        #endregion
+
+        #region KeyFrame Element移动处理
+
+        #endregion
+
+        #region KeyFrame Element管理
+
+        #region 单个KeyFrame Element增加与删除
+
+        private void RemoveKeyFrameElement(KeyFrameElement keyFrameElement)
+        {
+            keyFrameElementData.Remove(keyFrameElement);
+            timeShaftCanvas.Children.Remove(keyFrameElement.KeyFrameControl);
+        }
+
+        #endregion
+
+        #region KeyFrame Element列表管理(K帧列表的个数与Element可能个数不匹配)
+
+        #endregion
+
+        #region KeyFrame Element数据
+
+        #endregion
+
+        #endregion
+
+        #endregion
+
+        #endregion
+
+        #region TimeShaft指针
+
+        #endregion
+
+        #region 界面响应
+
+        #region 控件事件处理
+
+        #endregion
+
+        #region 鼠标事件处理
+
+        /// <summary>
+        /// The keyframe handler runs before the bubbled handlers on the base control and this
+        /// control; the flag set at the end tells those handlers to skip moving the cursor.
+        /// </summary>
+        private void keyFrameControl_MouseLeftButtonDown(Object sender, MouseButtonEventArgs e)
+        {
+            KeyFrameControl keyFrameControl = sender as KeyFrameControl;
+            KeyFrameElement keyFrameElement = keyFrameControl.KeyFrameElement;
+            SelectKeyFrameElement(keyFrameElement);
+
+            //设置canvas当前位置为所点击的subLine
+            int frame = Helper.LogicalX2Frame(currentGraphManager, keyFrameElement.LogicalX);
+            currentGraphManager.SelectLineControler(frame);
+            double x = Helper.Frame2RenderX(currentGraphManager, frame);
+            Point p = new Point(x, 0);
+            currentGraphManager.UpdateLastSelectedPosition(p);
+
+            Point logicalSelectedPoint = e.GetPosition(currentTimeShaftBaseControl);
+            UpdateLastSelectedPosition(logicalSelectedPoint);
+
+            // Turned back on here, because leaving the control turns it off to stop drags done
+            // outside.
+            canMoveKeyFrameElement = true;
+
+            //标记已经选择完KeyFrame控件,防止TimeShaft上的鼠标事件再被触发
+            keyFrameElementSelected = true;
+        }
+
+        #region TimeShaftBaseControl鼠标操作事件
+
+        #endregion
+
+        #region TimeShaftControl鼠标操作事件
+
+        #endregion
+
+        #endregion
+
+        #endregion
+
+        #region 事件触发
+
+        #endregion
+
+        #region Private 字段
+
+        private bool keyFrameElementSelected;
+
         #endregion
     }
 }

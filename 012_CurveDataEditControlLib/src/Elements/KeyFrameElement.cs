@@ -10,7 +10,7 @@ namespace CurveDataEditControlLib.Elements
     /// Key frame on the time shaft; only X is used, and any redraw goes through the owning time
     /// shaft control.
     /// </summary>
-    internal class KeyFrameElement : BaseElement
+    internal partial class KeyFrameElement : BaseElement
     {
         private TimeShaftControl _timeShaftControl;
 
@@ -72,5 +72,86 @@ namespace CurveDataEditControlLib.Elements
             double newLogicalX = logicalPosition.X + logicalOffset;
             MoveTo(newX, newLogicalX);
         }
+    }
+}
+
+// Members of KeyFrameElement.2.cs that this file did not hold; KeyFrameElement.2.cs itself repeats this class and stays out of the build.
+namespace CurveDataEditControlLib.Elements
+{
+    /// <summary>
+    /// TimeShaft上的控件(类似于flash里的关键帧)
+    /// </summary>
+    internal partial class KeyFrameElement : BaseElement
+    {
+        #region 构造
+
+        /// <summary>
+        /// Ids are not used by the timeline, which creates every keyframe with id 0.
+        /// </summary>
+        public KeyFrameElement(int id) : base(id)
+        {
+            Init();
+        }
+        #endregion
+
+        #region 属性
+
+        public KeyFrameControl KeyFrameControl
+        {
+            get { return currentKeyFrameControl; }
+        }
+
+        #endregion
+
+        #region 初始化及控件外观
+
+        private void InitControl()
+        {
+            currentKeyFrameControl = new KeyFrameControl(this);
+        }
+
+        #endregion
+
+        #region 各种事件的处理
+
+        #endregion
+
+        #region 更新Render图形
+
+        #endregion
+
+        #region 位置与显示更新
+
+        #region 显示更新
+
+        /// <summary>
+        /// The center X is converted to the left edge by subtracting half the keyframe width.
+        /// </summary>
+        private void UpdateControlPosition()
+        {
+            Canvas.SetLeft(currentKeyFrameControl, centerPosition.X - GraphSetting.KeyFrameSize.Width / 2);
+        }
+
+        private void UpdateControlVisible()
+        {
+            if (centerPosition.X < 0)
+            {
+                currentKeyFrameControl.Visibility = Visibility.Hidden;
+            }
+            else
+            {
+                currentKeyFrameControl.Visibility = Visibility.Visible;
+            }
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Private 字段
+
+        private KeyFrameControl currentKeyFrameControl;
+
+        #endregion
     }
 }

@@ -8,6 +8,7 @@ using CurveDataEditControlLib.Elements;
 using CurveDataEditControlLib.Events;
 using System.Windows.Media;
 using CurveDataEditControlLib.Utils;
+using System.Linq;
 
 namespace CurveDataEditControlLib.Managers
 {
@@ -17,7 +18,7 @@ namespace CurveDataEditControlLib.Managers
     /// canvas is always kept at the canvas center (see UpdateZeroValuePosition), and most size
     /// maths doubles a distance for that reason.
     /// </summary>
-    public class GraphManager
+    public partial class GraphManager
     {
         private EventManager eventManager = new EventManager();
         private ElementManager elementManager = new ElementManager();
@@ -2847,4 +2848,119 @@ namespace CurveDataEditControlLib.Managers
         }
         #endregion
     }
+}
+
+// Members of GraphManager.2.cs that this file did not hold; GraphManager.2.cs itself repeats this class and stays out of the build.
+namespace CurveDataEditControlLib.Managers
+{
+    public partial class GraphManager
+    {
+
+        private List<Line> lineData = new List<Line>();
+
+        //标记区域帧数
+        private bool enableMarkRegion = false;
+        /// <summary>
+        /// A null bound means that side of the marked region is open.
+        /// </summary>
+        private int? markRegionBeginFrame = null;
+        private int? markRegionEndFrame = null;
+
+        private Point beginMovePosition;
+
+        #region Scroll Canvas
+
+        #endregion
+
+        #region Resize Canvas
+
+        #endregion
+
+        #region Handle Mouse Event
+
+        #endregion
+
+        #region Init
+
+        #endregion
+
+        #region LineControlerContextMenu
+
+        #endregion
+
+        #region ContextMenu Event
+
+        #endregion
+
+        #region Save&Load Data
+
+        #endregion
+
+        #region Time Shaft Control Method
+
+        void timeShaftControl_AfterTimeShaftCursorMoved(object sender, EventArgs e)
+        {
+            UpdateTimeShaftLinePosition();
+            InvokeAfterTimeShaftCursorMoved();
+        }
+
+        #endregion
+
+        #region Line Method
+
+        #region 增加 Line方法
+
+        #endregion
+
+        #region 删除 Line方法
+
+        #endregion
+
+        #endregion
+
+        #region Key Frame Method
+
+        #endregion
+
+        public void Refresh()
+        {
+            RefreshBackground();            
+        }
+
+        #region Copy & Paste controllers
+
+        #endregion
+
+        #region Line Controler Syncronize
+
+        #endregion
+
+        #region Activate CurveAdjustor
+
+        #endregion
+
+        #region Region Mark
+
+        #endregion
+
+        #region Mouse Event
+
+        #endregion
+
+        #region Event Invoker
+
+        #endregion
+
+        #region Operate Canvas
+
+        #region 操作 MultiSelectMark
+
+        #endregion
+
+        #region 操作 canvasAdjustLine
+        #endregion
+        #endregion
+
+    }
+
 }

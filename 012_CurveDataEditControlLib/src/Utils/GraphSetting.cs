@@ -4,13 +4,16 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
+using System.Windows.Controls;
+using CurveDataEditControlLib.Properties;
+using Icon = System.Drawing.Icon;
 
 namespace CurveDataEditControlLib.Utils
 {
     /// <summary>
     /// 作图配置
     /// </summary>
-    internal static  class GraphSetting
+    internal static  partial class GraphSetting
     {
         /// <summary>
         /// 画布网格线样式
@@ -1177,5 +1180,68 @@ namespace CurveDataEditControlLib.Utils
                     break;
             }
         }
+    }
+}
+
+// Members of GraphSetting.2.cs that this file did not hold; GraphSetting.2.cs itself repeats this class and stays out of the build.
+
+namespace CurveDataEditControlLib.Utils
+{
+    /// <summary>
+    /// Shared, lazily created drawing resources for the curve editor. Each brush, pen and cursor is
+    /// built on first access and then reused by every control in the process. Plain numbers and
+    /// sizes are constants exposed as read-only properties.
+    /// </summary>
+    internal static partial class GraphSetting
+    {
+        #region 样式定义区域
+        #endregion
+
+        #region 虚拟画布样式定义
+
+        static double xValueScaleOffset = 5;
+        static double yValueScaleOffset = 5;
+        static double canvasMarkRegionOpacity = 0.8;
+        #endregion
+
+        #region 虚拟轴控件样式定义
+
+        #endregion
+
+        #region 网格及画布
+
+        public static Size CanvasMinGridSize
+        {
+            get
+            {
+                return canvasMinGridSize;
+            }
+        }
+
+        #endregion
+
+        #region 值轴信息
+        
+        #endregion
+
+        #region 多选菜单
+        #endregion
+
+        #region 中间的网格线
+
+        #endregion
+
+        #region 画布控件
+        
+        #endregion
+
+        #region 曲线绘制画笔
+
+        #endregion
+
+        #region 虚拟曲线依附样式
+
+        #endregion
+
     }
 }

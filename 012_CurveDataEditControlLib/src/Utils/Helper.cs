@@ -9,10 +9,12 @@ using System.Windows.Media;
 
 using CurveDataEditControlLib.Elements;
 using CurveDataEditControlLib.Managers;
+using System.Globalization;
+using System.Windows.Interop;
 
 namespace CurveDataEditControlLib.Utils
 {
-    internal static class Helper
+    internal static partial class Helper
     {
         private static double bezierTIncreasement = 0.0001;
         private static double bezierTErrorValue = 1;
@@ -937,5 +939,30 @@ namespace CurveDataEditControlLib.Utils
                 Console.WriteLine(indentation + kvp.Key + "=" + kvp.Value);
             }
         }
+    }
+}
+
+// Members of Helper.2.cs that this file did not hold; Helper.2.cs itself repeats this class and stays out of the build.
+namespace CurveDataEditControlLib.Utils {
+    internal static partial class Helper {
+        #region serialize
+
+        #endregion
+
+        /// <summary>
+        /// 换算成角度
+        /// </summary>
+        /// <param name="radian"></param>
+        /// <returns></returns>
+        private static double GetAngle(double radian) {
+            double angle = (radian * 180) / Math.PI;
+            return angle;
+        }
+
+        public static int LogicalX2Frame(GraphManager graphManager, Double logicalX) {
+            int frame = (int)Math.Round(logicalX / GraphSetting.FrameWidth);
+            return frame;
+        }
+
     }
 }

@@ -2,7 +2,6 @@ using MovieEngineCLR;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Drawing.Design;
-using MovieEditor.View;
 using System.Drawing;
 
 namespace MovieEditor.DataSource.Environment

@@ -1,0 +1,315 @@
+// Stand-in for the 3D engine's managed wrappers: the movie editor module. It keeps the objects and
+// actions the editor creates (with the ids it hands out), their property values, the selection,
+// the options and play settings, and reports the selection back to the registered receiver.
+// Nothing is loaded, rendered or played.
+using System;
+using System.Collections.Generic;
+using System.Numerics;
+using System.Runtime.InteropServices;
+
+namespace MovieEngineCLR
+{
+    public class KGMovieEditorCLR
+    {
+        // Byte sizes of the option blocks the editor marshals (engine option, scene view option,
+        // post render option and parameters).
+        private const int EngineOptionSize = 476, SceneViewOptionSize = 200, PostRenderOptionSize = 60, PostRenderParamSize = 32;
+        // Event ids and instance kind of the receiver's protocol.
+        private const int EventSelectedObjects = 8, InstanceObject = 0;
+        // The selection option that adds to the selection instead of replacing it.
+        private const int SelectionAdd = 2;
+
+        private readonly Kept m_kept = new Kept();
+        private readonly Dictionary<string, byte[]> m_properties = new Dictionary<string, byte[]>();
+        private readonly Dictionary<uint, int> m_objects = new Dictionary<uint, int>();
+        private readonly Dictionary<uint, uint> m_actionOwners = new Dictionary<uint, uint>();
+        private readonly List<uint> m_selection = new List<uint>();
+        private readonly Dictionary<int, KGActorCLR> m_actors = new Dictionary<int, KGActorCLR>();
+        private KGEventReceiverCLR m_receiver;
+        private uint m_nextId = 1;
+        private int m_nextPlot = 1;
+
+        public void Init(string strStartupPath, int nLogCpp) { }
+        public void UnInit() { m_receiver = null; }
+        public void RegisterEventReceiver(KGEventReceiverCLR receiver) { m_receiver = receiver; }
+
+        #region commands
+        public int OnAction(IntPtr pArg)
+        {
+            CommandArg arg = CommandArg.Read(pArg);
+            switch ((EnumMovieEditorCommand)arg.nActionType)
+            {
+                case EnumMovieEditorCommand.ADD_OBJECT:
+                    arg.nInstanceID = m_nextId++;
+                    m_objects[arg.nInstanceID] = arg.nInstanceType;
+                    break;
+                case EnumMovieEditorCommand.REMOVE_OBJECT:
+                    m_objects.Remove(arg.nInstanceID);
+                    m_selection.Remove(arg.nInstanceID);
+                    Forget(arg.nInstanceID);
+                    break;
+                case EnumMovieEditorCommand.ADD_ACTION:
+                    arg.nInstanceID = m_nextId++;
+                    m_actionOwners[arg.nInstanceID] = (uint)arg.nTag;
+                    m_kept.Set("ActionType" + arg.nInstanceID, arg.nInstanceType);
+                    break;
+                case EnumMovieEditorCommand.REMOVE_ACTION:
+                    m_actionOwners.Remove(arg.nInstanceID);
+                    Forget(arg.nInstanceID);
+                    break;
+                case EnumMovieEditorCommand.SELECTED_OBJ:
+                    if (arg.nTag != SelectionAdd)
+                        m_selection.Clear();
+                    if (!m_selection.Contains(arg.nInstanceID))
+                        m_selection.Add(arg.nInstanceID);
+                    SendSelection();
+                    break;
+                case EnumMovieEditorCommand.SELECTED_OBJS:
+                    {
+                        // Buffer: a count, then that many ids.
+                        byte[] bytes = arg.Buffer();
+                        if (arg.nTag != SelectionAdd)
+                            m_selection.Clear();
+                        int count = bytes.Length >= 4 ? BitConverter.ToInt32(bytes, 0) : 0;
+                        for (int i = 0; i < count && 4 + i * 4 + 4 <= bytes.Length; i++)
+                        {
+                            uint id = (uint)BitConverter.ToInt32(bytes, 4 + i * 4);
+                            if (!m_selection.Contains(id))
+                                m_selection.Add(id);
+                        }
+                        SendSelection();
+                    }
+                    break;
+                case EnumMovieEditorCommand.UNSELECTED_OBJS:
+                    m_selection.Clear();
+                    SendSelection();
+                    break;
+                case EnumMovieEditorCommand.SETPLOTLOOP:
+                    m_kept.Set("PlotLoop", arg.nTag);
+                    break;
+                case EnumMovieEditorCommand.SET_EDITOR_STATE:
+                    m_kept.Set("EditorState", new[] { arg.nTag, (int)arg.nPropertyID, arg.nInstanceType, (int)arg.nInstanceID });
+                    break;
+                case EnumMovieEditorCommand.CLEARPLOT:
+                    m_objects.Clear(); m_actionOwners.Clear(); m_selection.Clear(); m_properties.Clear();
+                    break;
+                case (EnumMovieEditorCommand)EMOATION.DELB_ARCBALLCAMERA_REPRESENTLIGHT:
+                    m_kept.Set("RepresentLight", arg.nTag);
+                    break;
+                case (EnumMovieEditorCommand)EMOATION.DELB_ARCBALLCAMERA_ISREPRESENTLIGHT:
+                    arg.nTag = m_kept.Get<int>("RepresentLight");
+                    break;
+                case (EnumMovieEditorCommand)EMOATION.DELB_ACTION_SEEK_FRAME:
+                    m_kept.Set("Frame" + arg.nInstanceID, arg.nTag);
+                    break;
+                default:
+                    ScreenCommand(ref arg);
+                    break;
+            }
+            arg.Write(pArg);
+            return 1;
+        }
+
+        // A SET_X screen command keeps its values (nTag, nDataType and the buffer), GET_X gives them back.
+        private void ScreenCommand(ref CommandArg arg)
+        {
+            string name = Enum.GetName(typeof(EnumMovieCmd), arg.nActionType);
+            if (name == null || name.Length < 4)
+                return;
+            string key = "Screen" + name.Substring(4) + "/" + arg.nInstanceType;
+            if (name.StartsWith("SET_", StringComparison.Ordinal))
+            {
+                m_kept.Set(key, new object[] { arg.nTag, arg.nDataType, arg.Buffer() });
+            }
+            else if (name.StartsWith("GET_", StringComparison.Ordinal))
+            {
+                object[] kept = m_kept.Get<object[]>(key);
+                if (kept == null)
+                    return;
+                arg.nTag = (int)kept[0];
+                arg.nDataType = (int)kept[1];
+                arg.Fill((byte[])kept[2]);
+            }
+        }
+
+        // Property writes and reads on objects, actions and the editor, keyed by instance id,
+        // property type and property id: a write keeps the buffer and nTag, a read fills the
+        // caller's buffer (or, given none, reports the kept length in nTag).
+        public int OnDataAction(IntPtr pArg)
+        {
+            CommandArg arg = CommandArg.Read(pArg);
+            string key = arg.nInstanceID + "/" + arg.nPropertyType + "/" + arg.nPropertyID;
+            switch (arg.nActionType)
+            {
+                case (int)EnumCommandAction.MCA_DATA:
+                case (int)EnumAtlAction.AA_MOVIE_SET_COMMAND:
+                    m_properties[key] = arg.Buffer();
+                    m_kept.Set("Tag" + key, arg.nTag);
+                    break;
+                case (int)CMODelegator.KProp_ActionType.EProp_ActionType_GET:
+                case (int)EnumMovieCommandType.MOVIE_COMMAND_ACTION_CONFIG:
+                case (int)EMOATION.DELB_GET_PROPERTY:
+                case (int)EnumAtlAction.AA_MOVIE_COMMAND:
+                    byte[] kept;
+                    m_properties.TryGetValue(key, out kept);
+                    if (arg.pbyBuffer != IntPtr.Zero && arg.nBufferLength > 0)
+                        arg.Fill(kept);
+                    else
+                        arg.nTag = kept != null && kept.Length > 0 ? kept.Length : m_kept.Get<int>("Tag" + key);
+                    break;
+            }
+            arg.Write(pArg);
+            return 1;
+        }
+
+        private void Forget(uint id)
+        {
+            string prefix = id + "/";
+            foreach (string key in new List<string>(m_properties.Keys))
+                if (key.StartsWith(prefix, StringComparison.Ordinal))
+                    m_properties.Remove(key);
+        }
+
+        private void SendSelection()
+        {
+            if (m_receiver == null)
+                return;
+            int[] ids = m_selection.ConvertAll(id => (int)id).ToArray();
+            IntPtr buffer = Marshal.AllocHGlobal(Math.Max(ids.Length, 1) * 4);
+            IntPtr pArg = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(EventArg)));
+            try
+            {
+                if (ids.Length > 0)
+                    Marshal.Copy(ids, 0, buffer, ids.Length);
+                EventArg e = new EventArg
+                {
+                    nEventId = EventSelectedObjects, nInstanceType = InstanceObject, nTag = ids.Length,
+                    nBufferLength = ids.Length * 4, pbyBuffer = buffer
+                };
+                Marshal.StructureToPtr(e, pArg, false);
+                m_receiver.OnReceive(pArg);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(pArg);
+                Marshal.FreeHGlobal(buffer);
+            }
+        }
+        #endregion
+
+        #region option blocks
+        private int Keep(string key, IntPtr p, int size)
+        {
+            byte[] bytes = new byte[size];
+            Marshal.Copy(p, bytes, 0, size);
+            m_kept.Set(key, bytes);
+            return 1;
+        }
+
+        private int Give(string key, IntPtr p, int size)
+        {
+            byte[] bytes = m_kept.Get<byte[]>(key) ?? new byte[size];
+            Marshal.Copy(bytes, 0, p, size);
+            return 1;
+        }
+
+        public int SetEngineOption(IntPtr p) { return Keep("EngineOption", p, EngineOptionSize); }
+        public int GetEngineOption(IntPtr p) { return Give("EngineOption", p, EngineOptionSize); }
+        public int SetSceneViewOption(IntPtr p) { return Keep("SceneViewOption", p, SceneViewOptionSize); }
+        public int GetSceneViewOption(IntPtr p) { return Give("SceneViewOption", p, SceneViewOptionSize); }
+        public int GetPostRenderOption(IntPtr p) { return Give("PostRenderOption", p, PostRenderOptionSize); }
+        public int SetPostRenderParam(int nType, IntPtr p) { return Keep("PostRenderParam" + nType, p, PostRenderParamSize); }
+        public int GetPostRenderParam(int nType, IntPtr p) { return Give("PostRenderParam" + nType, p, PostRenderParamSize); }
+        public void EnablePostRender(int nPostRender, int nEnable) { m_kept.Set("PostRender" + nPostRender, nEnable); }
+
+        // Transforms (translation, scaling, rotation as pitch/yaw/roll in radians). The absolute
+        // transform of a local one under a parent, and the local transform of an absolute one.
+        public int GetAbsoluteRTS(IntPtr pParent, IntPtr pLocal, IntPtr pResult)
+        {
+            float[] p = ReadRTS(pParent), l = ReadRTS(pLocal);
+            Quaternion qp = Rotation(p), ql = Rotation(l);
+            Vector3 scaled = new Vector3(p[3] * l[0], p[4] * l[1], p[5] * l[2]);
+            Vector3 pos = new Vector3(p[0], p[1], p[2]) + Vector3.Transform(scaled, qp);
+            WriteRTS(pResult, pos, new Vector3(p[3] * l[3], p[4] * l[4], p[5] * l[5]), Quaternion.Concatenate(ql, qp));
+            return 1;
+        }
+
+        public int GetRelativeRTS(IntPtr pParent, IntPtr pAbsolute, IntPtr pResult)
+        {
+            float[] p = ReadRTS(pParent), a = ReadRTS(pAbsolute);
+            Quaternion inverse = Quaternion.Inverse(Rotation(p));
+            Vector3 local = Vector3.Transform(new Vector3(a[0] - p[0], a[1] - p[1], a[2] - p[2]), inverse);
+            WriteRTS(pResult, new Vector3(Div(local.X, p[3]), Div(local.Y, p[4]), Div(local.Z, p[5])),
+                new Vector3(Div(a[3], p[3]), Div(a[4], p[4]), Div(a[5], p[5])), Quaternion.Concatenate(Rotation(a), inverse));
+            return 1;
+        }
+
+        private static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
+        private static Quaternion Rotation(float[] rts) { return Quaternion.CreateFromYawPitchRoll(rts[7], rts[6], rts[8]); }
+        private static float[] ReadRTS(IntPtr p) { float[] rts = new float[9]; Marshal.Copy(p, rts, 0, 9); return rts; }
+
+        private static void WriteRTS(IntPtr p, Vector3 trans, Vector3 scaling, Quaternion q)
+        {
+            float roll = (float)Math.Atan2(2 * (q.W * q.Z + q.X * q.Y), 1 - 2 * (q.Z * q.Z + q.X * q.X));
+            float pitch = (float)Math.Asin(Math.Max(-1f, Math.Min(1f, 2 * (q.W * q.X - q.Y * q.Z))));
+            float yaw = (float)Math.Atan2(2 * (q.W * q.Y + q.Z * q.X), 1 - 2 * (q.X * q.X + q.Y * q.Y));
+            Marshal.Copy(new[] { trans.X, trans.Y, trans.Z, scaling.X, scaling.Y, scaling.Z, pitch, yaw, roll }, 0, p, 9);
+        }
+
+        public int LoadObjInHand(string strFileName, IntPtr pResourceArg) { m_kept.Set("ObjInHand", strFileName); return 1; }
+        public int OnObjectAdded(int nTrackElementId, IntPtr pTrans) { return 1; }
+        #endregion
+
+        #region plots and exports
+        public void LoadPlot(string strFileName, int nFlag, ref int nPlotInstanceId) { nPlotInstanceId = m_nextPlot++; }
+        public void UnLoadPlot(int nPlotInstanceId) { }
+        public void SavePlot(string strFileName, int nFlag, int nPlotInstanceId) { }
+        public void BindPlotData(int nPlotInstanceId) { m_kept.Set("ActiveScene", nPlotInstanceId); }
+        public int GetActiveMoiveSceneID() { return m_kept.Get<int>("ActiveScene"); }
+        public void CorrectAnimationFusion(int nPlotInstanceId) { }
+        public void ConversionOldData(string strOldFile, string strNewFile, int nStartFrame, int nEndFrame) { }
+        public void SaveKmscToFile(string strFileName, int nFlag) { }
+        public void ExportCameraTrack(string strFileName, int nCameraTrackId, int nCameraCLKId, int nConsultID) { }
+        public void ExportResourceList(string strListFileName, int nPlotInstanceId) { }
+        public void BeginExportResourceListGroup() { }
+        public void ExportResourceListGroup(string strFilePath, int nPlotInstanceId) { }
+        public void ExecScript(string strScriptFileName) { }
+        public void ExecMovieCoreCommand(string strCommand) { }
+        public void ExecMovieEditorCommand(string strCommand) { }
+        public int GetLoadingTaskCount() { return 0; }
+        public void GetLastFunctionResult(ref int nResult) { nResult = m_kept.Get<int>("LastFunctionResult"); }
+        public void GetAllSubTitleContent(int nType, List<string> listContent) { }
+        public void GetAllSubTitleContentID(int nType, List<int> listContentID) { }
+        public void GetPointLightRadiusAndColor(string strPointName, ref float fRadius, ref int nColor) { }
+        #endregion
+
+        #region editor switches
+        public void EnableEditorRender(bool bEnable) { m_kept.Set("EditorRender", bEnable); }
+        public bool isEnableEditorRender() { return m_kept.Get<bool>("EditorRender"); }
+        public void EnableFrameKeyRender(bool bEnable) { m_kept.Set("FrameKeyRender", bEnable); }
+        public bool IsEnableFrameKeyRender() { return m_kept.Get<bool>("FrameKeyRender"); }
+        public void EnableSelectionOutline(bool bEnable) { m_kept.Set("SelectionOutline", bEnable); }
+        public bool IsEnableSelectionOutline() { return m_kept.Get<bool>("SelectionOutline"); }
+        public void EnableChildPositionFix(bool bEnable) { m_kept.Set("ChildPositionFix", bEnable); }
+        public void EnableDebug(bool bEnable) { m_kept.Set("Debug", bEnable); }
+        public void EnableMapAsyncLoad(bool bEnable) { m_kept.Set("MapAsyncLoad", bEnable); }
+        public void EnableModelAsyncLoad(bool bEnable) { m_kept.Set("ModelAsyncLoad", bEnable); }
+        public void SetMainPlayerPosVisible(int nVisible) { m_kept.Set("MainPlayerPosVisible", nVisible); }
+        public void SyncMainPlayerPosAttachObj(int nObjectId) { m_kept.Set("MainPlayerPosAttachObj", nObjectId); }
+        public void SetCameraTrackPlayMethod(uint uMethod) { m_kept.Set("CameraTrackPlayMethod", uMethod); }
+        public void SetCameraTrackPlaySpeedPerMS(float fSpeed) { m_kept.Set("CameraTrackPlaySpeed", fSpeed); }
+        public void SetCurrentPackageIndex(int nIndex) { m_kept.Set("CurrentPackageIndex", nIndex); }
+        public void SetTrackForEditor(int nTrackId) { m_kept.Set("TrackForEditor", nTrackId); }
+        public void ChangePlayerBodyType(int nElementId, int nBodyType, int nNum) { m_kept.Set("BodyType" + nElementId, nBodyType); }
+        public void ChangeAllPlayerBodyType(int nBodyType, int nNum) { m_kept.Set("AllBodyType", nBodyType); }
+        #endregion
+
+        public KGActorCLR GetActorCLR(int nObjectId)
+        {
+            KGActorCLR actor;
+            if (!m_actors.TryGetValue(nObjectId, out actor))
+                m_actors[nObjectId] = actor = new KGActorCLR();
+            return actor;
+        }
+    }
+}

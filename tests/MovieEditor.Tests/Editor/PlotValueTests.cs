@@ -1,0 +1,25 @@
+extern alias editor;
+
+using editor::MovieEditor.DataLayer;
+using Xunit;
+
+namespace MovieEditor.Tests.Editor
+{
+    public class PlotValueTests
+    {
+        [Fact]
+        public void TrsValue_SurvivesItsSavedText()
+        {
+            KTRSValue saved = new KTRSValue();
+            saved.TranX = 1.5f; saved.TranY = -2f; saved.TranZ = 3.25f;
+            saved.ScaleX = 1f; saved.ScaleY = 2f; saved.ScaleZ = 0.5f;
+            saved.RotationX = 10f; saved.RotationY = 20f; saved.RotationZ = -30f;
+
+            KTRSValue loaded = KTRSValue.Parse(saved.ToString());
+
+            Assert.Equal(saved.ToString(), loaded.ToString());
+            Assert.Equal(-30f, loaded.RotationZ);
+            Assert.Equal(0.5f, loaded.ScaleZ);
+        }
+    }
+}

@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using LordaRo;
+using MovieEditorLauncher;
+using Xunit;
+
+namespace MovieEditor.Tests.Launcher
+{
+    /// <summary>The launcher's jobs against the stand-in server (stubs/LauncherServer) on a free 127.0.0.1 port.</summary>
+    public class LauncherTests : IDisposable
+    {
+        readonly string m_dir = TestUtil.NewFolder();
+        readonly LauncherServer.Server m_server;
+        readonly string m_url;
+
+        public LauncherTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            File.WriteAllText(Path.Combine(m_dir, "accounts.txt"), "demo demo123\n");
+            Directory.CreateDirectory(Path.Combine(m_dir, "files"));
+            File.WriteAllText(Path.Combine(m_dir, "files", "MovieEditor.rar"), new string('x', 20000));
+            m_server = new LauncherServer.Server(port, Path.Combine(m_dir, "accounts.txt"), Path.Combine(m_dir, "files"));
+            m_server.Start();
+            m_url = "http://127.0.0.1:" + port + "/";
+            var settings = MovieEditorLauncher.Properties.Settings.Default;
+            settings["VersionUrl"] = m_url + "api.php?op=search_api";
+            settings["ResourceUrl"] = m_url + "resver.txt";
+            settings["DownloadUrl"] = m_url + "MovieEditor.rar";
+            settings["LoginUrl"] = m_url + "v3/login";
+            settings["LoginByTokenUrl"] = m_url + "v3/loginByToken";
+        }
+
+        public void Dispose()
+        {
+            m_server.Stop();
+        }
+
+        class FakeView : ILoginView
+        {
+            public string Account = "", Password = "", Failed;
+            public bool Succeeded, Logined;
+            public LoginPresenter Presenter { set { } }
+            public IWin32Window View { get { return null; } }
+            public string AccountText { get { return Account; } }
+            public string PasswordText { get { return Password; } }
+            public bool AdminChecked { get { return false; } }
+            public bool AgreementChecked { get; set; } = true;
+            public bool PrivacyPolicyChecked { get { return true; } }
+            public void AddAccountAutoComplete(string strAccount) { }
+            public void OnLoginFailed(string strMessage, string strResponse) { Failed = strMessage; }
+            public void OnLoginSuccessful() { Succeeded = true; }
+            public void SwitchMode(bool isLogined) { Logined = isLogined; }
+            public void ResetControl() { }
+        }
+
+        [Fact]
+        public void SignInRefusesEmptyAndWrongAcceptsRightAndItsSavedToken()
+        {
+            // a client folder the launcher accepts, set through its own helper
+            string client = Path.Combine(m_dir, "client");
+            Directory.CreateDirectory(Path.Combine(client, "bin64"));
+            File.WriteAllText(client + @"\bin64\JX3ClientX64.exe", "");
+            HelperFunction.ChangeConfigClientPath(client);
+            File.Delete("UserData.json");
+            try
+            {
+                var view = new FakeView();
+                var presenter = new LoginPresenter(view);
+                presenter.Login();
+                Assert.Equal("账号或密码为空", view.Failed);
+
+                view.Account = "demo";
+                view.Password = "nope";
+                view.Failed = null;
+                presenter.Login();
+                Assert.True(SpinWait.SpinUntil(() => view.Failed != null, 20000));
+                Assert.Equal("用户名或密码错误", view.Failed);
+                Assert.False(view.Succeeded);
+
+                view.Password = "demo123";
+                presenter.Login();
+                Assert.True(SpinWait.SpinUntil(() => view.Succeeded, 20000));
+
+                // a new screen signs in again with the token saved in UserData.json
+                var view2 = new FakeView();
+                var presenter2 = new LoginPresenter(view2);
+                presenter2.LoadUserData();
+                presenter2.CheckToken();
+                Assert.True(SpinWait.SpinUntil(() => view2.Logined || view2.Failed != null, 20000));
+                Assert.True(view2.Logined);
+                Assert.Null(view2.Failed);
+            }
+            finally
+            {
+                File.Delete("UserData.json");
+                File.Delete(Application.StartupPath + "\\MovieEditor.ini");
+                File.Delete(client + @"\bin64\JX3ClientX64.exe");
+            }
+        }
+
+        [Fact]
+        public void VersionCheckReadsTheServerAndComparesNumbers()
+        {
+            m_server.Version = "1.2";
+            m_server.ForceUpdateVersion = "1.0";
+            m_server.ResourceVersion = "2.0";
+            string client, server, force;
+            VersionDetector.GetVersionInfo(out client, out server, out force);
+            Assert.Equal("1.2", server);
+            Assert.Equal("1.0", force);
+            Assert.True(VersionDetector.IsVersionOld(client, server));
+            Assert.False(VersionDetector.IsVersionOld("1.10", "1.9"));
+            Assert.False(VersionDetector.IsVersionOld("1.2", "1.2.0"));
+            Assert.True(VersionDetector.IsResourceOld(out client, out server));
+            Assert.Equal("2.0", server);
+        }
+
+        [Fact]
+        public void DownloadFetchesTheUpdateFile()
+        {
+            var downloader = new FilesDownloader();
+            downloader.downloadUrl = VersionDetector.DownloadUrl;
+            downloader.downloadedFile = Path.Combine(m_dir, "got", VersionDetector.DownloadFileName);
+            var done = new ManualResetEvent(false);
+            DownloadType result = DownloadType.error;
+            downloader.DownloadFinishEvent += (sender, e) => { result = e.downloadType; done.Set(); };
+            downloader.StartDownload();
+            Assert.True(done.WaitOne(30000));
+            Assert.Equal(DownloadType.completed, result);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(m_dir, "files", "MovieEditor.rar")), File.ReadAllBytes(downloader.downloadedFile));
+        }
+    }
+}

@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AppFramework;
+using DevComponents.AdvTree;
+using EngineInterop;
+using KCommonData;
+using ResourceControls;
+using ResourcePack;
+using Xunit;
+
+namespace MovieEditor.Tests.Plugins
+{
+    /// <summary>Each plug-in set up and driven as the map editor host does: SetUp with an IKApp, then view events.</summary>
+    public class PluginTests
+    {
+        class TestApp : IKApp, IReceiver
+        {
+            public MainWindow Main = new MainWindow();
+            public KEventManager Events = new KEventManager();
+            public List<EnumViewEvent> Heard = new List<EnumViewEvent>();
+
+            public TestApp(Type typeInPlugin)
+            {
+                Main.Show();
+                Type pluginType = typeInPlugin.Assembly.GetTypes().Single(t => typeof(IPlugin).IsAssignableFrom(t));
+                Assert.True(((IPlugin)Activator.CreateInstance(pluginType, true)).SetUp(this));
+                Events.AddReceiver(EnumEventType.ViewEvent, this);
+            }
+
+            /// <summary>What the plug-ins added to the main window's tool area.</summary>
+            public Control.ControlCollection Tools { get { return Main.Controls.OfType<Panel>().Single().Controls; } }
+
+            public MainWindow GetMainWindow() { return Main; }
+            public KEventManager GetEventManager() { return Events; }
+            public void ReceiveEvent(object pSender, KEventArg e) { Heard.Add((EnumViewEvent)e.EventId); }
+
+            public void Send(EnumViewEvent eId)
+            {
+                Events.SendEvent(this, new KEventArg(EnumEventType.ViewEvent, eId, null));
+            }
+        }
+
+        [Fact]
+        public void EnvironmentShowsItsSettingFormAppliesTheChosenSettingAndRemovesIt()
+        {
+            string strDir = Application.StartupPath + "\\ResourcePack";
+            bool bNewDir = !Directory.Exists(strDir);
+            Directory.CreateDirectory(strDir);
+            File.WriteAllText(strDir + "\\SceneEnv.Env", "ID\tName\tResourcePath\n1\tDay\tenv\\day.ini\n2\tNight\tenv\\night.ini\n");
+            try
+            {
+                KDataLayer.Instance.Scene = new KGSceneCLR();
+                TestApp app = new TestApp(typeof(global::Environment.EnvironmentForm));
+                app.Send(EnumViewEvent.VE_ShowMapSetting);
+                global::Environment.EnvironmentForm form = app.Tools.OfType<global::Environment.EnvironmentForm>().Single();
+
+                AdvTree tree = TestUtil.Field<AdvTree>(form, "advTreeSkybox");
+                Assert.Equal(new[] { "Day", "Night" }, tree.Nodes.Cast<Node>().Select(n => n.Text));
+                tree.SelectedNode = tree.Nodes[1];
+                Assert.Equal("env\\night.ini", KDataLayer.Instance.Scene.Environment);
+
+                app.Send(EnumViewEvent.VE_CloseMapSetting);
+                Assert.Empty(app.Tools);
+                app.Main.Close();
+            }
+            finally
+            {
+                File.Delete(strDir + "\\SceneEnv.Env");
+                if (bNewDir)
+                    Directory.Delete(strDir);
+            }
+        }
+
+        [Fact]
+        public void SceneControlerBuildsTerrainOfTheChosenSizeAndShowsItsViewWindow()
+        {
+            TestApp app = new TestApp(typeof(SceneControler.MapList));
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                SceneControler.BulidTerrain dlg = Application.OpenForms.OfType<SceneControler.BulidTerrain>().FirstOrDefault();
+                if (dlg == null)
+                    return;
+                timer.Stop();
+                TestUtil.Field<ComboBox>(dlg, "comboBoxEx1").SelectedIndex = 1;
+                TestUtil.Field<Button>(dlg, "buttonOk").PerformClick();
+            };
+            timer.Start();
+            app.Send(EnumViewEvent.NEW_MAP);
+
+            Assert.Equal(256, KDataLayer.Instance.Scene.Size);
+            SceneControler.MainForm mainForm = app.Main.MdiChildren.OfType<SceneControler.MainForm>().Single();
+            Assert.Single(mainForm.Controls.OfType<SceneControler.ViewWindow>());
+            Assert.Contains(EnumViewEvent.MAP_OPEND, app.Heard);
+            app.Main.Close();
+        }
+
+        [Fact]
+        public void TerrainToolShowsItsFormWithTheScenesTextures()
+        {
+            KGSceneCLR scene = new KGSceneCLR();
+            scene.AddDetailTexture("data\\grass.dds");
+            scene.AddDetailTexture("data\\rock.dds");
+            KDataLayer.Instance.Scene = scene;
+            TestApp app = new TestApp(typeof(TerrainTool.TerrainForm));
+            app.Send(EnumViewEvent.ShowFrm);
+
+            TerrainTool.TerrainForm form = app.Tools.OfType<TerrainTool.TerrainForm>().Single();
+            AdvTree tree = TestUtil.Field<AdvTree>(form, "advTreeTexture");
+            Assert.Equal(new[] { "data\\grass.dds", "data\\rock.dds" }, tree.Nodes.Cast<Node>().Select(n => n.Text));
+            app.Send(EnumViewEvent.RemoveFrm);
+            Assert.Empty(app.Tools);
+            app.Main.Close();
+        }
+
+        class ResReceiver : ResourceForm.IResReceiver
+        {
+            public List<string> Paths = new List<string>();
+            public void ReceiveEvent(object pSender, ResourceForm.REArg e) { Paths.Add((string)e.Param1); }
+        }
+
+        [Fact]
+        public void ResourceFormHandsTheChosenResourceOn()
+        {
+            KDataLayer.Instance.Scene = new KGSceneCLR();
+            TestApp app = new TestApp(typeof(ResourceForm.ResourceFormEx));
+            app.Send(EnumViewEvent.EnumVE_ResourceFrmShow);
+            ResourceForm.ResourceFormEx form = app.Tools.OfType<ResourceForm.ResourceFormEx>().Single();
+
+            ResReceiver receiver = new ResReceiver();
+            ResourceForm.ResEventManager.Instance.AddReceiver(receiver);
+            KResourceInfo info = new KResourceInfo();
+            info.Path = "data\\tree.mesh";
+            form.OnResouceSelectEvent(null, new ResourceSelectEventArgs(info));
+            ResourceForm.ResEventManager.Instance.RemoveReceiver(receiver);
+
+            Assert.Equal(new[] { "data\\tree.mesh" }, receiver.Paths);
+            Assert.Equal("data\\tree.mesh", KDataLayer.Instance.Scene.ObjInHand);
+            app.Send(EnumViewEvent.EnumVE_ResourceFrmClose);
+            Assert.Empty(app.Tools);
+            app.Main.Close();
+        }
+    }
+}

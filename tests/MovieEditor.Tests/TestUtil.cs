@@ -1,0 +1,29 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace MovieEditor.Tests
+{
+    /// <summary>What the tests share: a fresh folder, and a user's input raised on a control as Windows Forms would.</summary>
+    public static class TestUtil
+    {
+        public static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "metest_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        public static void Raise(Control control, string onMethod, EventArgs e)
+        {
+            typeof(Control).GetMethod(onMethod, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+                .Invoke(control, new object[] { e });
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+    }
+}
