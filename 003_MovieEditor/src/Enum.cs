@@ -39,6 +39,9 @@ public enum EnumEventID
     /// </summary>
     EEID_Plot_TheEnd,
     EEID_Plot_FrameMove,
+    EEID_Action_ValueChanged,
+    EEID_ObjectTrack_Add,
+    EEID_Object_LoadModelFinished,
 }
 
 //----------------------------------[MovieEditorHD]-----------------------------------------
@@ -170,6 +173,36 @@ public enum EnumActionType
     EAT_EnvWind,
     EAT_CameraNearPlane,
     EAT_EnvActorEnvLight,   //人物光照动画
+    EAT_CameraFarPlane,
+    EAT_GlobalSFXFreeze,
+    EAT_PlayerFaceAnimation,
+    EAT_MetaFaceAnimation,
+    EAT_MetaFacePoseAnimation,
+    EAT_FullBodyIK,
+    EAT_AutoMove,
+    EAT_MoviePlaySpeed,
+    EAT_QTEResponseSetPlaySpeed,
+    EAT_ScreenSFXQTE,
+    EAT_SubTitlesQTE,
+    EAT_SFXChannel,
+    EAT_Filter,
+    EAT_FogVolume,
+    EAT_EnvIndirectLightVolume,
+    EAT_EnvSunMoonState,
+    EAT_TrueSky,
+    EAT_MaterialRain,
+    EAT_MatSubsetVisible,
+    EAT_RCEffect_DOF,
+    EAT_RCEffectGroup_ColorTuner,
+    EAT_RCEffectGroup_DOF,
+    EAT_RCEffectGroup_DayNightCircle,
+    EAT_RCEffectGroup_GlobalIllumination,
+    EAT_RCEffectGroup_UnderWater,
+    EAT_RCEffectGroup_UserCustom,
+    EAT_RealSys_AutoStarTrails,
+    EAT_WwiseEvent,
+    EAT_WwiseState,
+    EAT_WwiseSubtitles,
 }
 
 

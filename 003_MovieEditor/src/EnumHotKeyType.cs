@@ -1,13 +1,8 @@
-using MovieEditor.ControllerWindow;
 using System.Windows;
 using System.Windows.Controls;
-using MovieEditor.MyValue;
 using MovieEditor.DataLayer;
-using MovieEditor.Managers;
-using MovieEditor.Controller;
 using System.Windows.Threading;
 using MovieEditor.TimeLine;
-using MovieEditor.HistoryWndException;
 
 namespace MovieEditor
 {

@@ -31,6 +31,7 @@ namespace MovieEditor
 
         MOT_WwiseObject,
         MOT_MATERIAL_VOLUME,
+        MOT_MODEL,
         /// <summary>
         /// Number of object kinds. It must remain last.
         /// </summary>

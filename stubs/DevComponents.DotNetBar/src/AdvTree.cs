@@ -296,6 +296,9 @@ namespace DevComponents.AdvTree
         public ElementStyle StyleSelected { get; set; }
         public event EventHandler NodeClick;
 
+        /// <summary>The menu a right click on the node pops up: a ButtonItem's sub-items or a ContextMenuStrip.</summary>
+        public new object ContextMenu { get; set; }
+
         public eNodeExpandVisibility ExpandVisibility
         {
             get { return expandVisibility; }
@@ -532,6 +535,11 @@ namespace DevComponents.AdvTree
             base.OnNodeMouseClick(e);
             if (!(e.Node is Node n)) return;
             if (e.Button == MouseButtons.Right && SelectedNode != n && n.Selectable) SelectedNode = n;
+            if (e.Button == MouseButtons.Right)
+            {
+                if (n.ContextMenu is ButtonItem menu) menu.PopupMenu(PointToScreen(e.Location));
+                else if (n.ContextMenu is ContextMenuStrip strip) strip.Show(this, e.Location);
+            }
             Cell box = CheckBoxAt(n, e.X);
             if (box != null && box.Parent.Enabled)
             {

@@ -197,14 +197,17 @@ namespace DevComponents.DotNetBar.Controls
     {
         public static int AutoCloseTimeOut { get; set; } = 5;
         public static eAlertPosition AlertPosition { get; set; } = eAlertPosition.BottomRight;
+        public static Size MaximumAlertSize { get; set; } = new Size(320, 110);
 
-        public static void Show(string text)
+        public static void Show(string text) { Show(text, AlertPosition); }
+
+        public static void Show(string text, eAlertPosition position)
         {
-            var form = new Form { FormBorderStyle = FormBorderStyle.FixedToolWindow, ShowInTaskbar = false, TopMost = true, StartPosition = FormStartPosition.Manual, Size = new Size(320, 110) };
+            var form = new Form { FormBorderStyle = FormBorderStyle.FixedToolWindow, ShowInTaskbar = false, TopMost = true, StartPosition = FormStartPosition.Manual, Size = MaximumAlertSize };
             form.Controls.Add(new Label { Text = text, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
             Rectangle area = Screen.PrimaryScreen.WorkingArea;
-            form.Location = new Point(AlertPosition == eAlertPosition.BottomLeft || AlertPosition == eAlertPosition.TopLeft ? area.Left + 8 : area.Right - form.Width - 8,
-                                      AlertPosition == eAlertPosition.TopLeft || AlertPosition == eAlertPosition.TopRight ? area.Top + 8 : area.Bottom - form.Height - 8);
+            form.Location = new Point(position == eAlertPosition.BottomLeft || position == eAlertPosition.TopLeft ? area.Left + 8 : area.Right - form.Width - 8,
+                                      position == eAlertPosition.TopLeft || position == eAlertPosition.TopRight ? area.Top + 8 : area.Bottom - form.Height - 8);
             var timer = new Timer { Interval = AutoCloseTimeOut * 1000 };
             timer.Tick += (s, e) => { timer.Dispose(); form.Close(); };
             form.FormClosed += (s, e) => { timer.Dispose(); form.Dispose(); };

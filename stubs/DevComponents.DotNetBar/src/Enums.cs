@@ -1,7 +1,6 @@
 // Stand-in for the DevComponents control suite, written from this project's calls: the enums the screens set.
 namespace DevComponents.DotNetBar
 {
-    public enum eAlertPosition { BottomLeft, BottomRight, TopLeft, TopRight }
     public enum eBorderSide { None, Left, Right, Top, Bottom, All }
     public enum eBorderType { None, SingleLine, Etched, Bump, Raised, RaisedInner, Sunken, SunkenInner, DoubleLine }
     public enum eButtonColor { Flat, BlueOrb, BlueWithBackground, Magenta, MagentaWithBackground, Office2007WithBackground, Orange, OrangeWithBackground }
@@ -53,4 +52,8 @@ namespace DevComponents.DotNetBar
 {
     public enum eButtonPosition { Left, Right }
     public enum eTooltipColor { Default, Blue, Yellow, Green, Red, Magenta, BlueMist, Lemon, Apple, Silver, Gray, Office2003, System }
+}
+namespace DevComponents.DotNetBar.Controls
+{
+    public enum eAlertPosition { BottomLeft, BottomRight, TopLeft, TopRight }
 }

@@ -82,6 +82,17 @@ namespace DevComponents.DotNetBar
         public BaseItem Parent { get; internal set; }
         public bool Expanded { get; set; }
         public bool ShowSubItems { get; set; } = true;
+        public AccessibleRole AccessibleRole { get; set; }
+        public Size Size { get; set; }
+
+        /// <summary>The drop-down or menu that shows the sub-items while it is open.</summary>
+        public Control PopupControl { get; internal set; }
+
+        /// <summary>Gives the focus to the bar or menu that shows the item.</summary>
+        public void Focus()
+        {
+            foreach (ToolStripItem view in Views) { view.Owner?.Focus(); view.Select(); return; }
+        }
 
         public virtual bool Visible { get { return visible; } set { visible = value; Refresh(); } }
         public virtual bool Enabled { get { return enabled; } set { enabled = value; Refresh(); } }
@@ -279,13 +290,15 @@ namespace DevComponents.DotNetBar
             if (popup == null)
             {
                 popup = new ContextMenuStrip();
-                popup.Closed += (s, e) => { Expanded = false; OnPopupClose(); };
+                popup.Closed += (s, e) => { Expanded = false; PopupControl = null; OnPopupClose(); };
             }
             ItemView.Fill(popup.Items, SubItems, true);
             Expanded = true;
+            PopupControl = popup;
             popup.Show(screenLocation);
         }
         public void PopupMenu(int x, int y) { PopupMenu(new Point(x, y)); }
+        public void Popup(Point screenLocation) { PopupMenu(screenLocation); }
 
         public void ClosePopup() { popup?.Close(); }
 
@@ -302,7 +315,7 @@ namespace DevComponents.DotNetBar
             ToolStripItem view = base.CreateView(inMenu);
             if (view is ToolStripDropDownItem dd)
             {
-                dd.DropDownOpening += (s, e) => { if (OnPopupOpen()) { Expanded = true; ItemView.Fill(dd.DropDownItems, SubItems, true); } };
+                dd.DropDownOpening += (s, e) => { if (OnPopupOpen()) { Expanded = true; PopupControl = dd.DropDown; ItemView.Fill(dd.DropDownItems, SubItems, true); } };
                 dd.DropDownClosed += (s, e) => { Expanded = false; OnPopupClose(); };
             }
             return view;

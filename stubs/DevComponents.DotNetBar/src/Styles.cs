@@ -99,6 +99,10 @@ namespace DevComponents.DotNetBar
         public Image BackgroundImage { get; set; }
         public Font Font { get; set; }
         public bool WordWrap { get; set; }
+        public int MarginLeft { get; set; }
+        public int MarginRight { get; set; }
+        public int MarginTop { get; set; }
+        public int MarginBottom { get; set; }
     }
 
     /// <summary>Shape of a button; the radius is kept.</summary>

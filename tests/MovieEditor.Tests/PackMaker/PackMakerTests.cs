@@ -6,6 +6,8 @@ using Xunit;
 
 namespace MovieEditor.Tests.PackMaker
 {
+    // Shares ResourceHelper.Instance with the ResourcePack tests, so they must not run at the same time.
+    [Collection("ResourceHelper")]
     public class PackMakerTests
     {
         static void MoveToFilter(KFilter filter, string shellPath, string name, string relPath)

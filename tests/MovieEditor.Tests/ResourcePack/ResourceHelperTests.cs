@@ -4,6 +4,7 @@ using Xunit;
 
 namespace MovieEditor.Tests.ResourcePack
 {
+    [Collection("ResourceHelper")]
     public class ResourceHelperTests
     {
         [Fact]
