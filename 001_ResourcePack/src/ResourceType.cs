@@ -2,7 +2,8 @@ namespace ResourcePack
 {
     /// <summary>
     /// Kind of a resource and of its table. The numbers are the ones the editor's EnumResourceType and
-    /// its resource browsers index by; KResourcePack keeps one flag per value, so all stay below its TYPECOUNT.
+    /// its resource browsers index by; KResourcePack keeps one flag per value of a pack's type, and packs only
+    /// take the types below 20 (GetResourceType), which stay below its TYPECOUNT.
     /// </summary>
     public enum ResourceType
     {
@@ -26,5 +27,15 @@ namespace ResourcePack
         ERT_JsonIns = 17,
         ERT_SceneNode = 18,
         ERT_TressFX = 19,
+        ERT_SOUND = 20,
+        ERT_NPC = 21,
+        ERT_RootNPCInt = 22,
+        ERT_PATH_NODE = 23,
+        ERT_WEATHER = 24,
+        ERT_SCENE = 25,
+        ERT_SPT = 26,
+        ERT_BACKLOGMODEL = 27,
+        ERT_BACKLOGGAO_MODEL = 28,
+        ERT_BACKLOG_MULTI_ANI = 29,
     }
 }

@@ -35,4 +35,13 @@ namespace MovieEditor
         NPC_M1 = 5,
         NPC_F1 = 6,
     }
+
+    /// <summary>
+    /// Kind of plot event the engine reports in KEventArg.nInstanceType (plot end, frame move).
+    /// </summary>
+    public enum EnumEventType
+    {
+        PlotEventType_PlotTheEnd,
+        PlotEventType_FrameMove,
+    }
 }

@@ -39,6 +39,14 @@ public enum EnumResourceType
     ERT_DEF = 14,
     ERT_Inspack = 15,
     ERT_Alembic = 16,
+    ERT_JsonIns = 17,
+    ERT_SceneNode = 18,
+    ERT_TressFX = 19,
+    ERT_SOUND = 20,
+    ERT_NPC = 21,
+    ERT_RootNPCInt = 22,
+    ERT_PATH_NODE = 23,
+    ERT_WEATHER = 24,
 }
 
 public enum EnumSegmentFunctionType

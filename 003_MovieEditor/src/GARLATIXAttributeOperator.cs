@@ -8,10 +8,6 @@ using System.Collections.Generic;
 using DevComponents.DotNetBar;
 
 using MovieEditor.DataLayer;
-using MovieEditor.DataCenter;
-using MovieEditor.Property;
-using MovieEditor.Operation;
-using MovieEditor.EditorSupport;
 using CurveDataEditWinFormControlLib;
 
 namespace MovieEditor

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MovieEditor.TimeLine;
-using MovieEditor.Property;
 using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -4,7 +4,7 @@ using MovieEditor.Properties;
 
 namespace MovieEditor
 {
-	public partial class GlobalEditorParamPanel : Form,IView
+	public partial class GlobalEditorParamPanel
 	{
 		/// <summary>
 		/// Overrides OnMouseWheel with an empty body and skips the base call, so the wheel never

@@ -7,10 +7,8 @@ using System.Text;
 using System.Collections;
 using System.Windows.Forms;
 using System.IO;
-using MovieEditor.ToolControl;
 using MovieEditor.DataLayer;
 using DevComponents.DotNetBar.Editors;
-using ScriptInterpreter;
 
 namespace MovieEditor
 {

@@ -1261,7 +1261,7 @@ namespace MovieEditor
         }
 
         //定义一个错误类型的KValue
-        public static KValue ErrorKValue = new KValue(DataLayer.EnumPropertyType.EPT_IllEgalType, null);
+        public static KValue ErrorKValue = new KValue(EnumPropertyType.EPT_IllEgalType, null);
 
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using EditorCsExport;
 using MovieEditor.DataLayer;
 using MovieEditor.History;
 using MovieEditor.TimeLine;
@@ -487,7 +486,7 @@ namespace MovieEditor
                                 }
                             }
                             break;
-                        case MovieEditor.DataLayer.EnumPropertyType.EPT_TEXT:
+                        case MovieEditor.EnumPropertyType.EPT_TEXT:
                             {
                                 //若名字变化则重新刷新
                                 if (keyObject is KObject)

@@ -5,10 +5,8 @@ using MovieEditor.DataLayer;
 using MovieEditor.TimeLine;
 using System.Windows.Forms;
 using MovieEditor.Environment;
-using LogicSubSystem;
 using MovieEditor.RCToolPanel;
 using MovieEngineController;
-using MovieEditor.Controller.Driver;
 
 namespace MovieEditor
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using MovieEditor.DataLayer;
 using MovieEditor.History;
 using DevComponents.DotNetBar;
-using MovieEditor.Resources;
 
 namespace MovieEditor
 {

@@ -7,9 +7,18 @@ namespace MovieEditor
     /// <summary>
     /// 脚本载入
     /// </summary>
-    partial class KScriptParser
+    class KScriptParser
     {
 
+        public static KScriptParser Instance
+        {
+            get { return s_Instance; }
+        }
+
+        public void DoFile(string luaFileName)
+        {
+            m_lua.DoFile(luaFileName);
+        }
 
         /// <summary>
         /// Runs the script and calls its GetParamTable function. Only string keys from the first
@@ -39,6 +48,8 @@ namespace MovieEditor
             return res;
         }
 
+        private static KScriptParser s_Instance = new KScriptParser();
+        public LuaInterface.Lua m_lua = new LuaInterface.Lua();
         
     }
 

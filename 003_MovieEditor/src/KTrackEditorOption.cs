@@ -1,9 +1,6 @@
 using System.Windows;
-using MovieData;
 using System.Windows.Controls;
 using MovieEditorControllers;
-using MovieEditorControllers.Controller;
-using EditorControl.Property;
 using System.Windows.Media.Animation;
 using EditorControl;
 

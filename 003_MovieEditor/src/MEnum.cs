@@ -62,7 +62,15 @@ namespace MovieEditor
         ////////////////////////////////////////-------------plot action
         PLAY_PLOT = 3000,
     };
-
+    public enum TERRAIN_STATE
+    {
+        GROUND_UP = 100,			
+        GROUND_DOWN = 101,		
+        GROUND_FLAT = 102,		
+        GROUND_NOISE = 103,		
+        GROUND_SET = 104,
+        GROUND_GET = 105,
+    };
     /// <summary>
     /// These are single bits meant to be ORed together. For example cmsFoward | cmsMoveLeft is
     /// 0x41. The enum has no [Flags], so ToString on a combination prints the number.
@@ -80,7 +88,6 @@ namespace MovieEditor
         cmsSpeedUp = 0x00000200,
         cmsSpeedDown = 0x00000400,
         cmsCamareDown = 0x00000800,
-        cmsFastMove = 0x00001000,
     };
 	public enum OUTPUTWND
 	{
@@ -97,11 +104,8 @@ namespace MovieEditor
         DEFAULT = 0,
         MAIN_PLAYER = 1,	    // 主角
         FORCE_FULL_EFFECT = 2,	// 完全显示逻辑(Go Up_In Sword Only)
-        APEX = 2,
         FORCE_RELOAD = 4,       // 强制重新分配
         CLIENT_OBJECT = 8,      //客户端对象
-        SCENERESPONSE_MODEL = 16,
-        REMAPPING_MODEL = 32,
     }
     //不区分大小写
     public enum ANIMATIONPLAYMODE
@@ -112,6 +116,21 @@ namespace MovieEditor
         ADDCURRENT_ONCE = 3,
     }
 
+    public enum SCENETYPE
+    {
+		DEFAULT            = 0,
+		SCENEEDITOR        = 1,
+        MODELEDITOR        = 2,
+        OBJECTEDITOR       = 3,
+		SFXEDITOR          = 4,
+		SWORDTEST          = 5,
+		CLIENT             = 6,
+        DATAFLOWEDITOR     = 7,
+        PVSEDITOR          = 8,
+        PHYSICSEDITOR      = 9, 
+        PICTUREVIEWER      = 10,
+        PARSYSEDITOR       = 11,
+    };
 
     //-------------------  横向纹理填充分区    -------------------
     public enum TEXTURESIZEMODE
@@ -125,6 +144,24 @@ namespace MovieEditor
         SIZE_1024 = 3
     };
 
+    /// <summary>
+    /// BIND_WORLD (3) equals BIND_SOCKET | BIND_BONE. A bit test such as (v &amp; BIND_BONE) != 0
+    /// is therefore also true for BIND_WORLD.
+    /// </summary>
+    [FlagsAttribute()]
+    public enum EnumBindType
+    {
+        BIND_NONE = 0,
+        BIND_SOCKET = 1,
+        BIND_BONE = 2,
+        BIND_WORLD = 3,
+    };
+
+    public enum ANI_SPLIT_TYPE
+    {
+        SPLIT_TOP,
+        SPLIT_BOTTOM
+    };
 
     public enum EnumSoundType
     {
@@ -212,6 +249,9 @@ namespace MovieEditor
         KGLOG_OPTION_STDERR = 4,
     }
 
+    public delegate void MtlValueChangeEvent(object sender, MtlValueChangeEventArgs e);
+
+    public delegate object ParseEventHandler(string value);
 
     public struct Randomfloat
     {
@@ -219,13 +259,18 @@ namespace MovieEditor
         public float Min;
     }
 
-    public partial struct _D3DVECTOR
+    public struct _D3DVECTOR
     {
-
+        public float x;
+        public float y;
+        public float z;
     }
 
-    public partial struct quaternion
+    public struct quaternion
     {
-
+        public float x;
+        public float y;
+        public float z;
+        public float w;
     }
 }

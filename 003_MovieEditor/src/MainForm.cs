@@ -10,7 +10,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
 using EditorControl;
 using System.Windows.Threading;
-using EditorControl.PropertyGridEditor;
 
 using System.Threading;
 using MovieEditor.DataLayer;
@@ -18,8 +17,6 @@ using System.Diagnostics;
 using MovieEditor.Controller;
 using MovieEditor.Managers;
 using MovieEditor.Environment;
-using MovieEditor.Actor.BoneAnimation;
-using MovieEditor.Actor.MaterialInstance;
 using MovieEditor.ActorEditor;
 using MovieEditor.Properties;
 using MovieEditor.LogicalInfo;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MovieEditor.Property;
 using EditorControl;
 using System.Drawing;
 using MovieEditor.ResourceExplorer;

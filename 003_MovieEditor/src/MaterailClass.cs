@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using MovieEditor.Communicate;
 using MovieEditor.DataLayer;
-using MovieEditor.Property;
 
 namespace MovieEditor
 {

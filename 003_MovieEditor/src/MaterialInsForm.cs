@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using MovieEditor.DataLayer;
 using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
-using MovieEditor.Commands;
-using EditorCommand;
 using AnimationTimeShaftControlLib;
 using MovieEngineCLR;
 namespace MovieEditor

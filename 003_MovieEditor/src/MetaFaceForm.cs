@@ -1,7 +1,6 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using MovieEditor.DataLayer;
-using MovieEditor.Plot;
 using MovieEditor.Properties;
 using System;
 using System.Collections;

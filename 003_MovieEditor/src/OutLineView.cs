@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.AdvTree;
 using MovieEditor.DataLayer;
-using MovieEditor.EditorBar;
 
 namespace MovieEditor
 {

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using MovieEditor;
-using MovieEditor.Property;
-using Sequence;
-using vcSDKPlot;
 using LuaInterface;
 using DevComponents.DotNetBar;
 

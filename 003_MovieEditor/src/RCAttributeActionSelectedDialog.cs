@@ -6,7 +6,6 @@ using System.Resources;
 using Microsoft.Win32;
 
 using MovieEditor.DataLayer;
-using MovieEditor.Property;
 
 namespace MovieEditor
 {

@@ -10,7 +10,6 @@ using EditorControl;
 using LuaInterface;
 
 using MovieEditor.ResourceExplorer;
-using MovieEditor.ResourceExplorer.DIYModel;
 
 using MovieEngineCLR;
 using ResourcePack;

@@ -14,7 +14,6 @@ using MovieEditor.History;
 using MovieEditor.SceneEditorFileHelper;
 using MovieEditor.ToolForm;
 using Newtonsoft.Json.Linq;
-using ResourcePack.Popedom;
 
 
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using MovieEditor.DataLayer;
-using MovieEditor.UndoRedoSystem;
 
 namespace MovieEditor
 {

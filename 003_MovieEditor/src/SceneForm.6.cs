@@ -1,14 +1,6 @@
 using DevComponents.DotNetBar;
 using Microsoft.Win32;
-using MovieEditor.Command.Aciton;
 using MovieEditor.DataLayer;
-using MovieEditor.DataLayer.Interface;
-using MovieEditor.EventSystem;
-using MovieEditor.EventSystem.Interface;
-using MovieEditor.Form;
-using MovieEditor.Forms;
-using MovieEditor.LogicLayer;
-using MovieEditor.MovieScripts;
 using NAudio.MediaFoundation;
 using System;
 using System.Diagnostics;
@@ -19,41 +11,6 @@ namespace MovieEditor
 {
     public partial class SceneForm : System.Windows.Forms.Form, MovieEditor.DataLayer.IView
     {
-        private struct EditorOption
-        {
-            public float fViewAngleFactor;
-            public bool bClient;
-            public bool bEntity;
-            public bool bEnv;
-            public bool bFPS;
-            public bool bFrutex;
-            public bool bGrass;
-            public bool bInfo;
-            public bool bSFX;
-            public bool bStone;
-            public bool bTerrain;
-            public bool bTree;
-            public bool bVideoInfo;
-            public bool bTrrainLOD;
-            public bool bObjectLOD;
-            public bool bWater;
-            public bool bEnvVolume;
-            public bool bFarGrass;
-            public bool bFarTree;
-            public bool bGrassOptimization;
-            public bool bBackground;
-            public bool bEnvCubeMap;
-            public bool bBakedShadow;
-            public bool bFur;
-            public bool bNvFlex;
-            public bool bLightOnly;
-            public bool bScene;
-            public bool bPointLight;
-            public int nBackColor;
-            public bool bEditorRender;
-            public bool bSelectMark;
-            public bool bCameraAsMainPlayer;
-        }
 
         private struct QDragData
         {

@@ -8,11 +8,8 @@ using DevComponents.DotNetBar;
 using MovieEditor.DataLayer;
 using Newtonsoft.Json;
 using Action = MovieEditor.DataLayer.Action;
-using MovieEditor.Character;
 using MovieEditor.RCToolPanel;
-using NativeAsset;
 using MovieEditor.Properties;
-using MovieEditor.Configuration;
 using MovieEngineCLR;
 namespace MovieEditor
 {

@@ -1,21 +1,14 @@
 using System.ComponentModel.DataAnnotations;
 using System.Windows;
 using System.Windows.Controls;
-using MovieEditor.EditUnit;
-using MovieEditor.EditUnit.Actions;
 using MovieEditor.Managers;
 using MovieEditor.TimeLine;
-using MovieEditor.HistoryWndException;
-using MovieEditor.EditState;
-using MovieEditor.MyValue;
 using MovieEditor.Environment;
 using MovieEditor.DataLayer;
 using MovieEditor.History;
-using MovieEditor.ControllerWindow;
 using ResourcePack;
 using MovieEditor.Controller;
 
-using MovieEditor.Property;
 
 namespace MovieEditor
 {

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using MovieEditor.DataLayer;
-using MovieEditor.UndoCommandSystem;
-using MovieEditor.ResourceExplorerControl;
 
 namespace MovieEditor
 {

@@ -1,21 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Media3D;
-using MovieEditor.EditUnit;
-using MovieEditor.EditUnit.Actions;
 using MovieEditor.Managers;
 using MovieEditor.DataLayer;
 using ResourcePack;
-using MovieEditor.ControllerWindow;
-using MovieEditor.EditState;
-using MovieEditor.HistoryWndException;
 using MovieEditor.Controller;
 using MovieEditor.TimeLine;
 
-using MovieEditor.EditUnit.Objects;
-using MovieEditor.Resource;
-using MovieEditor.ResourceUI;
-using MovieEditor.Property;
 
 namespace MovieEditor
 {

@@ -2,7 +2,6 @@ namespace MovieEditor
 {
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
-    using MovieEditor.Property;
     using MovieEngineCLR;
     using ResourcePack;
     using System;

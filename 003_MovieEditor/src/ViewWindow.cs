@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using MovieEditorControllers;
-using Entrance;
 using MovieEditor.DataLayer;
-using MovieEditorControllers.Commands;
 
 
 namespace MovieEditor

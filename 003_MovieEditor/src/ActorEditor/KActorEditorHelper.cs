@@ -445,7 +445,7 @@ namespace MovieEditor.ActorEditor
             }
 
             KMovieCommandArg _Arg = new KMovieCommandArg();
-            _Arg.nActionType = (int)EnumActionType.eAction_SetProp;
+            _Arg.nActionType = (int)actionType.MCA_SET;
             _Arg.nInstanceType = 0;
             _Arg.nPropertyType = (int)propertyType;
             _Arg.nPropertyID = nPropertyID;
@@ -522,7 +522,7 @@ namespace MovieEditor.ActorEditor
             }
 
             KMovieCommandArg _Arg = new KMovieCommandArg();
-            _Arg.nActionType = (int)EnumActionType.eAction_GetProp;
+            _Arg.nActionType = (int)actionType.MCA_GET;
             _Arg.nInstanceType = 0;
             _Arg.nPropertyType = (int)propertyType;
             _Arg.nPropertyID = nPropertyID;
@@ -654,7 +654,7 @@ namespace MovieEditor.ActorEditor
                 return;
             }
             KMovieCommandArg _Arg = new KMovieCommandArg();
-            _Arg.nActionType = (int)EnumActionType.eAction_LoadMeta;
+            _Arg.nActionType = (int)actionType.MCA_LOAD;
             _Arg.nInstanceType = 0;
             _Arg.nPropertyID = 0;
 
@@ -676,7 +676,7 @@ namespace MovieEditor.ActorEditor
                 return;
             }
             KMovieCommandArg _Arg = new KMovieCommandArg();
-            _Arg.nActionType = (int)EnumActionType.eAction_LoadMeta;
+            _Arg.nActionType = (int)actionType.MCA_LOAD;
             _Arg.nInstanceType = 0;
             _Arg.nPropertyType = (int)EnumPropertyType.EPT_MovieActor_LoadMDL;
 
@@ -695,7 +695,7 @@ namespace MovieEditor.ActorEditor
                 return;
             }
             KMovieCommandArg _Arg = new KMovieCommandArg();
-            _Arg.nActionType = (int)EnumActionType.eAction_SaveMeta;
+            _Arg.nActionType = (int)actionType.MCA_SAVE;
             _Arg.nInstanceType = 0;
 
             AtlDataHelper TempHelper = new AtlDataHelper(strFileName);
@@ -716,7 +716,7 @@ namespace MovieEditor.ActorEditor
             try
             {
                 KMovieCommandArg _Arg = new KMovieCommandArg();
-                _Arg.nActionType = (int)EnumActionType.eAction_SetProp;
+                _Arg.nActionType = (int)actionType.MCA_SET;
                 _Arg.nInstanceType = 0;
                 _Arg.nPropertyType = (int)EnumPropertyType.EPT_MovieActor_Part;
                 _Arg.nPropertyID = 0;
@@ -747,7 +747,7 @@ namespace MovieEditor.ActorEditor
         public static void BindToSocket(KGMovieActorCLR MovieActor, long nModelHandle, string strSocketName, float fScaleX, float fScaleY, float fScaleZ)
         {
             KMovieCommandArg _Arg = new KMovieCommandArg();
-            _Arg.nActionType = (int)EnumActionType.eAction_BindModel;
+            _Arg.nActionType = (int)actionType.MCA_OTHER_CUSTOM;
             _Arg.nPropertyType = 1;
             _Arg.nPropertyID = 0;
             _Arg.nTag = 0;
@@ -772,7 +772,7 @@ namespace MovieEditor.ActorEditor
         public static void UnBind(KGMovieActorCLR MovieActor, int nModelHandle)
         {
             KMovieCommandArg _Arg = new KMovieCommandArg();
-            _Arg.nActionType = (int)EnumActionType.eAction_UnBindModel;
+            _Arg.nActionType = (int)actionType.MCA_OTHER_CUSTOM2;
             _Arg.nPropertyID = 0;
             _Arg.nTag = 0;
 
@@ -790,7 +790,7 @@ namespace MovieEditor.ActorEditor
         public static void ClearBind(KGMovieActorCLR MovieActor)
         {
             KMovieCommandArg _Arg = new KMovieCommandArg();
-            _Arg.nActionType = (int)EnumActionType.eAction_ClearBindModel;
+            _Arg.nActionType = (int)actionType.MCA_OTHER_CUSTOM_CLEARBIND;
             new InteractiveHelper<KMovieCommandArg>().OnAction(ref _Arg, new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(MovieActor.OnAction));
         }
     }

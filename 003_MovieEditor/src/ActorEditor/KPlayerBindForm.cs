@@ -64,7 +64,7 @@ namespace MovieEditor.ActorEditor
 
             foreach(KResourcePack mi in ItemPack.Nodes.Values )
             {
-                if (mi.ResourceType == ResourceType.Model)
+                if (mi.ResourceType == ResourceType.ERT_MDL)
                 {
                     // Names are lower-cased because the search text is lower-cased too, which
                     // makes the filter case-insensitive.
@@ -77,7 +77,7 @@ namespace MovieEditor.ActorEditor
             // A pack's own models are listed before those in its subfolders, depth first.
             foreach(KResourcePack mi in ItemPack.Nodes.Values )
             {
-                if (mi.ResourceType == ResourceType.Folder)
+                if (mi.ResourceType == ResourceType.ERT_Folder)
                 {
                     FillItemList(mi, false);
                 }
@@ -176,9 +176,9 @@ namespace MovieEditor.ActorEditor
         {
 
             MovieEditor.ResourceExplorer.ResourceBrower resourceBrower = new MovieEditor.ResourceExplorer.ResourceBrower(EngineLayer.atlEngine, EditorLayer.StartupPath, EditorLayer.RootDir);
-            resourceBrower.EnableResource[((int)ResourceType.Model)] = true;
-            resourceBrower.EnableResource[((int)ResourceType.ParticleSystem)] = true;
-            resourceBrower.EnableResource[((int)ResourceType.LightIninal)] = true;
+            resourceBrower.EnableResource[((int)ResourceType.ERT_MDL)] = true;
+            resourceBrower.EnableResource[((int)ResourceType.ERT_PSS)] = true;
+            resourceBrower.EnableResource[((int)ResourceType.ERT_PointLight)] = true;
 
 
             KResourcePack itel = ResourceHelper.Instance.GetResourcePackbyShellPath("Root\\官方资源\\道具");

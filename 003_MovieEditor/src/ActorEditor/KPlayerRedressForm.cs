@@ -171,7 +171,7 @@ namespace MovieEditor.ActorEditor
                 KResourcePack inspack = null;
                 foreach (KResourcePack pack in mdlPack.Nodes.Values)
                 {
-                    if (pack.ResourceType == ResourcePack.ResourceType.Inspack)
+                    if (pack.ResourceType == ResourcePack.ResourceType.ERT_Inspack)
                     {
                         inspack = pack;
                         break;
@@ -427,9 +427,9 @@ namespace MovieEditor.ActorEditor
 
                 // Static meshes share the mesh tree. Nodes of other resource types are disposed
                 // instead of added.
-                if (pack.ResourceType == ResourcePack.ResourceType.Mesh || pack.ResourceType == ResourcePack.ResourceType.StaticMesh)
+                if (pack.ResourceType == ResourcePack.ResourceType.ERT_MESH || pack.ResourceType == ResourcePack.ResourceType.ERT_MESH)
                     advTree_Mesh.Nodes.Add(node);
-                else if (pack.ResourceType == ResourcePack.ResourceType.Mtl)
+                else if (pack.ResourceType == ResourcePack.ResourceType.ERT_MTL)
                     advTree_Mtl.Nodes.Add(node);
                 else
                     node.Dispose();
@@ -686,7 +686,7 @@ namespace MovieEditor.ActorEditor
                     {
                         foreach (KResourcePack pack in subResourcePack.Nodes.Values)
                         {
-                            if (pack.ResourceType == ResourcePack.ResourceType.Mesh && pack.PackName.ToLower().IndexOf(meshName.ToLower()) == 0)
+                            if (pack.ResourceType == ResourcePack.ResourceType.ERT_MESH && pack.PackName.ToLower().IndexOf(meshName.ToLower()) == 0)
                             {
                                 if ((!bHd) || pack.PackName.ToLower().IndexOf("_hd.mesh") != -1)
                                 {
@@ -714,11 +714,11 @@ namespace MovieEditor.ActorEditor
             // Opens a non-modal browser; a choice comes back through OnResouceSelectEvent. Each
             // click creates a new browser with its own subscription.
             ResourceBrower rsBrower = new ResourceBrower(EngineLayer.atlEngine,EditorLayer.StartupPath,EditorLayer.RootDir);
-            rsBrower.EnableResource[(int)ResourcePack.ResourceType.Animation] = true;
-            rsBrower.EnableResource[(int)ResourcePack.ResourceType.CVC] = true;
+            rsBrower.EnableResource[(int)ResourcePack.ResourceType.ERT_ANI] = true;
+            rsBrower.EnableResource[(int)ResourcePack.ResourceType.ERT_MDL] = true;
             rsBrower.EnableResource[11] = true;
-            rsBrower.EnableResource[(int)ResourcePack.ResourceType.Mesh] = true;
-            rsBrower.EnableResource[(int)ResourcePack.ResourceType.Inspack] = true;
+            rsBrower.EnableResource[(int)ResourcePack.ResourceType.ERT_MESH] = true;
+            rsBrower.EnableResource[(int)ResourcePack.ResourceType.ERT_Inspack] = true;
             rsBrower.EnableResourceTable = true;
             KResourcePack mainRolePack = ResourceHelper.Instance.GetResourcePackbyShellPath("Root\\官方资源\\主角模型");
             KResourcePack numPack = ResourceHelper.Instance.GetResourcePackbyShellPath("Root\\自定义资源\\场景NPC");
@@ -833,7 +833,7 @@ namespace MovieEditor.ActorEditor
                 string strConvertExePath = null;
                 // A 64-bit process runs the converter from bin64; a 32-bit one runs it from the
                 // startup folder.
-                if (Environment.Is64BitProcess)
+                if (System.Environment.Is64BitProcess)
                 {
                     strConvertExePath = EditorLayer.StartupPath + "\\bin64\\FaceLiftDataConverterX64.exe";
                 }
@@ -893,7 +893,7 @@ namespace MovieEditor.ActorEditor
                 strConvertFile = EditorLayer.SourcesDir + "MetaFaceData\\"  + sFileName + ".json";
 
                 string strConvertExePath = null;
-                if (Environment.Is64BitProcess)
+                if (System.Environment.Is64BitProcess)
                 {
                     strConvertExePath = EditorLayer.StartupPath + "\\bin64\\FaceLiftDataConverterX64.exe";
                 }

@@ -63,7 +63,7 @@ namespace MovieEditor.ActorEditor
 
         private void InitPartType()
         {
-            List<EnumPartType> ListPartType = KActorEditorConfig.Instance.GetPartTypes();
+            List<EnumPartType> ListPartType = new List<EnumPartType>(KActorEditorConfig.Instance.GetPartTypes());
             foreach (EnumPartType eType in ListPartType)
             {
                 PartTypeItem Item = new PartTypeItem();

@@ -69,7 +69,7 @@ namespace MovieEditor.BodyCustom
 
                 string _LocalTmpFilePath = string.Empty;
                 // The converter build must match the process bitness.
-                if(Environment.Is64BitProcess)
+                if(System.Environment.Is64BitProcess)
                 {
                     _LocalTmpFilePath = EditorLayer.StartupPath + @"\bin64\FaceLiftDataConverterX64.exe";
                 }

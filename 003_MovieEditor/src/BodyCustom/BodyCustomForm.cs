@@ -3,7 +3,6 @@ using DevComponents.DotNetBar.Controls;
 using IniParser;
 using IniParser.Model;
 using MovieEditor.DataLayer;
-using MovieEditor.DataLayer.Command;
 using MovieEditor.TimeLine;
 using MovieEditorControllers;
 using System;
@@ -101,7 +100,7 @@ namespace MovieEditor.BodyCustom
         void AttachActor(KElement element)
         {
             // A non-actor selection detaches the form and clears the title.
-            if (element.MovieObject.Type != EnumObjectType.EOT_Actor)
+            if (element.MovieObject.Type != EnumObjectType.MOT_ACTOR)
             {
                 m_Actor = null;
                 TitleText = string.Empty;
@@ -259,7 +258,7 @@ namespace MovieEditor.BodyCustom
                 KFrameKey keyAssign = new KFrameKey();
                 keyAssign.Frame = 0;
                 keyAssign.Y = arrValue[i];
-                keyAssign.lineType = CurveDataEditControlLib.Utils.LineType.CUBIC;
+                keyAssign.lineType = CurveDataEditControlLib.Utils.LineType.Smooth;
                 timeLine.TimeLines[i].AddFrameKey(keyAssign);
             }
 

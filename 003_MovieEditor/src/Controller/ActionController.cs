@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using MovieEditor.DataLayer;
+using ResourcePack;
 using MovieEditor.XmlFile;
 using System.Xml.Linq;
 
@@ -35,7 +36,7 @@ namespace MovieEditor.Controller
                 // Unlike the other adders, this also selects the new action in all views.
                 KAction action = PlotDataManager.Instance.AddAction(element.ID, EnumActionType.EAT_Script, listValue, actionGroupGuid,
                     this, true);
-                PlotDataManager.Instance.UpdateAllView(this, ViewEventId.ActionSelected, action);
+                PlotDataManager.Instance.UpdateAllView(this, ViewEventId.ActionSelected, action, null);
                 return action;
             }
             catch (System.Exception ex)

@@ -429,7 +429,7 @@ namespace MovieEditor.DataLayer
      /// <summary>
      /// Holds two untyped values with no checks on either.
      /// </summary>
-     public partial class KPair
+     public class KPair
      {
          private object m_a;
          private object m_b;

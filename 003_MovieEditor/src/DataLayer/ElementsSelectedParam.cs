@@ -8,7 +8,7 @@ namespace MovieEditor.DataLayer
     /// The list is stored by reference, not copied, so whoever created it can still change it
     /// afterwards.
     /// </summary>
-    public partial class ElementsSelectedParam
+    public class ElementsSelectedParam
     {
         public List<UInt32> listSelectElements;
 

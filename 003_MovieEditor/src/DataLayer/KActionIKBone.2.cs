@@ -3,7 +3,7 @@ namespace MovieEditor.DataLayer
     /// <summary>
     /// Internal class with no members and no base type.
     /// </summary>
-    partial class KActionIKBone
+    class KActionIKBone
     {
     }
 }

@@ -3,7 +3,7 @@ namespace MovieEditor.DataLayer
     /// <summary>
     /// IKBone has no properties or timelines of its own.
     /// </summary>
-    partial class KActionIKBone
+    class KActionIKBone
     {
         public KActionIKBone()
         {

@@ -68,7 +68,7 @@ namespace MovieEditor.DataLayer
                     timeLine.Tag = valType;
                     // The display name comes from the Chinese bone-name table, indexed the same
                     // way as the activation array.
-                    timeLine.Name = MovieEditor.DataLayer.MetaBoneParamClassify.m_MetaBoneNameArray_CN[(int)i];
+                    timeLine.Name = MovieEditor.MetaBoneParamClassify.m_MetaBoneNameArray_CN[(int)i];
                     retultMap.Add(valType, timeLine);
                 }
             }

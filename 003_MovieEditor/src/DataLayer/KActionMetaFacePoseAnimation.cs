@@ -60,7 +60,7 @@ namespace MovieEditor.DataLayer
                     timeLine.Tag = valType;
                     // The display name comes from the English pose-name table, indexed like the
                     // activation array.
-                    timeLine.Name = MovieEditor.DataLayer.MetaBoneParamClassify.m_MetaFacePoseNameArray_EN[(int)i];
+                    timeLine.Name = MovieEditor.MetaBoneParamClassify.m_MetaFacePoseNameArray_EN[(int)i];
                     retultMap.Add(valType, timeLine);
                 }
             }

@@ -71,7 +71,7 @@ namespace MovieEditor.DataLayer
             if (m_Object == null)
             {
                 uint nObjectID = CommandHelper.AddObject(objType);
-                if (CommandHelper.GetLastFuncResult() == EnumObjectCreateResult.OCR_SUCCESS)
+                if (CommandHelper.GetLastFuncResult() == EnumFunResultType.EFRT_OK)
                 {
                     m_Object = KObject.Create(objType, nObjectID);
                 }
@@ -89,7 +89,7 @@ namespace MovieEditor.DataLayer
             if (m_Object == null)
             {
                 uint nObjectID = CommandHelper.AddObject(objType);
-                if (CommandHelper.GetLastFuncResult() == EnumObjectCreateResult.OCR_SUCCESS)
+                if (CommandHelper.GetLastFuncResult() == EnumFunResultType.EFRT_OK)
                 {
                     m_Object = KObject.Create(objType, nObjectID);
                 }

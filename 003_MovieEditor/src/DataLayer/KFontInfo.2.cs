@@ -3,7 +3,7 @@ namespace MovieEditor.DataLayer
     /// <summary>
     /// Pairs a numeric font id with its font name.
     /// </summary>
-    public partial class KFontInfo
+    public class KFontInfo
     {
         #region Propertys
         private int m_nFontID;

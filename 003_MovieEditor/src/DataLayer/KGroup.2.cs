@@ -6,7 +6,7 @@ namespace MovieEditor.DataLayer
     /// <summary>
     /// Named group of element ids. Its ID and name are fixed when the group is created.
     /// </summary>
-    public partial class KGroup
+    public class KGroup
     {
         private uint m_uID;
         private string m_strName;

@@ -6,9 +6,9 @@ namespace MovieEditor.DataLayer
     /// Settings for creating a new track: the interpolation type and the reference frame used for
     /// the operation.
     /// </summary>
-    public partial class KNewTrackData
+    public class KNewTrackData
     {
-
+        public EnumInterpolationType Type;
         // 操作的参考系
         public RTS_Movie _rts = default(RTS_Movie);
     }

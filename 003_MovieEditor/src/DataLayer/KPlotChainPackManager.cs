@@ -7,7 +7,7 @@ namespace MovieEditor.DataLayer
     /// <summary>
     /// 对象打包信息
     /// </summary>
-    public partial class KObjecPackInfo
+    public class KObjecPackInfo
     {
         /// <summary>
         /// Both IDs default to 0 until set; nothing here checks that parent and child differ.

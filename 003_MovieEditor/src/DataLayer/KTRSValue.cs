@@ -102,6 +102,5 @@ namespace MovieEditor.DataLayer
             return stb.ToString();
         }
 
-
     }
 }

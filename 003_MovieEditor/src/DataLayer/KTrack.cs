@@ -106,6 +106,5 @@ namespace MovieEditor.DataLayer
             return strContent.Substring(0, strContent.Length - 1);
         }
 
-
     }
 }

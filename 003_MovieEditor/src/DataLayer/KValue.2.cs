@@ -4,7 +4,7 @@ namespace MovieEditor.DataLayer
     /// Pairs a property type with a boxed value. Because this is a struct, copies are independent,
     /// but the object in Value is shared by reference between copies.
     /// </summary>
-    public partial struct KValue
+    public struct KValue
     {
         // 属性类型
         private EnumPropertyType m_Type;

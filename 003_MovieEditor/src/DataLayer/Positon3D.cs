@@ -22,7 +22,6 @@ namespace MovieEditor.DataLayer
         }
 
 
-
         /// <summary>
         /// Three floats, 12 bytes.
         /// </summary>

@@ -3,27 +3,9 @@ using System.Windows.Forms;
 using System.Windows.Media.Media3D;
 
 
-using NCIOPlugin.NCPreviewEditor;
-using NCIOPlugin.NCManager;
-using NCIOPlugin.NCResource;
-using NCIOPlugin.NCManager.NCEnviornmentActor;
-using NCIOPlugin.NCManager.NCSequenceNode;
-using NCIOPlugin.NCManager.NCSequenceNode.NCAudioTrackNodes;
-using NCIOPlugin.NCManager.NCSequenceNode.NCCameraTrackNodes;
-using NCIOPlugin.NCManager.NCSequenceNode.NCCurveTrackNodes;
-using NCIOPlugin.NCManager.NCSequenceNode.NCControlRigWeightTrackNodes;
-using NCIOPlugin.NCManager.NCSequenceNode.NCEventTrackNodes;
-using NCIOPlugin.NCManager.NCSequenceNode.NCLightingTrackNodes;
-using NCIOPlugin.NCManager.NCSequenceNode.NCMatineeTrackNodes;
-using NCIOPlugin.NCManager.NCSequenceNode.NCPauseTrackNodes;
-using NCIOPlugin.NCManager.NCSequenceNode.NCSubTimeShaftTrackNodes;
-using NCIOPlugin.NCEditer;
 
 using CurveDataManageControlLib;
-using CurveDataManageFormLib;
-using NCIOPlugin.NCManager.NCSequenceNode.NCEventTrackNodes.NCGSEvents;
 using DevComponents.DotNetBar;
-using NCIOPlugin.NCManager.NCSequenceNode.NCColorGradientTrackNodes;
 using Newtonsoft.Json;
 
 namespace MovieEditor.Environment

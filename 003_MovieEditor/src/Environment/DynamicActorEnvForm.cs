@@ -38,6 +38,8 @@ namespace MovieEditor.Environment
         private Boolean m_bIsColorPickerDialogBeingShowed;
         private Boolean m_bNoNeedToUpdateEnv; //!< 程序初始化所有东西时，本变量为True。此时，所有ValueChanged事件都不刷新引擎参数
 
+        // These repeat the control fields declared in DynamicActorEnvForm.Designer.cs.
+#if false
         DevComponents.DotNetBar.LabelX labelX1;
         DevComponents.DotNetBar.LabelX labelX2;
         DevComponents.DotNetBar.LabelX labelX3;
@@ -114,8 +116,10 @@ namespace MovieEditor.Environment
         DevComponents.DotNetBar.Controls.CheckBoxX checkBoxX_EnableSecondLight;
         DevComponents.DotNetBar.LabelX labelX41;
         DevComponents.DotNetBar.Controls.CheckBoxX checkBoxX_EnableFirstLight;
+#endif
         System.Windows.Forms.NumericUpDown numericUpDown_LightShapeCutoffFirst;
         System.Windows.Forms.NumericUpDown numericUpDown_LightShapeLengthFirst;
+#if false
         DevComponents.DotNetBar.LabelX labelX37;
         DevComponents.DotNetBar.LabelX labelX38;
         DevComponents.DotNetBar.LabelX labelX39;
@@ -181,6 +185,7 @@ namespace MovieEditor.Environment
         DevComponents.DotNetBar.Controls.CheckBoxX checkBoxX_EnableCameraLight_Third;
         DevComponents.DotNetBar.Controls.CheckBoxX checkBoxX_EnableCameraLight_Second;
         DevComponents.DotNetBar.Controls.CheckBoxX checkBoxX_EnableCameraLight_First;
+#endif
 
         /// <summary>
         /// Required designer variable.

@@ -763,7 +763,7 @@ namespace MovieEditor.Environment
             // 整合到一起
             ResourcePack.KResourcePack tempCloudTextureResUnit = new KResourcePack()
             {
-                ResourceType = ResourcePack.ResourceType.KRESOURCE_UNIT
+                ResourceType = ResourcePack.ResourceType.ERT_Folder
             };
 
             tempCloudTextureResUnit.AddResourcePack(officialCloudTextureResPack);

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using MovieEditor.Property;
 using DevComponents.DotNetBar;
-using UIControl.MovieEditor.CommonDialog;
 using MovieEngineCLR;
 using ResourcePack;
-using MovieEditor.CommonGenericType;
 using MovieEditor.ResourceExplorer;
 
 namespace MovieEditor.Environment
@@ -963,7 +960,7 @@ namespace MovieEditor.Environment
             KResourcePack FarMountainTexturePack = ResourceHelper.Instance.GetResourcePackbyShellPath(@"Root\官方资源\纹理\场景纹理\背景圈轴");
             KResourcePack localTexturePack = ResourceHelper.Instance.GetResourcePackbyShellPath(@"Root\自定义资源");
             KResourcePack resPack = new KResourcePack();
-            resPack.ResourceType = ResourceType.Texture;
+            resPack.ResourceType = ResourceType.ERT_TEXTURE;
             resPack.AddResourcePack(FarMountainTexturePack);
             resPack.AddResourcePack(localTexturePack);
             return resPack;

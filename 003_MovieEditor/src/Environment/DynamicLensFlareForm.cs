@@ -499,7 +499,7 @@ namespace MovieEditor.Environment
             KResourcePack builtPack = ResourceHelper.Instance.GetResourcePackbyShellPath(@"Root\官方资源\纹理\场景纹理\光晕");
             KResourcePack customPack = ResourceHelper.Instance.GetResourcePackbyShellPath(@"Root\自定义资源");
             KResourcePack lensflarePack = new KResourcePack();
-            lensflarePack.ResourceType = ResourceType.TextureResource;
+            lensflarePack.ResourceType = ResourceType.ERT_TEXTURE;
             lensflarePack.AddResourcePack(builtPack);
             lensflarePack.AddResourcePack(customPack);
             return lensflarePack;

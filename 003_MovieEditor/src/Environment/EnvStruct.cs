@@ -1,12 +1,7 @@
 using System;
 using MovieEditor;
-using MovieEditor.MovieEditorClass;
 using MovieEngineCLR;
 using System.Windows;
-using MovieEditor.Property;
-using MovieEditor.PlotAnimation.Decal;
-using MovieEditor.PlotAnimation;
-using MovieEditor.Events;
 
 namespace MovieEditor.Environment
 {

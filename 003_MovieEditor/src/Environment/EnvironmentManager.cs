@@ -231,6 +231,9 @@ namespace MovieEditor.Environment
         public float windDirDisturbFreq;
     };
 
+    // EDITOR_WIND_PARAM, EDITOR_CLOUD_PARAM and EDITOR_FAR_MOUNTAIN_PARAM repeat the ones in EnvStruct.cs,
+    // which the forms and KEnvTypeUtil use.
+#if false
     /// <summary>
     /// Groups the gusting and random wind settings, each with its own enable flag.
     /// </summary>
@@ -293,6 +296,7 @@ namespace MovieEditor.Environment
         public int enableWssmMap;
         public int castShadow;
     };
+#endif
 
     public struct EDITOR_LENSFLARE
     {

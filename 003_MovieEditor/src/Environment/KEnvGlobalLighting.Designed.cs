@@ -1,7 +1,6 @@
 using EditorControl;
 using LuaInterface;
 using MovieEditor.Environment;
-using MovieEditor.Property;
 using MovieEditor.ResourceExplorer;
 using MovieEngineCLR;
 using Newtonsoft.Json;

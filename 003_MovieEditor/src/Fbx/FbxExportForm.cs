@@ -84,13 +84,13 @@ namespace MovieEditor.Fbx
             // Each checked channel ORs its own bit, so clearing all four sends 0. These boxes are
             // read even while disabled by an unchecked material box.
             if (checkBox_Diffuse.Checked)
-                uTextureType |= (uint)KG_TEXTURE_EXPORT_FLAG.KG_TEXTURE_EXPORT_FLAG_DIFFUSE_MAP_BIT;
+                uTextureType |= (uint)IXMEREN_FBX_EXPORT_TEXTURE_OPTION_MANAGED.ALBEDO;
             if (checkBox_Normal.Checked)
-                uTextureType |= (uint)KG_TEXTURE_EXPORT_FLAG.KG_TEXTURE_EXPORT_FLAG_NORMAL_MAP_BIT;
+                uTextureType |= (uint)IXMEREN_FBX_EXPORT_TEXTURE_OPTION_MANAGED.NORMAL;
             if (checkBox_MRE.Checked)
-                uTextureType |= (uint)KG_TEXTURE_EXPORT_FLAG.KG_TEXTURE_EXPORT_FLAG_METAL_ROUGH_EMISSION_MAP_BIT;
+                uTextureType |= (uint)IXMEREN_FBX_EXPORT_TEXTURE_OPTION_MANAGED.MRE;
             if (checkBox_Specular.Checked)
-                uTextureType |= (uint)KG_TEXTURE_EXPORT_FLAG.KG_TEXTURE_EXPORT_FLAG_SPECULAR_MAP_BIT;
+                uTextureType |= (uint)IXMEREN_FBX_EXPORT_TEXTURE_OPTION_MANAGED.SPECULAR;
 
             // Only the item text decides the format; text matching no case leaves the png default.
             switch (comboBoxEx_ImageType.Text)

@@ -18,7 +18,7 @@ namespace MovieEditor.History
     /// <summary>
     /// 打包操作
     /// </summary>
-    public partial class KPackDataHistory
+    public class KPackDataHistory
     {
         /// <summary>
         /// 表示这个历史记录是由脚本导致的

@@ -5,8 +5,9 @@ namespace MovieEditor.History
     /// <summary>
     /// History payload for pack data changes. It is a plain data holder with public fields.
     /// </summary>
-    public partial class KPackDataHistory
+    public class KPackDataHistory
     {
-
+        public bool bSpaceTurn;
+        public KObjecPackInfo PackInfo;
     }
 }

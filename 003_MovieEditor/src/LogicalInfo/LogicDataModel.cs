@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using IniParser;
 using IniParser.Model;
-using MovieEditor.SceneEditor;
+using ResourcePack;
 
 namespace MovieEditor.LogicalInfo
 {

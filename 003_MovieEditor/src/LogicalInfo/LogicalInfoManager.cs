@@ -1,17 +1,11 @@
 using System.Collections.Generic;
-using MovieEditor.EditUnit;
-using MovieEditor.EditState;
 using System.Windows;
 using System.Windows.Controls;
 using MovieEditor.DataLayer;
 using MovieEditor.Managers;
-using MovieEditor.HistoryWndException;
 using ResourcePack;
 using Microsoft.Win32;
 using System.Security.Cryptography;
-using MovieEditor.CacheFile;
-using MovieEditor.Property.BindTrans;
-using MovieEditor.MyValue;
 using MovieEditor.Fbx;
 using System.Windows.Ink;
 

@@ -522,7 +522,7 @@ namespace MovieEditor.ObjectPack
         {
             String strPath = "data\\source\\doodad\\通用\\路标\\xwj_战旗001.mesh";
 
-            CommandHelper.LoadObjInHand(strPath, EnumInstanceType.EIT_Object, EnumObjectType.MOT_GROUP, UInt32.MaxValue);                        
+            CommandHelper.LoadObjInHand(strPath, EnumInstanceType.EIT_Object, EnumObjectType.MOT_GROUP, UInt32.MaxValue, EnumResourceType.ERT_Error, -1);                        
         }
 
         private void advTree_Element_AfterNodeSelect(object sender, AdvTreeNodeEventArgs e)

@@ -14,6 +14,14 @@ namespace MovieEditor.ResourceExplorer
         public KResourcePack FaceAniPack;
         private List<string> m_FaceAniFilters = new List<string>();
 
+        /// <summary>
+        /// Face animations are listed only when their name holds one of these face model names.
+        /// </summary>
+        public List<string> FaceAniFilters
+        {
+            get { return m_FaceAniFilters; }
+        }
+
         public void AddFaceAniFliter(string faceModelName)
         {
             m_FaceAniFilters.Add(faceModelName);

@@ -33,6 +33,21 @@ namespace MovieEditor.ResourceExplorer
     }
 
     /// <summary>
+    /// The JsonIns material a JsonIns browser was changed to, with the caller's tag.
+    /// </summary>
+    public class JsonInsChangeEventArgs : EventArgs
+    {
+        public string NewJsonIns { get; private set; }
+        public object Tag { get; private set; }
+
+        public JsonInsChangeEventArgs(string newJsonIns, object tag)
+        {
+            NewJsonIns = newJsonIns;
+            Tag = tag;
+        }
+    }
+
+    /// <summary>
     /// One face motion of the face animation table (section MotionN of the table file).
     /// </summary>
     public class KFaceMotionInfo

@@ -1,7 +1,6 @@
 using MovieEditor.DataLayer;
 using System;
 using System.Numerics;
-using MovieEditor.Property;
 using System.Drawing;
 
 namespace MovieEditor.SceneEditorFileHelper

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using MovieEditor.DataLayer;
-using MovieEditor.Property;
 
 namespace MovieEditor.SceneEditorFileHelper
 {

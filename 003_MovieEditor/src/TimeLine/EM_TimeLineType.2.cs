@@ -6,7 +6,7 @@ namespace MovieEditor.TimeLine
     public enum EM_TimeLineType
     {
         /// <summary>
-        /// Implicit values, so EM_Count is 8 and stays equal to the number of kinds only while new
+        /// Implicit values, so EM_Count is 7 and stays equal to the number of kinds only while new
         /// kinds are added before it.
         /// </summary>
         EM_X,           // X轴向的TimeLine
@@ -16,7 +16,6 @@ namespace MovieEditor.TimeLine
         EM_Color,       // 颜色TimeLine
         EM_IKBone,      // IKBone 的TimeLine
         EM_Material,    // 材质的TimeLine
-        EM_RCParameterGroup,
         EM_Count        // 类型总数
     };
 }

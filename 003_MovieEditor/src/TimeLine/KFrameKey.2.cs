@@ -94,7 +94,6 @@ namespace MovieEditor.TimeLine
 		}
 
 
-
 		private int m_nID = -1;
 
 

@@ -1,6 +1,7 @@
 using CurveDataEditControlLib.Utils;
 using DevComponents.DotNetBar;
 using MovieEditor.DataLayer;
+using ResourcePack;
 using MovieEditor.History;
 using MovieEditor.TimeLine;
 using NAudio.Wave;
@@ -608,7 +609,7 @@ namespace MovieEditor.ToolForm
                     // target and the form title.
                     uint actorId = pSelectedParam.listSelectElements[0];
                     var pElement = PlotDataManager.Instance.GetElement(actorId);
-                    if (pElement.MovieObject.Type != EnumObjectType.EOT_Actor)
+                    if (pElement.MovieObject.Type != EnumObjectType.MOT_ACTOR)
                     {
                         m_Actor = null;
                         this.Text = string.Empty;

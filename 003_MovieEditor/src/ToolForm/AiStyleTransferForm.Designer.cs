@@ -283,8 +283,8 @@ namespace MovieEditor.ToolForm
             // 
             this.curveDataEdit.AnimationInterval = 100;
             this.curveDataEdit.AutoResize = true;
-            this.curveDataEdit.CurrentLineType = CurveDataEditControlLib.Utils.LineType.Line;
-            this.curveDataEdit.CurrentOperateMode = CurveDataEditControlLib.Utils.OperateMode.Normal;
+            this.curveDataEdit.CurrentLineType = CurveDataEditControlLib.Utils.LineType.Linear;
+            this.curveDataEdit.CurrentOperateMode = CurveDataEditControlLib.Utils.OperateMode.None;
             this.curveDataEdit.GridXMarkVisible = true;
             this.curveDataEdit.Location = new System.Drawing.Point(277, 434);
             this.curveDataEdit.Margin = new System.Windows.Forms.Padding(4);

@@ -13,7 +13,6 @@ using MovieEngineCLR;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using CurveDataEditControlLib.Elements;
-using CurveDataEditControlLib.Utils.Color;
 
 namespace MovieEditor.ToolForm
 {

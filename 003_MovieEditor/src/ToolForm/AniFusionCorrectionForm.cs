@@ -135,7 +135,7 @@ namespace MovieEditor.ToolForm
 
                 foreach (ElementData elementData in plotData.listElementData)
                 {
-                    if (elementData.objParam.obectType == EnumObjectType.MOT_CHARACTERS || elementData.objParam.obectType == EnumObjectType.MOT_PLAYER)
+                    if (elementData.objParam.obectType == EnumObjectType.MOT_ACTOR || elementData.objParam.obectType == EnumObjectType.MOT_PLAYER)
                     {
                         List<ActionParam> listSplitActoinAndAniAction = new List<ActionParam>();
                         foreach (ActionParam ap in elementData.listActionParam)

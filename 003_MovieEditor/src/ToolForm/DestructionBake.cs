@@ -29,7 +29,7 @@ namespace MovieEditor.ToolForm
             UpdateLineraDamping(0.3f);
             UpdateAngularDamping(0.3f);
             UpdateSleepThreshold(0.1f);
-            textBox_bakePath.Text = MovieEditor.DataLayer.EditorLayer.SourcesDir;
+            textBox_bakePath.Text = MovieEditor.EditorLayer.SourcesDir;
             textBox_bakeFrame.Text = "100";
         }
         #endregion
@@ -41,7 +41,7 @@ namespace MovieEditor.ToolForm
             {
                 return;
             }        
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.simulate {0}", m_uElementID));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.simulate {0}", m_uElementID));
         }
 
         private void button_bake_Click(object sender, EventArgs e)
@@ -80,7 +80,7 @@ namespace MovieEditor.ToolForm
             // scene-node flag, fade-out flag, fade-out frame count. The two flags go out as 1 or
             // 0. The frame count is only checked to be an integer, so zero or negative values are
             // passed through unchanged.
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.bake {0} {1} {2} {3} {4} {5}", m_uElementID, bakeFrame, bakeDir + "/bake.kmsc", bOutputBakedScene, bOutputFadeOutMovie, fadeOutFrame));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.bake {0} {1} {2} {3} {4} {5}", m_uElementID, bakeFrame, bakeDir + "/bake.kmsc", bOutputBakedScene, bOutputFadeOutMovie, fadeOutFrame));
         }
 
         private void button_reset_Click(object sender, EventArgs e)
@@ -89,7 +89,7 @@ namespace MovieEditor.ToolForm
             {
                 return;
             }        
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.reset {0}", m_uElementID));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.reset {0}", m_uElementID));
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace MovieEditor.ToolForm
             // ValueChanged handler, which returns early while this is set instead of calling back
             // into this method and sending the command again.
             m_bUpdate = true;
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.staticfriction {0}", fValue));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.staticfriction {0}", fValue));
             // The slider works in hundredths: 0.35 becomes 35, and its handler divides by 100 to
             // get the value back. A value like 0.357 is cut to 35 on the slider but sent unrounded
             // to the engine.
@@ -160,7 +160,7 @@ namespace MovieEditor.ToolForm
         private void UpdateDynamicFriction(float fValue)
         {
             m_bUpdate = true;
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.dynamicfriction {0}", fValue));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.dynamicfriction {0}", fValue));
             slider_dynamicFriction.Value = (int)(fValue * 100);
             textBoxX_dynamicFriction.Text = fValue.ToString("F2");
             m_bUpdate = false;
@@ -169,7 +169,7 @@ namespace MovieEditor.ToolForm
         private void UpdateRestitution(float fValue)
         {
             m_bUpdate = true;
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.restitution {0}", fValue));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.restitution {0}", fValue));
             slider_Restitution.Value = (int)(fValue * 100);
             textBoxX_Restitution.Text = fValue.ToString("F2");
             m_bUpdate = false;
@@ -181,7 +181,7 @@ namespace MovieEditor.ToolForm
             // The engine takes radians, while the slider and text box hold degrees; 30 degrees
             // goes out as about 0.5236.
             float fKyoValue = MovieEditor.Helper.ToRadian(fAngleValue);
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.initRotX {0}", fKyoValue));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.initRotX {0}", fKyoValue));
             // The slider is whole degrees from -179 to 180, so a typed 45.7 shows as 45 here while
             // the text box keeps 45.70 and the engine gets the exact value.
             slider_AngleX.Value = (int)fAngleValue;
@@ -192,7 +192,7 @@ namespace MovieEditor.ToolForm
         {
             m_bUpdate = true;
             float fKyoValue = MovieEditor.Helper.ToRadian(fAngleValue);
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.initRotY {0}", fKyoValue));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.initRotY {0}", fKyoValue));
             slider_AngleY.Value = (int)fAngleValue;
             textBoxX_AngleY.Text = fAngleValue.ToString("F2");
             m_bUpdate = false;
@@ -201,7 +201,7 @@ namespace MovieEditor.ToolForm
         {
             m_bUpdate = true;
             float fKyoValue = MovieEditor.Helper.ToRadian(fAngleValue);
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.initRotZ {0}", fKyoValue));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.initRotZ {0}", fKyoValue));
             slider_AngleZ.Value = (int)fAngleValue;
             textBoxX_AngleZ.Text = fAngleValue.ToString("F2");
             m_bUpdate = false;
@@ -211,7 +211,7 @@ namespace MovieEditor.ToolForm
         private void UpdateLineraDamping(float fValue)
         {
             m_bUpdate = true;
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.lineardamping {0}", fValue));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.lineardamping {0}", fValue));
             slider_lineraDamping.Value = (int)(fValue * 100);
             textBoxX_linearDamping.Text = fValue.ToString("F2");
             m_bUpdate = false;
@@ -219,7 +219,7 @@ namespace MovieEditor.ToolForm
         private void UpdateAngularDamping(float fValue)
         {
             m_bUpdate = true;
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.angulardamping {0}", fValue));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.angulardamping {0}", fValue));
             slider_angularDamping.Value = (int)(fValue * 100);
             textBoxX_angularDamping.Text = fValue.ToString("F2");
             m_bUpdate = false;
@@ -229,7 +229,7 @@ namespace MovieEditor.ToolForm
         private void UpdateSleepThreshold(float fValue)
         {
             m_bUpdate = true;
-            MovieEditor.DataLayer.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.sleepthreshold {0}", fValue));
+            MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.sleepthreshold {0}", fValue));
             textBoxX_SleepThreshold.Text = fValue.ToString("F2");
             m_bUpdate = false;
         }

@@ -10,7 +10,6 @@ using DevComponents.DotNetBar.Controls;
 using MovieEditor.DataLayer;
 using MovieEditor.Controller;
 using MovieEditor.DataSource;
-using EditorCommand;
 using MovieEngineCLR;
 
 using MovieEditor.History;
@@ -234,7 +233,7 @@ namespace MovieEditor.ToolForm
         {
             // Selecting a non-actor detaches the actor but leaves any actions already generated in
             // place.
-            if (element.MovieObject.Type != EnumObjectType.EOT_Actor)
+            if (element.MovieObject.Type != EnumObjectType.MOT_ACTOR)
             {
                 m_Actor = null;
                 this.Text = "当前选择角色 null";

@@ -1,6 +1,6 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using EngineLayer;
+using static MovieEditor.EngineLayer;
 using MovieEditor.DataLayer;
 using System;
 using System.Collections.Generic;

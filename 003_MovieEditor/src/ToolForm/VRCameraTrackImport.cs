@@ -97,7 +97,7 @@ namespace MovieEditor.ToolForm
                     // The dictionary key, not CameraInfo.Frame, decides the keyframe's frame.
                     key.Frame = pair.Key;
                     key.Y = pos[i];
-                    key.lineType = LineType.相等;
+                    key.lineType = LineType.Linear;
                     posTimeLine.TimeLines[i].AddFrameKey(key);
                 }
 
@@ -110,7 +110,7 @@ namespace MovieEditor.ToolForm
                     KFrameKey key = new KFrameKey();
                     key.Frame = pair.Key;
                     key.Y = focus[i];
-                    key.lineType = LineType.相等;
+                    key.lineType = LineType.Linear;
                     lookAtTimeLine.TimeLines[i].AddFrameKey(key);
                 }
 
@@ -149,13 +149,13 @@ namespace MovieEditor.ToolForm
                 KFrameKey key = new KFrameKey();
                 key.Frame = pair.Key;
                 key.Y = pair.Value.Roll;
-                key.lineType = LineType.相等;
+                key.lineType = LineType.Linear;
                 rollTimeLine.TimeLines[0].AddFrameKey(key);
 
                 KFrameKey fovKey = new KFrameKey();
                 fovKey.Frame = pair.Key;
                 fovKey.Y = pair.Value.Fov;
-                fovKey.lineType = LineType.相等;
+                fovKey.lineType = LineType.Linear;
                 fovTimeLine.TimeLines[0].AddFrameKey(fovKey);
 
                 if (pair.Key > maxFrame)
@@ -167,6 +167,45 @@ namespace MovieEditor.ToolForm
             PlotDataManager.Instance.ChangeActionValue(this, action.ID, EnumPropertyType.EPT_ActionLength, (float)maxFrame, true, false, true);
             PlotDataManager.Instance.ChangeActionValue(this, action.ID, EnumPropertyType.EPT_Action_CameraPerspective_RollTimeLine, rollTimeLine, true, false, true);
             PlotDataManager.Instance.ChangeActionValue(this, action.ID, EnumPropertyType.EPT_Action_CameraPerspective_FovTimeLine, fovTimeLine, true, false, true);
+        }
+
+        /// <summary>
+        /// Reads the chosen file into dicCameraTrack: one key a line, fields split by commas or
+        /// tabs: camera name, frame, position x y z, focus x y z, roll and fov; a line without fov
+        /// takes HmdFov. Lines that do not parse, such as a header, are skipped.
+        /// </summary>
+        private void ParseCameraTrack()
+        {
+            dicCameraTrack.Clear();
+            var culture = System.Globalization.CultureInfo.InvariantCulture;
+            foreach (string line in System.IO.File.ReadAllLines(openFileDialog1.FileName))
+            {
+                string[] fields = line.Split(',', '\t');
+                if (fields.Length < 9)
+                    continue;
+                float[] values = new float[8];
+                int frame;
+                bool bValid = int.TryParse(fields[1].Trim(), out frame);
+                for (int i = 0; i < 8 && bValid; i++)
+                {
+                    string field = (i == 7 && fields.Length < 10) ? HmdFov.ToString(culture) : fields[i + 2].Trim();
+                    bValid = float.TryParse(field, System.Globalization.NumberStyles.Float, culture, out values[i]);
+                }
+                if (!bValid)
+                    continue;
+
+                CameraInfo info = new CameraInfo();
+                info.Name = fields[0].Trim();
+                info.Frame = frame;
+                info.CameraPos = new System.Numerics.Vector3(values[0], values[1], values[2]);
+                info.FocusPos = new System.Numerics.Vector3(values[3], values[4], values[5]);
+                info.Roll = values[6];
+                info.Fov = values[7];
+
+                if (!dicCameraTrack.ContainsKey(info.Name))
+                    dicCameraTrack[info.Name] = new Dictionary<int, CameraInfo>();
+                dicCameraTrack[info.Name][frame] = info;
+            }
         }
 
         //Button Click

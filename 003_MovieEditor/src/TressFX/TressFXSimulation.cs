@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using MovieEditor.DataLayer;
+using MovieEngineCLR;
 
 namespace MovieEditor.TressFX
 {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace MovieEditorLauncher
 {
-    public partial class MainForm : System.Windows.Forms.Form
+    public class MainForm : System.Windows.Forms.Form
     {
         /// <summary>
         /// 必需的设计器变量。
@@ -19,6 +19,27 @@ namespace MovieEditorLauncher
         private System.Windows.Forms.Button button_StartMovieEditor64;
         private System.Windows.Forms.ComboBox comboBox_Language;
         private System.Windows.Forms.Label label1;
+        private string m_strLanguage = System.Threading.Thread.CurrentThread.CurrentUICulture.ToString();
+
+        public MainForm()
+        {
+            InitializeComponent();
+            m_bNoNeedToUpdate = true;
+            if (m_strLanguage == "zh-CN")
+            {
+                comboBox_Language.SelectedIndex = 0;
+            }
+            else
+            {
+                comboBox_Language.SelectedIndex = 1;
+            }
+            m_bNoNeedToUpdate = false;
+
+        }
+        private void RegisterDLL()
+        {
+            HelperFunction.Register(Application.StartupPath + "/ATLKGEngineProxyMovie.dll");
+        }
 
         /// <summary>
         /// 清理所有正在使用的资源。
@@ -143,6 +164,120 @@ namespace MovieEditorLauncher
         }
 
         #endregion
+
+        private bool m_bNoNeedToUpdate;
+        private void button_StartMovieEditor_Click(object sender, EventArgs e)
+        {
+            if (!HelperFunction.IsConfigClientPathValid())
+            {
+                System.Windows.Forms.MessageBox.Show("游戏客户端目录设置不正,请重新设置");
+                button_SetClientPath_Click(sender, e);
+                return;
+            }
+
+            ProcessStartInfo processStartInfo = new ProcessStartInfo();
+            processStartInfo.FileName = Application.StartupPath + "\\MovieEditor.exe";
+            processStartInfo.Arguments = "NOTLAUCNER " + m_strLanguage;
+            if (checkBox_Admin.Checked)
+                processStartInfo.Verb = "runas";
+            if (System.IO.File.Exists(processStartInfo.FileName))
+            {
+                Process.Start(processStartInfo);
+            }
+            else
+            {
+                System.Windows.Forms.MessageBox.Show(processStartInfo.FileName + " 不存在!!");
+            }
+            Application.Exit();
+        }
+
+        private void button_SetClientPath_Click(object sender, EventArgs e)
+        {
+            ClientPathForm clientPathForm = new ClientPathForm();
+            clientPathForm.ShowDialog(this);
+        }
+
+        private void button_StartUpdate_Click(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start("https://movieeditor.example/index.html");
+
+
+        }
+
+        private void buttonMapEditor_Click(object sender, EventArgs e)
+        {
+            if (!HelperFunction.IsConfigClientPathValid())
+            {
+                System.Windows.Forms.MessageBox.Show("游戏客户端目录设置不正,请重新设置");
+                button_SetClientPath_Click(sender, e);
+                return;
+            }
+
+            ProcessStartInfo processStartInfo = new ProcessStartInfo();
+            processStartInfo.FileName = Application.StartupPath + "\\MapEditor.exe";
+            processStartInfo.Arguments = "NOTLAUCNER";
+            if (checkBox_Admin.Checked)
+                processStartInfo.Verb = "runas";
+            if (System.IO.File.Exists(processStartInfo.FileName))
+            {
+                Process.Start(processStartInfo);
+            }
+            else
+            {
+                System.Windows.Forms.MessageBox.Show(processStartInfo.FileName + " 不存在!!");
+            }
+
+            Application.Exit();
+            
+        }
+
+        private void button_StartMovieEditor64_Click(object sender, EventArgs e)
+        {
+            if (!HelperFunction.IsConfigClientPathValid())
+            {
+                System.Windows.Forms.MessageBox.Show("游戏客户端目录设置不正,请重新设置");
+                button_SetClientPath_Click(sender, e);
+                return;
+            }
+
+            ProcessStartInfo processStartInfo = new ProcessStartInfo();
+            processStartInfo.FileName = Application.StartupPath + "\\bin64\\MovieEditorHD.exe";
+            processStartInfo.Arguments = "NOTLAUCNER " + m_strLanguage;
+            if (checkBox_Admin.Checked)
+                processStartInfo.Verb = "runas";
+            if (System.IO.File.Exists(processStartInfo.FileName))
+            {
+                Process.Start(processStartInfo);
+            }
+            else
+            {
+                System.Windows.Forms.MessageBox.Show(processStartInfo.FileName + " 不存在!!");
+            }
+
+            Application.Exit();
+        }
+
+        private void comboBox_Language_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (m_bNoNeedToUpdate)
+                return;
+            if ((sender as System.Windows.Forms.ComboBox).SelectedIndex == 0)
+            {
+                m_strLanguage = "zh-CN";
+            }
+            else
+            {
+                m_strLanguage = "en-US";
+            }
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(m_strLanguage);
+            System.ComponentModel.ComponentResourceManager resources =
+                new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+            resources.ApplyResources(this, "$this");
+            foreach (System.Windows.Forms.Control cCtrl in this.Controls)
+            {
+                resources.ApplyResources(cCtrl, cCtrl.Name);
+            }
+        }
 
     }
 }

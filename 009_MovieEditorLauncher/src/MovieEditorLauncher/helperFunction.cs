@@ -8,8 +8,22 @@ using System.Security.Principal;
 
 namespace MovieEditorLauncher
 {
-    public partial class HelperFunction
+    public class HelperFunction
     {
+        public static bool IsConfigClientPathValid()
+        {
+            //从ini文件取
+            int initValLen = 260;
+            string strIniPath = System.Windows.Forms.Application.StartupPath + "\\MovieEditor.ini";
+
+            StringBuilder strFolder = new StringBuilder(initValLen);
+            FileHelper.ReadIniFile("General", "RootDir", "", strFolder, initValLen, strIniPath);
+            //查询 是否是x64
+            FileInfo file1 = new FileInfo(strFolder.ToString().Trim() + "\\bin64\\IXMERENEngineDX11EX64.dll");
+            FileInfo file2 = new FileInfo(strFolder.ToString().Trim() + "\\bin64\\JX3ClientX64.exe");
+            return file1.Exists && file2.Exists;
+        }
+
         public static string GetConfigClientPath()
         {
             int initValLen = 260;
@@ -19,6 +33,23 @@ namespace MovieEditorLauncher
             FileHelper.ReadIniFile("General", "RootDir", "", strFolder, initValLen, strIniPath);
 
             return strFolder.ToString().Trim();
+        }
+
+        public static bool IsClientPathValid(string strClientFolder)
+        {
+            FileInfo file = new FileInfo(strClientFolder.ToString().Trim() + "\\bin64\\IXMERENEngineDX11EX64.dll");
+            if (file.Exists)
+                return true;
+
+            file = new FileInfo(strClientFolder.ToString().Trim() + "\\bin64\\IXMERENEngineDX11EX64D.dll");
+       
+            return file.Exists;
+        }
+
+        public static void ChangeConfigClientPath(string strClientPath)
+        {
+            string strIniPath = System.Windows.Forms.Application.StartupPath + "\\MovieEditor.ini";
+            FileHelper.WriteIniFile("General", "RootDir", strClientPath, strIniPath);
         }
 
         public static bool IsUseClientDLL()
@@ -35,6 +66,39 @@ namespace MovieEditorLauncher
             int iUse = bUse ? 1 : 0;
             string strIniPath = System.Windows.Forms.Application.StartupPath + "\\MovieEditor.ini";
             FileHelper.WriteIniFile("General", "bUseClientDLL", iUse.ToString(), strIniPath);
+        }
+
+        public static bool Register(string file)
+        {
+            bool ok = false;
+            string param = "\"" + file + "\"";
+            // use regsvr32.exe to register the COM DLL
+            Process regProcess = Process.Start("regsvr32", param + " /s");
+            if (regProcess != null)
+                regProcess.WaitForExit();
+            if (regProcess != null && regProcess.HasExited && regProcess.ExitCode == 0)
+                ok = true;
+            return ok;
+        }
+
+        public static bool UnRegister(string file)
+        {
+            bool ok = false;
+            string param = "\"" + file + "\"";
+            // use regsvr32.exe to unregister the COM DLL
+            Process regProcess = Process.Start("regsvr32", param + " /s /u");
+            if (regProcess != null)
+                regProcess.WaitForExit();
+            if (regProcess != null && regProcess.HasExited && regProcess.ExitCode == 0)
+                ok = true;
+            return ok;
+        }
+
+        public static bool IsRunByAdminstrator()
+        {
+            WindowsIdentity identity = WindowsIdentity.GetCurrent();
+            WindowsPrincipal principal = new WindowsPrincipal(identity);
+            return principal.IsInRole(WindowsBuiltInRole.Administrator);
         }
     }
 }

@@ -29,8 +29,6 @@ namespace KCommonData
         public void SetEditState(SCENESTATE eState)
         {
             m_EditState = eState;
-            if (m_Scene != null)
-                m_Scene.ResetEditState();
         }
 
         public void OnUndoRedo(bool bUndo, int nStep)

@@ -161,7 +161,7 @@ namespace DevComponents.AdvTree
     }
 
     /// <summary>Stands under a node that may be expanded before its children are loaded, so the expand button shows.</summary>
-    internal sealed class LoadPlaceholder : TreeNode { }
+    internal sealed partial class LoadPlaceholder : TreeNode { }
 
     /// <summary>
     /// The nodes of a tree or node, or a free list (the selection). A tree's or node's collection keeps every

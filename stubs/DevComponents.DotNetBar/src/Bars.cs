@@ -27,7 +27,7 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>Stands as the parent of a bar's items.</summary>
-    internal sealed class BarItemsOwner : BaseItem
+    internal sealed partial class BarItemsOwner : BaseItem
     {
         internal Action Changed = delegate { };
         internal override void OnSubItemsChanged() { Changed(); }

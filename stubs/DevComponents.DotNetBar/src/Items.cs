@@ -80,7 +80,15 @@ namespace DevComponents.DotNetBar
         public object CommandParameter { get; set; }
         public SubItemsCollection SubItems { get; }
         public BaseItem Parent { get; internal set; }
-        public bool Expanded { get; set; }
+        private bool expanded;
+
+        /// <summary>Whether the item's sub-items are shown; a change raises ExpandChange on buttons.</summary>
+        public bool Expanded
+        {
+            get { return expanded; }
+            set { if (expanded == value) return; expanded = value; OnExpandChange(); }
+        }
+        protected virtual void OnExpandChange() { }
         public bool ShowSubItems { get; set; } = true;
         public AccessibleRole AccessibleRole { get; set; }
         public Size Size { get; set; }
@@ -174,7 +182,7 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>Builds and rebuilds the ToolStrip items that show a list of items.</summary>
-    internal static class ItemView
+    internal static partial class ItemView
     {
         public static void Fill(ToolStripItemCollection target, IEnumerable<BaseItem> items, bool inMenu)
         {
@@ -270,7 +278,8 @@ namespace DevComponents.DotNetBar
             PopupShowing?.Invoke(this, EventArgs.Empty);
             return !args.Cancel;
         }
-        internal void OnPopupClose() { PopupClose?.Invoke(this, EventArgs.Empty); ExpandChange?.Invoke(this, EventArgs.Empty); }
+        internal void OnPopupClose() { PopupClose?.Invoke(this, EventArgs.Empty); }
+        protected override void OnExpandChange() { ExpandChange?.Invoke(this, EventArgs.Empty); }
 
         /// <summary>Adds one button per text, each raising the given Click handler.</summary>
         public void AddSubItems(string[] texts, EventHandler click = null)

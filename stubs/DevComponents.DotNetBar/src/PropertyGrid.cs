@@ -180,7 +180,7 @@ namespace DevComponents.DotNetBar
         // The grid view the project reaches by reflection: it moves the label column's splitter.
         private object GetPropertyGridView() { return view; }
 
-        private sealed class SplitterView
+        private sealed partial class SplitterView
         {
             private readonly PropertyGrid grid;
             private int labelWidth;

@@ -107,7 +107,7 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>The palette the colour pickers pop up: hovering an entry previews it, clicking selects it.</summary>
-    internal static class ColorPalette
+    internal static partial class ColorPalette
     {
         private static readonly Color[] Colors =
         {

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace MovieEditor.Tests.EditorControl
 {
+    [Collection("EditorControl forms")]
     public class PickerDialogTests
     {
         private static MouseEventArgs At(int x, int y) { return new MouseEventArgs(MouseButtons.Left, 1, x, y, 0); }
