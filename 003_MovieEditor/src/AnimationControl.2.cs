@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Windows.Controls;
 
 using AnimationTimeShaftControlLib;
-using AnimationTimeShaftControlLib.Actions;
 using AnimationTimeShaftControlLib.Elements;
 using AnimationTimeShaftControlLib.Events;
 

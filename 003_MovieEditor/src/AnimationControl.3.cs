@@ -1,7 +1,5 @@
 using MovieEditor.DataLayer;
-using MovieEditor.NativeAdapter.Core.Util;
 using MovieEditor.RCToolPanel;
-using MovieEditor.SceneEditor;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -11,7 +9,6 @@ using System.Windows.Forms;
 using AnimationTimeShaftControlLib;
 using AnimationTimeShaftControlLib.Elements;
 using MovieEditor.ResourceExplorer;
-using MovieEditor.WwiseControls;
 using ResourcePack;
 
 namespace MovieEditor

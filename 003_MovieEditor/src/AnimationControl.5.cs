@@ -7,11 +7,7 @@ namespace MovieEditor
     using System.Windows.Forms;
     using AnimationTimeShaftControlLib.Elements;
     using DevComponents.DotNetBar;
-    using DevComponents.DotNetBar.SuperGrid;
-    using MovieEditor.CsLua;
     using MovieEditor.DataLayer;
-    using MovieEditor.SceneryHelper;
-    using MovieEditor.Property;
 
     public partial class AnimationControl : UserControl, MovieEditor.DataLayer.IView
     {

@@ -1,12 +1,8 @@
-using MovieEditor.Property;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using MovieEditor.Operate;
 using MovieEngineLib;
 using DevComponents.AdvTree;
-using MovieEditor.Tool;
-using MovieEditor.Resource;
 using System.Numerics;
 using EditorControl;
 using System.Windows.Input;

@@ -5,18 +5,11 @@ using MovieEditor.DataLayer;
 using System.Drawing;
 using MovieEditor.History;
 using AnimationTimeShaftControlLib.Elements;
-using AnimationTimeShaftControlLib.Treelist;
-using MovieEditor.DataLayer.KBase;
-using DevComponents.DotNetBar.Gallery;
-using MovieEditorControllers.Selection;
 using WwiseControls;
-using LogHelper;
 using DevComponents.AdvTree;
-using MovieEditor.MessageProcessThread;
 using System.Threading;
 using MovieEditor.ResourceExplorer;
 using MovieEditor.ObjectPack;
-using MovieEditor.Property;
 
 namespace MovieEditor
 {

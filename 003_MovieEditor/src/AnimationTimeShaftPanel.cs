@@ -8,7 +8,6 @@ using AnimationTimeShaftWinFormControl;
 using AnimationTimeShaftControlLib.Elements;
 using AnimationTimeShaftControlLib.Events;
 using AnimationTimeShaftControlLib.Utils;
-using AnimationTimeShaftControlLib.Interface;
 using MovieEditor.DataLayer;
 using MovieEditor.History;
 using CurveDataEditControlLib.Utils;

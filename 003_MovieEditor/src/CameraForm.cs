@@ -10,7 +10,6 @@ using MovieEditor.Controller;
 using MovieEditor.DataLayer;
 using MovieEditor.DataSource;
 using MovieEditor.Camera;
-using MovieEditor.Decal;
 
 namespace MovieEditor
 {

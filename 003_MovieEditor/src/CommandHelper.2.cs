@@ -1,5 +1,5 @@
-using CommonControlsLib;
 using MovieEditor.DataLayer;
+using MovieEngineCLR;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Design;

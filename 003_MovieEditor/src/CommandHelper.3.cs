@@ -1,4 +1,3 @@
-using EngineLayer;
 using MovieEditor.DataLayer;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,9 @@
 using System;
+using MovieEngineCLR;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MovieEditor.DataLayer;
-using MovieEditor.MovieObject;
 namespace MovieEditor
 {
     public partial class CommandHelper

@@ -1,5 +1,5 @@
 using MovieEditorControllers;
-using MovieEditor.Property;
+using MovieEngineCLR;
 
 namespace MovieEditor
 {

@@ -9,7 +9,6 @@ using MovieEditor.History;
 using CurveDataEditControlLib.Elements;
 using CurveDataEditControlLib.Utils;
 using System.Windows.Media;
-using MovieEditor.ExportHelper;
 using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace MovieEditor

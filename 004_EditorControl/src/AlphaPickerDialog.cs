@@ -238,13 +238,10 @@ namespace EditorControl {
 			// 
 			this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
 			this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-			// The button images are not in the tree: the names are set only when the stream brought them.
-			if (this.imageList1.Images.Count > 0) {
 			this.imageList1.Images.SetKeyName(0, "button_65X22.png");
 			this.imageList1.Images.SetKeyName(1, "buttonMouseMove_65X22.png");
 			this.imageList1.Images.SetKeyName(2, "buttonMouseDown_65X22.png");
 			this.imageList1.Images.SetKeyName(3, "buttonChecked_65X22.png");
-			}
 			// 
 			// btn_cancel
 			// 

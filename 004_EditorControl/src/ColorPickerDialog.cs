@@ -2327,13 +2327,10 @@ namespace EditorControl
             this.pB_v.MouseClick += new System.Windows.Forms.MouseEventHandler(this.pB_v_MouseClick);
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-            // The button images are not in the tree: the names are set only when the stream brought them.
-            if (this.imageList1.Images.Count > 0) {
             this.imageList1.Images.SetKeyName(0, "button_65X22.png");
             this.imageList1.Images.SetKeyName(1, "buttonMouseMove_65X22.png");
             this.imageList1.Images.SetKeyName(2, "buttonMouseDown_65X22.png");
             this.imageList1.Images.SetKeyName(3, "buttonChecked_65X22.png");
-            }
             this.btn_cancel.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(52, 52, 52);
             this.btn_cancel.FlatAppearance.BorderSize = 0;
             this.btn_cancel.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(52, 52, 52);

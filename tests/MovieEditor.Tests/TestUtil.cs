@@ -3,6 +3,9 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
+// Windows Forms under Mono is not safe to drive from several test threads at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MovieEditor.Tests
 {
     /// <summary>What the tests share: a fresh folder, and a user's input raised on a control as Windows Forms would.</summary>

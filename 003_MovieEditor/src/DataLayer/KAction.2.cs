@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MovieEditor.TimeLine;
-using MovieEditor.Controllers;
 
 namespace MovieEditor.DataLayer
 {

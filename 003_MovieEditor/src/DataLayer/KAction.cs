@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using MovieEditor.Controllers;
-using AnimationTimeShaftControl;
-using MovieEditor.Property;
 
 using MovieEditor.TimeLine;
-using WelraRex.WelvoVex;
 
-using TimeControl;
 using System.Windows.Forms;
 
 namespace MovieEditor.DataLayer

@@ -1,5 +1,4 @@
 using MovieEditor.TimeLine;
-using MovieEditor.WinFormControls;
 using MovieEditor.Controller;
 
 namespace MovieEditor.DataLayer

@@ -1,5 +1,4 @@
 using MovieEditor.TimeLine;
-using WindowsFormsApplication1;
 
 namespace MovieEditor.DataLayer
 {

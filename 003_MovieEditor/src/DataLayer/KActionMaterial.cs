@@ -5,8 +5,6 @@ using MovieEditor.ResourceExplorer;
 using System.Collections.Generic;
 using MovieEditor;
 using MovieEditor.TimeLine;
-using MovieEditor.Property;
-using WindowsFormsApplication1;
 
 namespace MovieEditor.DataLayer
 {

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using System.Drawing.Design;
-using WindowsFormsApplication1;
 
 namespace MovieEditor.DataLayer
 {

@@ -2,7 +2,6 @@ using MovieEditor;
 using MovieEditor.ResourceExplorer;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using WindowsFormsApplication1;
 
 namespace MovieEditor.DataLayer
 {

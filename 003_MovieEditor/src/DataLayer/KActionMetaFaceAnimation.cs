@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using MovieEditor.TimeLine;
-using MovieEditor.Controllers;
 using MovieEditor.DataLayer;
-using MovieEditor.View;
 
 namespace MovieEditor.DataLayer
 {

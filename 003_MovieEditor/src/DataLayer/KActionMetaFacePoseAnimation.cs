@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MovieEditor.TimeLine;
-using MovieEditor.Controllers;
 using MovieEditor.DataLayer;
 
 namespace MovieEditor.DataLayer

@@ -1,10 +1,8 @@
 using System.Windows.Forms;
-using WindowsFormsApplication1;
 using MovieEditor.TimeLine;
 using System.Drawing.Design;
 using ResourcePack;
 using MovieEditor.ResourceExplorer;
-using MovieEditor.Property;
 using System.ComponentModel.DataAnnotations;
 using MovieEditor;
 using MovieEngineCLR;

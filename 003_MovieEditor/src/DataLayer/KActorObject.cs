@@ -1,4 +1,3 @@
-using MovieEditor.KEntity;
 
 
 namespace MovieEditor.DataLayer

@@ -1,5 +1,4 @@
 using System.Drawing;
-using MovieEditor.KEntity;
 
 namespace MovieEditor.DataLayer
 {

@@ -33,7 +33,7 @@ namespace MovieEditor.DataLayer
         /// KEventArg first, so every handler reads fields from that copy. Event IDs not listed here
         /// are ignored.
         /// </summary>
-        public void OnReceive(IntPtr pArg)
+        public override void OnReceive(IntPtr pArg)
         {
             KEventArg arg = (KEventArg)Marshal.PtrToStructure(pArg, typeof(KEventArg));
             switch ((EnumEventID)(arg.nEventId))

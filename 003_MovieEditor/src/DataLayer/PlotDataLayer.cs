@@ -160,6 +160,20 @@ namespace MovieEditor.DataLayer
             return null;
         }
 
+        /// <summary>
+        /// Returns the first match across elements in list order, or null.
+        /// </summary>
+        public KAction GetAction(uint nActionID)
+        {
+            foreach (KElement e in m_listElement)
+            {
+                KAction _Act = e.GetAction(nActionID);
+                if (_Act != null)
+                    return _Act;
+            }
+            return null;
+        }
+
         public List<KObject> GetObjectsByType(EnumObjectType eType)
         {
             List<KObject> objListRet = new List<KObject>();

@@ -11,7 +11,6 @@ using MovieEditor.TimeLine;
 using MovieEditor.XmlFile;
 using MovieEditor.ObjectPack;
 using System.Windows.Controls;
-using MovieEditor.Lua;
 using Newtonsoft.Json;
 using MovieEditor.History;
 
@@ -1982,13 +1981,13 @@ namespace MovieEditor.DataLayer
                     AddElementAniGroup(elementId);
                 }
 
-                if(XmlConverter.XmlToEditorData(element, out m_EditorData))
+                if(XmlConverter.XmlToEditorData(element, ref m_EditorData))
                 {
                     PlotDataManager.Instance.UpdataCameraData(false);
                 }
 
                 List<LayerInfo> lstInfo = new List<LayerInfo>();
-                if (XmlConverter.XmlToLayerInfo(element, out lstInfo))
+                if (XmlConverter.XmlToLayerInfo(element, ref lstInfo))
                 {
                     AddLayerInfo(lstInfo);
                 }
@@ -2025,13 +2024,13 @@ namespace MovieEditor.DataLayer
                     AddElementAniGroup(elementId);
                 }
 
-                if (XmlConverter.XmlToEditorData(element, out m_EditorData))
+                if (XmlConverter.XmlToEditorData(element, ref m_EditorData))
                 {
                     PlotDataManager.Instance.UpdataCameraData(false);
                 }
 
                 List<LayerInfo> lstInfo = new List<LayerInfo>();
-                if (XmlConverter.XmlToLayerInfo(element, out lstInfo))
+                if (XmlConverter.XmlToLayerInfo(element, ref lstInfo))
                 {
                     AddLayerInfo(lstInfo);
                 }

@@ -17,7 +17,7 @@ namespace MovieEditor.ResourceExplorer
     /// </summary>
     public class ResourceBrower : Form
     {
-        public bool[] EnableResource = new bool[32];
+        public bool[] EnableResource = new bool[64];
         public bool EnableResourceTable;
         public event ResouceSelectEvent SelectEvent;
 
@@ -117,6 +117,33 @@ namespace MovieEditor.ResourceExplorer
             if (info == null || !IsEnabled(info.ResourceType))
                 return null;
             return node;
+        }
+
+        /// <summary>Selects the tree node of the resource at strPath (ignoring case), if listed.</summary>
+        public void LoadModel(string strPath)
+        {
+            if (string.IsNullOrEmpty(strPath))
+                return;
+            TreeNode node = FindNode(m_Tree.Nodes, strPath);
+            if (node != null)
+            {
+                m_Tree.SelectedNode = node;
+                node.EnsureVisible();
+            }
+        }
+
+        private TreeNode FindNode(TreeNodeCollection nodes, string strPath)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                KResourceInfo info = NodeResource(node);
+                if (info != null && string.Equals(info.Path, strPath, StringComparison.OrdinalIgnoreCase))
+                    return node;
+                TreeNode found = FindNode(node.Nodes, strPath);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         private KResourceInfo NodeResource(TreeNode node)

@@ -112,6 +112,7 @@ namespace MovieEditor.ResourceExplorer
         private KGBaseCLR m_Baselib;
         private KResourceInfo m_OldResourceInfo;
         private KResourceInfo m_SelectResourceInfo;
+        private bool m_bDragValidTexFile;
 
         public TextureBrowser()
         {
@@ -148,6 +149,45 @@ namespace MovieEditor.ResourceExplorer
             this.Controls.Add(buttons);
             this.ClientSize = new Size(560, 380);
             this.Text = "纹理";
+            this.AllowDrop = true;
+            this.DragEnter += new DragEventHandler(TextureBrowser_DragEnter);
+            this.DragDrop += new DragEventHandler(TextureBrowser_DragDrop);
+        }
+
+        /// <summary>True once a texture file dropped on the browser has been picked.</summary>
+        public bool DragValidTexFile
+        {
+            get { return m_bDragValidTexFile; }
+        }
+
+        private static string DroppedTexFile(DragEventArgs e)
+        {
+            string[] files = e.Data.GetData(DataFormats.FileDrop) as string[];
+            if (files == null || files.Length != 1)
+                return null;
+            string strExt = System.IO.Path.GetExtension(files[0]).ToLower();
+            return ResourceHelper.Instance.GetResourceType(strExt) == ResourceType.ERT_TEXTURE ? files[0] : null;
+        }
+
+        private void TextureBrowser_DragEnter(object sender, DragEventArgs e)
+        {
+            e.Effect = DroppedTexFile(e) != null ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
+        /// <summary>A dropped texture is picked like a listed one, by its path under the working folder.</summary>
+        private void TextureBrowser_DragDrop(object sender, DragEventArgs e)
+        {
+            string strFile = DroppedTexFile(e);
+            if (strFile == null)
+                return;
+            KResourceInfo info = new KResourceInfo();
+            info.Path = (!string.IsNullOrEmpty(m_strWorkingDir) && strFile.StartsWith(m_strWorkingDir, StringComparison.OrdinalIgnoreCase))
+                ? strFile.Substring(m_strWorkingDir.Length) : strFile;
+            m_SelectResourceInfo = info;
+            m_bDragValidTexFile = true;
+            m_TexView.LoadTex(strFile);
+            if (AfterSelectChangeEvent != null)
+                AfterSelectChangeEvent(this, new ResourceSelectChangeEventArgs(info, this.Tag));
         }
 
         public KResourceInfo OldResourceInfo

@@ -351,10 +351,10 @@ namespace MovieEditor.TimeLine
                         frames[frameKeys[i].nFrame - m_nUsefulRangeMin] = true;
                     }
                     // A curve-type key opens a segment that reaches up to and including the next
-                    // eLine key, or to the last key if none follows. Every frame between the two
+                    // Linear key, or to the last key if none follows. Every frame between the two
                     // ends is later marked, because a curve needs dense samples while a straight
                     // segment can be rebuilt from its end keys.
-                    if (frameKeys[i].lineType == LineType.eCurveLine || frameKeys[i].lineType == LineType.eEndCurveLine || frameKeys[i].lineType == LineType.eStartCurveLine)
+                    if (frameKeys[i].lineType == LineType.Smooth || frameKeys[i].lineType == LineType.Bezier || frameKeys[i].lineType == LineType.Poly)
                     {
                         KPair keyRange = new KPair();
                         keyRange.a = frameKeys[i].nFrame;
@@ -367,7 +367,7 @@ namespace MovieEditor.TimeLine
                                 frames[(int)(keyRange.b) - m_nUsefulRangeMin] = true;
                             }
 
-                            if (frameKeys[j].lineType == LineType.eLine)
+                            if (frameKeys[j].lineType == LineType.Linear)
                             {
                                 break;
                             }
@@ -541,7 +541,7 @@ namespace MovieEditor.TimeLine
 			            keyframe0.Y = frameData[0];
                         keyframe0.ControlPoint1 = new Point(-50, keyframe0.Y * 10);
                         keyframe0.ControlPoint2 = new Point(50, keyframe0.Y * 10);
-                        keyframe0.lineType = LineType.eLine;
+                        keyframe0.lineType = LineType.Linear;
                         timeLine.ListFrameKeys.Add(keyframe0);
                     }
                     timeLine.FrameData = frameData;
