@@ -214,7 +214,7 @@ namespace MovieEditor
             
             switch (resInfo.ResourceType)
             {
-                case ResourcePack.ResourceType.RES_MODEL:
+                case ResourcePack.ResourceType.ERT_MDL:
                     {
                         ResourcePack.KResourcePack pack = ResourcePack.ResourceHelper.Instance.GetResourcePackbyShellPath(resInfo.ShellPath);
                         if (pack == null)
@@ -287,7 +287,7 @@ namespace MovieEditor
 
                         break;
                     }
-                case ResourcePack.ResourceType.RES_ANIMATION:
+                case ResourcePack.ResourceType.ERT_ANI:
                     {
                         string[] parentPaths = resInfo.ShellPath.Split('\\');
                         string parentPath = "";
@@ -301,7 +301,7 @@ namespace MovieEditor
 
                         break;
                     }
-                case ResourcePack.ResourceType.RES_ALEMBIC:
+                case ResourcePack.ResourceType.ERT_Alembic:
                     {
                         // Alembic resources use their own folder plus every pack under the shared
                         // custom Alembic folder.
@@ -626,7 +626,7 @@ namespace MovieEditor
             if (obj.Type != EnumObjectType.MOT_PLAYER && obj.Type != EnumObjectType.MOT_MODEL && obj.Type != EnumObjectType.MOT_MATERIAL && obj.Type != EnumObjectType.MOT_DECAL)
                 return false;
 
-            using (MaterialListForm dlg = new MaterialListForm(new KMatFormFilter() | KMatFormFilter.KEFT_Texture))
+            using (MaterialListForm dlg = new MaterialListForm(new KMatFormFilter() | (int)EnumMtlInsParamType.MPT_Texture))
             {
                 dlg.InitData(element);
 

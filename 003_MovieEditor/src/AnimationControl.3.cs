@@ -469,8 +469,8 @@ namespace MovieEditor
                         {
                             using (ResourceBrower resourceBrower = new ResourceBrower(EngineLayer.atlEngine, EditorLayer.StartupPath, EditorLayer.RootDir))
                             {
-                                resourceBrower.EnableResource[(int)ResourceType.RT_GlobalSFX] = true;
-                                resourceBrower.EnableResource[(int)ResourceType.RT_SFXPackData] = true;
+                                resourceBrower.EnableResource[(int)ResourceType.ERT_SFX] = true;
+                                resourceBrower.EnableResource[(int)ResourceType.ERT_PSS] = true;
                                 // The same three official effect packs are loaded for both the
                                 // global and screen SFX pickers. If these shell paths change, both
                                 // places must be updated.
@@ -511,8 +511,8 @@ namespace MovieEditor
                     {
                         using (ResourceBrower resourceBrower = new ResourceBrower(EngineLayer.atlEngine, EditorLayer.StartupPath, EditorLayer.RootDir))
                         {
-                            resourceBrower.EnableResource[(int)ResourceType.RT_GlobalSFX] = true;
-                            resourceBrower.EnableResource[(int)ResourceType.RT_SFXPackData] = true;
+                            resourceBrower.EnableResource[(int)ResourceType.ERT_SFX] = true;
+                            resourceBrower.EnableResource[(int)ResourceType.ERT_PSS] = true;
                             KResourcePack resourcePack_Official_1 = ResourceHelper.Instance.GetResourcePackbyShellPath("Root\\官方资源\\HD特效");
                             KResourcePack resourcePack_Official_2 = ResourceHelper.Instance.GetResourcePackbyShellPath("Root\\官方资源\\特效");
                             KResourcePack resourcePack_Official_3 = ResourceHelper.Instance.GetResourcePackbyShellPath("Root\\官方资源\\新特效");

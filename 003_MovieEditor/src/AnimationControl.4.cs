@@ -1,5 +1,3 @@
-using Attachment;
-using CSObjectTool;
 using System;
 using System.Collections.Generic;
 using EditorControl;
@@ -39,7 +37,7 @@ namespace MovieEditor
             string texture = action[EnumPropertyType.EPT_Action_Material_Texture] as string;
             KResourceInfo resourceInfo = ResourceHelper.Instance.GetResource(texture);
             string workingDir = EditorLayer.WorkingDir;
-            string mapRelPath = EngineLayer.atlBaselib;
+            MovieEngineCLR.KGBaseCLR mapRelPath = EngineLayer.atlBaselib;
 
             TextureBrowser browser = new TextureBrowser();
             browser.Init(pack, workingDir, mapRelPath);
@@ -196,7 +194,7 @@ namespace MovieEditor
             }
             // With a null element the form is not initialised, but a new form is still shown.
             if( element != null )
-                m_BoneAniForm.InitData( element, action, m_AnimationTimePanel.ActionGroupGuid );
+                m_BoneAniForm.InitData( element, action );
             // 非空情况应该之前对话框没有关闭就点开另外一个物体的骨骼动画
             if( newForm )
                 m_BoneAniForm.Show( this );
@@ -716,7 +714,7 @@ namespace MovieEditor
             int mtlId = (int)action[EnumPropertyType.EPT_Action_Material_SubsetId];
             int partIndex = (int)action[EnumPropertyType.EPT_Action_Material_PartID];
 
-            MTL_PARAM mtlParam = new MTL_PARAM(identity, (uint)EnumAttributeType.TEXT_TYPE, texturePath);
+            MTL_PARAM mtlParam = new MTL_PARAM(identity, (uint)EnumMtlInsParamType.MPT_Texture, texturePath);
             KElement _Element = PlotDataManager.Instance.PlotData.GetElementByObjectId(action.ObjectID);
             // Uses the same -1 part convention as ShowMaterialForm.
             if (-1 == partIndex)

@@ -88,9 +88,9 @@ namespace MovieEditor
         /// Both Wwise dialogs are built during field initialization, before the constructor body
         /// runs, using the working directory and publish flag current at that moment.
         /// </summary>
-        private WwiseControls.WwiseChooseDialog wwiseChooseDialog_Event = new WwiseChooseDialog(WwiseChooseDialog.ChooseType.WWT_EVENT,
+        private WwiseControls.WwiseChooseDialog wwiseChooseDialog_Event = new WwiseChooseDialog(WwiseChooseDialog.ChooseType.Event,
             EditorLayer.WorkingDir, EditorConfig.Instance.IsPublish);
-        private WwiseControls.WwiseChooseDialog wwiseChooseDialog_State = new WwiseChooseDialog(WwiseChooseDialog.ChooseType.WWT_STATE,
+        private WwiseControls.WwiseChooseDialog wwiseChooseDialog_State = new WwiseChooseDialog(WwiseChooseDialog.ChooseType.State,
             EditorLayer.WorkingDir, EditorConfig.Instance.IsPublish);
         #endregion
 

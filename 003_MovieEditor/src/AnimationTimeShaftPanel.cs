@@ -9,6 +9,7 @@ using AnimationTimeShaftControlLib.Elements;
 using AnimationTimeShaftControlLib.Events;
 using AnimationTimeShaftControlLib.Utils;
 using MovieEditor.DataLayer;
+using MovieEditor.Property;
 using MovieEditor.History;
 using CurveDataEditControlLib.Utils;
 using WwiseControls;
@@ -45,8 +46,8 @@ namespace MovieEditor
         private Dictionary<uint, int> m_mapAction_Node = new Dictionary<uint, int>();
 
         // Control
-        private WwiseChooseDialog wwiseChooseDialog_Event = new WwiseChooseDialog(WwiseChooseDialog.ChooseType.CT_EVENT, EditorLayer.WorkingDir, EditorConfig.Instance.IsPublish);
-        private WwiseChooseDialog wwiseChooseDialog_State = new WwiseChooseDialog(WwiseChooseDialog.ChooseType.CT_STATE, EditorLayer.WorkingDir, EditorConfig.Instance.IsPublish);
+        private WwiseChooseDialog wwiseChooseDialog_Event = new WwiseChooseDialog(WwiseChooseDialog.ChooseType.Event, EditorLayer.WorkingDir, EditorConfig.Instance.IsPublish);
+        private WwiseChooseDialog wwiseChooseDialog_State = new WwiseChooseDialog(WwiseChooseDialog.ChooseType.State, EditorLayer.WorkingDir, EditorConfig.Instance.IsPublish);
 
         private System.ComponentModel.IContainer components = null;
         private AnimationTimeShaftControl aniTimeShaftControl;
@@ -109,7 +110,7 @@ namespace MovieEditor
             InitializeComponent();
             this.AnimationTimeShaft.AnimationInterval = 30;
             this.AnimationTimeShaft.CanExpandSequence = false;
-            this.AnimationTimeShaft.CanvasAutoScaleMode = (AnimationTimeShaftControlLib.Utils.AutoScaleMode)Enum.Parse(typeof(AnimationTimeShaftControlLib.Utils.AutoScaleMode), "AddOrMinus5");
+            this.AnimationTimeShaft.CanvasAutoScaleMode = (AnimationTimeShaftControlLib.Utils.AutoScaleMode)Enum.Parse(typeof(AnimationTimeShaftControlLib.Utils.AutoScaleMode), "Viewport");
             this.BindEvent();
             m_ActionFrameKeyer = new ActionFrameKeyer(this);
         }
@@ -4017,7 +4018,7 @@ namespace MovieEditor
             this.aniTimeShaftControl.CanAutoAdjustSequence = true;
             this.aniTimeShaftControl.CanCopyNode = true;
             this.aniTimeShaftControl.CanExpandSequence = false;
-            this.aniTimeShaftControl.CanvasAutoScaleMode = AnimationTimeShaftControlLib.Utils.AutoScaleMode.AddOrMinus1;
+            this.aniTimeShaftControl.CanvasAutoScaleMode = AnimationTimeShaftControlLib.Utils.AutoScaleMode.Viewport;
             this.aniTimeShaftControl.DisableInvokeEvent = false;
             this.aniTimeShaftControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.aniTimeShaftControl.FrameControlerVisible = true;

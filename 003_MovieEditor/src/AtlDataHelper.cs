@@ -1,4 +1,3 @@
-using DevComponents.Editors.IntegerInput.Converters;
 using System;
 using System.Runtime.InteropServices;
 

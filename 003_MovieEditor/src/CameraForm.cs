@@ -99,6 +99,11 @@ namespace MovieEditor
             MainCamera,
             SelectedCamera,
         }
+        // Key frames from the editor's own camera (KeyFrameMode.MainCamera) are read as Mode.System.
+        public static class Mode
+        {
+            public const KeyFrameMode System = KeyFrameMode.MainCamera;
+        }
         /// <summary>
         /// Static, so it holds the last choice made in any CameraForm instance.
         /// </summary>
@@ -634,12 +639,12 @@ namespace MovieEditor
 
                 // This writes the object's initial transform, not its current one. For cameras,
                 // the current target position also becomes the target's initial position.
-                MovieEditor.DataLayer.PlotDataManager.Instance.ChangeObjectValue(this, element.MovieObject.ID, EnumPropertyType.EPT_Object_InitTrans, tv.Clone());
+                MovieEditor.DataLayer.PlotDataManager.Instance.ChangeObjectValue(this, element.MovieObject.ID, EnumPropertyType.EPT_Object_InitTrans, tv.Clone(), true);
 
                 if (element.MovieObject.Type == EnumObjectType.MOT_CAMERA)
                 {
                     MovieEditor.DataLayer.Positon3D target = (Positon3D)(element.MovieObject[EnumPropertyType.EPT_Object_CameraTarget_Trans]);
-                    MovieEditor.DataLayer.PlotDataManager.Instance.ChangeObjectValue(this, element.MovieObject.ID, EnumPropertyType.EPT_Object_CameraTarget_InitTrans, target);
+                    MovieEditor.DataLayer.PlotDataManager.Instance.ChangeObjectValue(this, element.MovieObject.ID, EnumPropertyType.EPT_Object_CameraTarget_InitTrans, target, true);
                 }
 
             }

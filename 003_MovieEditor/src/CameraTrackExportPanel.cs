@@ -143,7 +143,7 @@ namespace MovieEditor
             ActionTrackSelectPanel selectPanel = new ActionTrackSelectPanel();
             // The radio button decides both which usage the list is filtered by and which field
             // receives the result, read once before the dialog opens so the two stay consistent.
-            selectPanel.Init(this.m_ElementID, bSelectCameraPosTrack ? EnumTrackUsage.TU_CameraPosition  : EnumTrackUsage.TU_CameraLookAt );
+            selectPanel.Init(this.m_ElementID, bSelectCameraPosTrack ? EnumTrackUsage.ETU_Camera  : EnumTrackUsage.ETU_CameraLookAt );
             if(selectPanel.ShowDialog(this) == DialogResult.OK)
             {
                 if (bSelectCameraPosTrack)

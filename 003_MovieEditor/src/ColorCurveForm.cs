@@ -55,18 +55,18 @@ namespace MovieEditor
             this.curveDataControl.AutoResize = false;
 
             // red
-            this.mnRedLineIndex = this.curveDataControl.AddLine();
+            this.mnRedLineIndex = this.curveDataControl.AddLine(true);
             this.curveDataControl.AddLineControler(this.mnRedLineIndex, 0, 0);
             this.curveDataControl.AddLineControler(this.mnRedLineIndex, 255, 255);
 
             // green
-            this.mnGreenLineIndex = this.curveDataControl.AddLine();
+            this.mnGreenLineIndex = this.curveDataControl.AddLine(true);
             this.curveDataControl.AddLineControler(this.mnGreenLineIndex, 0, 0);
             this.curveDataControl.AddLineControler(this.mnGreenLineIndex, 255, 200);
 
 
             // blue
-            this.mnBlueLineIndex = this.curveDataControl.AddLine();
+            this.mnBlueLineIndex = this.curveDataControl.AddLine(true);
             this.curveDataControl.AddLineControler(this.mnBlueLineIndex, 0, 0);
             this.curveDataControl.AddLineControler(this.mnBlueLineIndex, 255, 150);
 
@@ -110,7 +110,7 @@ namespace MovieEditor
                 
                 // This index can differ from the one the line had before, and LineChanged matches
                 // against the new value.
-                this.mnRedLineIndex = this.curveDataControl.AddLine();
+                this.mnRedLineIndex = this.curveDataControl.AddLine(true);
 
                 this.mlistTempRedLineControler.ForEach((l) => { this.curveDataControl.AddLineControler(this.mnRedLineIndex, l.Frame, l.Y); });
 
@@ -134,7 +134,7 @@ namespace MovieEditor
             else
             {
                 
-                this.mnGreenLineIndex = this.curveDataControl.AddLine();
+                this.mnGreenLineIndex = this.curveDataControl.AddLine(true);
 
                 this.mlistTempGreenLineControler.ForEach((l) => { this.curveDataControl.AddLineControler(this.mnGreenLineIndex, l.Frame, l.Y); });
 
@@ -158,7 +158,7 @@ namespace MovieEditor
             else
             {
                 
-                this.mnBlueLineIndex = this.curveDataControl.AddLine();
+                this.mnBlueLineIndex = this.curveDataControl.AddLine(true);
 
                 this.mlistTempBlueLineControler.ForEach((l) => { this.curveDataControl.AddLineControler(this.mnBlueLineIndex, l.Frame, l.Y); });
 
@@ -251,11 +251,11 @@ namespace MovieEditor
             this.curveDataControl.ClearLine();
 
             // red
-            this.mnRedLineIndex = this.curveDataControl.AddLine();
+            this.mnRedLineIndex = this.curveDataControl.AddLine(true);
             // green
-            this.mnGreenLineIndex = this.curveDataControl.AddLine();
+            this.mnGreenLineIndex = this.curveDataControl.AddLine(true);
             // blue
-            this.mnBlueLineIndex = this.curveDataControl.AddLine();
+            this.mnBlueLineIndex = this.curveDataControl.AddLine(true);
 
             // nValue carries the preset index for all six queries. Only the pointer changes
             // between calls.
@@ -477,8 +477,8 @@ namespace MovieEditor
             // 
             this.curveDataControl.AnimationInterval = 0;
             this.curveDataControl.AutoResize = false;
-            this.curveDataControl.CurrentLineType = LineType.Curve;
-            this.curveDataControl.CurrentOperateMode = OperateMode.Normal;
+            this.curveDataControl.CurrentLineType = LineType.Smooth;
+            this.curveDataControl.CurrentOperateMode = OperateMode.None;
             this.curveDataControl.Dock = DockStyle.Fill;
             this.curveDataControl.GridXMarkVisible = true;
             this.curveDataControl.Location = new Point(0, 0);

@@ -18,7 +18,7 @@ namespace MovieEditor
         /// <param name="propertyType">属性类型枚举EPT_*</param>
         /// <param name="nPropertyID">属性id</param>
         /// <returns></returns>
-        public static object GetActionProperty(uint actionID,EnumPropertyType propertyType,uint nPropertyID)
+        public static object GetActionProperty(uint actionID,EnumPropertyType propertyType,uint nPropertyID = 0)
         {
             // Stays null for any kind that has no decode case in the second switch, so callers
             // must handle a null result even after a successful command.
@@ -449,6 +449,52 @@ namespace MovieEditor
             // the decode switch would read from freed memory.
             helper.FreeHGlobal();
             return returnValue;
+        }
+
+        /// <summary>
+        /// set 一个特定ActionID的属性值. The buffer takes the layout GetActionProperty reads back:
+        /// bool and integer kinds as 4-byte ints, decimals as 4-byte floats, text in 520 bytes,
+        /// transforms as RTS_Movie and colours as packed ARGB.
+        /// </summary>
+        public static void SetActionProperty(uint actionID, EnumPropertyType propertyType, uint nPropertyID, object value)
+        {
+            if (propertyType == EnumPropertyType.EPT_IllEgalType)
+                return;
+            AtlDataHelper helper;
+            if (value is string)
+            {
+                helper = new AtlDataHelper(512 + 8);
+                helper.CopyFrom((string)value);
+            }
+            else if (value is KTRSValue)
+            {
+                helper = new AtlDataHelper(36);
+                helper.CopyFrom(((KTRSValue)value).TRS);
+            }
+            else
+            {
+                helper = new AtlDataHelper(4);
+                if (value is bool)
+                    helper.CopyFrom((bool)value ? 1 : 0);
+                else if (value is float || value is double)
+                    helper.CopyFrom(Convert.ToSingle(value));
+                else if (value is System.Drawing.Color)
+                    helper.CopyFrom(((System.Drawing.Color)value).ToArgb());
+                else
+                    helper.CopyFrom(unchecked((int)Convert.ToInt64(value)));
+            }
+
+            KMovieCommandArg ptrArg = new KMovieCommandArg();
+            ptrArg.nActionType = (int)EnumCommandAction.MCA_DATA;
+            ptrArg.nInstanceType = (int)EnumMovieCommandInstanceType.MOVIE_INSTANCE_TYPE_ACTION;
+            ptrArg.nInstanceID = actionID;
+            ptrArg.nPropertyType = (int)propertyType;
+            ptrArg.nPropertyID = nPropertyID;
+            ptrArg.nTag = (int)nPropertyID;
+            ptrArg.pbyBuffer = helper.Ptr;
+            ptrArg.nBufferLength = helper.Length;
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref ptrArg, EngineLayer.atlEditor.OnDataAction);
+            helper.FreeHGlobal();
         }
     }
 }

@@ -12,7 +12,7 @@ namespace MovieEditor
     {
         #region 从引擎获取各种数据
         // 获取对象指定属性
-        public static object GetObjectProperty(UInt32 ObjectID, EnumPropertyType propertyType, UInt32 nPropertyID)
+        public static object GetObjectProperty(UInt32 ObjectID, EnumPropertyType propertyType, UInt32 nPropertyID = 0)
         {
             // Returns null in three cases: the illegal type, a type with no size rule below (after
             // a message box), and any request the engine reports as failed. Callers must handle
@@ -74,8 +74,8 @@ namespace MovieEditor
                 arg.nInstanceID = ObjectID;
                 arg.nPropertyType = (int)EnumPropertyType.EPT_Data_Track_KeyPoint;
 
-                InteractiveHelper<KMovieCommandArg> actionHelper = new InteractiveHelper<KMovieCommandArg>();
-                actionHelper.OnAction(ref arg, EngineLayer.atlEditor.OnDataAction);
+                InteractiveHelper<KMovieCommandArg> lengthHelper = new InteractiveHelper<KMovieCommandArg>();
+                lengthHelper.OnAction(ref arg, EngineLayer.atlEditor.OnDataAction);
                 // That length sizes the real request below. If the engine reports 0, the buffer is
                 // empty and KTrack.ParseFromBuffer receives a length of 0.
                 nLen = arg.nTag;

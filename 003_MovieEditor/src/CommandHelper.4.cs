@@ -540,7 +540,7 @@ namespace MovieEditor
             // what the engine expects for that type.
             KMovieCommandArg Arg = new KMovieCommandArg();
             Arg.nActionType = (int)EnumCommandAction.MCA_DATA;
-            Arg.nInstanceType = (int)EnumInstanceType.OT_OBJECT;
+            Arg.nInstanceType = (int)EnumInstanceType.EIT_Object;
             Arg.nInstanceID = ObjectID;
             Arg.nPropertyType = (int)propertyType;
             Arg.pbyBuffer = VariableIn.Ptr;
@@ -628,7 +628,7 @@ namespace MovieEditor
             // No nInstanceID is set. The target is named only by the OT_PLOT instance type.
             KMovieCommandArg Arg = new KMovieCommandArg();
             Arg.nActionType = (int)EnumCommandAction.MCA_DATA;
-            Arg.nInstanceType = (int)EnumInstanceType.OT_PLOT;
+            Arg.nInstanceType = (int)EnumInstanceType.EIT_Plot;
             Arg.nPropertyType = (int)propertyType;
             Arg.pbyBuffer = VariableIn.Ptr;
             Arg.nBufferLength = VariableIn.Length;

@@ -226,7 +226,7 @@ namespace MovieEditor
             AtlDataHelper data = new AtlDataHelper(bufLen);
             KMovieCommandArg arg = new KMovieCommandArg();
             arg.nActionType = (int)EMOATION.DELB_GET_PROPERTY;
-            arg.nInstanceType = (int)EnumInstanceType.EIT_SYSTEM;
+            arg.nInstanceType = (int)EnumInstanceType.EIT_Editor;
             arg.nPropertyType = (int)propertyType;
             arg.pbyBuffer = data.Ptr;
             arg.nBufferLength = data.Length;
@@ -515,7 +515,7 @@ namespace MovieEditor
 
         //载入对象到Hand
         public static void LoadObjInHand(string filename, EnumInstanceType InstanceType, EnumObjectType objType,
-            UInt32 nObjectID, EnumResourceType resourceType, int resourceId, int nColorID = 0)
+            UInt32 nObjectID, EnumResourceType resourceType = EnumResourceType.ERT_Error, int resourceId = -1, int nColorID = 0)
         {
             KResourceArg arg = new KResourceArg();
             arg.nInstanceType = (int)InstanceType;

@@ -743,6 +743,16 @@ namespace MovieEditor
             new InteractiveHelper<KPostRenderParam>().SetProperty<int>(ref uValue, (int)paramType,dele);
         }
 
+        public static void SetPostRenderParamString(EnumPostRenderParamType paramType, string strValue)
+        {
+            EngineLayer.atlEditor.SetPostRenderParamString((int)paramType, strValue);
+        }
+
+        public static void ExcuteScript(string strScriptCMD)
+        {
+            EngineLayer.atlEditor.ExcuteScript(strScriptCMD);
+        }
+
         public static void SetSceneViewRenderOption(KSceneViewRenderOption optionValue)
         {
             InteractiveHelper<KSceneViewRenderOption>.delegateZeroParam dele = new InteractiveHelper<KSceneViewRenderOption>.delegateZeroParam(EngineLayer.atlEditor.SetSceneViewOption);

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using MovieEditor.Command;
-using BaseLibrary.Utility;
 using MovieEngine.Component;
 using MovieEditor.DataLayer;
 

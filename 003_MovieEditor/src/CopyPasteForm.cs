@@ -4,7 +4,6 @@
  using System.Drawing;
  using System.IO;
  using System.Windows.Forms;
- using mymodel;
  using MovieEditor.DataLayer;
  using ResourcePack;
 

@@ -95,7 +95,7 @@ namespace MovieEditor
                 return;
 
             // only actor object
-            if (elementObject.Type != EnumObjectType.EOT_ACTOR)
+            if (elementObject.Type != EnumObjectType.MOT_ACTOR)
                 return;
 
             // The target changes even when the browser is not re-initialized below.
@@ -178,7 +178,7 @@ namespace MovieEditor
                 }
                 catch(Exception e)
                 {
-                    Log.AddLog("CreateActionAnimation.GetNewAnimation " + e.Message);
+                    CommandHelper.WriteLog("CreateActionAnimation.GetNewAnimation " + e.Message);
                     MessageBox.Show(this, e.Message + "\r\n" + e.StackTrace, "Exception");
                 }
             }
@@ -276,7 +276,7 @@ namespace MovieEditor
                 action = PlotDataManager.Instance.AddAction(uElementID, actionType, listValues, m_actionGroupGuid, this, true);
 
                 // This form is passed as sender, so its own UpdateView skips the broadcast.
-                PlotDataManager.Instance.UpdateAllView(this, ViewEventId.ActionSelected, action);
+                PlotDataManager.Instance.UpdateAllView(this, ViewEventId.ActionSelected, action, null);
             }
             catch (Exception e)
             {

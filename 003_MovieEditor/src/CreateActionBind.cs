@@ -91,7 +91,7 @@ namespace MovieEditor
             {
                 return;
             }
-            KElement pSelectElement = pParam.listSelectElements[0] as KElement;
+            KElement pSelectElement = PlotDataManager.Instance.GetElement(pParam.listSelectElements[0]);
         }
 
         private void button_SelectObjForBind_Click(object sender, EventArgs e)

@@ -148,7 +148,7 @@ namespace MovieEditor
             // early.
             if (param.listSelectElements.Count < 1)
                 return;
-            KElement element = param.listSelectElements[0];
+            KElement element = PlotDataManager.Instance.GetElement(param.listSelectElements[0]);
         }
 
         #endregion

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using MovieEditor.DataLayer;
 using MovieEditor.Property;
 using System.Drawing.Design;
-using MyControl;
 
 namespace MovieEditor
 {

@@ -8,7 +8,6 @@ using System.Web;
 using MovieEditor.Property;
 using MovieEditor.DataLayer;
 using MovieEditor.History;
-using Communication.Action;
 using System.Drawing;
 
 namespace MovieEditor
@@ -1170,7 +1169,7 @@ namespace MovieEditor
 
         private void AfterPropertyChangedEvent(CustomProperty sender, PropertyAfterChangeEventArgs e)
         {
-            System.Type vtype = sender.ValueType;
+            enumValueType vtype = sender.ValueType;
 
         }
 
@@ -1351,7 +1350,7 @@ namespace MovieEditor
                         }
                         else if (2 == bindType)
                         {
-                            ElementSelector.SocketSelectPanel dlg = new ElementSelector.SocketSelectPanel((uint)elementID);
+                            SocketSelectPanel dlg = new SocketSelectPanel((uint)elementID);
                             if (dlg.ShowDialog() == DialogResult.OK)
                                 name = dlg.SocketName;
                         }
@@ -1394,7 +1393,7 @@ namespace MovieEditor
                             elementSource = (uint)(int)action[EnumPropertyType.EPT_Action_SFXChannel_SourceElementIDSource];
                             bindTypeSource = (EnumBindType)(int)action[EnumPropertyType.EPT_Action_SFXChannel_BindTypeSource];
                         }
-                        var selectionView = new ElementSelector.SocketSelectEdtior(elementSource, bindTypeSource);
+                        var selectionView = new SocketSelectEdtior(elementSource, bindTypeSource);
                         if (selectionView.SelectSuccess)
                         {
                             return selectionView.SocketName;
@@ -1411,7 +1410,7 @@ namespace MovieEditor
                             elementDest = (uint)(int)action[EnumPropertyType.EPT_Action_SFXChannel_SourceElementIDDest];
                             bindTypeDest = (EnumBindType)(int)action[EnumPropertyType.EPT_Action_SFXChannel_BindTypeDest];
                         }
-                        var selectionView = new ElementSelector.SocketSelectEdtior(elementDest, bindTypeDest);
+                        var selectionView = new SocketSelectEdtior(elementDest, bindTypeDest);
                         if (selectionView.SelectSuccess)
                         {
                             return selectionView.SocketName;
@@ -1440,7 +1439,7 @@ namespace MovieEditor
                             element = (uint)(int)action[EnumPropertyType.EPT_Action_Bind_SourceElementID];
                             bindType = (EnumBindType)(int)action[EnumPropertyType.EPT_Action_Bind_Type];
                         }
-                        ElementSelector.SocketSelectEdtior socketEditor = new ElementSelector.SocketSelectEdtior(element, bindType);
+                        SocketSelectEdtior socketEditor = new SocketSelectEdtior(element, bindType);
                         if (socketEditor.SelectSuccess)
                         {
                             return socketEditor.SocketName;
@@ -1568,7 +1567,7 @@ namespace MovieEditor
                     {
                         int value = (int)(baseClass0 as KAction)[EnumPropertyType.EPT_Action_Transition_BlendColor];
                         Color tempColor = Color.FromArgb(value);
-                        using (MovieEditor.EditorControl.ColorPickerDialog dialog = new MovieEditor.EditorControl.ColorPickerDialog(tempColor))
+                        using (EditorControl.ColorPickerDialog dialog = new EditorControl.ColorPickerDialog(tempColor))
                         {
                             dialog.colorNew = tempColor;
 
@@ -1624,7 +1623,7 @@ namespace MovieEditor
                     {
                         KObject obj = baseClass0 as KObject;
                         Color tempColor = (Color)obj[eType];
-                        using (MovieEditor.EditorControl.ColorPickerDialog dialog = new MovieEditor.EditorControl.ColorPickerDialog(tempColor))
+                        using (EditorControl.ColorPickerDialog dialog = new EditorControl.ColorPickerDialog(tempColor))
                         {
                             dialog.colorNew = tempColor;
                             dialog.updateValue();
@@ -1676,7 +1675,7 @@ namespace MovieEditor
             CommandHelper.SetObjectProperty((e.Tag as KObject).ID, EnumPropertyType.EPT_Decal_MaterialName, 0, e.NewJsonIns);
         }
 
-        private void CPDialog_AfterColorChangeEvent(object sender, MovieEditor.EditorControl.ColorChangeEventArgs e)
+        private void CPDialog_AfterColorChangeEvent(object sender, EditorControl.ColorChangeEventArgs e)
         {
             System.Web.UI.Pair tempPair = e.Tag as System.Web.UI.Pair;
             KObject tempObj = tempPair.First as KObject;

@@ -16,7 +16,7 @@ namespace MovieEditor
 
         private CustomClassAttribute m_customAttribute = new CustomClassAttribute();
 
-        private int m_nFrameSelectedTick = Environment.TickCount;
+        private int m_nFrameSelectedTick = System.Environment.TickCount;
 
         /// <summary>
         /// Starts false, so frame key selection is ignored until a scene has finished loading.

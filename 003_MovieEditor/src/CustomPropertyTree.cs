@@ -6,7 +6,6 @@ using System.Drawing;
 using System.ComponentModel;
 
 using DevComponents.Editors;
-using DevComponents.Editors.DateTimeAdv;
 
 using Editors = DevComponents.Editors;
 

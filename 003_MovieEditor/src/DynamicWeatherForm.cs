@@ -268,7 +268,7 @@ namespace MovieEditor
             ResourcePack.KResourcePack resourcePack0 = ResourcePack.ResourceHelper.Instance.GetResourcePackbyShellPath("Root\\官方资源\\纹理\\公共纹理");
             ResourcePack.KResourcePack resourcePack1 = ResourcePack.ResourceHelper.Instance.GetResourcePackbyShellPath("Root\\自定义资源");
             ResourcePack.KResourcePack resourcePack = new KResourcePack();
-            resourcePack.ResourceType = ResourcePack.ResourceType.Texture;
+            resourcePack.ResourceType = ResourcePack.ResourceType.ERT_TEXTURE;
             resourcePack.AddResourcePack(resourcePack0);
             resourcePack.AddResourcePack(resourcePack1);
 

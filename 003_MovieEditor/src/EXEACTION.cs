@@ -1,14 +1,10 @@
 using System.Windows.Controls;
 using System.Windows;
-using MovieEditor.EditUnit.Actions;
 using MovieEditor.Managers;
 using MovieEditor.History;
-using MovieEditor.EditState;
 using MovieEditor.DataLayer;
 using ResourcePack;
 using MovieEditor.Fbx;
-using MovieEditor.AudioControl;
-using MovieEditor.Property.UserControls;
 using MovieEditor.LogicalInfo;
 using System.Windows.Media.Media3D;
 

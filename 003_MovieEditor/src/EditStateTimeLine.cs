@@ -1,16 +1,10 @@
 using System;
-using MovieEditor.EditUnit.Actions;
 using System.Windows;
 using System.Windows.Controls;
 using MovieEditor.DataLayer;
-using MovieEditor.EditState;
 using MovieEditor.History;
-using MovieEditor.EditUnit.Objects;
 using MovieEditor.Property;
 using MovieEditor.Managers;
-using MovieEditor.Property.UserControls;
-using MovieEditor.Property.Action;
-using MovieEditor.MyValue;
 
 namespace MovieEditor
 {

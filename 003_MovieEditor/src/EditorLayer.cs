@@ -2,7 +2,6 @@ using System;
 using MPV12;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using FileOperate;
 using MovieEditor.Properties;
 using LuaInterface;
 using MovieEditorControllers;

@@ -75,6 +75,9 @@ public enum EnumIXMERENSceneViewRenderMode
     Enu_DebugGbuffer_Proxy, //Gbuffer信息
     Enu_DebugMaterialInfo_Proxy, //材质信息
     Enu_OverDraw_Proxy, // Overdraw显示
+    Enu_DebugModel_Proxy,
+    Enu_DebugDeferLighting_Proxy,
+    Enu_OcclusionWireFrame_Proxy,
 }
 
 ///////////////////////////////////////////////////////////////////////////////
@@ -217,6 +220,9 @@ public enum EnumInstanceType
     EIT_Action,
     EIT_Plot,
     EIT_Editor,
+    EIT_Root,
+    EIT_Track,
+    EIT_AREASOUND,
 }
 
 public enum EnumFunResultType
@@ -437,8 +443,11 @@ public enum EnumFaceParamType
     FPT_LianjiaGaodu,		//脸颊高度 
     FPT_ZuoyanXieshi,		//左眼斜视 
     FPT_YouyanXieshi,		//右眼斜视 
+    FPT_ZuoyanKaihe,
+    FPT_YouyanKaihe,
+    FPT_XiabaKaihe,
     /// <summary>
-    /// The count of face parameters, 23, not a real parameter.
+    /// The count of face parameters, 26, not a real parameter.
     /// </summary>
     FPT_Count,				//总个数 
 };

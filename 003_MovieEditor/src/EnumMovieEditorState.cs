@@ -15,6 +15,7 @@ namespace MovieEditor
         MES_COPY,
         MES_REC,
         MES_PAUSE,
+        MES_INIT,
 
         /// <summary>
         /// The large gaps separate the terrain and placement modes from the basic states, which

@@ -7,6 +7,7 @@ namespace MovieEditor
     public enum EnumObjectType
     {
         MOT_INVALID = -1,
+        KMOVIE_OBJECT_NONE = MOT_INVALID,
         MOT_ACTOR,
         MOT_CAMERA,
         MOT_GLOBAL,
@@ -32,6 +33,8 @@ namespace MovieEditor
         MOT_WwiseObject,
         MOT_MATERIAL_VOLUME,
         MOT_MODEL,
+        MOT_NPC,
+        MOT_OBJECT,
         /// <summary>
         /// Number of object kinds. It must remain last.
         /// </summary>

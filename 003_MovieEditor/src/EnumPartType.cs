@@ -25,6 +25,10 @@ namespace MovieEditor
         EPT_LGlove,	    // 左手套
         EPT_RGlove,	    // 右手套
         EPT_NewHair,   	// 头发
+        EPT_InsetRightHand,
+
+        MAPT_Head = EPT_Head,
+        MAPT_Pendant = EPT_Tag,
     };
 
 }

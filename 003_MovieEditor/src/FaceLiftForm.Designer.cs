@@ -67,7 +67,7 @@ namespace MovieEditor
         MovieEditorControllers.BoxControl2D con_mouth;
         MovieEditorControllers.BoxControl2D con_eyes;
 
-        HorizontalSlider.HorizontalSlider con_mouthcorners;
+        VerticalSlider.VerticalSlider con_mouthcorners;
         VerticalSlider.VerticalSlider con_eyelids;
         VerticalSlider.VerticalSlider con_lips;
         VerticalSlider.VerticalSlider con_upperlip;
@@ -195,7 +195,7 @@ namespace MovieEditor
             this.con_upperlip = new VerticalSlider.VerticalSlider();
             this.con_lips = new VerticalSlider.VerticalSlider();
             this.con_eyelids = new VerticalSlider.VerticalSlider();
-            this.con_mouthcorners = new HorizontalSlider.HorizontalSlider();
+            this.con_mouthcorners = new VerticalSlider.VerticalSlider();
             this.con_eyes = new MovieEditorControllers.BoxControl2D();
             this.con_mouth = new MovieEditorControllers.BoxControl2D();
             this.con_brows = new MovieEditorControllers.BoxControl2D();

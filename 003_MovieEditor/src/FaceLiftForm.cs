@@ -420,7 +420,7 @@ namespace MovieEditor
             {
                 // Only actors carry face values. Any other element type is rejected before the
                 // form's state is touched.
-                if (element.MovieObject.Type != EnumObjectType.EOT_Actor)
+                if (element.MovieObject.Type != EnumObjectType.MOT_ACTOR)
                     return false;
 
                 this.m_Actor = element;

@@ -581,7 +581,7 @@ namespace MovieEditor
             foreach (CurveDataEditControlLib.Elements.LineControler lineControler in e.LineControlerGroup)
             {
                 KFrameTimeLine cFrameTimeLine = (lineControler.Line.Data as LineTag).Data as KFrameTimeLine;
-                KBaseClass parentBase = cFrameTimeLine.Parent;
+                KTimeLineBase parentBase = cFrameTimeLine.Parent;
                 KFrameKey key = lineControler.Data as KFrameKey;               
                 cFrameTimeLine.RemoveFrameKey(key);
                 // After removal, FrameData is resampled from the curve over the action's range so

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using DevComponents.DotNetBar;
 
 using MovieEditor.DataLayer;
+using MovieEditor.Property;
 using CurveDataEditWinFormControlLib;
 
 namespace MovieEditor
@@ -31,6 +32,12 @@ namespace MovieEditor
             RVT_VECTOR2,
             RVT_VECTOR3,
             RVT_VECTOR4,
+            RVT_STRING,
+        };
+        public enum GARLATIXNodeType
+        {
+            RNT_Leaf,
+            RNT_Branch,
         };
         /// <summary>
         /// Tag stored in KAttribute.UserData. It ties a tree node to its engine property index and
@@ -44,10 +51,14 @@ namespace MovieEditor
                 m_kAttributeNode = node;
                 m_nSignIndex = nSignIndex;
                 m_rvt = rvt;
+                m_strPropertyName = Instance.GetRCEffectPropertyNameByIndex(nSignIndex);
             }
             public KBaseAttributeNode m_kAttributeNode = null;
             public int m_nSignIndex = -1;
             public GARLATIXValueType m_rvt = GARLATIXValueType.RVT_NoType;
+            // Full dotted engine name of the property; vector nodes are branches over their components.
+            public string m_strPropertyName = string.Empty;
+            public GARLATIXNodeType m_rnt = GARLATIXNodeType.RNT_Leaf;
         };
 
         private delegate bool BuildRCAttribute_Type(KBaseAttributeNode attrNode, int nSignIndex, string strName, string strType, string strEdit);
@@ -79,6 +90,11 @@ namespace MovieEditor
         private const string m_strRCDesc = "RCProperty";
         private MovieEngineCLR.KGRC_CLR m_rcCLR = null;
         private GARLATIXTypeFunction[] m_arrFunction = null;
+        /// <summary>
+        /// Set when an RC attribute is edited and cleared when the rc data is saved or loaded;
+        /// MainForm's RC autosave runs only while it is set.
+        /// </summary>
+        static public bool m_bIsNeedAutoSave = false;
         static private GARLATIXAttributeOperator s_rcInstance;
         static public GARLATIXAttributeOperator Instance
         {
@@ -112,7 +128,8 @@ namespace MovieEditor
                                                     new GARLATIXTypeFunction(BuildRCAttribute_color, SetRCAttribute_color, UpdateRCAttribute_color),
                                                     new GARLATIXTypeFunction(BuildRCAttribute_vector, SetRCAttribute_vector, UpdateRCAttribute_vector),
                                                     new GARLATIXTypeFunction(BuildRCAttribute_vector, SetRCAttribute_vector, UpdateRCAttribute_vector),
-                                                    new GARLATIXTypeFunction(BuildRCAttribute_vector, SetRCAttribute_vector, UpdateRCAttribute_vector)};
+                                                    new GARLATIXTypeFunction(BuildRCAttribute_vector, SetRCAttribute_vector, UpdateRCAttribute_vector),
+                                                    new GARLATIXTypeFunction(BuildRCAttribute_default, SetRCAttribute_default, UpdateRCAttribute_default)};
         }
         //use index to get
         public bool GetRCEffectProperty_F32(int nIndex, ref float fResult)
@@ -197,6 +214,25 @@ namespace MovieEditor
 
             vecW = result.w;
             return true;
+        }
+        //use full property name to get
+        public bool GetRCEffectProperty_F32(string strFullPropName, ref float fResult)
+        {
+            int nIndex = GetRCEffectIndexByFullPropertyName(strFullPropName);
+            return nIndex >= 0 && GetRCEffectProperty_F32(nIndex, ref fResult);
+        }
+        public bool GetRCEffectProperty_Vector4(string strFullPropName, ref float vecX, ref float vecY, ref float vecZ, ref float vecW)
+        {
+            int nIndex = GetRCEffectIndexByFullPropertyName(strFullPropName);
+            return nIndex >= 0 && GetRCEffectProperty_Vector4(nIndex, ref vecX, ref vecY, ref vecZ, ref vecW);
+        }
+        public int GetRCEffectPropertyCount()
+        {
+            MovieEngineCLR.KGRC_CLR rcClr = GetRC_CLLR();
+            if (rcClr == null)
+                return 0;
+
+            return rcClr.GetEffectPropertyCount();
         }
         public string GetRCEffectPropertyNameByIndex(int nIndex)
         {
@@ -366,6 +402,10 @@ namespace MovieEditor
             rcClr.SaveEffectAndProperty(strFileDir, strFileName, false);
             return true;
         }
+        public bool SaveRcdbFile(string strFilePath)
+        {
+            return SaveRcFile(Path.GetDirectoryName(strFilePath), Path.GetFileName(strFilePath));
+        }
         public List<string> GetRCEffectPaths()
         {
             List<string> rcFilePath = new List<string>();
@@ -380,6 +420,32 @@ namespace MovieEditor
                 rcFilePath.Add(kFileInfo.FullName);
             }
             return rcFilePath;
+        }
+        public bool IsReady()
+        {
+            return GetRC_CLLR() != null;
+        }
+        /// <summary>
+        /// The effect names are the file names of the *.rc files GetRCEffectPaths lists.
+        /// </summary>
+        public List<string> GetRCEffectNames()
+        {
+            List<string> listName = new List<string>();
+            foreach (string strPath in GetRCEffectPaths())
+                listName.Add(Path.GetFileNameWithoutExtension(strPath));
+            return listName;
+        }
+        public string GetRCEffectPropertyTypeNameByIndex(int nIndex)
+        {
+            return GetRCEffectPropertyTypeByIndex(nIndex);
+        }
+        public void SetEffectPropertyStringValueByName(string strFullPropName, string strValue)
+        {
+            MovieEngineCLR.KGRC_CLR rcClr = GetRC_CLLR();
+            if (rcClr == null)
+                return;
+
+            rcClr.SetEffectPropertyStringValueByName(strFullPropName, strValue);
         }
         public string GetCurrentRCEffectName()
         {
@@ -527,6 +593,178 @@ namespace MovieEditor
 
             return updateFun(attrNode);
         }
+        public GARLATIXValueType GetRCValueEditorType(int nIndex)
+        {
+            // The value type is already chosen by the edit control (colour, slider, checkbox, cbb).
+            return GetRCValueType(nIndex);
+        }
+        public bool IsRCValueEditorTypeColor(GARLATIXValueType rvt)
+        {
+            return rvt == GARLATIXValueType.RVT_COLOR3 || rvt == GARLATIXValueType.RVT_COLOR4;
+        }
+        public EnumPropertyType GetPropertyTypeByRCValueType(GARLATIXValueType rvt)
+        {
+            switch (rvt)
+            {
+                case GARLATIXValueType.RVT_BOOL:
+                case GARLATIXValueType.RVT_FLOAT:
+                case GARLATIXValueType.RVT_STRINGARR:
+                    return EnumPropertyType.EPT_Action_PostRender_RCEffect_F32;
+                case GARLATIXValueType.RVT_VECTOR2:
+                    return EnumPropertyType.EPT_Action_PostRender_RCEffect_VECTOR2;
+                case GARLATIXValueType.RVT_VECTOR3:
+                case GARLATIXValueType.RVT_COLOR3:
+                    return EnumPropertyType.EPT_Action_PostRender_RCEffect_VECTOR3;
+                case GARLATIXValueType.RVT_VECTOR4:
+                case GARLATIXValueType.RVT_COLOR4:
+                    return EnumPropertyType.EPT_Action_PostRender_RCEffect_VECTOR4;
+                default:
+                    return EnumPropertyType.EPT_IllEgalType;
+            }
+        }
+        public bool IsRCGroupActionType(EnumActionType eType)
+        {
+            return eType == EnumActionType.EAT_RCEffectGroup_DOF || eType == EnumActionType.EAT_RCEffectGroup_DayNightCircle ||
+                eType == EnumActionType.EAT_RCEffectGroup_ColorTuner || eType == EnumActionType.EAT_RCEffectGroup_UserCustom ||
+                eType == EnumActionType.EAT_RCEffectGroup_UnderWater || eType == EnumActionType.EAT_RCEffectGroup_GlobalIllumination;
+        }
+        public bool IsRCActionType(EnumActionType eType)
+        {
+            return eType == EnumActionType.EAT_RCEffect || IsRCGroupActionType(eType);
+        }
+        public bool IsAttributeValid(string strPropName, int nSignIndex)
+        {
+            return nSignIndex >= 0 && nSignIndex < GetRCEffectPropertyCount() &&
+                GetRCEffectPropertyNameByIndex(nSignIndex) == strPropName;
+        }
+        public string GetCurrentRCEffectGuid()
+        {
+            MovieEngineCLR.KGRC_CLR rcClr = GetRC_CLLR();
+            if (rcClr == null)
+                return string.Empty;
+
+            return rcClr.GetCurrentEffectGuid();
+        }
+        // Switches the main effect; its properties keep the engine defaults until a .rcdb is loaded.
+        public bool SetCurrentEffect(string strRcEffect)
+        {
+            return LoadRcFile(strRcEffect, string.Empty, string.Empty);
+        }
+        // Loads a .rcdb into the current effect.
+        public bool LoadEffectProperty(string strRcdbFilePath)
+        {
+            return LoadRcFile(GetCurrentRCEffectName(), Path.GetDirectoryName(strRcdbFilePath), Path.GetFileName(strRcdbFilePath));
+        }
+        public bool LoadRcdbFileData(string strRcdbFilePath)
+        {
+            return LoadEffectProperty(strRcdbFilePath);
+        }
+        // A .rcdb is saved as <effect>.rcdb, so its name gives the effect to switch to.
+        public bool LoadRcdbFile(string strRcdbFilePath)
+        {
+            return LoadRcFile(Path.GetFileNameWithoutExtension(strRcdbFilePath), Path.GetDirectoryName(strRcdbFilePath), Path.GetFileName(strRcdbFilePath));
+        }
+        // Takes the effect named in the .rcidx and loads its data from the .rcidx folder.
+        public bool LoadMapRcIdx(string strRcIdxFilePath)
+        {
+            string strEffectName = GetRCEffectNameFromRCIdxFile(strRcIdxFilePath);
+            if (strEffectName.Length == 0)
+                return false;
+
+            return LoadRcFile(strEffectName, Path.GetDirectoryName(strRcIdxFilePath), string.Empty);
+        }
+        /// <summary>
+        /// A flat tree holding only the named properties, each under its full name.
+        /// </summary>
+        public KBaseAttributeNode GetRCAttributeDataNodeByPropertyName(List<string> listPropName)
+        {
+            MovieEngineCLR.KGRC_CLR rcClr = GetRC_CLLR();
+            if (rcClr == null)
+                return null;
+
+            KBaseAttributeNode retNode = new KBaseAttributeNode(null);
+            foreach (string strPropName in listPropName)
+            {
+                int nIndex = GetRCEffectIndexByFullPropertyName(strPropName);
+                if (nIndex < 0)
+                    continue;
+                BindRCAttributeDataToNode(strPropName, nIndex, new KBaseAttributeNode(retNode));
+            }
+            return retNode;
+        }
+        /// <summary>
+        /// Turns a value shown in the tree into the value the engine takes for the node's property
+        /// (float, CLRfloat2/3/4 or string); SetRCObjectValue writes it back.
+        /// </summary>
+        public bool GetRCAttributeObjectValue(KBaseAttributeNode attrNode, object objValue, ref object objResult)
+        {
+            GARLATIXUserData garlatixUD = attrNode.Data.UserData as GARLATIXUserData;
+            if (garlatixUD == null || objValue == null)
+                return false;
+
+            switch (garlatixUD.m_rvt)
+            {
+                case GARLATIXValueType.RVT_BOOL:
+                    objResult = ((bool)objValue) ? 1.0f : 0.0f;
+                    return true;
+                case GARLATIXValueType.RVT_FLOAT:
+                case GARLATIXValueType.RVT_STRINGARR:
+                    float fValue = 0.0f;
+                    if (objValue is float)
+                        fValue = (float)objValue;
+                    else if (!float.TryParse(objValue.ToString(), out fValue))
+                        return false;
+                    objResult = fValue;
+                    return true;
+                case GARLATIXValueType.RVT_COLOR3:
+                case GARLATIXValueType.RVT_COLOR4:
+                    if (!(objValue is Color))
+                        return false;
+                    Color color = (Color)objValue;
+                    if (garlatixUD.m_rvt == GARLATIXValueType.RVT_COLOR3)
+                        objResult = new MovieEngineCLR.CLRfloat3 { x = color.R / 255.0f, y = color.G / 255.0f, z = color.B / 255.0f };
+                    else
+                        objResult = new MovieEngineCLR.CLRfloat4 { x = color.R / 255.0f, y = color.G / 255.0f, z = color.B / 255.0f, w = color.A / 255.0f };
+                    return true;
+                case GARLATIXValueType.RVT_VECTOR2:
+                case GARLATIXValueType.RVT_VECTOR3:
+                case GARLATIXValueType.RVT_VECTOR4:
+                    if (garlatixUD.m_rnt != GARLATIXNodeType.RNT_Leaf)
+                        return false;
+                    int nVecCount = (int)garlatixUD.m_rvt - (int)GARLATIXValueType.RVT_VECTOR2 + 2;
+                    List<float> vecList = ProcessAttributeVector(objValue, attrNode, nVecCount);
+                    if (vecList == null)
+                        return false;
+                    if (nVecCount == 2)
+                        objResult = new MovieEngineCLR.CLRfloat2 { x = vecList[0], y = vecList[1] };
+                    else if (nVecCount == 3)
+                        objResult = new MovieEngineCLR.CLRfloat3 { x = vecList[0], y = vecList[1], z = vecList[2] };
+                    else
+                        objResult = new MovieEngineCLR.CLRfloat4 { x = vecList[0], y = vecList[1], z = vecList[2], w = vecList[3] };
+                    return true;
+                default:
+                    objResult = objValue.ToString();
+                    return true;
+            }
+        }
+        public bool SetRCObjectValue(int nSignIndex, object objValue)
+        {
+            MovieEngineCLR.KGRC_CLR rcClr = GetRC_CLLR();
+            if (rcClr == null)
+                return false;
+
+            if (objValue is float)
+                return rcClr.SetEffectPropertyF32(nSignIndex, (float)objValue);
+            if (objValue is MovieEngineCLR.CLRfloat2)
+                return rcClr.SetEffectPropertyDVector2f(nSignIndex, (MovieEngineCLR.CLRfloat2)objValue);
+            if (objValue is MovieEngineCLR.CLRfloat3)
+                return rcClr.SetEffectPropertyDVector3f(nSignIndex, (MovieEngineCLR.CLRfloat3)objValue);
+            if (objValue is MovieEngineCLR.CLRfloat4)
+                return rcClr.SetEffectPropertyDVector4f(nSignIndex, (MovieEngineCLR.CLRfloat4)objValue);
+            if (objValue is string)
+                return rcClr.SetEffectPropertyStringValue(nSignIndex, (string)objValue);
+            return false;
+        }
         private bool BindRCAttributeDataToBranch(string strName, KBaseAttributeNode bindNode)
         {
             if (bindNode == null)
@@ -580,7 +818,7 @@ namespace MovieEditor
             KAttribute attr = new KAttribute(EnumValueType.EVT_NoType, strValue);
             attr.Name = strName;
             attr.Describe = m_strRCDesc;
-            attr.UserData = new GARLATIXUserData(attrNode, nSignIndex, GetRCValueType(strType, strEdit));
+            attr.UserData = new GARLATIXUserData(attrNode, nSignIndex, GARLATIXValueType.RVT_STRING);
             attrNode.Data = attr;
             return true;
         }
@@ -739,6 +977,7 @@ namespace MovieEditor
             attr.Describe = m_strRCDesc;
             attr.UserData = new GARLATIXUserData(attrNode, nSignIndex, GetRCValueType(strType, strEdit));
             attrNode.Data = attr;
+            ((GARLATIXUserData)attr.UserData).m_rnt = GARLATIXNodeType.RNT_Branch;
 
             bool bUseRange = true;
             string strRange = strEdit.Substring(7);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MovieEditor.TimeLine;
+using MovieEditor.Property;
 using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

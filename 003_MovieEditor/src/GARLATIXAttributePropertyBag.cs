@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using MovieEditor.DataLayer;
 using MovieEditor.History;
+using MovieEditor.Property;
 using MovieEditor.TimeLine;
 using System.Windows.Forms;
 

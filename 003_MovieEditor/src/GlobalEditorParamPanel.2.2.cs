@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DataManager;
-using CSharpDataManager;
 using MovieEditor.DataLayer;
 
 namespace MovieEditor
@@ -29,7 +27,7 @@ namespace MovieEditor
                 // so the refresh has to set the controls' enabled state itself.
                 EnableShockWare(checkBoxX_ShockWare.Checked);
 
-                doubleInput_Power.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.ShockWare_Power).fValue;
+                doubleInput_Power.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.ShockWare_Power).fValue;
                 
 
             }
@@ -92,14 +90,14 @@ namespace MovieEditor
                 // refresh calls it directly.
                 EnableHSI(checkBoxX_HSI.Checked);
 
-                doubleInput_HueScale.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_HueScale).fValue;
-                doubleInput_HueBias.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_HueBias).fValue;
+                doubleInput_HueScale.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_HueScale).fValue;
+                doubleInput_HueBias.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_HueBias).fValue;
 
-                doubleInput_SaturationScale.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_SaturationScale).fValue;
-                doubleInput_SaturationBias.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_SaturationBias).fValue;
+                doubleInput_SaturationScale.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_SaturationScale).fValue;
+                doubleInput_SaturationBias.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_SaturationBias).fValue;
 
-                doubleInput_IntensityScale.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_IntensityScale).fValue;
-                doubleInput_IntensityBias.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_IntensityBias).fValue;
+                doubleInput_IntensityScale.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_IntensityScale).fValue;
+                doubleInput_IntensityBias.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HSI_IntensityBias).fValue;
             }
             catch (Exception ex)
             {
@@ -213,9 +211,9 @@ namespace MovieEditor
                 checkBoxX_Detail.Checked = option.bDetail;
                 EnableDetail(checkBoxX_Detail.Checked);
 
-                doubleInput_DetailPower.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.Detail_DetailPower).fValue;
-                doubleInput_BlurPower.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.Detail_BlurPower).fValue;
-                doubleInput_BlurDistance.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.Detail_BlurDistance).fValue;
+                doubleInput_DetailPower.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.Detail_DetailPower).fValue;
+                doubleInput_BlurPower.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.Detail_BlurPower).fValue;
+                doubleInput_BlurDistance.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.Detail_BlurDistance).fValue;
             }
             catch (Exception ex)
             {
@@ -282,11 +280,11 @@ namespace MovieEditor
                 // The sample count travels in nValue, not fValue, and the handler below writes it
                 // back the same way.
                 integerInput_SampleNum.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.GodRay_SampleNum).nValue;
-                doubleInput_Density.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.GodRay_Density).fValue;
-                doubleInput_Weight.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.GodRay_Weight).fValue;
-                doubleInput_Decay.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.GodRay_Decay).fValue;
-                doubleInput_Exposure.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.GodRay_Exposure).fValue;
-                doubleInput_Angle.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.GodRay_Angle).fValue;
+                doubleInput_Density.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.GodRay_Density).fValue;
+                doubleInput_Weight.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.GodRay_Weight).fValue;
+                doubleInput_Decay.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.GodRay_Decay).fValue;
+                doubleInput_Exposure.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.GodRay_Exposure).fValue;
+                doubleInput_Angle.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.GodRay_Angle).fValue;
             }
             catch (Exception ex)
             {
@@ -379,9 +377,9 @@ namespace MovieEditor
 
                 // The level is an integer parameter and is read from nValue.
                 integerInput_Level.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.SSAO_Level).nValue;
-                doubleInput_SampleRadius.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.SSAO_SampRadius).fValue;
-                doubleInput_DarkFact.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.SSAO_DarkFact).fValue;
-                doubleInput_BlurWeight.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.SSAO_BlurWeight).fValue;
+                doubleInput_SampleRadius.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.SSAO_SampRadius).fValue;
+                doubleInput_DarkFact.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.SSAO_DarkFact).fValue;
+                doubleInput_BlurWeight.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.SSAO_BlurWeight).fValue;
             }
             catch (Exception ex)
             {
@@ -712,14 +710,14 @@ namespace MovieEditor
                 // then skips the remaining HDR values.
                 comboBoxEx_StarType.SelectedIndex = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_StarType).nValue;
 
-                doubleInput_BrightGate.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_BrightGate).fValue;
-                doubleInput_Rectify.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_Rectify).fValue;
-                doubleInput_GrayLevel.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_GrayLevel).fValue;
-                doubleInput_BloomScale.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_BloomScale).fValue;
-                doubleInput_StarScale.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_StarScale).fValue;
+                doubleInput_BrightGate.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_BrightGate).fValue;
+                doubleInput_Rectify.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_Rectify).fValue;
+                doubleInput_GrayLevel.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_GrayLevel).fValue;
+                doubleInput_BloomScale.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_BloomScale).fValue;
+                doubleInput_StarScale.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_StarScale).fValue;
                 // Only exactly 1 checks the box; any other value leaves it unchecked.
                 checkBoxX_BlueShift.Checked = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_EnableBlueShift).nValue == 1 ? true : false;
-                doubleInput_HDRScale.Value = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_Scale).fValue;
+                doubleInput_HDRScale.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_Scale).fValue;
             }
             catch (Exception ex)
             {

@@ -50,7 +50,7 @@ namespace MovieEditor
         private ButtonItem buttonItem13;
         private ButtonItem buttonItem14;
         private ButtonItem buttonItem2;
-        private Command command_ShadowMap;
+        private DevComponents.DotNetBar.Command command_ShadowMap;
         private DevComponents.DotNetBar.Controls.GroupPanel groupPanel2;
         private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxX_PostRender;
         private ExpandablePanel expandablePanel_PostRender;

@@ -7,8 +7,9 @@ using System.Text;
 using System.Collections;
 using System.Windows.Forms;
 using System.IO;
+using MovieEditor.ToolControl;
 using MovieEditor.DataLayer;
-using DevComponents.DotNetBar.Editors;
+using ScriptInterpreter;
 
 namespace MovieEditor
 {
@@ -2001,5 +2002,192 @@ namespace MovieEditor
             // without its folder.
             CommandHelper.SetPostRenderParamString(EnumPostRenderParamType.SFX_LutForeverUse, textBox_RenameType.Text);
         }
+
+        // Copied from the excluded twins GlobalEditorParamPanel.3.cs and .2.2.cs: the designer wires these.
+        private void slider_YK_ValueChanged(object sender, EventArgs e)
+        {
+            if (!m_bEnableToEngine)
+                return;
+            KPostRenderParam param = new KPostRenderParam();
+            param.fValue = 0.01f * slider_YK.Value;
+            CommandHelper.SetPostRenderParam(EnumPostRenderParamType.ColorCurve_CMYK_KY, param);
+        }
+
+        private void slider_MK_ValueChanged(object sender, EventArgs e)
+        {
+            if (!m_bEnableToEngine)
+                return;
+            KPostRenderParam param = new KPostRenderParam();
+            param.fValue = 0.01f * slider_MK.Value;
+            CommandHelper.SetPostRenderParam(EnumPostRenderParamType.ColorCurve_CMYK_KM, param);
+        }
+
+        private void slider_CK_ValueChanged(object sender, EventArgs e)
+        {
+            // Slider changes made while m_bEnableToEngine is false stay in the UI and are not sent
+            // to the engine.
+            if (!m_bEnableToEngine)
+                return;
+            KPostRenderParam param = new KPostRenderParam();
+            // This is the inverse of the refresh scaling: a slider value of 35 is sent as 0.35.
+            param.fValue = 0.01f * slider_CK.Value;
+            CommandHelper.SetPostRenderParam(EnumPostRenderParamType.ColorCurve_CMYK_KC, param);
+        }
+
+        private void buttonX_FogColor_MouseDown(object sender, MouseEventArgs e)
+        {
+            // Image 0 is used after the mouse leaves, 1 while it moves over the button, and 2 when
+            // it is pressed.
+            this.buttonX_FogColor.ImageIndex = 2;
+        }
+
+        private void buttonX_FogColor_MouseLeave(object sender, EventArgs e)
+        {
+            this.buttonX_FogColor.ImageIndex = 0;
+        }
+
+        private void buttonX_FogColor_MouseMove(object sender, MouseEventArgs e)
+        {
+            this.buttonX_FogColor.ImageIndex = 1;
+        }
+
+        private void GlobalEditorParamPanel_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The closed panel is taken out of PlotDataManager's views.
+            PlotDataManager.Instance.RemoveView(this);
+        }
+
+        private void checkBoxX1_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!m_bEnableToEngine)
+                return;
+            // The engine's colour-grade effect is toggled before the dependent controls are
+            // enabled or disabled to match.
+            CommandHelper.EnablePostRender(EnumPostRender.EP_EFFECT_COLORGRADE, checkBoxX_ColorGrade.Checked);
+            EnableColorGrade(checkBoxX_ColorGrade.Checked);
+        }
+
+        private void checkBoxXDOFTest_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!m_bEnableToEngine)
+                return;
+            CommandHelper.SetEditorProperty(EnumPropertyType.EPT_Editor_DofTest, checkBoxXDOFTest.Checked);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+
+        private void slider_DOF_Near_ValueChanged(object sender, EventArgs e)
+        {
+            int nValue = slider_DOF_Near.Value;
+            if (m_nSliderOldValue_DOF_Near == nValue)
+                return;
+            m_nSliderOldValue_DOF_Near = nValue;
+
+            if (m_bDofToEngine)
+            {
+                KPostRenderParam param = new KPostRenderParam();
+                param.fValue = nValue;
+                CommandHelper.SetPostRenderParam(EnumPostRenderParamType.DOF_Near, param);
+            }
+            
+            // Changing Near moves the lower limit of Dis.
+            SetDofDisRange();
+            
+            m_bDofSetFromControl = true;
+            numericUpDown_DOF_Near.Value = (decimal)slider_DOF_Near.Value;
+            m_bDofSetFromControl = false;
+        }
+
+        private void slider_DOF_Far_ValueChanged(object sender, EventArgs e)
+        {
+            int nValue = slider_DOF_Far.Value;
+            if (m_nSliderOldValue_DOF_Far == nValue)
+                return;
+            m_nSliderOldValue_DOF_Far = nValue;
+
+            if (m_bDofToEngine)
+            {
+                KPostRenderParam param = new KPostRenderParam();
+                param.fValue = nValue;
+                CommandHelper.SetPostRenderParam(EnumPostRenderParamType.DOF_Far, param);
+            }
+
+            // Near's maximum is updated before the Dis range because SetDofDisRange reads Near's
+            // value, which the new maximum may already have lowered.
+            SetDofNearMax();
+            SetDofDisRange();
+            
+            m_bDofSetFromControl = true;
+            numericUpDown_DOF_Far.Value = (decimal)slider_DOF_Far.Value;
+            m_bDofSetFromControl = false;
+        }
+
+        private void slider_DOF_Dis_ValueChanged(object sender, EventArgs e)
+        {
+            int nValue = slider_DOF_Dis.Value;
+            // Returns early on an unchanged value. Syncing from the box back into the slider at
+            // the same value therefore sends nothing and does not recurse.
+            if (m_nSliderOldValue_DOF_Dis == nValue)
+                return;
+            m_nSliderOldValue_DOF_Dis = nValue;
+
+            // This gate is m_bDofToEngine, not m_bEnableToEngine. The box sync below runs whether
+            // or not the value is sent.
+            if (m_bDofToEngine)
+            {
+                KPostRenderParam param = new KPostRenderParam();
+                // The slider is integral, so the engine only ever receives whole numbers for
+                // DOF_Dis.
+                param.fValue = nValue;
+                CommandHelper.SetPostRenderParam(EnumPostRenderParamType.DOF_Dis, param);
+            }
+            
+            // The flag makes numericUpDown_DOF_Dis_ValueChanged return, so this copy does not
+            // bounce back to the slider.
+            m_bDofSetFromControl = true;
+            numericUpDown_DOF_Dis.Value = (decimal)slider_DOF_Dis.Value;
+            m_bDofSetFromControl = false;
+        }
+
+        private void SetDofDisRange()
+        {
+            // Changing a NumericUpDown's Minimum or Maximum clamps its Value and raises
+            // ValueChanged. The flag stops that clamped value from being copied back to the
+            // slider.
+            m_bDofSetFromControl = true;
+            float fNear = (float)numericUpDown_DOF_Near.Value;
+            float fFar = (float)numericUpDown_DOF_Far.Value;
+
+            // The Dis range is [Near, Far]. The slider limits are truncated to int, so a Far of
+            // 50.9 gives a slider maximum of 50 while the box allows up to 50.9.
+            slider_DOF_Dis.Maximum = (int)fFar;
+            numericUpDown_DOF_Dis.Maximum = (decimal)fFar;
+
+            slider_DOF_Dis.Minimum = (int)fNear;
+            numericUpDown_DOF_Dis.Minimum = (decimal)fNear;
+            m_bDofSetFromControl = false;
+        }
+
+        private void SetDofNearMax()
+        {
+            // The flag keeps the clamp caused by the new Maximum from being copied to the slider.
+            m_bDofSetFromControl = true;
+            // Near's maximum is one below Far and never less than 1. Far 100 gives 99; Far 1 or 0
+            // gives 1.
+            float fFar = (float)numericUpDown_DOF_Far.Value - 1;
+            fFar = Math.Max(1, fFar);
+            slider_DOF_Near.Maximum = (int)fFar;
+            numericUpDown_DOF_Near.Maximum = (decimal)fFar;
+            m_bDofSetFromControl = false;
+        }
+
     }
 }

@@ -875,7 +875,7 @@ namespace MovieEditor
         {
             KResourceInfo resource = ResourceHelper.Instance.GetResource(strResourceName);
             //如果是.actor的话需要获得包内的.mdl
-            if (resource != null && resource.ResourceType == ResourceType.ACTOR)
+            if (resource != null && resource.ResourceType == ResourceType.ERT_Actor)
             {
                 MovieEngineCLR.KGMovieActorCLR actorData = new MovieEngineCLR.KGMovieActorCLR();
                 actorData.Init();
@@ -895,9 +895,9 @@ namespace MovieEditor
             {
                 return null;
             }
-            // A pack that is not a BODYTYPE is taken to sit one level below the body root, so its
+            // A pack that is not a body root is taken to sit one level below the body root, so its
             // father is returned.
-            if (resourcePack.ResourceType != ResourceType.BODYTYPE)
+            if (!resourcePack.bBodyRoot)
             {
                 return resourcePack.FatherPack;
             }

@@ -733,7 +733,7 @@ namespace MovieEditor
             float fActionLenth = 90;
             listValue.Add(new KValue(EnumPropertyType.EPT_ActionLength, fActionLenth));
             listValue.Add(new KValue(EnumPropertyType.EPT_ActionStartFrame, PlotDataManager.Instance.TimeShaft));
-            KAction eAction = MovieEditor.DataLayer.PlotDataManager.Instance.AddAction(m_Actor.ID, EnumActionType.EAT_BoneAni, listValue, false, this, true);
+            KAction eAction = MovieEditor.DataLayer.PlotDataManager.Instance.AddAction(m_Actor.ID, EnumActionType.EAT_BoneAni, listValue, null, Guid.Empty, false, this, true);
 
             return eAction;
         }
@@ -816,8 +816,7 @@ namespace MovieEditor
 
             foreach (ResourcePack.KResourcePack pack in m_AniResourcePack.Nodes.Values)
             {
-                if (pack.ResourceType == ResourcePack.ResourceType.et_AnimationFile ||
-                    pack.ResourceType == ResourcePack.ResourceType.et_AnimationAutoFile)
+                if (pack.ResourceType == ResourcePack.ResourceType.ERT_ANI)
                 {
                     System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(pack.PackName);
                     KResourceInfo info = ResourceHelper.Instance.GetResource(pack.ResourceType, pack.ResourceID);
@@ -895,7 +894,7 @@ namespace MovieEditor
             foreach (DevComponents.AdvTree.Node node in this.advTreeAni.Nodes)
             {
                 KResourceInfo info = (KResourceInfo)node.Tag;
-                if (info.ResourceType == ResourceType.et_AnimationFile)
+                if (info.ResourceType == ResourceType.ERT_ANI)
                 {
                     listStr.Add(info.Path);
                 }

@@ -706,8 +706,8 @@ namespace MovieEditor
             resources.ApplyResources(this.curveDataEditWinFormControl1, "curveDataEditWinFormControl1");
             this.curveDataEditWinFormControl1.AnimationInterval = 100;
             this.curveDataEditWinFormControl1.AutoResize = true;
-            this.curveDataEditWinFormControl1.CurrentLineType = CurveDataEditControlLib.Utils.LineType.Step;
-            this.curveDataEditWinFormControl1.CurrentOperateMode = CurveDataEditControlLib.Utils.OperateMode.Cursor;
+            this.curveDataEditWinFormControl1.CurrentLineType = CurveDataEditControlLib.Utils.LineType.None;
+            this.curveDataEditWinFormControl1.CurrentOperateMode = CurveDataEditControlLib.Utils.OperateMode.None;
             this.curveDataEditWinFormControl1.GridXMarkVisible = true;
             this.curveDataEditWinFormControl1.MaxFrame = -1;
             this.curveDataEditWinFormControl1.MinRenderX = -11D;

@@ -1132,6 +1132,135 @@ namespace MovieEditor
             }
             PlotDataManager.Instance.AddAction(ElementID, EnumActionType.EAT_ActorAnimation, listValue, Guid.Empty, this, true);
         }
+        // Copied from the excluded twin KCopyManager.2.cs: CopyPasteForm calls this four-argument form.
+        /// <summary>
+        /// Lays out nRow × nColumn copies of every copied object. Returns true only if every cell
+        /// was created without an exception.
+        /// </summary>
+        public bool PasteRectangle(int nRow, int nColumn, int nOffsetX, int nOffsetZ)
+        {
+            bool ret = false;
+            if (m_ObjCopyList.Count == 0)
+            {
+                return ret;
+            }
+
+            m_nPasteCount++;
+            // Cleared per batch, so one group only ever holds this batch's objects.
+            listNeedPackElements.Clear();
+
+            KHistoryManager.Instance.BeginGroup("增加物件");
+
+            try
+            {
+                foreach (KCopyData copydata in m_ObjCopyList)
+                {
+                    ObjectParam bparam = copydata.objectparam;
+
+                    // 位置
+                    KValue trsValue = bparam.listValue.Find(delegate(KValue kv) { return kv.Type == EnumPropertyType.EPT_Object_Trans; });
+                    KTRSValue trs = trsValue.Value as KTRSValue;
+                    // Restarts at 1 for each copied object and runs up to nRow × nColumn. Names
+                    // are therefore unique only within one source.
+                    int nCount = 0;
+                    for (int i = 0; i < nRow; i++)
+                    {
+                        for (int j = 0; j < nColumn; j++)
+                        {
+                            ++nCount;
+
+                            KTRSValue new_trs = (KTRSValue)trs.Clone();                            
+
+                            Quaternion quaternion = this.EulerToQuaternion(new_trs.RotationX, new_trs.RotationY, new_trs.RotationZ);
+                            Vector3 vector = new Vector3(0, 0, 0);
+                            // Cell (i, j) sits at i × nOffsetX + OffsetX on X and j × nOffsetZ +
+                            // OffsetZ on Z, then is rotated by the source's own rotation. For
+                            // example, with nOffsetX = 50, OffsetX = 100 and i = 2, X moves 200.
+                            vector.X += (double)(nOffsetX * i + m_nOffsetX);
+                            vector.Y += (double)m_nOffsetY;
+                            vector.Z += (double)(nOffsetZ * j + m_nOffsetZ);
+
+                            if (m_bEnableRandomPosition)
+                            {
+                                // NextDouble() − 0.5 lies in [−0.5, 0.5), so the jitter spans the
+                                // range OffsetRandom. For example, 40 gives ±20.
+                                vector.X += (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
+                                vector.Z += (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
+                            }
+
+                            Vector3 finalVector = this.RotateVectorByQuaternion(vector, quaternion);
+                            new_trs.TranX += (float)finalVector.X;
+                            new_trs.TranY += (float)finalVector.Y;
+                            new_trs.TranZ += (float)finalVector.Z;
+
+                            ObjectParam final_param = CreateNewObjParamBatchPaste(bparam, new_trs, nCount);
+
+                            // Starts true so that no animation is added when neither random option
+                            // is on.
+                            bool bFindAnimation = true;
+                            if (m_bEnableRandomAnimation || m_bEnableRandomAniStartFrame)
+                            {
+                                bFindAnimation = ReplaceWithRadomAnimation(ref final_param);
+                            }
+
+                            KElement newElement = PlotDataManager.Instance.AddNewElement(final_param, this);
+                            if (newElement != null)
+                            {
+                                KElement parentElement = PlotDataManager.Instance.PlotData.GetElement(copydata.ParentElementID);
+
+                                // Only objects that have no animation action get a new one. An
+                                // empty animation list skips this, because drawing from it would
+                                // have no candidates.
+                                if (m_bEnableRandomAnimation && !bFindAnimation && m_strAnimationList.Count != 0)
+                                {
+                                    this.AddNewActorAnimation(newElement.ID);
+                                }
+
+                                if (m_bEnableGenerateGroup)
+                                {
+                                    this.listNeedPackElements.Add(newElement.ID);
+                                }
+                                else if (parentElement != null)
+                                {
+                                    UpdateParentInformation(newElement, parentElement);
+                                }
+
+                                if (copydata.ChildCopyDataList.Count != 0)
+                                {
+                                    CopyChildElementBatchPaste(newElement, copydata.ChildCopyDataList, new Dictionary<uint, uint>(), i, j, nOffsetX, nOffsetZ, nCount);
+                                }
+                            }
+                        }
+                    }
+                }                
+                ret = true;
+            }
+            catch (System.Exception ex)
+            {
+                string strEx = "KCopyManager::BatchPaste :" + ex.Message;
+                MessageBox.Show(strEx);
+            }
+
+            // Packing runs inside the same history group, so the grouping is undone together with
+            // the pasted objects. It runs even if the paste loop failed partway.
+            if (m_bEnableGenerateGroup)
+            {
+                try
+                {                    
+                    PlotDataManager.Instance.PackObject(this.listNeedPackElements, true, this, true, this.StrGroupName);
+                }
+                catch (System.Exception ex)
+                {
+                    string strEx = "KCopyManager::BatchPastePackObject :" + ex.Message;
+                    MessageBox.Show(strEx);
+                }                                
+            }
+            KHistoryManager.Instance.EndGroup();
+
+            return ret;
+        }
+
+
         /// <summary>
         /// 批量粘贴
         /// </summary>

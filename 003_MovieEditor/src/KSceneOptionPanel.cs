@@ -421,7 +421,7 @@ namespace MovieEditor
             checkBoxX_OpenSunLightShadowSharpen.Checked = (bool)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_ENGINE_OPTION_OPEN_SUNLIGHT_SHADOW_SHARPEN);
            
             checkBoxX_DebugInfo.Checked = (bool)CommandHelper.GetEditorProperty(
-               MovieEngineCLR.EnumPropertyType.EPT_ENGINE_PARAM_SHOW_DEBUGINFO);
+               EnumPropertyType.EPT_ENGINE_PARAM_SHOW_DEBUGINFO);
 
 			//主角强制投影的角度限制
             checkBoxX_ShadowPlayerLimit.Checked = (sEngineOption.bForceShadowNoPlayerLimit == 0) ? true : false;

@@ -8,7 +8,7 @@ namespace MovieEditor
     /// Dialog for choosing the trigger state of a hotkey. The state combo is bound to a fixed list
     /// of name/value pairs.
     /// </summary>
-    public class KUIHotKeySettingPanel : global::DevComponents.DotNetBar.Office2007Form
+    public class KHotKeySettingPanel : global::DevComponents.DotNetBar.Office2007Form
     {
         private class HotKeyStateItem
         {
@@ -16,7 +16,7 @@ namespace MovieEditor
             public int Value { get; set; }
         }
      
-        public KUIHotKeySettingPanel()
+        public KHotKeySettingPanel()
         {
             // Must run before the binding below, because the designer code sets DisplayMember to
             // "Text" and that would otherwise override the "Name" set here.

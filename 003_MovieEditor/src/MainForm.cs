@@ -372,6 +372,15 @@ namespace MovieEditor
             this.buttonStyleCustom.CommandParameter = buttonStyleCustom.SelectedColor;
         }
 
+        private void buttonStyleCustom_ExpandChange(object sender, EventArgs e)
+        {
+            // Closing the picker without choosing a colour drops the live preview.
+            if (buttonStyleCustom.Expanded)
+                m_ColorSelected = false;
+            else if (!m_ColorSelected)
+                this.ribbonControl1.Office2007ColorTable = m_BaseColorScheme;
+        }
+
         private void CreateSceneFrom()
         {
             LoadMap(s_SceneList.MapId, s_SceneList.FilePath);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using MovieEditor.Property;
 using EditorControl;
 using System.Drawing;
 using MovieEditor.ResourceExplorer;

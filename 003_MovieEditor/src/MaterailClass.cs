@@ -5,6 +5,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using MovieEditor.Communicate;
 using MovieEditor.DataLayer;
+using MovieEditor.Property;
 
 namespace MovieEditor
 {

@@ -12,7 +12,7 @@ namespace MovieEditor
 	/// the subset parameters whose type is in the filter, and a double-click returns either the
 	/// material or one parameter.
 	/// </summary>
-	public class MaterialListForm : DevComponents.DotNetBar.Office2007Form
+	public partial class MaterialListForm : DevComponents.DotNetBar.Office2007Form
 	{
 		private MovieEditor.DataLayer.KElement	m_Actor = null;
 		private KMaterial	m_SelectMtl = null;

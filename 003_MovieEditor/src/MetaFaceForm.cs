@@ -401,7 +401,7 @@ namespace MovieEditor
             {
                 // Only actor elements can carry these parameters. Any other element type leaves
                 // the form cleared.
-                if (element.MovieObject.Type != EnumElementType.EET_Actor)
+                if (element.MovieObject.Type != EnumObjectType.MOT_ACTOR)
                 {
                     return false;
                 }

@@ -118,7 +118,7 @@ namespace MovieEditor
             {
                 // Non-actor elements are rejected before m_Actor is assigned, so the state left by
                 // ClearData stays in place.
-                if (element.MovieObject.Type  != (int)EnumObjectType.EOT_ACTOR)
+                if (element.MovieObject.Type  != EnumObjectType.MOT_ACTOR)
                 {
                     return false;
                 }

@@ -18,7 +18,7 @@ namespace MovieEditor
 
         public static void LoadGlobalSFXInHand()
         {
-            uint uModelID = 0;
+            int uModelID = 0;
 
             // This path uses backslashes, while the other files in this class use forward slashes.
             CommandHelper.LoadObjInHand("data\\editor\\MovieModel\\Global.Mesh", EnumInstanceType.EIT_Object, EnumObjectType.MOT_GLOBAL, uint.MaxValue, EnumResourceType.ERT_Error, -1, uModelID);
@@ -27,7 +27,7 @@ namespace MovieEditor
         public static void LoadPointLightInHand()
         {
             string strFilename = @"data/editor/MovieModel/PointLight.pss";
-            uint uModelID = 0;
+            int uModelID = 0;
 
             // Every load here passes uint.MaxValue, ERT_Error and -1, except the player load,
             // which passes ERT_MDL and a real resource id.
@@ -38,7 +38,7 @@ namespace MovieEditor
         {
             string strFilename = @"data/editor/MovieModel/DirectionalLight.pss";
 
-            uint uModelID = 0;
+            int uModelID = 0;
 
             CommandHelper.LoadObjInHand(strFilename, EnumInstanceType.EIT_Object, EnumObjectType.MOT_DIRECTIONALLIGHT, uint.MaxValue, EnumResourceType.ERT_Error, -1, uModelID);
         }
@@ -47,7 +47,7 @@ namespace MovieEditor
         {
             string strFilename = @"data/editor/MovieModel/SpotLight.pss";
 
-            uint uModelID = 0;
+            int uModelID = 0;
 
             CommandHelper.LoadObjInHand(strFilename, EnumInstanceType.EIT_Object, EnumObjectType.MOT_SPOTLIGHT, uint.MaxValue, EnumResourceType.ERT_Error, -1, uModelID);
         }
@@ -57,7 +57,7 @@ namespace MovieEditor
             // Rect lights reuse the point light model file. Only MOT_RECTLIGHT tells them apart.
             string strFilename = @"data/editor/MovieModel/PointLight.pss";
 
-            uint uModelID = 0;
+            int uModelID = 0;
 
             CommandHelper.LoadObjInHand(strFilename, EnumInstanceType.EIT_Object, EnumObjectType.MOT_RECTLIGHT, uint.MaxValue, EnumResourceType.ERT_Error, -1, uModelID);
         }
@@ -66,7 +66,7 @@ namespace MovieEditor
         {
             string strFilename = @"data/editor/MovieModel/Decal.pss";
 
-            uint uModelID = 0;
+            int uModelID = 0;
 
             CommandHelper.LoadObjInHand(strFilename, EnumInstanceType.EIT_Object, EnumObjectType.MOT_DECAL, uint.MaxValue, EnumResourceType.ERT_Error, -1, uModelID);
         }
@@ -75,7 +75,7 @@ namespace MovieEditor
         {
             // Passes an empty file name, so only the object type identifies what is loaded.
             string strFilename = @"";
-            uint uModelID = 0;
+            int uModelID = 0;
 
             CommandHelper.LoadObjInHand(strFilename, EnumInstanceType.EIT_Object, EnumObjectType.MOT_FLEXEFFECT_FLUID, uint.MaxValue, EnumResourceType.ERT_Error, -1, uModelID);
         }
@@ -83,7 +83,7 @@ namespace MovieEditor
         public static void LoadFlexEffectRagInHand()
         {
             string strFilename = @"";
-            uint uModelID = 0;
+            int uModelID = 0;
 
             CommandHelper.LoadObjInHand(strFilename, EnumInstanceType.EIT_Object, EnumObjectType.MOT_FLEXEFFECT_RAG, uint.MaxValue, EnumResourceType.ERT_Error, -1, uModelID);
         }
@@ -103,7 +103,7 @@ namespace MovieEditor
                 return;
             }
 
-            uint uModelID = 0; 
+            int uModelID = 0; 
 
             CommandHelper.LoadObjInHand(strFilename, EnumInstanceType.EIT_Object, EnumObjectType.MOT_PLAYER, uint.MaxValue, EnumResourceType.ERT_MDL, info.ResourceID, uModelID);
         }

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using MovieEditor;
+using MovieEditor.Property;
 using LuaInterface;
 using DevComponents.DotNetBar;
 

@@ -6,6 +6,7 @@ using System.Resources;
 using Microsoft.Win32;
 
 using MovieEditor.DataLayer;
+using MovieEditor.Property;
 
 namespace MovieEditor
 {

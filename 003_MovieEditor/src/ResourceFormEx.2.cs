@@ -40,15 +40,16 @@ namespace MovieEditor
                 // The flags are indexed by ResourceType cast to int. STATUS, POINTLIGHT and
                 // MATERIAL are switched off here, though the switch in OnResouceSelectEvent still
                 // handles them.
-                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.ACTOR] = true;
-                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.BLEND] = true;
-                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.EFFECT] = true;
-                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.UI] = true;
-                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.UIMUTI] = true;
-                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.STATUS] = false;
-                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.POINTLIGHT] = false;
-                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.SEQUENCE] = true;
-                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.MATERIAL] = false;
+                // BLEND, UI, UIMUTI and SEQUENCE have no ResourcePack.ResourceType value: left out.
+                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.ERT_Actor] = true;
+                // m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.BLEND] = true;
+                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.ERT_SFX] = true;
+                // m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.UI] = true;
+                // m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.UIMUTI] = true;
+                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.ERT_State] = false;
+                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.ERT_PointLight] = false;
+                // m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.SEQUENCE] = true;
+                m_ResourceView.EnableResource[(int)ResourcePack.ResourceType.ERT_MTL] = false;
 
                 m_ResourceView.InitExplorer();
 
@@ -89,15 +90,15 @@ namespace MovieEditor
             EnumResourceType ert = RTConvert.RTtoERT(resInfo.ResourceType);
             switch (resInfo.ResourceType)
             {
-                case ResourceType.STATUS:
+                case ResourceType.ERT_State:
                     eot = EnumObjectType.MOT_STATUS;
                     break;
 
-                case ResourceType.POINTLIGHT:
+                case ResourceType.ERT_PointLight:
                     eot = EnumObjectType.MOT_POINTLIGHT;
                     break;
 
-                case ResourceType.MATERIAL:
+                case ResourceType.ERT_MTL:
                     eot = EnumObjectType.MOT_MATERIAL;
                     break; 
 

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using EditorControl;
 using DevComponents.Editors;
-using DevComponents.Editors.ComboBoxAdv.DragDrop;
 using MovieEditor.DataLayer;
 using MovieEditor.ResourceExplorer;
 using MovieEditor.Controller;
@@ -576,7 +575,7 @@ namespace MovieEditor
             // Toggles visibility by negating the current value. This assumes the property holds a
             // bool.
             bool bCameraVisible = !((bool)element.MovieObject[EnumPropertyType.EPT_Object_Visable]);
-            PlotDataManager.Instance.ChangeObjectValue(this, element.MovieObject.ID, EnumPropertyType.EPT_Object_Visable, bCameraVisible);
+            PlotDataManager.Instance.ChangeObjectValue(this, element.MovieObject.ID, EnumPropertyType.EPT_Object_Visable, bCameraVisible, true);
         }
 
         private void buttonItemCopy_Click(object sender, EventArgs e)
@@ -848,7 +847,7 @@ namespace MovieEditor
             {
                 //处理同步摄像机事件
                 var parm = e.Param2 as ValueChangedParam;
-                if (parm.instanceType == ObjectType.Element)
+                if (parm.instanceType == EnumInstanceType.EIT_Object)
                 {
                     KObject obj = PlotDataManager.Instance.PlotData.GetObject(parm.id);
                     if (obj != null && obj.Type == EnumObjectType.MOT_CAMERA)
@@ -882,7 +881,7 @@ namespace MovieEditor
 
             // The body type is set first, then each player animation or face animation action has
             // its animation id written back, so it is applied again for the new body.
-            PlotDataManager.Instance.ChangeObjectValue(this, element.MovieObject.ID, EnumPropertyType.EPT_MoviePlayer_BodyType, nBodyType);
+            PlotDataManager.Instance.ChangeObjectValue(this, element.MovieObject.ID, EnumPropertyType.EPT_MoviePlayer_BodyType, nBodyType, true);
 
             for (int i = 0; i < element.ActionsCount; ++i)
             {

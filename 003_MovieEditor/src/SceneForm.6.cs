@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar;
 using Microsoft.Win32;
 using MovieEditor.DataLayer;
+using MovieEngineCLR;
 using NAudio.MediaFoundation;
 using System;
 using System.Diagnostics;

@@ -1,16 +1,200 @@
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using MovieEngineCLR;
 
 namespace MovieEditor
 {
-    // InitializeComponent copied from SceneForm.7.cs (the excluded older twin of this form).
+    // InitializeComponent, and the fields and handlers only it uses, copied from SceneForm.7.cs
+    // (the excluded older twin of this form).
     public partial class SceneForm
     {
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SceneForm));
+            // Controls the SceneForm parts use that this older layout lacks: created, with their
+            // handlers wired, but placed on no bar.
+            this.bar_Play = new Bar();
+            this.bar_Play.Name = "bar_Play";
+            this.labelItem_PlaySpeed = new LabelItem();
+            this.labelItem_PlaySpeed.Name = "labelItem_PlaySpeed";
+            this.textBoxItem_PlaySpeed = new TextBoxItem();
+            this.textBoxItem_PlaySpeed.Name = "textBoxItem_PlaySpeed";
+            this.labelItem_StartFrame = new LabelItem();
+            this.labelItem_StartFrame.Name = "labelItem_StartFrame";
+            this.buttonItem_GlobalSFX = new ButtonItem();
+            this.buttonItem_GlobalSFX.Name = "buttonItem_GlobalSFX";
+            this.buttonItem_SpotLight = new ButtonItem();
+            this.buttonItem_SpotLight.Name = "buttonItem_SpotLight";
+            this.buttonItem_filter = new ButtonItem();
+            this.buttonItem_filter.Name = "buttonItem_filter";
+            this.buttonItem_filter.Click += new System.EventHandler(this.buttonItem_filter_Click);
+            this.buttonItem_TranslateUnit = new ButtonItem();
+            this.buttonItem_TranslateUnit.Name = "buttonItem_TranslateUnit";
+            this.buttonItem_TranslateUnit.Click += new System.EventHandler(this.buttonItem_TranslateUnit_Click);
+            this.buttonItem_RotateUnit = new ButtonItem();
+            this.buttonItem_RotateUnit.Name = "buttonItem_RotateUnit";
+            this.buttonItem_RotateUnit.Click += new System.EventHandler(this.buttonItem_RotateUnit_Click);
+            this.buttonItem_ScaleUnit = new ButtonItem();
+            this.buttonItem_ScaleUnit.Name = "buttonItem_ScaleUnit";
+            this.buttonItem_ScaleUnit.Click += new System.EventHandler(this.buttonItem_ScaleUnit_Click);
+            this.textBoxItem_TranslateUnit = new TextBoxItem();
+            this.textBoxItem_TranslateUnit.Name = "textBoxItem_TranslateUnit";
+            this.textBoxItem_TranslateUnit.TextChanged += new System.EventHandler(this.textBoxItem_TranslateUnit_TextChanged);
+            this.textBoxItem_RotateUnit = new TextBoxItem();
+            this.textBoxItem_RotateUnit.Name = "textBoxItem_RotateUnit";
+            this.textBoxItem_RotateUnit.TextChanged += new System.EventHandler(this.textBoxItem_RotateUnit_TextChanged);
+            this.textBoxItem_ScaleUnit = new TextBoxItem();
+            this.textBoxItem_ScaleUnit.Name = "textBoxItem_ScaleUnit";
+            this.textBoxItem_ScaleUnit.TextChanged += new System.EventHandler(this.textBoxItem_ScaleUnit_TextChanged);
+            this.buttonItem_MainPlayer = new ButtonItem();
+            this.buttonItem_MainPlayer.Name = "buttonItem_MainPlayer";
+            this.checkBoxItem_DisplayMainPlayerPos = new CheckBoxItem();
+            this.checkBoxItem_DisplayMainPlayerPos.Name = "checkBoxItem_DisplayMainPlayerPos";
+            this.checkBoxItem_DisplayMainPlayerPos.CheckedChanged += new DevComponents.DotNetBar.CheckBoxChangeEventHandler(this.checkBoxItem_DisplayMainPlayerPos_CheckedChanged);
+            this.buttonItem_SetMainPlayer = new ButtonItem();
+            this.buttonItem_SetMainPlayer.Name = "buttonItem_SetMainPlayer";
+            this.buttonItem_SetMainPlayer.Click += new System.EventHandler(this.buttonItem_SetMainPlayer_Click);
+            this.buttonItemDecal = new ButtonItem();
+            this.buttonItemDecal.Name = "buttonItemDecal";
+            this.slider_gizmoScaling = new SliderItem();
+            this.slider_gizmoScaling.Name = "slider_gizmoScaling";
+            this.slider_gizmoScaling.ValueChanged += new System.EventHandler(this.slider_gizmoScaling_ValueChanged);
+            this.buttonItem_CopySRT = new ButtonItem();
+            this.buttonItem_CopySRT.Name = "buttonItem_CopySRT";
+            this.buttonItem_CopySRT.Click += new System.EventHandler(this.buttonItem_CopySRT_Click);
+            this.buttonItem_PasteSRT = new ButtonItem();
+            this.buttonItem_PasteSRT.Name = "buttonItem_PasteSRT";
+            this.buttonItem_PasteSRT.Click += new System.EventHandler(this.buttonItem_PasteSRT_Click);
+            this.AddPopupMenu = new ButtonItem();
+            this.AddPopupMenu.Name = "AddPopupMenu";
+            this.AddPopup_Light = new ButtonItem();
+            this.AddPopup_Light.Name = "AddPopup_Light";
+            this.AddPopup_PointLight = new ButtonItem();
+            this.AddPopup_PointLight.Name = "AddPopup_PointLight";
+            this.AddPopup_DirectionLight = new ButtonItem();
+            this.AddPopup_DirectionLight.Name = "AddPopup_DirectionLight";
+            this.AddPopup_SpotLight = new ButtonItem();
+            this.AddPopup_SpotLight.Name = "AddPopup_SpotLight";
+            this.command_AddObject = new DevComponents.DotNetBar.Command(this.components);
+            this.command_AddObject.Name = "command_AddObject";
+            this.command_AddObject.Executed += new System.EventHandler(this.command_AddObject_Executed);
+            this.AddPopup_GlobalSFX = new ButtonItem();
+            this.AddPopup_GlobalSFX.Name = "AddPopup_GlobalSFX";
+            this.AddPopup_Decal = new ButtonItem();
+            this.AddPopup_Decal.Name = "AddPopup_Decal";
+            this.AddPopup_Player = new ButtonItem();
+            this.AddPopup_Player.Name = "AddPopup_Player";
+            this.buttonItem_AlignBegin = new ButtonItem();
+            this.buttonItem_AlignBegin.Name = "buttonItem_AlignBegin";
+            this.buttonItem_AlignBegin.Click += new System.EventHandler(this.buttonItem_AlignBegin_Click);
+            this.buttonItem_AlignEnd = new ButtonItem();
+            this.buttonItem_AlignEnd.Name = "buttonItem_AlignEnd";
+            this.buttonItem_AlignEnd.Click += new System.EventHandler(this.buttonItem_AlignEnd_Click);
+            this.buttonItem_RectLight = new ButtonItem();
+            this.buttonItem_RectLight.Name = "buttonItem_RectLight";
+            this.AddPopUp_RectLight = new ButtonItem();
+            this.AddPopUp_RectLight.Name = "AddPopUp_RectLight";
+            this.buttonItem_PasterFromClipbord = new ButtonItem();
+            this.buttonItem_PasterFromClipbord.Name = "buttonItem_PasterFromClipbord";
+            this.buttonItem_PasterFromClipbord.Click += new System.EventHandler(this.buttonItem_PasterFromClipbord_Click);
+            this.buttonItem_Prefab = new ButtonItem();
+            this.buttonItem_Prefab.Name = "buttonItem_Prefab";
+            this.saveFileDialog1 = new SaveFileDialog();
+            this.buttonItem_SelectionTools = new ButtonItem();
+            this.buttonItem_SelectionTools.Name = "buttonItem_SelectionTools";
+            this.buttonItem_SelectCharactor = new ButtonItem();
+            this.buttonItem_SelectCharactor.Name = "buttonItem_SelectCharactor";
+            this.buttonItem_SelectCharactor.Click += new System.EventHandler(this.buttonItem_SelectCharactor_Click);
+            this.buttonItem_SelectNonCharactor = new ButtonItem();
+            this.buttonItem_SelectNonCharactor.Name = "buttonItem_SelectNonCharactor";
+            this.buttonItem_SelectNonCharactor.Click += new System.EventHandler(this.buttonItem_SelectNonCharactor_Click);
+            this.buttonItem_SelectDecal = new ButtonItem();
+            this.buttonItem_SelectDecal.Name = "buttonItem_SelectDecal";
+            this.buttonItem_SelectDecal.Click += new System.EventHandler(this.buttonItem_SelectDecal_Click);
+            this.buttonItem_SelectPointLight = new ButtonItem();
+            this.buttonItem_SelectPointLight.Name = "buttonItem_SelectPointLight";
+            this.buttonItem_SelectPointLight.Click += new System.EventHandler(this.buttonItem_SelectPointLight_Click);
+            this.buttonItem_SelectDirectionLight = new ButtonItem();
+            this.buttonItem_SelectDirectionLight.Name = "buttonItem_SelectDirectionLight";
+            this.buttonItem_SelectDirectionLight.Click += new System.EventHandler(this.buttonItem_SelectDirectionLight_Click);
+            this.buttonItem_SelectSpotLight = new ButtonItem();
+            this.buttonItem_SelectSpotLight.Name = "buttonItem_SelectSpotLight";
+            this.buttonItem_SelectSpotLight.Click += new System.EventHandler(this.buttonItem_SelectSpotLight_Click);
+            this.buttonItem_SelectPanel = new ButtonItem();
+            this.buttonItem_SelectPanel.Name = "buttonItem_SelectPanel";
+            this.buttonItem_SelectPanel.Click += new System.EventHandler(this.buttonItem_SelectPanel_Click);
+            this.checkBoxItem_PrefabAutoConvert = new CheckBoxItem();
+            this.checkBoxItem_PrefabAutoConvert.Name = "checkBoxItem_PrefabAutoConvert";
+            this.buttonItem_SaveAsPrefab = new ButtonItem();
+            this.buttonItem_SaveAsPrefab.Name = "buttonItem_SaveAsPrefab";
+            this.buttonItem_SaveAsPrefab.Click += new System.EventHandler(this.buttonItem_SaveAsPrefab_Click);
+            this.buttonItem_AlignGroupCenterEnd = new ButtonItem();
+            this.buttonItem_AlignGroupCenterEnd.Name = "buttonItem_AlignGroupCenterEnd";
+            this.buttonItem_AlignGroupCenterEnd.Click += new System.EventHandler(this.buttonItem_AlignGroupCenterEnd_Click);
+            this.checkBoxItem_SaveLightSeparate = new CheckBoxItem();
+            this.checkBoxItem_SaveLightSeparate.Name = "checkBoxItem_SaveLightSeparate";
+            this.checkBoxItem_SaveSpeedTreeSeprate = new CheckBoxItem();
+            this.checkBoxItem_SaveSpeedTreeSeprate.Name = "checkBoxItem_SaveSpeedTreeSeprate";
+            this.buttonItem_SceneNode = new ButtonItem();
+            this.buttonItem_SceneNode.Name = "buttonItem_SceneNode";
+            this.buttonItem_ExportSceneNode = new ButtonItem();
+            this.buttonItem_ExportSceneNode.Name = "buttonItem_ExportSceneNode";
+            this.buttonItem_ExportSceneNode.Click += new System.EventHandler(this.buttonItem_ExportSceneNode_Click);
+            this.checkBoxItem_ExportKMSC = new CheckBoxItem();
+            this.checkBoxItem_ExportKMSC.Name = "checkBoxItem_ExportKMSC";
+            this.checkBoxItem_ExportMdlInfo = new CheckBoxItem();
+            this.checkBoxItem_ExportMdlInfo.Name = "checkBoxItem_ExportMdlInfo";
+            this.checkBoxItem_AnchorPoint = new CheckBoxItem();
+            this.checkBoxItem_AnchorPoint.Name = "checkBoxItem_AnchorPoint";
+            this.AddPopup_FlexEffect = new ButtonItem();
+            this.AddPopup_FlexEffect.Name = "AddPopup_FlexEffect";
+            this.checkBoxItem_LayerExport = new CheckBoxItem();
+            this.checkBoxItem_LayerExport.Name = "checkBoxItem_LayerExport";
+            this.buttonItem_Fluid = new ButtonItem();
+            this.buttonItem_Fluid.Name = "buttonItem_Fluid";
+            this.buttonItem_Plane = new ButtonItem();
+            this.buttonItem_Plane.Name = "buttonItem_Plane";
+            this.buttonItem_BakeDestruction = new ButtonItem();
+            this.buttonItem_BakeDestruction.Name = "buttonItem_BakeDestruction";
+            this.buttonItem_BakeDestruction.Click += new System.EventHandler(this.buttonItem_BakeDestruction_Click);
+            this.buttonItem_forceSaveSceneNode = new ButtonItem();
+            this.buttonItem_forceSaveSceneNode.Name = "buttonItem_forceSaveSceneNode";
+            this.buttonItem_forceSaveSceneNode.Click += new System.EventHandler(this.buttonItem_forceSaveSceneNode_Click);
+            this.buttonItem_forceSaveKmsc = new ButtonItem();
+            this.buttonItem_forceSaveKmsc.Name = "buttonItem_forceSaveKmsc";
+            this.buttonItem_forceSaveKmsc.Click += new System.EventHandler(this.buttonItem_forceSaveKmsc_Click);
+            this.buttonItem_ExportSceneAnchor = new ButtonItem();
+            this.buttonItem_ExportSceneAnchor.Name = "buttonItem_ExportSceneAnchor";
+            this.buttonItem_ExportSceneAnchor.Click += new System.EventHandler(this.buttonItem_ExportSceneAnchor_Click);
+            this.buttonItem_ChangeSelectedPlayer = new ButtonItem();
+            this.buttonItem_ChangeSelectedPlayer.Name = "buttonItem_ChangeSelectedPlayer";
+            this.buttonItem_ChangeSelectedToM1 = new ButtonItem();
+            this.buttonItem_ChangeSelectedToM1.Name = "buttonItem_ChangeSelectedToM1";
+            this.buttonItem_ChangeSelectedToM1.Click += new System.EventHandler(this.buttonItem_ChangeSelectedToM1_Click);
+            this.buttonItem_ChangeSelectedToM2 = new ButtonItem();
+            this.buttonItem_ChangeSelectedToM2.Name = "buttonItem_ChangeSelectedToM2";
+            this.buttonItem_ChangeSelectedToM2.Click += new System.EventHandler(this.buttonItem_ChangeSelectedToM2_Click);
+            this.buttonItem_ChangeSelectedToF1 = new ButtonItem();
+            this.buttonItem_ChangeSelectedToF1.Name = "buttonItem_ChangeSelectedToF1";
+            this.buttonItem_ChangeSelectedToF1.Click += new System.EventHandler(this.buttonItem_ChangeSelectedToF1_Click);
+            this.buttonItem_ChangeSelectedToF2 = new ButtonItem();
+            this.buttonItem_ChangeSelectedToF2.Name = "buttonItem_ChangeSelectedToF2";
+            this.buttonItem_ChangeSelectedToF2.Click += new System.EventHandler(this.buttonItem_ChangeSelectedToF2_Click);
+            this.buttonItem_Wwise = new ButtonItem();
+            this.buttonItem_Wwise.Name = "buttonItem_Wwise";
+            this.buttonItem_MaterialVolume = new ButtonItem();
+            this.buttonItem_MaterialVolume.Name = "buttonItem_MaterialVolume";
+            this.labelItem_RenderLevel = new LabelItem();
+            this.labelItem_RenderLevel.Name = "labelItem_RenderLevel";
+            this.comboBoxItem_RenderLevelSetting = new ComboBoxItem();
+            this.comboBoxItem_RenderLevelSetting.Name = "comboBoxItem_RenderLevelSetting";
+            this.comboItem_HD = new DevComponents.Editors.ComboItem();
+            this.comboItem_BD = new DevComponents.Editors.ComboItem();
+            this.buttonItem_SetMainPlayerType = new ButtonItem();
+            this.buttonItem_SetMainPlayerType.Name = "buttonItem_SetMainPlayerType";
+            this.buttonItem_SetMainPlayerType.Click += new System.EventHandler(this.buttonItem_SetMainPlayerType_Click);
             this.contextMenuBar1 = new DevComponents.DotNetBar.ContextMenuBar();
             this.ObjectPopupMenu = new DevComponents.DotNetBar.ButtonItem();
             this.button_AddToAniGoup = new DevComponents.DotNetBar.ButtonItem();
@@ -887,5 +1071,73 @@ namespace MovieEditor
             this.ResumeLayout(false);
 
         }
+
+        private void buttonItem1_Click(object sender, EventArgs e)
+        {
+            string strFilePath = "data\\editor\\MovieModel\\Global.Mesh";
+            CommandHelper.LoadObjInHand(strFilePath,
+                EnumInstanceType.EIT_Object,
+                EnumObjectType.MOT_GLOBAL,
+                uint.MaxValue,
+                EnumResourceType.ERT_Error,
+                -1);
+        }
+
+        private void buttonItem2_Click(object sender, EventArgs e)
+        {
+            CommandHelper.LoadObjInHand("",
+                EnumInstanceType.EIT_Object,
+                EnumObjectType.MOT_SPOTLIGHT,
+                uint.MaxValue,
+                EnumResourceType.ERT_Error,
+                -1);
+        }
+
+        private void buttonItemDirectionLight_Click(object sender, EventArgs e)
+        {
+            CommandHelper.LoadObjInHand("",
+                EnumInstanceType.EIT_Object,
+                EnumObjectType.MOT_DIRECTIONALLIGHT,
+                uint.MaxValue,
+                EnumResourceType.ERT_Error,
+                -1);
+        }
+
+        private void buttonItemPlacePlayer_Click(object sender, EventArgs e)
+        {            
+            string strFilePath = "data\\source\\player\\m2\\部件\\mdl\\m2_3001_jianghu_hd.mdl";
+            ResourcePack.KResourceInfo resource = ResourcePack.ResourceHelper.Instance.GetResource(strFilePath);
+            if(resource == null)
+            {
+                string strErrorMessage = string.Format("[{0}] can not Find ResourceInfo!", strFilePath);
+                System.Windows.MessageBox.Show(strErrorMessage);
+                return;
+            }
+            CommandHelper.LoadObjInHand(strFilePath,
+                EnumInstanceType.EIT_Object,
+                EnumObjectType.MOT_PLAYER,
+                uint.MaxValue,
+                EnumResourceType.ERT_MDL,
+                resource.ResourceID);
+        }
+
+        private void buttonItemPointLight_Click(object sender, EventArgs e)
+        {
+            // Lights are placed with no file and no resource id.
+            CommandHelper.LoadObjInHand("",
+                EnumInstanceType.EIT_Object,
+                EnumObjectType.MOT_POINTLIGHT,
+                uint.MaxValue,
+                EnumResourceType.ERT_Error,
+                -1);
+        }
+
+        private DevComponents.DotNetBar.Bar bar2;
+        private DevComponents.DotNetBar.ButtonItem buttonItem1;
+        private DevComponents.DotNetBar.ButtonItem buttonItem2;
+        private DevComponents.DotNetBar.ButtonItem buttonItemCurve;
+        private DevComponents.DotNetBar.LabelItem labelItem1;
+        private DevComponents.DotNetBar.LabelItem labelItem2;
+        private DevComponents.DotNetBar.TextBoxItem textBoxItem1;
     }
 }

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.Metro.ColorTables;
 
 namespace MovieEditor

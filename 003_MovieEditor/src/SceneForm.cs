@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using MovieEditor.DataLayer;
 using Newtonsoft.Json;
-using Action = MovieEditor.DataLayer.Action;
 using MovieEditor.RCToolPanel;
 using MovieEditor.Properties;
 using MovieEngineCLR;
@@ -103,7 +102,7 @@ namespace MovieEditor
         private ButtonItem buttonItemCopy;
         private ButtonItem buttonItemPaste;
         private ImageList imageList1;
-        private Command AppCommandState;
+        private DevComponents.DotNetBar.Command AppCommandState;
         private DevComponents.DotNetBar.Controls.GroupPanel groupPanel1;
         private DotNetBarManager dotNetBarManager1;
         private DockSite dockSite4;
@@ -183,7 +182,7 @@ namespace MovieEditor
         private ButtonItem AddPopup_PointLight;
         private ButtonItem AddPopup_DirectionLight;
         private ButtonItem AddPopup_SpotLight;
-        private Command command_AddObject;
+        private DevComponents.DotNetBar.Command command_AddObject;
         private ButtonItem AddPopup_GlobalSFX;
         private ButtonItem AddPopup_Decal;
         private ButtonItem AddPopup_Player;
@@ -516,7 +515,7 @@ namespace MovieEditor
         /// <summary>
         /// The call is dropped silently when no scene is loaded.
         /// </summary>
-        public void SceneExecAction(EXEACTION nAction, int nExecState, int wParam, int lParam)
+        public void SceneExecAction(EXEACTION nAction, int nExecState = 0, int wParam = 0, int lParam = 0)
         {
             if (m_Scene != null)
             {

@@ -5,8 +5,6 @@ using DevComponents.AdvTree;
 using System.Xml.Serialization;
 using System.IO;
 using System.Windows.Forms;
-using DevComponents.Editors.DateTimeAdv;
-using DevILNet;
 
 namespace MovieEditor
 {

@@ -9,6 +9,7 @@ using MovieEditor.History;
 using ResourcePack;
 using MovieEditor.Controller;
 
+using MovieEditor.Property;
 
 namespace MovieEditor
 {

@@ -57,7 +57,7 @@ namespace MovieEditor
 
         void ShowBoneSelectPanel(uint nElementID)
         {
-            BoneSelector.BoneSelectPlane panel = new BoneSelector.BoneSelectPlane(nElementID);
+            BoneSelectPlane panel = new BoneSelectPlane(nElementID);
 
             if (panel.ShowDialog() == DialogResult.OK)
             {

@@ -7,6 +7,7 @@ using ResourcePack;
 using MovieEditor.Controller;
 using MovieEditor.TimeLine;
 
+using MovieEditor.Property;
 
 namespace MovieEditor
 {

@@ -2,6 +2,7 @@ namespace MovieEditor
 {
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
+    using MovieEditor.Property;
     using MovieEngineCLR;
     using ResourcePack;
     using System;

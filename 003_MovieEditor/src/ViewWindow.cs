@@ -484,6 +484,17 @@ namespace MovieEditor
             m_bChangeState = true;
         }
 
+        // A view on a scene of its own (the player check tool) renders into the form itself.
+        MovieEngineCLR.KGSceneCLR m_Scene = null;
+        public ViewWindow(MovieEngineCLR.KGSceneCLR scene) : this((SceneForm)null)
+        {
+            m_Scene = scene;
+        }
+        public Control PanelView
+        {
+            get { return this; }
+        }
+
         private long m_nOutputWindowId = -1;
         public long OutputWindowID
         { 

@@ -1,11 +1,12 @@
 // Stand-in for the 3D engine's managed wrappers: the movie editor module. It keeps the objects and
 // actions the editor creates (with the ids it hands out), their property values, the selection,
-// the options and play settings, and reports the selection back to the registered receiver.
-// Nothing is loaded, rendered or played.
+// the options and play settings, and reports the selection and the play's frame and end back to
+// the registered receiver. Nothing is loaded, rendered or played.
 using System;
 using System.Collections.Generic;
 using System.Numerics;
 using System.Runtime.InteropServices;
+using System.Threading;
 
 namespace MovieEngineCLR
 {
@@ -15,7 +16,9 @@ namespace MovieEngineCLR
         // post render option and parameters).
         private const int EngineOptionSize = 476, SceneViewOptionSize = 200, PostRenderOptionSize = 60, PostRenderParamSize = 32;
         // Event ids and instance kind of the receiver's protocol.
-        private const int EventSelectedObjects = 8, InstanceObject = 0;
+        private const int EventSelectedObjects = 8, EventPlotTheEnd = 10, EventPlotFrameMove = 11, InstanceObject = 0, InstanceRoot = 4;
+        // The editor states that play the plot (play, record).
+        private const int StatePlay = 4, StateRecord = 7;
         // The selection option that adds to the selection instead of replacing it.
         private const int SelectionAdd = 2;
 
@@ -89,6 +92,9 @@ namespace MovieEngineCLR
                     break;
                 case EnumMovieEditorCommand.SET_EDITOR_STATE:
                     m_kept.Set("EditorState", new[] { arg.nTag, (int)arg.nPropertyID, arg.nInstanceType, (int)arg.nInstanceID });
+                    // nPropertyID is the frame to play from, nInstanceID the end frame (-1: none).
+                    if (arg.nTag == StatePlay || arg.nTag == StateRecord)
+                        Play((int)arg.nPropertyID, (int)arg.nInstanceID);
                     break;
                 case EnumMovieEditorCommand.CLEARPLOT:
                     m_objects.Clear(); m_actionOwners.Clear(); m_selection.Clear(); m_properties.Clear();
@@ -170,6 +176,41 @@ namespace MovieEngineCLR
                     m_properties.Remove(key);
         }
 
+        // Nothing advances frames here: a play reports its first frame and, where the editor gives
+        // an end frame that this frame already reaches, its end. The events are posted to the
+        // caller's message loop, so they arrive after the command returns, as from a frame loop.
+        private void Play(int nFrame, int nEndFrame)
+        {
+            SendPlotEvent(EventPlotFrameMove, nFrame);
+            if (nEndFrame >= 0 && nFrame >= nEndFrame)
+                SendPlotEvent(EventPlotTheEnd, nFrame);
+        }
+
+        private void SendPlotEvent(int nEventId, int nFrame)
+        {
+            KGEventReceiverCLR receiver = m_receiver;
+            if (receiver == null)
+                return;
+            SendOrPostCallback send = state =>
+            {
+                IntPtr pArg = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(EventArg)));
+                try
+                {
+                    Marshal.StructureToPtr(new EventArg { nEventId = nEventId, nInstanceType = InstanceRoot, nTag = nFrame }, pArg, false);
+                    receiver.OnReceive(pArg);
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(pArg);
+                }
+            };
+            SynchronizationContext context = SynchronizationContext.Current;
+            if (context != null)
+                context.Post(send, null);
+            else
+                send(null);
+        }
+
         private void SendSelection()
         {
             if (m_receiver == null)
@@ -220,6 +261,7 @@ namespace MovieEngineCLR
         public int GetPostRenderOption(IntPtr p) { return Give("PostRenderOption", p, PostRenderOptionSize); }
         public int SetPostRenderParam(int nType, IntPtr p) { return Keep("PostRenderParam" + nType, p, PostRenderParamSize); }
         public int GetPostRenderParam(int nType, IntPtr p) { return Give("PostRenderParam" + nType, p, PostRenderParamSize); }
+        public void SetPostRenderParamString(int nParamType, string strValue) { m_kept.Set("PostRenderParamString" + nParamType, strValue); }
         public void EnablePostRender(int nPostRender, int nEnable) { m_kept.Set("PostRender" + nPostRender, nEnable); }
 
         // Transforms (translation, scaling, rotation as pitch/yaw/roll in radians). The absolute
@@ -276,6 +318,8 @@ namespace MovieEngineCLR
         public void ExecScript(string strScriptFileName) { }
         public void ExecMovieCoreCommand(string strCommand) { }
         public void ExecMovieEditorCommand(string strCommand) { }
+        // No script runs here: the last line is kept.
+        public void ExcuteScript(string strScriptCMD) { m_kept.Set("Script", strScriptCMD); }
         public int GetLoadingTaskCount() { return 0; }
         public void GetLastFunctionResult(ref int nResult) { nResult = m_kept.Get<int>("LastFunctionResult"); }
         public void GetAllSubTitleContent(int nType, List<string> listContent) { }

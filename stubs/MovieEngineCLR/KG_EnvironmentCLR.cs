@@ -60,6 +60,13 @@ namespace MovieEngineCLR
         public int GetDffiuseColor_SunLight() { return m_sun.nDiffuseColor; }
         public void SetSpecularColor_SunLight(int nColor) { m_sun.nSpecularColor = nColor; }
         public int GetSpecularColor_SunLight() { return m_sun.nSpecularColor; }
+        // The sun's ambient, sky and common light setters report success (1), as the editor's delegates expect an int.
+        public int SetAmbientColor_SunLight(int nColor) { m_sun.nAmbientColor = nColor; return 1; }
+        public int SetSkyLightColor_SunLight(int nColor) { m_sun.nSkylightColor = nColor; return 1; }
+        public int SetCommonLightColor_SunLight(int nColor) { m_sun.nCommonlightColor = nColor; return 1; }
+        public int SetAmbientIntensity_SunLight(float f) { m_sun.fAmbientIntensity = f; return 1; }
+        public int SetSkyLightIntensity_SunLight(float f) { m_sun.fSkylightIntensity = f; return 1; }
+        public int SetCommonLightIntensity_SunLight(float f) { m_sun.fCommonlightIntensity = f; return 1; }
         public int GetSkyLightColor_SunLight() { return m_sun.nSkylightColor; }
         public int GetCommonLightColor_SunLight() { return m_sun.nCommonlightColor; }
         public int GetAmbientColor_SunLight() { return m_sun.nAmbientColor; }
@@ -127,15 +134,15 @@ namespace MovieEngineCLR
         private void SetPlayer(uint i, System.Func<EnvPlayerLightDescCLR, EnvPlayerLightDescCLR> change) { m_playerLights[i] = change(Player(i)); }
         public void SetDiffuseColor_PlayerLight(int n, uint i) { SetPlayer(i, d => { d.nDiffuseColor = n; return d; }); }
         public void SetSpecularColor_PlayerLight(int n, uint i) { SetPlayer(i, d => { d.nSpecularColor = n; return d; }); }
-        public void SetSkyLightColor_PlayerLight(int n, uint i) { SetPlayer(i, d => { d.nSkyLightColor = n; return d; }); }
-        public void SetCommonLightColor_PlayerLight(int n, uint i) { SetPlayer(i, d => { d.nCommonLightColor = n; return d; }); }
-        public void SetAmbientColor_PlayerLight(int n, uint i) { SetPlayer(i, d => { d.nAmbientColor = n; return d; }); }
+        public int SetSkyLightColor_PlayerLight(int n, uint i) { SetPlayer(i, d => { d.nSkyLightColor = n; return d; }); return 1; }
+        public int SetCommonLightColor_PlayerLight(int n, uint i) { SetPlayer(i, d => { d.nCommonLightColor = n; return d; }); return 1; }
+        public int SetAmbientColor_PlayerLight(int n, uint i) { SetPlayer(i, d => { d.nAmbientColor = n; return d; }); return 1; }
         public void SetDiffuseIntensity_PlayerLight(float f, uint i) { SetPlayer(i, d => { d.fDiffuseIntensity = f; return d; }); }
         public void SetDiffuseIntensity_PlayerLight(float f, int i) { SetDiffuseIntensity_PlayerLight(f, (uint)i); }
         public void SetSpecularIntensity_PlayerLight(float f, uint i) { SetPlayer(i, d => { d.fSpecularIntensity = f; return d; }); }
-        public void SetSkyLightIntensity_PlayerLight(float f, uint i) { SetPlayer(i, d => { d.fSkyLightIntensity = f; return d; }); }
-        public void SetCommonLightIntensity_PlayerLight(float f, uint i) { SetPlayer(i, d => { d.fCommonLightIntensity = f; return d; }); }
-        public void SetAmbientIntensity_PlayerLight(float f, uint i) { SetPlayer(i, d => { d.fAmbientIntensity = f; return d; }); }
+        public int SetSkyLightIntensity_PlayerLight(float f, uint i) { SetPlayer(i, d => { d.fSkyLightIntensity = f; return d; }); return 1; }
+        public int SetCommonLightIntensity_PlayerLight(float f, uint i) { SetPlayer(i, d => { d.fCommonLightIntensity = f; return d; }); return 1; }
+        public int SetAmbientIntensity_PlayerLight(float f, uint i) { SetPlayer(i, d => { d.fAmbientIntensity = f; return d; }); return 1; }
         public int GetDiffuseColor_PlayerLight(uint i) { return Player(i).nDiffuseColor; }
         public int GetSpecularColor_PlayerLight(uint i) { return Player(i).nSpecularColor; }
         public int GetSkyLightColor_PlayerLight(uint i) { return Player(i).nSkyLightColor; }
@@ -167,8 +174,8 @@ namespace MovieEngineCLR
         public void GetEnvSecondSpotLightParameters(ref EnvCameraSpotLightDescCLR desc, uint i) { m_secondSpots.TryGetValue(i, out desc); }
         public int IsCameraLightEnable_First(uint i) { return At(m_firstSpots, i).bEnable ? 1 : 0; }
         public int IsCameraLightEnable_Second(uint i) { return At(m_secondSpots, i).bEnable ? 1 : 0; }
-        // Nothing sets a third camera light.
-        public int IsCameraLightEnable_Third(uint i) { return 0; }
+        public void EnableCameraLight_Third(int nEnable, uint i) { m_kept.Set("CameraLightThird" + i, nEnable); }
+        public int IsCameraLightEnable_Third(uint i) { return m_kept.Get<int>("CameraLightThird" + i); }
         #endregion
 
         #region clouds

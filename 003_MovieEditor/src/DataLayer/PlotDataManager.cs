@@ -499,7 +499,7 @@ namespace MovieEditor.DataLayer
         /// Adds an action with a newly generated Guid. Exceptions are reported in a message box and
         /// the method then returns null.
         /// </summary>
-        public KAction AddAction(uint elementID, EnumActionType actionType, List<KValue> listValue, Guid actionGroupGuid, object sender, bool bSendMessage)
+        public KAction AddAction(uint elementID, EnumActionType actionType, List<KValue> listValue, Guid actionGroupGuid, object sender, bool bSendMessage = true)
         {
             return AddAction(elementID, actionType, listValue, null, actionGroupGuid, false, sender, bSendMessage);
         }
@@ -1091,7 +1091,7 @@ namespace MovieEditor.DataLayer
         /// The checked form of ForceChangeActionValue. An equal value is ignored, and a sender
         /// equal to m_PlotDataLayer skips both the range fix and the engine push.
         /// </summary>
-        public void ChangeActionValue(Object sender, uint nActionId, EnumPropertyType propertyType, Object value, bool bSendMessage, bool bUpdateFrameViewInstantly = false, bool bSyncToEngine = true)
+        public void ChangeActionValue(Object sender, uint nActionId, EnumPropertyType propertyType, Object value, bool bSendMessage = true, bool bUpdateFrameViewInstantly = false, bool bSyncToEngine = true)
         {
             try
             {
@@ -2361,7 +2361,7 @@ namespace MovieEditor.DataLayer
         /// Applies a play, pause, stop or record request. From play, only stop or pause is
         /// accepted. Pause while paused resumes playback. Record ignores play and pause.
         /// </summary>
-        public void ChangeMovieEditorState(object sender, EnumMovieEditorState EditorState, bool bSendMessage)
+        public void ChangeMovieEditorState(object sender, EnumMovieEditorState EditorState, bool bSendMessage = true)
         {
             // A range with no width cannot be played, so the call only seeks to it.
             if (m_bEnableRangePlay && RangeBeginFrame == EndFrame)
@@ -2437,7 +2437,7 @@ namespace MovieEditor.DataLayer
         /// recording, since then it advances on its own. Setting the current value again does
         /// nothing.
         /// </summary>
-        public void ChangeTimeShaft(object sender, int nTimeShaft, bool bSendMessage)
+        public void ChangeTimeShaft(object sender, int nTimeShaft, bool bSendMessage = true)
         {
             if (m_nTimeShaft == nTimeShaft) return;
 

@@ -26,6 +26,7 @@ namespace MovieEditor.History
     {
         HET_UNDO,
         HET_REDO,
+        UNDO = HET_UNDO,
     };
   
 }

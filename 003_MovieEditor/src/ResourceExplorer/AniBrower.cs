@@ -27,7 +27,6 @@ namespace MovieEditor.ResourceExplorer
         /// </summary>
         public bool IsOKButtonCloseForm = true;
 
-        private KGEngineCLR m_Engine;
         private KModelAniInfo m_Info;
         private bool m_bShowAni = true;
         private bool m_bShowFaceAni = true;
@@ -39,8 +38,6 @@ namespace MovieEditor.ResourceExplorer
 
         public AniBrower(KGEngineCLR engine)
         {
-            m_Engine = engine;
-
             Panel panelTop = new Panel();
             panelTop.Dock = DockStyle.Top;
             panelTop.Height = 24;
@@ -65,6 +62,11 @@ namespace MovieEditor.ResourceExplorer
             this.ClientSize = new Size(320, 480);
             this.Text = "动作";
         }
+
+        /// <summary>
+        /// The animation last confirmed with OK, or null.
+        /// </summary>
+        public KResourceInfo SelectResourceInfo { get; private set; }
 
         public string ButtonOKText
         {
@@ -159,10 +161,14 @@ namespace MovieEditor.ResourceExplorer
             KResourceInfo info = listBox_Ani.SelectedItem as KResourceInfo;
             if (info == null)
                 return;
+            SelectResourceInfo = info;
             if (SelectEvent != null)
                 SelectEvent(this, new ResourceSelectEventArgs(info, null));
             if (IsOKButtonCloseForm)
+            {
+                this.DialogResult = DialogResult.OK;
                 this.Close();
+            }
         }
     }
 }

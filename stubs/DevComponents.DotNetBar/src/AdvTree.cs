@@ -226,6 +226,7 @@ namespace DevComponents.AdvTree
         public int IndexOf(Node node) { return list.IndexOf(node); }
 
         public void CopyTo(Node[] array, int index) { list.CopyTo(array, index); }
+        public void CopyTo(Node[] array) { list.CopyTo(array); }
         void ICollection.CopyTo(Array array, int index) { for (int i = 0; i < list.Count; i++) array.SetValue(list[i], index + i); }
         bool ICollection.IsSynchronized { get { return false; } }
         object ICollection.SyncRoot { get { return this; } }

@@ -101,6 +101,7 @@ namespace DevComponents.DotNetBar.Controls
         public Color DisabledForeColor { get; set; }
         public ImageList Images { get; set; }
         public string WatermarkText { get; set; }
+        public Color WatermarkColor { get; set; }
     }
 
     /// <summary>A panel with a caption; Text is the caption.</summary>
@@ -201,7 +202,18 @@ namespace DevComponents.DotNetBar.Controls
 
         public static void Show(string text) { Show(text, AlertPosition); }
 
-        public static void Show(string text, eAlertPosition position)
+        public static void Show(string text, eAlertPosition position) { Open(text, position); }
+
+        /// <summary>Shows the alert; a click on it closes it and hands alertId to clickHandler.</summary>
+        public static void Show(string text, int alertId, Action<int> clickHandler)
+        {
+            Form form = Open(text, AlertPosition);
+            EventHandler click = (s, e) => { form.Close(); clickHandler?.Invoke(alertId); };
+            form.Click += click;
+            form.Controls[0].Click += click;
+        }
+
+        private static Form Open(string text, eAlertPosition position)
         {
             var form = new Form { FormBorderStyle = FormBorderStyle.FixedToolWindow, ShowInTaskbar = false, TopMost = true, StartPosition = FormStartPosition.Manual, Size = MaximumAlertSize };
             form.Controls.Add(new Label { Text = text, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
@@ -213,6 +225,7 @@ namespace DevComponents.DotNetBar.Controls
             form.FormClosed += (s, e) => { timer.Dispose(); form.Dispose(); };
             form.Show();
             timer.Start();
+            return form;
         }
     }
 }

@@ -16,6 +16,7 @@ namespace DevComponents.DotNetBar
 
     public partial class Office2007Form : OfficeForm
     {
+        public bool FlattenMDIBorder { get; set; } = true;
     }
 
     public partial class Office2007RibbonForm : Office2007Form

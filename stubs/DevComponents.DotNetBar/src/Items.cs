@@ -537,7 +537,7 @@ namespace DevComponents.DotNetBar
         public ProgressBarItem(string name) : base(name) { }
         public eMenuVisibility MenuVisibility { get; set; }
         public bool RecentlyUsed { get; set; }
-        public int ChunkGradientAngle { get; set; }
+        public float ChunkGradientAngle { get; set; }
         public ElementStyle BackStyle { get; } = new ElementStyle();
         public int Width { get; set; } = 100;
         public int Minimum { get { return minimum; } set { minimum = value; Refresh(); } }
