@@ -808,7 +808,7 @@ namespace MovieEditor
         //填充动作列表
         private void FillAniList()
         {
-            // Only animation files and auto-animation files are listed. Each node's Tag is the
+            // Only animation files (ERT_ANI; ResourcePack has no auto-animation type) are listed. Each node's Tag is the
             // KResourceInfo used for preview and for generating the binding.
             if (m_AniResourcePack == null) return;
 

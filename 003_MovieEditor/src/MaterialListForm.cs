@@ -36,6 +36,52 @@ namespace MovieEditor
 			get { return m_selectParam; }
 		}
 
+		// Multi-selection: each subset gets a check box; pairs of (part id, material id) come in
+		// checked, and Materials gives the checked subsets' materials after OK.
+		public bool MultiSelect { get; set; }
+		public SerializableList<int> ChechMaterialList { get; set; }
+		private Button m_buttonOK = null;
+
+		public void SetControlsVisiable(bool bVisible)
+		{
+			if (m_buttonOK == null)
+			{
+				m_buttonOK = new Button();
+				m_buttonOK.Text = "OK";
+				m_buttonOK.Dock = DockStyle.Bottom;
+				m_buttonOK.DialogResult = DialogResult.OK;
+				this.Controls.Add(m_buttonOK);
+				this.AcceptButton = m_buttonOK;
+			}
+			m_buttonOK.Visible = bVisible;
+		}
+
+		public List<KMaterial> Materials
+		{
+			get
+			{
+				if (m_Actor == null) return null;
+				List<KMaterial> listMtl = new List<KMaterial>();
+				foreach (Node node in advTreeSubset.Nodes)
+				{
+					if (node.Checked)
+						listMtl.Add(CommandHelper.GetMaterailParam(m_Actor.MovieObject.ID, (uint)node.Tag));
+				}
+				return listMtl;
+			}
+		}
+
+		private bool IsMaterialChecked(KMaterial mtl)
+		{
+			if (ChechMaterialList == null) return false;
+			for (int i = 0; i + 1 < ChechMaterialList.Count; i += 2)
+			{
+				if (ChechMaterialList[i] == (int)mtl.PartID && ChechMaterialList[i + 1] == (int)mtl.ID)
+					return true;
+			}
+			return false;
+		}
+
 		public void InitData( MovieEditor.DataLayer.KElement element)
 		{
 			try
@@ -84,6 +130,8 @@ namespace MovieEditor
 				nodeSubset.Tag = i;
 
 				nodeSubset.Cells.Add(new Cell(mtlSubset.Name));				
+				nodeSubset.CheckBoxVisible = MultiSelect;
+				nodeSubset.Checked = MultiSelect && IsMaterialChecked(mtlSubset);
 
 				foreach( KeyValuePair<string, MTL_PARAM> pair in mtlSubset.Params)
 				{

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -74,6 +75,38 @@ namespace MovieEditor
         public int GetRCAttributePropertyType()
         {
             return (int)GetRCAttributePropertyType(m_currSelectNode.Data);
+        }
+
+        // The grid picks one item per Select, so a multi-selection run also returns one property.
+        public bool SingleSelectionMode { get; set; }
+        private List<KBaseAttributeNode> m_listSelectNode = new List<KBaseAttributeNode>();
+        public int GetSelectionCount()
+        {
+            return m_listSelectNode.Count;
+        }
+        private GARLATIXAttributeOperator.GARLATIXUserData GetSelectedUserData(int nIndex)
+        {
+            return m_listSelectNode[nIndex].Data.UserData as GARLATIXAttributeOperator.GARLATIXUserData;
+        }
+        public int GetSelectedRCAttributeIndex(int nIndex)
+        {
+            return GetSelectedUserData(nIndex).m_nSignIndex;
+        }
+        public int GetSelectedRCAttributePropertyType(int nIndex)
+        {
+            return (int)GetRCAttributePropertyType(m_listSelectNode[nIndex].Data);
+        }
+        public bool IsColorSelectedRCAttributeProperty(int nIndex)
+        {
+            return GARLATIXAttributeOperator.Instance.IsRCValueEditorTypeColor(GetSelectedUserData(nIndex).m_rvt);
+        }
+        public string GetSelectedRCAttributeName(int nIndex)
+        {
+            return GARLATIXAttributeOperator.Instance.GetRCEffectPropertyNameByIndex(GetSelectedUserData(nIndex).m_nSignIndex);
+        }
+        public string GetRCEffectGuid()
+        {
+            return GARLATIXAttributeOperator.Instance.GetCurrentRCEffectGuid();
         }
 
         private void InitCustomPropertyView()
@@ -207,6 +240,7 @@ namespace MovieEditor
             }
 
             m_currSelectNode = attrNode;
+            m_listSelectNode.Add(attrNode);
 
             DialogResult = DialogResult.OK;
             Close();

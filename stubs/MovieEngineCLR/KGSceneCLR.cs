@@ -108,6 +108,17 @@ namespace MovieEngineCLR
 
         public void SetEffectAndProperty(string strEffect, string strFileDir, string strFileName) { m_effect = strEffect; }
         public string GetCurrentEffect() { return m_effect; }
+        // Each effect the editor switches to gets its own id, kept for as long as the stand-in lives.
+        private readonly Dictionary<string, string> m_effectGuids = new Dictionary<string, string>();
+        public string GetCurrentEffectGuid()
+        {
+            if (string.IsNullOrEmpty(m_effect))
+                return string.Empty;
+            string strGuid;
+            if (!m_effectGuids.TryGetValue(m_effect, out strGuid))
+                m_effectGuids[m_effect] = strGuid = Guid.NewGuid().ToString();
+            return strGuid;
+        }
         public void SaveEffectAndProperty(string strFileDir, string strFileName, bool bFlag) { }
         public void EnableCapture(bool bEnable) { m_capture = bEnable; }
         public bool IsEnableCapture() { return m_capture; }
