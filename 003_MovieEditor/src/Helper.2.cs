@@ -6,8 +6,11 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MovieEditor.DataLayer;
+using MovieEditor.EditorCommonModule.Command;
+using MovieEditor.Hotkey;
 using MovieEditor.ResourceExplorer;
 using MovieEditor.TimeLine;
+using MovieEditor.Windows;
 using MovieEngineCLR;
 using ResourcePack;
 

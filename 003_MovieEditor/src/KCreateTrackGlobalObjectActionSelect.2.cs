@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using MovieEditor.ResourceExplorer.Controls;
 
 namespace MovieEditor
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using MovieEditor.DataLayer;
 using MovieEditor.History;
 using DevComponents.DotNetBar;
+using MovieEditor.Resources;
 
 namespace MovieEditor
 {

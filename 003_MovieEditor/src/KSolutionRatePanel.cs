@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using CalrezaGraph.Command;
 namespace MovieEditor
 {
     public partial class KSolutionRatePanel : Office2007Form

@@ -1,6 +1,8 @@
 using System.Windows.Forms;
 using MovieEditor;
 using MovieEditor.Property;
+using Sequence;
+using vcSDKPlot;
 using LuaInterface;
 using DevComponents.DotNetBar;
 

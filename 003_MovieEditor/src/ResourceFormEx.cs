@@ -10,6 +10,7 @@ using EditorControl;
 using LuaInterface;
 
 using MovieEditor.ResourceExplorer;
+using MovieEditor.ResourceExplorer.DIYModel;
 
 using MovieEngineCLR;
 using ResourcePack;

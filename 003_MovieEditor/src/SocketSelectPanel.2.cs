@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using MovieEditor.DataLayer;
+using MovieEditor.UndoCommandSystem;
+using MovieEditor.ResourceExplorerControl;
 
 namespace MovieEditor
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using EngineLayer;
 using MovieEditor.DataLayer;
 
 namespace MovieEditor

@@ -18,7 +18,7 @@ namespace MovieEditor.DataLayer
             m_DataLayer = dataLayer;
         }
 
-        public override void OnReceive(System.IntPtr pArg)
+        public void OnReceive(System.IntPtr pArg)
         {
             // pArg is copied into a managed KEventArg here; pbyBuffer inside it still points at
             // engine memory and is read in the handler, so that memory must stay valid until

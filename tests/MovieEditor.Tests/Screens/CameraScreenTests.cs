@@ -1,0 +1,30 @@
+extern alias editor;
+
+using System.Windows.Forms;
+using editor::MovieEditor;
+using editor::MovieEditor.Camera;
+using editor::MovieEditor.DataLayer;
+using Xunit;
+
+namespace MovieEditor.Tests.Screens
+{
+    public class CameraScreenTests
+    {
+        [Fact]
+        public void CameraPosEdit_MovesTheCameraAndKeepsLookAtAndRoll()
+        {
+            EngineLayer.atlEditor = new MovieEngineCLR.KGMovieEditorCLR();
+            CommandHelper.SetEditorProperty(EnumPropertyType.EPT_Editor_CameraPosLookAtRoll, new float[] { 0, 0, 0, 7, 8, 9, 0.5f });
+
+            using (CameraPosEditForm form = new CameraPosEditForm())
+            {
+                form.Show();
+                TestUtil.Field<Control>(form, "textBoxX_Pos").Text = "1,2,3";
+                TestUtil.Field<Button>(form, "buttonX_Pos").PerformClick();
+            }
+
+            float[] kept = (float[])CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_CameraPosLookAtRoll);
+            Assert.Equal(new float[] { 1, 2, 3, 7, 8, 9, 0.5f }, kept);
+        }
+    }
+}
