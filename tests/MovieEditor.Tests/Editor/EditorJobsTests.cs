@@ -1,0 +1,144 @@
+extern alias editor;
+
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using editor::MovieEditor;
+using editor::MovieEditor.DataLayer;
+using editor::MovieEditor.History;
+using editor::MovieEditor.XmlFile;
+using Xunit;
+using EnumObjectType = editor::MovieEditor.EnumObjectType;
+using EnumActionType = editor::EnumActionType;
+
+namespace MovieEditor.Tests.Editor
+{
+    public class EditorJobsTests
+    {
+        private static bool s_started;
+
+        // The editor's start order: the engine, then the data layer (which registers the history).
+        private static void Start()
+        {
+            if (s_started) return;
+            Assert.True(EngineLayer.Init());
+            PlotDataManager.Instance.Init();
+            s_started = true;
+        }
+
+        private static KTRSValue Trs(float x)
+        {
+            KTRSValue trs = new KTRSValue();
+            trs.TranX = x; trs.TranY = 2f; trs.ScaleX = 1f; trs.ScaleY = 1f; trs.ScaleZ = 1f; trs.RotationY = 0.5f;
+            return trs;
+        }
+
+        private static KElement NewActor()
+        {
+            return PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_ACTOR), null);
+        }
+
+        [Fact]
+        public void EngineStarts_AndAnObjectPropertyComesBackThroughIt()
+        {
+            Start();
+            uint id = CommandHelper.AddObject(EnumObjectType.MOT_ACTOR);
+
+            CommandHelper.SetObjectProperty(id, EnumPropertyType.EPT_Object_Trans, 0, Trs(4.5f));
+            KTRSValue back = (KTRSValue)CommandHelper.GetObjectProperty(id, EnumPropertyType.EPT_Object_Trans);
+
+            Assert.Equal(Trs(4.5f).ToString(), back.ToString());
+        }
+
+        [Fact]
+        public void Plot_SavedToAFile_LoadsBackWithItsTracksActionsAndValues()
+        {
+            Start();
+            PlotDataManager manager = PlotDataManager.Instance;
+            manager.ClearPloatData();
+            KElement actor = NewActor();
+            manager.ChangeObjectValue(null, actor.MovieObject.ID, EnumPropertyType.EPT_Object_Trans, Trs(7f), false);
+            List<KValue> frames = new List<KValue> { new KValue(EnumPropertyType.EPT_ActionStartFrame, 12), new KValue(EnumPropertyType.EPT_ActionLength, 30f) };
+            KAction action = manager.AddAction(actor.ID, EnumActionType.EAT_Visible, frames, Guid.Empty, null);
+            string file = Path.Combine(TestUtil.NewFolder(), "plot.kms");
+
+            Assert.True(manager.SaveKmsToXml(file));
+            manager.ClearPloatData();
+            Assert.True(manager.LoadKms(file));
+
+            KElement loaded = manager.PlotData.Elements.Single();
+            Assert.Equal(actor.ID, loaded.ID);
+            Assert.Equal(Trs(7f).ToString(), loaded.MovieObject[EnumPropertyType.EPT_Object_Trans].ToString());
+            KAction loadedAction = loaded.Actions.Single();
+            Assert.Equal(EnumActionType.EAT_Visible, loadedAction.Type);
+            Assert.Equal(action.Guid, loadedAction.Guid);
+            Assert.Equal(12, loadedAction.StartFrame);
+            Assert.Equal(42, loadedAction.EndFrame);
+        }
+
+        [Fact]
+        public void History_UndoesAndRedoesAValueChange()
+        {
+            Start();
+            PlotDataManager manager = PlotDataManager.Instance;
+            KHistoryManager.Instance.Enable = true; // as MainController leaves it once a map is loaded
+            KElement actor = NewActor();
+            uint objId = actor.MovieObject.ID;
+            manager.ChangeObjectValue(null, objId, EnumPropertyType.EPT_Object_Trans, Trs(1f), true);
+            manager.ChangeObjectValue(null, objId, EnumPropertyType.EPT_Object_Trans, Trs(2f), true);
+
+            Assert.True(KHistoryManager.Instance.Undo(1));
+            Assert.Equal(Trs(1f).ToString(), actor.MovieObject[EnumPropertyType.EPT_Object_Trans].ToString());
+            Assert.True(KHistoryManager.Instance.Redo(1));
+            Assert.Equal(Trs(2f).ToString(), actor.MovieObject[EnumPropertyType.EPT_Object_Trans].ToString());
+        }
+
+        [Fact]
+        public void XmlConverter_ReadsAnOldPlotFileWithoutVersionGuidsOrTags()
+        {
+            // The older layout: no VERSION, FrameRate or MapPath, no TagName, no action guids.
+            string old =
+                "<PlotData MapId=\"3\" MaxFrame=\"90\" CurElementsId=\"5\">" +
+                "<KPlotProperty />" +
+                "<Elements Id=\"4\">" +
+                "<KObject ObjectType=\"MOT_ACTOR\" Name=\"hero\" ResourceName=\"hero.mdl\"><KProperty /></KObject>" +
+                "<KAction ActionType=\"EAT_Visible\" Name=\"show\"><KProperty /></KAction>" +
+                "</Elements></PlotData>";
+
+            PlotSaveData data = XmlConverter.XmlToPlotDataEx(System.Xml.Linq.XElement.Parse(old));
+
+            Assert.Equal(3, data.nMapId);
+            ElementData element = data.listElementData.Single();
+            Assert.Equal(4u, element.uID);
+            Assert.Equal(uint.MaxValue, element.uParentID);
+            Assert.Equal("hero.mdl", element.objParam.listValue.Single(v => v.Type == EnumPropertyType.EPT_RESOURCE_NAME).Value);
+            ActionParam action = element.listActionParam.Single();
+            Assert.Equal(EnumActionType.EAT_Visible, action.actionType);
+            Assert.Equal(Guid.Empty, action.guid);
+        }
+
+        [Fact]
+        public void EditorConfig_ReadsTheConfigFileBesideTheProgram()
+        {
+            string saved = EditorLayer.m_StartupPath;
+            try
+            {
+                EditorLayer.m_StartupPath = TestUtil.NewFolder();
+                File.WriteAllText(Path.Combine(EditorLayer.m_StartupPath, "MovieEditorConfig.xml"),
+                    "<Config><TweenTime value=\"12\" /><MaxSaveFileCount value=\"3\" />" +
+                    "<AniPlayMode value=\"" + ANIMATIONPLAYMODE.ADDCURRENT_CIRCLE + "\" /><ActorCreateOption value=\"APEX\" /></Config>");
+
+                EditorConfig.Instance.LoadConfig();
+
+                Assert.Equal(12, EditorConfig.Instance.TweenTime);
+                Assert.Equal(3, EditorConfig.Instance.MaxSaveFileCount);
+                Assert.Equal((int)ACTOR_CREATE_OPTION.APEX, EditorConfig.Instance.ActorCreateOption);
+            }
+            finally
+            {
+                EditorLayer.m_StartupPath = saved;
+            }
+        }
+    }
+}
