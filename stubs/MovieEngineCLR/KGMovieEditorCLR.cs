@@ -29,7 +29,7 @@ namespace MovieEngineCLR
         private readonly List<uint> m_selection = new List<uint>();
         private readonly Dictionary<int, KGActorCLR> m_actors = new Dictionary<int, KGActorCLR>();
         private KGEventReceiverCLR m_receiver;
-        private uint m_nextId = 1;
+        private static uint m_nextId = 1; // one numbering for the process, so a second editor object never reuses an ID
         private int m_nextPlot = 1;
 
         public void Init(string strStartupPath, int nLogCpp) { }

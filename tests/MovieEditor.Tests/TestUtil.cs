@@ -24,6 +24,23 @@ namespace MovieEditor.Tests
                 .Invoke(control, new object[] { e });
         }
 
+        /// <summary>Acts once on the first visible form of type T, as a user would in a modal dialog the code opens.</summary>
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form is T shown && form.Visible)
+                    {
+                        timer.Dispose();
+                        act(shown);
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);

@@ -16,15 +16,10 @@ namespace MovieEditor.Tests.Editor
 {
     public class EditorJobsTests
     {
-        private static bool s_started;
-
-        // The editor's start order: the engine, then the data layer (which registers the history).
+        // The editor's start, once for the test process: the engine, then the data layer (which registers the history).
         private static void Start()
         {
-            if (s_started) return;
-            Assert.True(EngineLayer.Init());
-            PlotDataManager.Instance.Init();
-            s_started = true;
+            Assert.True(EditorStart.EditorStartTests.Start());
         }
 
         private static KTRSValue Trs(float x)

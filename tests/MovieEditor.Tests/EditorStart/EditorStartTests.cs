@@ -22,12 +22,59 @@ namespace MovieEditor.Tests.EditorStart
             // The program's folder is where the build copies the shipped data (not the test host's folder, nor the shadow copy).
             EditorLayer.m_StartupPath = Path.GetDirectoryName(new System.Uri(typeof(EditorLayer).Assembly.CodeBase).LocalPath);
             s_init = EditorLayer.Init();
+            // Run is not called: it shows the main window, whose Load hooks the Windows desktop's keyboard (user32,
+            // not on Mono), and whose scene loads make the WPF animation panel; the tests drive the window's handlers.
 
             // Init starts the resource pack load without waiting for it; let it finish before the test ends.
             for (int i = 0; i < 100 && global::ResourcePack.ResourceHelper.Instance.RootResourcePack == null; i++)
                 Thread.Sleep(100);
             Thread.Sleep(1000);
             return s_init.Value;
+        }
+
+        /// <summary>
+        /// A user's map chosen in the main window's scene list (its second tab lists the maps under the sources
+        /// folder's Map folder) and loaded into a scene form, as MainForm.LoadMap does. LoadMap itself first makes the
+        /// animation panel, a WPF control that Mono cannot make, so the scene form is joined to the window here.
+        /// </summary>
+        internal static SceneForm LoadScene()
+        {
+            Assert.True(Start());
+            MainForm main = EditorLayer.MainFrm;
+            if (main.sceneform != null) return main.sceneform;
+            string sources = TestUtil.NewFolder() + "/";
+            Directory.CreateDirectory(sources + "Map/demo");
+            File.WriteAllText(sources + "Map/demo/demo.map", "map");
+            typeof(EditorLayer).GetField("m_SourcesDir", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, sources);
+
+            TestUtil.WhenShown<SceneList>(list =>
+            {
+                TestUtil.Field<DevComponents.DotNetBar.TabStrip>(list, "tabStrip1").SelectedTabIndex = 1;
+                DevComponents.AdvTree.AdvTree tree = TestUtil.Field<DevComponents.AdvTree.AdvTree>(list, "advTree1");
+                tree.SelectedNode = tree.Nodes[0];
+                TestUtil.Field<System.Windows.Forms.Button>(list, "buttonX_Load").PerformClick();
+            });
+            Assert.Equal(System.Windows.Forms.DialogResult.Yes, main.sceneList.ShowDialog(main));
+
+            SceneForm sceneForm = new SceneForm();
+            sceneForm.TopLevel = false;
+            sceneForm.Text = main.sceneList.MapName;
+            sceneForm.MovieMainForm = main;
+            sceneForm.MdiParent = main;
+            sceneForm.Show();
+            Assert.True(sceneForm.LoadScene(main.sceneList.MapId, main.sceneList.FilePath));
+            main.sceneform = sceneForm;
+            return sceneForm;
+        }
+
+        [Fact]
+        public void SceneList_ChosenMapLoadsIntoTheEngine()
+        {
+            SceneForm sceneForm = LoadScene();
+
+            Assert.Equal("demo.map", sceneForm.Text);
+            Assert.Same(sceneForm.Scene, EngineLayer.MainScene);
+            Assert.EndsWith("Map/demo/demo.map", EditorLayer.MainFrm.sceneList.FilePath);
         }
 
         [Fact]
@@ -67,7 +114,7 @@ namespace MovieEditor.Tests.EditorStart
             return trs;
         }
 
-        private static void Click(string handler)
+        internal static void Click(string handler)
         {
             typeof(MainForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(EditorLayer.MainFrm, new object[] { null, System.EventArgs.Empty });

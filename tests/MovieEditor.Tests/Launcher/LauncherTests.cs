@@ -63,7 +63,9 @@ namespace MovieEditor.Tests.Launcher
         [Fact]
         public void SignInRefusesEmptyAndWrongAcceptsRightAndItsSavedToken()
         {
-            // a client folder the launcher accepts, set through its own helper
+            // a client folder the launcher accepts, set through its own helper (into the editor's ini beside the program)
+            string ini = Application.StartupPath + "\\MovieEditor.ini";
+            string shippedIni = File.Exists(ini) ? File.ReadAllText(ini) : null;
             string client = Path.Combine(m_dir, "client");
             Directory.CreateDirectory(Path.Combine(client, "bin64"));
             File.WriteAllText(client + @"\bin64\JX3ClientX64.exe", "");
@@ -100,7 +102,7 @@ namespace MovieEditor.Tests.Launcher
             finally
             {
                 File.Delete("UserData.json");
-                File.Delete(Application.StartupPath + "\\MovieEditor.ini");
+                if (shippedIni != null) File.WriteAllText(ini, shippedIni); else File.Delete(ini);
                 File.Delete(client + @"\bin64\JX3ClientX64.exe");
             }
         }

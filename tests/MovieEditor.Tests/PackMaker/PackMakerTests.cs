@@ -50,6 +50,9 @@ namespace MovieEditor.Tests.PackMaker
                 "<Root SourcePath=\"src\" OutputPath=\"out\\ResourcePack\" FilterPath=\"Filter.xml\">" +
                 "<Item PackName=\"模型\" Path=\"data\\model\" KeyWord=\"_hd\" SearchType=\"ERT_MESH\" TraversalType=\"Traversal_Recursion\" AutoCreate=\"AutoCreate_NotCreateFolder\" /></Root>");
 
+            // The pack maker is a program of its own: its resource helper holds no pack that the editor's start loaded.
+            typeof(ResourceHelper).GetField("s_ResourceHelper", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(null, System.Activator.CreateInstance(typeof(ResourceHelper), true));
             XMLLoader loader = new XMLLoader(Path.Combine(root, "PackMaker.xml"));
             Assert.True(new KPackMaker().MakeResourcePack(loader));
 

@@ -13,7 +13,7 @@ namespace MovieEditor.Tests.Screens
         [Fact]
         public void CameraPosEdit_MovesTheCameraAndKeepsLookAtAndRoll()
         {
-            EngineLayer.atlEditor = new MovieEngineCLR.KGMovieEditorCLR();
+            Assert.True(EditorStart.EditorStartTests.Start());
             CommandHelper.SetEditorProperty(EnumPropertyType.EPT_Editor_CameraPosLookAtRoll, new float[] { 0, 0, 0, 7, 8, 9, 0.5f });
 
             using (CameraPosEditForm form = new CameraPosEditForm())

@@ -12,7 +12,7 @@ namespace MovieEditor.Tests.Screens
         [Fact]
         public void TrueSky_HourButtonAndSliderSetTheScenesDayTime()
         {
-            EngineLayer.atlEditor = new MovieEngineCLR.KGMovieEditorCLR();
+            Assert.True(EditorStart.EditorStartTests.Start());
             MovieEngineCLR.KGSceneCLR scene = new MovieEngineCLR.KGSceneCLR();
             scene.SetTrueSkyDayTime(0.5f);
 

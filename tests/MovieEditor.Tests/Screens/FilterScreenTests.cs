@@ -1,7 +1,5 @@
 extern alias editor;
 
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using editor::MovieEditor;
 using editor::MovieEditor.RCToolPanel;
@@ -14,17 +12,8 @@ namespace MovieEditor.Tests.Screens
         [Fact]
         public void Filter_ChosenFilterAndSliderReachTheMainRenderChain()
         {
-            // The editor's start state the screen reads: the main form's scene form and its scene
-            // (the main form's type loads its scene list from the start folder's map list).
-            string startupPath = EditorLayer.m_StartupPath;
-            EditorLayer.m_StartupPath = TestUtil.NewFolder();
-            System.IO.Directory.CreateDirectory(EditorLayer.m_StartupPath + "/ResourcePack");
-            System.IO.File.WriteAllText(EditorLayer.m_StartupPath + "/ResourcePack/MapList.tab", "ID\tName\tResourcePath\tUnderEditorTool\n");
-            MovieEngineCLR.KGSceneCLR scene = new MovieEngineCLR.KGSceneCLR();
-            SceneForm sceneForm = (SceneForm)FormatterServices.GetUninitializedObject(typeof(SceneForm));
-            typeof(SceneForm).GetField("m_Scene", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sceneForm, scene);
-            EditorLayer.MainFrm = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
-            EditorLayer.MainFrm.sceneform = sceneForm;
+            // The screen works on the main window's loaded scene.
+            MovieEngineCLR.KGSceneCLR scene = EditorStart.EditorStartTests.LoadScene().Scene;
             MovieEngineCLR.KGRC_CLR rc = scene.GetMainRC();
 
             using (FilterForm form = new FilterForm())
@@ -34,8 +23,6 @@ namespace MovieEditor.Tests.Screens
                 TestUtil.Field<DevComponents.DotNetBar.Controls.Slider>(form, "slider_FixedExposure").Value = 150;
                 editor::MovieEditor.DataLayer.PlotDataManager.Instance.RemoveView(form);
             }
-            EditorLayer.MainFrm = null;
-            EditorLayer.m_StartupPath = startupPath;
 
             Assert.Equal(3u, rc.GetPostRenderFilter());
             Assert.True(rc.IsEnableCapture());

@@ -10,14 +10,10 @@ namespace MovieEditor.Tests.Screens
 {
     public class ObjectPackScreenTests
     {
-        // Passes alone; in the test process after the other editor tests, AddNewElement blocks, which
-        // stalls the whole run, so it is skipped there.
-        [Fact(Skip = "PlotDataManager.AddNewElement blocks in this test process after the other editor tests; run alone, it passes")]
+        [Fact]
         public void ElementHierarchy_HideBoxHidesTheObject()
         {
-            EngineLayer.atlEditor = new MovieEngineCLR.KGMovieEditorCLR();
-            if (PlotDataManager.Instance.PlotData == null)
-                PlotDataManager.Instance.Init();
+            Assert.True(EditorStart.EditorStartTests.Start());
             KElement element = PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_GROUP), null);
 
             using (ElementHierarchyPanel panel = new ElementHierarchyPanel())

@@ -13,7 +13,7 @@ namespace MovieEditor.Tests.Screens
         [Fact]
         public void KmscResourceListExport_EmptiesTheGroupListAndLoadsEachPlot()
         {
-            EngineLayer.atlEditor = new MovieEngineCLR.KGMovieEditorCLR();
+            Assert.True(EditorStart.EditorStartTests.Start());
             string dir = TestUtil.NewFolder();
             Directory.CreateDirectory(Path.Combine(dir, "sub"));
             File.WriteAllText(Path.Combine(dir, "sub", "a.kmsc"), "plot");
