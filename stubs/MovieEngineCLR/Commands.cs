@@ -94,6 +94,12 @@ namespace MovieEngineCLR
         LOAD_POST_RENDER_FILE, SAVE_POST_RENDER_FILE, EXPORT_OBJECT_PLOT, EXPORT_SCENENODE, EXPORT_CAMERA_TO_USD,
     }
 
+    /// <summary>Scene layer commands of OnAction (the layer id in nTag).</summary>
+    public enum EnumLayerCommand
+    {
+        ADD = 1040, REMOVE, ADD_ELEMENTS, REMOVE_ELEMENTS, SELECT, COUNT, LIST, ELEMENT_COUNT, ELEMENT_IDS, OBJECT_IDS, SHOW, HIDE, RENAME,
+    }
+
     /// <summary>Data commands of OnDataAction: MCA_DATA writes a property.</summary>
     public enum EnumCommandAction { MCA_DATA = 1001 }
 

@@ -4,6 +4,7 @@
 // the registered receiver. Nothing is loaded, rendered or played.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Numerics;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -109,11 +110,80 @@ namespace MovieEngineCLR
                     m_kept.Set("Frame" + arg.nInstanceID, arg.nTag);
                     break;
                 default:
-                    ScreenCommand(ref arg);
+                    if (!LayerCommand(ref arg))
+                        ScreenCommand(ref arg);
                     break;
             }
             arg.Write(pArg);
             return 1;
+        }
+
+        // Scene layers: each has an id, a name (ANSI in, 260 UTF-16 chars out), the element ids it
+        // holds and whether it is hidden.
+        private class Layer { public uint Id; public string Name; public List<uint> Elements = new List<uint>(); public bool Hidden; }
+        private readonly List<Layer> m_layers = new List<Layer>();
+
+        private bool LayerCommand(ref CommandArg arg)
+        {
+            if (arg.nActionType < (int)EnumLayerCommand.ADD || arg.nActionType > (int)EnumLayerCommand.RENAME)
+                return false;
+            int tag = arg.nTag;
+            Layer layer = m_layers.Find(l => l.Id == (uint)tag);
+            switch ((EnumLayerCommand)arg.nActionType)
+            {
+                case EnumLayerCommand.ADD:
+                    m_layers.Add(layer = new Layer { Id = m_nextId++, Name = Marshal.PtrToStringAnsi(arg.pbyBuffer) });
+                    arg.nTag = (int)layer.Id;
+                    break;
+                case EnumLayerCommand.REMOVE:
+                    m_layers.Remove(layer);
+                    break;
+                case EnumLayerCommand.RENAME:
+                    if (layer != null) layer.Name = Marshal.PtrToStringAnsi(arg.pbyBuffer);
+                    break;
+                case EnumLayerCommand.ADD_ELEMENTS:
+                case EnumLayerCommand.REMOVE_ELEMENTS:
+                    {
+                        // Buffer: nPropertyType ids.
+                        byte[] bytes = arg.Buffer();
+                        for (int i = 0; layer != null && i < arg.nPropertyType && i * 4 + 4 <= bytes.Length; i++)
+                        {
+                            uint id = BitConverter.ToUInt32(bytes, i * 4);
+                            layer.Elements.Remove(id);
+                            if (arg.nActionType == (int)EnumLayerCommand.ADD_ELEMENTS)
+                                layer.Elements.Add(id);
+                        }
+                    }
+                    break;
+                case EnumLayerCommand.COUNT:
+                    arg.nTag = m_layers.Count;
+                    break;
+                case EnumLayerCommand.LIST:
+                    {
+                        // Buffer: all ids, then all names in 520-byte slots.
+                        byte[] bytes = new byte[m_layers.Count * (4 + 520)];
+                        for (int i = 0; i < m_layers.Count; i++)
+                        {
+                            BitConverter.GetBytes(m_layers[i].Id).CopyTo(bytes, i * 4);
+                            string name = m_layers[i].Name ?? "";
+                            System.Text.Encoding.Unicode.GetBytes(name.Substring(0, Math.Min(name.Length, 259))).CopyTo(bytes, m_layers.Count * 4 + i * 520);
+                        }
+                        arg.Fill(bytes);
+                    }
+                    break;
+                case EnumLayerCommand.ELEMENT_COUNT:
+                    arg.nPropertyID = layer == null ? 0 : (uint)layer.Elements.Count;
+                    break;
+                case EnumLayerCommand.ELEMENT_IDS:
+                    if (layer != null)
+                        arg.Fill(layer.Elements.ConvertAll(id => BitConverter.GetBytes(id)).SelectMany(b => b).ToArray());
+                    break;
+                case EnumLayerCommand.SHOW:
+                case EnumLayerCommand.HIDE:
+                    if (layer != null) layer.Hidden = arg.nActionType == (int)EnumLayerCommand.HIDE;
+                    break;
+            }
+            return true;
         }
 
         // A SET_X screen command keeps its values (nTag, nDataType and the buffer), GET_X gives them back.
