@@ -315,7 +315,8 @@ namespace MovieEngineCLR
         public void ExportResourceList(string strListFileName, int nPlotInstanceId) { }
         public void BeginExportResourceListGroup() { }
         public void ExportResourceListGroup(string strFilePath, int nPlotInstanceId) { }
-        public void ExecScript(string strScriptFileName) { }
+        // No script runs here: the name of the last one asked for is kept.
+        public void ExecScript(string strScriptFileName) { m_kept.Set("ExecScript", strScriptFileName); }
         public void ExecMovieCoreCommand(string strCommand) { }
         public void ExecMovieEditorCommand(string strCommand) { }
         // No script runs here: the last line is kept.

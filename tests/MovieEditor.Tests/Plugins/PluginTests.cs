@@ -18,7 +18,7 @@ namespace MovieEditor.Tests.Plugins
     {
         class TestApp : IKApp, IReceiver
         {
-            public MainWindow Main = new MainWindow();
+            public AppFramework.MainWindow Main = new AppFramework.MainWindow();
             public KEventManager Events = new KEventManager();
             public List<EnumViewEvent> Heard = new List<EnumViewEvent>();
 
@@ -33,7 +33,7 @@ namespace MovieEditor.Tests.Plugins
             /// <summary>What the plug-ins added to the main window's tool area.</summary>
             public Control.ControlCollection Tools { get { return Main.Controls.OfType<Panel>().Single().Controls; } }
 
-            public MainWindow GetMainWindow() { return Main; }
+            public AppFramework.MainWindow GetMainWindow() { return Main; }
             public KEventManager GetEventManager() { return Events; }
             public void ReceiveEvent(object pSender, KEventArg e) { Heard.Add((EnumViewEvent)e.EventId); }
 
