@@ -58,7 +58,9 @@ namespace MovieEditor
 
         public void UpdateView(object pSender, PlotEventArg e)
         {
-            // Only the loaded scene changes the map; that arrives through ReloadMiddleMap.
+            // Only a newly loaded scene changes the map.
+            if (e.EventId == ViewEventId.AfterLoadScene)
+                ReloadMiddleMap();
         }
     }
 }
