@@ -471,6 +471,12 @@ namespace MovieEditor
                 helper = new AtlDataHelper(36);
                 helper.CopyFrom(((KTRSValue)value).TRS);
             }
+            else if (value is TimeLine.KTimeLineBase)
+            {
+                // A timeline writes its own layout, sized by GetBufferSize.
+                helper = new AtlDataHelper(((TimeLine.KTimeLineBase)value).GetBufferSize());
+                ((TimeLine.KTimeLineBase)value).WriteToBuffer(helper.Ptr, helper.Length);
+            }
             else
             {
                 helper = new AtlDataHelper(4);

@@ -13,6 +13,8 @@ using Xunit;
 
 namespace MovieEditor.Tests.Plugins
 {
+    using MainWindow = AppFramework.MainWindow; // not the test namespace MovieEditor.Tests.MainWindow
+
     /// <summary>Each plug-in set up and driven as the map editor host does: SetUp with an IKApp, then view events.</summary>
     public class PluginTests
     {
