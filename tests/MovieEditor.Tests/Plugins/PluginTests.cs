@@ -13,7 +13,6 @@ using Xunit;
 
 namespace MovieEditor.Tests.Plugins
 {
-
     /// <summary>Each plug-in set up and driven as the map editor host does: SetUp with an IKApp, then view events.</summary>
     public class PluginTests
     {
