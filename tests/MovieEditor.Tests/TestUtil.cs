@@ -41,6 +41,26 @@ namespace MovieEditor.Tests
             timer.Start();
         }
 
+        /// <summary>Answers the next file dialog (Mono's own) as a user would: types the file's path and presses Open or Save.</summary>
+        public static void AnswerFileDialog(string file)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms)
+                    if (dialog.Visible && dialog.GetType().Name == "DialogForm")
+                    {
+                        timer.Dispose();
+                        BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+                        FileDialog owner = (FileDialog)dialog.GetType().GetField("owner", own).GetValue(dialog);
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", own).GetValue(owner)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", own).GetValue(owner)).PerformClick();
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);

@@ -75,7 +75,7 @@ namespace MovieEditor.Tests.MainWindow
             string file = TestUtil.NewFolder() + "/place.json";
             try
             {
-                AnswerFileDialog(TestUtil.Field<SaveFileDialog>(EditorLayer.MainFrm, "saveFileDialog1"), file);
+                TestUtil.AnswerFileDialog(file);
                 EditorStartTests.Click("buttonItem_ExportBatchPlaceInfo_Click");
             }
             finally
@@ -91,23 +91,5 @@ namespace MovieEditor.Tests.MainWindow
         }
 
         /// <summary>Types the file name into the dialog once it shows, and presses its Save/Open button.</summary>
-        private static void AnswerFileDialog(FileDialog dialog, string file)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                    if (form.Visible && form.GetType().Name == "DialogForm")
-                    {
-                        timer.Dispose();
-                        // The dialog's own controls are private fields of FileDialog, not of SaveFileDialog.
-                        BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = file;
-                        ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
-                        return;
-                    }
-            };
-            timer.Start();
-        }
     }
 }

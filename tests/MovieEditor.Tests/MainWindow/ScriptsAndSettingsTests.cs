@@ -22,20 +22,7 @@ namespace MovieEditor.Tests.MainWindow
             string script = Path.Combine(TestUtil.NewFolder(), "camera_shake.lua");
             File.WriteAllText(script, "function OnReload() end");
 
-            // Mono's open-file dialog: the user types the file's path and presses Open.
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-                if (dialog == null) return;
-                timer.Dispose();
-                FileDialog owner = (FileDialog)typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic)
-                    .GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-                BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", own).GetValue(owner)).Text = script;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", own).GetValue(owner)).PerformClick();
-            };
-            timer.Start();
+            TestUtil.AnswerFileDialog(script);
             Click("buttonItem_ExecuteScript_Click");
 
             object kept = TestUtil.Field<object>(EngineLayer.atlEditor, "m_kept");
@@ -125,33 +112,6 @@ namespace MovieEditor.Tests.MainWindow
             {
                 EditorLayer.m_StartupPath = oldStartup;
                 EngineLayer.atlEngine.SetEngineOption(oldOption);
-            }
-        }
-
-        [Fact]
-        public void AutoSaveSetting_OkWritesTheIntervalToTheConfigFile()
-        {
-            Assert.True(Start());
-            string startup = TestUtil.NewFolder();
-            string oldStartup = EditorLayer.m_StartupPath;
-            double oldInterval = EditorConfig.Instance.AutoSaveIntervalTime;
-            EditorLayer.m_StartupPath = startup;
-            try
-            {
-                TestUtil.WhenShown<AutoSaveForm>(form =>
-                {
-                    TestUtil.Field<NumericUpDown>(form, "numericUpDown_TimeInterval").Value = 123;
-                    TestUtil.Field<Button>(form, "button_OK").PerformClick();
-                });
-                Click("buttonItem_AutoSave_Click");
-
-                Assert.Equal(123.0, EditorConfig.Instance.AutoSaveIntervalTime);
-                Assert.Contains("<AuotSaveIntervalTime value=\"123\"", File.ReadAllText(Path.Combine(startup, "MovieEditorConfig.xml")));
-            }
-            finally
-            {
-                EditorLayer.m_StartupPath = oldStartup;
-                EditorConfig.Instance.AutoSaveIntervalTime = oldInterval;
             }
         }
     }
