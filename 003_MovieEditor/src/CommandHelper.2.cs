@@ -454,7 +454,7 @@ namespace MovieEditor
         /// <summary>
         /// set 一个特定ActionID的属性值. The buffer takes the layout GetActionProperty reads back:
         /// bool and integer kinds as 4-byte ints, decimals as 4-byte floats, text in 520 bytes,
-        /// transforms as RTS_Movie and colours as packed ARGB.
+        /// transforms as RTS_Movie, colours as packed ARGB, and timelines in their own layout.
         /// </summary>
         public static void SetActionProperty(uint actionID, EnumPropertyType propertyType, uint nPropertyID, object value)
         {

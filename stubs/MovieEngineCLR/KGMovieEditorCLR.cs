@@ -118,9 +118,9 @@ namespace MovieEngineCLR
             return 1;
         }
 
-        // Scene layers: each has an id, a name (ANSI in, 260 UTF-16 chars out), the element ids it
-        // holds and whether it is hidden.
-        private class Layer { public uint Id; public string Name; public List<uint> Elements = new List<uint>(); public bool Hidden; }
+        // Scene layers: each has an id, a name (ANSI in, 260 UTF-16 chars out) and the element ids it
+        // holds. Showing, hiding and selecting a layer draw nothing here.
+        private class Layer { public uint Id; public string Name; public List<uint> Elements = new List<uint>(); }
         private readonly List<Layer> m_layers = new List<Layer>();
 
         private bool LayerCommand(ref CommandArg arg)
@@ -177,10 +177,6 @@ namespace MovieEngineCLR
                 case EnumLayerCommand.ELEMENT_IDS:
                     if (layer != null)
                         arg.Fill(layer.Elements.ConvertAll(id => BitConverter.GetBytes(id)).SelectMany(b => b).ToArray());
-                    break;
-                case EnumLayerCommand.SHOW:
-                case EnumLayerCommand.HIDE:
-                    if (layer != null) layer.Hidden = arg.nActionType == (int)EnumLayerCommand.HIDE;
                     break;
             }
             return true;

@@ -17,11 +17,6 @@ namespace MovieEditor.Tests.MainWindow
     /// <summary>The main window's movie file jobs: save, open and autosave, through MainForm's own handlers.</summary>
     public class MovieFileTests
     {
-        private static object MainField(string name)
-        {
-            return typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(EditorLayer.MainFrm);
-        }
-
         private static void SetMainField(string name, object value)
         {
             typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(EditorLayer.MainFrm, value);
@@ -79,9 +74,9 @@ namespace MovieEditor.Tests.MainWindow
             Assert.NotEqual(IntPtr.Zero, EditorLayer.MainFrm.sceneform.Handle);
             try
             {
-                MainField("controller").GetType().GetMethod("LoadKmsFile").Invoke(MainField("controller"), new object[] { file });
+                TestUtil.Field<editor::MovieEditor.Controller.MainController>(EditorLayer.MainFrm, "controller").LoadKmsFile(file);
             }
-            catch (TargetInvocationException e) when (e.InnerException.StackTrace.Contains("DrawingControl.ResumeDrawing"))
+            catch (NullReferenceException e) when (e.StackTrace.Contains("DrawingControl.ResumeDrawing"))
             {
                 // The load's last step resumes the animation panel, a WPF control Mono cannot make (so not made here).
             }
@@ -89,7 +84,7 @@ namespace MovieEditor.Tests.MainWindow
             KElement loaded = PlotDataManager.Instance.PlotData.Elements.Single();
             Assert.Equal(actor.ID, loaded.ID);
             Assert.Equal(EnumActionType.EAT_Visible, loaded.Actions.Single().Type);
-            Assert.Equal(file, MainField("m_strSaveFileName"));
+            Assert.Equal(file, TestUtil.Field<object>(EditorLayer.MainFrm, "m_strSaveFileName"));
 
             EditorStart.EditorStartTests.LoadScene(); // a scene again for the tests that follow
         }
