@@ -423,6 +423,8 @@ public partial struct KSceneViewRenderOption
     [MarshalAs(UnmanagedType.Bool)]
     public bool bEnableSoundReverb;
     [MarshalAs(UnmanagedType.Bool)]
+    public bool bEnableCullingStepDown;
+    [MarshalAs(UnmanagedType.Bool)]
     public bool bRenderEditorEnvProbe;
     [MarshalAs(UnmanagedType.Bool)]
     public bool bOnlyRenderAtmosphereSky;

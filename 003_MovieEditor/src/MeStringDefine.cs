@@ -7,9 +7,6 @@ using System.Runtime.InteropServices;
     public partial struct KSceneViewRenderOption
     {
 
-        [MarshalAs(UnmanagedType.Bool)]
-        public bool bEnableCullingStepDown;
-
     };
 
     public enum LOADMODELOPTION

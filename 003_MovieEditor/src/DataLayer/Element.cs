@@ -10,9 +10,6 @@ namespace MovieEditor.DataLayer
     public partial struct ElementTag
     {
 
-        public EnumObjectType objectType;
-
-        public int nPlayerGroupID;
     }
     public partial interface IView
     {

@@ -28,7 +28,8 @@ namespace MovieEditor.DataLayer
     public partial struct ElementTag
     {
         public UInt32 elementID;
-
+        public EnumObjectType objectType;
+        public int nPlayerGroupID;
         public string strTagName;
         public string strOriginName;
     }
