@@ -11,7 +11,7 @@ namespace LordaRo
     /// file first so that a partial file is resumed on the next attempt rather than mistaken for a
     /// finished one.
     /// </summary>
-    partial class FilesDownloader
+    class FilesDownloader
     {
         // 下载完成委托
         public delegate void DownloadFinish(object sender, DownloadEventArgs e);
@@ -252,6 +252,32 @@ namespace LordaRo
                     DownloadingEvent(-1);
             }
         }
+
+        // 获取远程文件大小
+        private long GetHttpFileSizeAndTime(string url, out DateTime time)
+        {
+            long size = 0;
+            // The thread that calls this blocks; the request uses the default timeout, not the
+            // 10-second value set for GET.
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(url);
+            request.Method = "HEAD";
+            using (HttpWebResponse res = (HttpWebResponse)request.GetResponse())
+            {
+                size = res.ContentLength;
+                time = res.LastModified;
+            }
+            return size;
+        }
+
+        // 获取文件大小
+        private long GetFileSizeAndTime(string path, out DateTime time)
+        {
+            FileInfo fileInfo = new FileInfo(path);
+            // UTC is used so the comparison with the server's Last-Modified does not depend on the
+            // local time zone.
+            time = fileInfo.LastWriteTimeUtc;
+            return fileInfo.Length;
+        }
     }
 }
 
@@ -271,36 +297,6 @@ namespace LordaRo
         public DownloadEventArgs(DownloadType dtype)
         {
             downloadType = dtype;
-        }
-    }
-
-    /// <summary>
-    /// Downloads downloadUrl into downloadedFile by way of a sibling file with ".Downloading"
-    /// appended. Both fields must be set before StartDownload.
-    /// </summary>
-    partial class FilesDownloader
-    {
-        /// <summary>
-        /// Issues a HEAD request. Non-success responses throw instead of returning a size.
-        /// </summary>
-        private long GetHttpFileSizeAndTime(string url, out DateTime time )
-        {
-            long ret = 0;
-            HttpWebRequest httpWReq=  (HttpWebRequest)HttpWebRequest.Create(url);
-            httpWReq.Method = "HEAD";
-            using (HttpWebResponse wresponse = (HttpWebResponse)httpWReq.GetResponse())
-            {
-                ret = wresponse.ContentLength;
-                time = wresponse.LastModified;
-            }
-            return ret;
-        }
-
-        private long GetFileSizeAndTime(string path,out DateTime time)
-        {
-            FileInfo fi = new FileInfo(path);
-            time = fi.LastWriteTimeUtc;
-            return fi.Length;
         }
     }
 }

@@ -1,16 +1,24 @@
 using System;
 using System.Windows.Forms;
-using System.Diagnostics;
 
 namespace MovieEditorLauncher
 {
-    public partial class MainForm : Form
+    public class MainForm : Form
     {
         /// <summary>
         /// Set while the constructor picks the initial combo item, so the SelectedIndexChanged
         /// handler does not rewrite the language or reapply resources during construction.
         /// </summary>
         private bool m_bNoNeedToUpdate;
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Button button_SetClientPath;
+        private System.Windows.Forms.Button button_StartMovieEditor;
+        private System.Windows.Forms.Button button_StartUpdate;
+        private System.Windows.Forms.Button buttonMapEditor;
+        private System.Windows.Forms.CheckBox checkBox_Admin;
+        private System.Windows.Forms.Button button_StartMovieEditor64;
+        private System.Windows.Forms.ComboBox comboBox_Language;
+        private System.Windows.Forms.Label label1;
         /// <summary>
         /// Starts as the system UI culture name, which may be any culture, not only "zh-CN" or
         /// "en-US". It changes only when the user picks a language.
@@ -177,32 +185,7 @@ namespace MovieEditorLauncher
                 resources.ApplyResources(control, control.Name);
             }
         }
-    }
-}
 
-// Members of MainForm.cs that this file did not hold; MainForm.cs itself repeats this class and stays out of the build.
-namespace MovieEditorLauncher
-{
-    public partial class MainForm : System.Windows.Forms.Form
-    {
-        /// <summary>
-        /// 必需的设计器变量。
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        private System.Windows.Forms.Button button_SetClientPath;
-        private System.Windows.Forms.Button button_StartMovieEditor;
-        private System.Windows.Forms.Button button_StartUpdate;
-        private System.Windows.Forms.Button buttonMapEditor;
-        private System.Windows.Forms.CheckBox checkBox_Admin;
-        private System.Windows.Forms.Button button_StartMovieEditor64;
-        private System.Windows.Forms.ComboBox comboBox_Language;
-        private System.Windows.Forms.Label label1;
-
-        /// <summary>
-        /// 清理所有正在使用的资源。
-        /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -212,12 +195,6 @@ namespace MovieEditorLauncher
             base.Dispose(disposing);
         }
 
-        #region Windows 窗体设计器生成的代码
-
-        /// <summary>
-        /// 设计器支持所需的方法 - 不要
-        /// 使用代码编辑器修改此方法的内容。
-        /// </summary>
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
@@ -233,7 +210,7 @@ namespace MovieEditorLauncher
             // 
             // button_SetClientPath
             // 
-            this.button_SetClientPath.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.button_SetClientPath.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
             this.button_SetClientPath.ForeColor = System.Drawing.Color.Silver;
             resources.ApplyResources(this.button_SetClientPath, "button_SetClientPath");
             this.button_SetClientPath.Name = "button_SetClientPath";
@@ -242,8 +219,8 @@ namespace MovieEditorLauncher
             // 
             // button_StartMovieEditor
             // 
-            this.button_StartMovieEditor.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-            this.button_StartMovieEditor.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
+            this.button_StartMovieEditor.BackColor = System.Drawing.Color.FromArgb(60, 60, 60);
+            this.button_StartMovieEditor.ForeColor = System.Drawing.Color.FromArgb(255, 128, 0);
             resources.ApplyResources(this.button_StartMovieEditor, "button_StartMovieEditor");
             this.button_StartMovieEditor.Name = "button_StartMovieEditor";
             this.button_StartMovieEditor.UseVisualStyleBackColor = false;
@@ -251,7 +228,7 @@ namespace MovieEditorLauncher
             // 
             // button_StartUpdate
             // 
-            this.button_StartUpdate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+            this.button_StartUpdate.BackColor = System.Drawing.Color.FromArgb(60, 60, 60);
             this.button_StartUpdate.ForeColor = System.Drawing.Color.Red;
             resources.ApplyResources(this.button_StartUpdate, "button_StartUpdate");
             this.button_StartUpdate.Name = "button_StartUpdate";
@@ -260,7 +237,7 @@ namespace MovieEditorLauncher
             // 
             // buttonMapEditor
             // 
-            this.buttonMapEditor.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+            this.buttonMapEditor.BackColor = System.Drawing.Color.FromArgb(60, 60, 60);
             resources.ApplyResources(this.buttonMapEditor, "buttonMapEditor");
             this.buttonMapEditor.ForeColor = System.Drawing.Color.Silver;
             this.buttonMapEditor.Name = "buttonMapEditor";
@@ -278,8 +255,8 @@ namespace MovieEditorLauncher
             // 
             // button_StartMovieEditor64
             // 
-            this.button_StartMovieEditor64.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-            this.button_StartMovieEditor64.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
+            this.button_StartMovieEditor64.BackColor = System.Drawing.Color.FromArgb(60, 60, 60);
+            this.button_StartMovieEditor64.ForeColor = System.Drawing.Color.FromArgb(255, 128, 0);
             resources.ApplyResources(this.button_StartMovieEditor64, "button_StartMovieEditor64");
             this.button_StartMovieEditor64.Name = "button_StartMovieEditor64";
             this.button_StartMovieEditor64.UseVisualStyleBackColor = false;
@@ -305,7 +282,7 @@ namespace MovieEditorLauncher
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+            this.BackColor = System.Drawing.Color.FromArgb(60, 60, 60);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.comboBox_Language);
             this.Controls.Add(this.button_StartMovieEditor64);
@@ -318,10 +295,6 @@ namespace MovieEditorLauncher
             this.Name = "MainForm";
             this.ResumeLayout(false);
             this.PerformLayout();
-
         }
-
-        #endregion
-
     }
 }

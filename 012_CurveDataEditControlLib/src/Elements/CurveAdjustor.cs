@@ -14,7 +14,7 @@ namespace CurveDataEditControlLib.Elements
     /// Handle for a curve on a line controler; the adjust position is the point the curve uses and
     /// can differ from the handle center when a move is not allowed.
     /// </summary>
-    public partial class CurveAdjustor : BaseElement
+    public class CurveAdjustor : BaseElement
     {
         private Point adjustPosition;
         /// <summary>
@@ -219,6 +219,28 @@ namespace CurveDataEditControlLib.Elements
             UpdateRenderPosition();
         }
         /// <summary>
+        /// With balancing, the mirrored position of the opposite handle must also be allowed on the
+        /// line.
+        /// </summary>
+        private bool CanMove(Point newCenterPosition, bool balanceCurveAdjustor)
+        {
+            if (!currentLineControler.Line.CanAdjustCurveAdjustor(this, newCenterPosition))
+            {
+                return false;
+            }
+            if (balanceCurveAdjustor)
+            {
+                CurveAdjustor anotherCurveAdjustor = GetAnotherCurveAdjustor();
+                Point anotherCurveAdjustorPosition = currentLineControler.GetAnotherCurveAdjustorCenterPosition(this, newCenterPosition);
+                if (!currentLineControler.Line.CanAdjustCurveAdjustor(anotherCurveAdjustor, anotherCurveAdjustorPosition))
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+        /// <summary>
         /// Takes logical coordinates and converts them to render space before computing the offset.
         /// </summary>
         public void MoveTo(Point newPosition, bool adjustTheOtherCurveAdjustor)
@@ -253,72 +275,5 @@ namespace CurveDataEditControlLib.Elements
 
 
 
-    }
-}
-
-// Members of CurveAdjustor.2.cs that this file did not hold; CurveAdjustor.2.cs itself repeats this class and stays out of the build.
-namespace CurveDataEditControlLib.Elements
-{
-    /// <summary>
-    /// 曲线线段调整点类，用于控制曲线线段曲率。
-    /// </summary>
-    public partial class CurveAdjustor : BaseElement
-    {
-        #region Fields
-
-        #endregion
-
-        #region Constructors
-        #endregion
-
-        #region Properties
-
-        #endregion
-
-        #region HandleFunctions
-
-        #endregion
-
-        #region General FuncStructions
-
-        /// <summary>
-        /// 判断滑块是否可以移动到指定中心点位置上。
-        /// </summary>
-        /// <param name="newCenterPosition">新中心点坐标。</param>
-        /// <param name="balanceCurveAdjustor">是否调整另一个滑块。</param>
-        /// <returns>返回指定位置能否移动。</returns>
-        bool CanMove(Point newCenterPosition, bool balanceCurveAdjustor)
-        {
-            Canvas canvas = this.currentLineControler.Line.CurrentGraphManager.CurveEditCanvas;
-
-            //判断边界条件
-            if (newCenterPosition.X < 0)
-                return false;
-            // Only the left and bottom edges are tested here; the line decides the rest through
-            // CanAdjustCurveAdjustor.
-            if (newCenterPosition.Y > canvas.ActualHeight)
-                return false;
-
-            //判断当前滑块是否可以移动到该位置
-            if (!currentLineControler.Line.CanAdjustCurveAdjustor(this, newCenterPosition))
-                return false;
-
-            //如果需要平衡另一个滑块，则判断另一个滑块是否可以调整到对应的新位置
-            if (balanceCurveAdjustor)
-            {
-                CurveAdjustor anotherCurveAdjustor = GetAnotherCurveAdjustor();
-
-                // The partner's target follows from this handle's new center, so both must fit for
-                // a balanced move to pass.
-                Point anotherNewCenterPosition = currentLineControler.GetAnotherCurveAdjustorCenterPosition(this, newCenterPosition);
-
-                if (!currentLineControler.Line.CanAdjustCurveAdjustor(anotherCurveAdjustor, anotherNewCenterPosition))
-                    return false;
-            }
-
-            return true;
-        }
-        
-        #endregion
     }
 }

@@ -8,7 +8,6 @@ using CurveDataEditControlLib.Elements;
 using CurveDataEditControlLib.Events;
 using System.Windows.Media;
 using CurveDataEditControlLib.Utils;
-using System.Linq;
 
 namespace CurveDataEditControlLib.Managers
 {
@@ -2868,98 +2867,10 @@ namespace CurveDataEditControlLib.Managers
 
         private Point beginMovePosition;
 
-        #region Scroll Canvas
-
-        #endregion
-
-        #region Resize Canvas
-
-        #endregion
-
-        #region Handle Mouse Event
-
-        #endregion
-
-        #region Init
-
-        #endregion
-
-        #region LineControlerContextMenu
-
-        #endregion
-
-        #region ContextMenu Event
-
-        #endregion
-
-        #region Save&Load Data
-
-        #endregion
-
-        #region Time Shaft Control Method
-
-        void timeShaftControl_AfterTimeShaftCursorMoved(object sender, EventArgs e)
-        {
-            UpdateTimeShaftLinePosition();
-            InvokeAfterTimeShaftCursorMoved();
-        }
-
-        #endregion
-
-        #region Line Method
-
-        #region 增加 Line方法
-
-        #endregion
-
-        #region 删除 Line方法
-
-        #endregion
-
-        #endregion
-
-        #region Key Frame Method
-
-        #endregion
-
         public void Refresh()
         {
             RefreshBackground();            
         }
-
-        #region Copy & Paste controllers
-
-        #endregion
-
-        #region Line Controler Syncronize
-
-        #endregion
-
-        #region Activate CurveAdjustor
-
-        #endregion
-
-        #region Region Mark
-
-        #endregion
-
-        #region Mouse Event
-
-        #endregion
-
-        #region Event Invoker
-
-        #endregion
-
-        #region Operate Canvas
-
-        #region 操作 MultiSelectMark
-
-        #endregion
-
-        #region 操作 canvasAdjustLine
-        #endregion
-        #endregion
 
     }
 
