@@ -286,11 +286,6 @@ namespace CurveDataEditControlLib.Controls
 	/// <summary>显示曲线的控件</summary>
 	partial class LineControl : UserControl
 	{
-		#region 成员变量...
-		#endregion
-
-		#region 构造函数...
-		#endregion
 
 		#region 私有函数...
 
@@ -469,7 +464,5 @@ namespace CurveDataEditControlLib.Controls
 
 		#endregion
 
-		#region 重写函数...
-		#endregion
 	}
 }

@@ -379,13 +379,5 @@ namespace CurveDataEditControlLib.Controls
 
         #endregion
 
-        #region Internal Methods
-
-        #endregion
-
-        #region Protected Methods
-
-        #endregion
-
     }
 }

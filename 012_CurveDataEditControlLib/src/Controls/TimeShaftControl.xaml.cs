@@ -918,9 +918,6 @@ namespace CurveDataEditControlLib.Controls
     /// </summary>
     public partial class TimeShaftControl : UserControl
     {
-        #region 构造
-
-        #endregion
 
         #region 属性
 
@@ -928,49 +925,9 @@ namespace CurveDataEditControlLib.Controls
 
         #endregion
 
-        #region 控件外观相关
-
-        #region 初始化及控件外观
-
-        #endregion
-
-        #region 事件绑定与响应事件
-
-        #endregion
-
-        #region Region选择相关
-
-        #endregion
-
-        #region TimeShaft整体重绘
-
-        #endregion
-
-        #region 背景色
-
-        #endregion
-
-        #region 控件大小自动适应
-
-        #endregion
-
-        #region 光标
-
-        #endregion
-
-        #endregion
-
         #region 鼠标事件处理
 
         #region KeyFrame Element
-
-        #region 序列选择管理
-
-        #endregion
-
-        #region KeyFrame Element移动处理
-
-        #endregion
 
         #region KeyFrame Element管理
 
@@ -984,29 +941,13 @@ namespace CurveDataEditControlLib.Controls
 
         #endregion
 
-        #region KeyFrame Element列表管理(K帧列表的个数与Element可能个数不匹配)
-
-        #endregion
-
-        #region KeyFrame Element数据
-
         #endregion
 
         #endregion
-
-        #endregion
-
-        #endregion
-
-        #region TimeShaft指针
 
         #endregion
 
         #region 界面响应
-
-        #region 控件事件处理
-
-        #endregion
 
         #region 鼠标事件处理
 
@@ -1038,19 +979,7 @@ namespace CurveDataEditControlLib.Controls
             keyFrameElementSelected = true;
         }
 
-        #region TimeShaftBaseControl鼠标操作事件
-
         #endregion
-
-        #region TimeShaftControl鼠标操作事件
-
-        #endregion
-
-        #endregion
-
-        #endregion
-
-        #region 事件触发
 
         #endregion
 

@@ -112,14 +112,6 @@ namespace CurveDataEditControlLib.Elements
 
         #endregion
 
-        #region 各种事件的处理
-
-        #endregion
-
-        #region 更新Render图形
-
-        #endregion
-
         #region 位置与显示更新
 
         #region 显示更新

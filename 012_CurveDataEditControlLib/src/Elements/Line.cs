@@ -790,18 +790,6 @@ namespace CurveDataEditControlLib.Elements
          * */
         private static Comparison<LineControler> comparisonOfLineControler = (a, b) => { return a.Frame - b.Frame; };
 
-        #region 动态加载数据
-         
-        #endregion
-        
-        #region 可视
-        
-        #endregion
-
-        #region 可编辑
-        
-        #endregion
- 
         /*
          * 返回前一控制点的索引
          * */

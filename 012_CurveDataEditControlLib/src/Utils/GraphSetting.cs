@@ -1194,18 +1194,12 @@ namespace CurveDataEditControlLib.Utils
     /// </summary>
     internal static partial class GraphSetting
     {
-        #region 样式定义区域
-        #endregion
 
         #region 虚拟画布样式定义
 
         static double xValueScaleOffset = 5;
         static double yValueScaleOffset = 5;
         static double canvasMarkRegionOpacity = 0.8;
-        #endregion
-
-        #region 虚拟轴控件样式定义
-
         #endregion
 
         #region 网格及画布
@@ -1217,29 +1211,6 @@ namespace CurveDataEditControlLib.Utils
                 return canvasMinGridSize;
             }
         }
-
-        #endregion
-
-        #region 值轴信息
-        
-        #endregion
-
-        #region 多选菜单
-        #endregion
-
-        #region 中间的网格线
-
-        #endregion
-
-        #region 画布控件
-        
-        #endregion
-
-        #region 曲线绘制画笔
-
-        #endregion
-
-        #region 虚拟曲线依附样式
 
         #endregion
 

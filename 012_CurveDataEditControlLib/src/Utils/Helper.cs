@@ -945,9 +945,6 @@ namespace CurveDataEditControlLib.Utils
 // Members of Helper.2.cs that this file did not hold; Helper.2.cs itself repeats this class and stays out of the build.
 namespace CurveDataEditControlLib.Utils {
     internal static partial class Helper {
-        #region serialize
-
-        #endregion
 
         /// <summary>
         /// 换算成角度
