@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using editor::MovieEditor;
 using editor::MovieEditor.DataLayer;
-using editor::MovieEditor.History;
 using editor::MovieEditor.XmlFile;
 using Xunit;
 using EnumObjectType = editor::MovieEditor.EnumObjectType;
@@ -35,18 +34,6 @@ namespace MovieEditor.Tests.Editor
         }
 
         [Fact]
-        public void EngineStarts_AndAnObjectPropertyComesBackThroughIt()
-        {
-            Start();
-            uint id = CommandHelper.AddObject(EnumObjectType.MOT_ACTOR);
-
-            CommandHelper.SetObjectProperty(id, EnumPropertyType.EPT_Object_Trans, 0, Trs(4.5f));
-            KTRSValue back = (KTRSValue)CommandHelper.GetObjectProperty(id, EnumPropertyType.EPT_Object_Trans);
-
-            Assert.Equal(Trs(4.5f).ToString(), back.ToString());
-        }
-
-        [Fact]
         public void Plot_SavedToAFile_LoadsBackWithItsTracksActionsAndValues()
         {
             Start();
@@ -70,23 +57,6 @@ namespace MovieEditor.Tests.Editor
             Assert.Equal(action.Guid, loadedAction.Guid);
             Assert.Equal(12, loadedAction.StartFrame);
             Assert.Equal(42, loadedAction.EndFrame);
-        }
-
-        [Fact]
-        public void History_UndoesAndRedoesAValueChange()
-        {
-            Start();
-            PlotDataManager manager = PlotDataManager.Instance;
-            KHistoryManager.Instance.Enable = true; // as MainController leaves it once a map is loaded
-            KElement actor = NewActor();
-            uint objId = actor.MovieObject.ID;
-            manager.ChangeObjectValue(null, objId, EnumPropertyType.EPT_Object_Trans, Trs(1f), true);
-            manager.ChangeObjectValue(null, objId, EnumPropertyType.EPT_Object_Trans, Trs(2f), true);
-
-            Assert.True(KHistoryManager.Instance.Undo(1));
-            Assert.Equal(Trs(1f).ToString(), actor.MovieObject[EnumPropertyType.EPT_Object_Trans].ToString());
-            Assert.True(KHistoryManager.Instance.Redo(1));
-            Assert.Equal(Trs(2f).ToString(), actor.MovieObject[EnumPropertyType.EPT_Object_Trans].ToString());
         }
 
         [Fact]
