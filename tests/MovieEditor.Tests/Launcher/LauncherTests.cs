@@ -63,6 +63,10 @@ namespace MovieEditor.Tests.Launcher
         [Fact]
         public void SignInRefusesEmptyAndWrongAcceptsRightAndItsSavedToken()
         {
+            // The launcher's WebClient reports its requests to the current synchronization context. Under xunit's, a request
+            // still open when the test returns makes the tests after it run on another thread, from which the editor's window
+            // (made on the first thread) is not reached: its Invoke waits for ever.
+            SynchronizationContext.SetSynchronizationContext(null);
             // a client folder the launcher accepts, set through its own helper (into the editor's ini beside the program)
             string ini = Application.StartupPath + "\\MovieEditor.ini";
             string shippedIni = File.Exists(ini) ? File.ReadAllText(ini) : null;
