@@ -52,9 +52,10 @@ namespace MovieEngineCLR
         public void SetMainLight(int nMainLight) { m_kept.Set("MainLight", nMainLight); }
         public int GetMainLightState() { return m_kept.Get<int>("MainLight"); }
         public void SetSunLightParameters(EnvGlobalLightDescCLR desc) { m_sun = desc; }
-        public void GetSunLightParameters(ref EnvGlobalLightDescCLR desc) { desc = m_sun; }
+        // The engine hands back a fresh unit direction each time (pointing down until one is set).
+        public void GetSunLightParameters(ref EnvGlobalLightDescCLR desc) { desc = m_sun; desc.fDir = Dir(m_sun.fDir); }
         public void SetMoonLightParameters(EnvGlobalLightDescCLR desc) { m_moon = desc; }
-        public void GetMoonLightParameters(ref EnvGlobalLightDescCLR desc) { desc = m_moon; }
+        public void GetMoonLightParameters(ref EnvGlobalLightDescCLR desc) { desc = m_moon; desc.fDir = Dir(m_moon.fDir); }
 
         public void SetDffiuseColor_SunLight(int nColor) { m_sun.nDiffuseColor = nColor; }
         public int GetDffiuseColor_SunLight() { return m_sun.nDiffuseColor; }
@@ -97,11 +98,13 @@ namespace MovieEngineCLR
                 return;
             x = dir[0]; y = dir[1]; z = dir[2];
         }
+        private static float[] Dir(float[] dir) { return dir == null ? new[] { 0f, -1f, 0f } : (float[])dir.Clone(); }
         #endregion
 
         #region environment maps and probes
         public void SetDiffuseEnvironment(string strPath) { m_kept.Set("DiffuseEnvironment", strPath); }
-        public string GetDiffuseEnvironment() { return m_kept.Get<string>("DiffuseEnvironment"); }
+        // The engine's path is a string, empty while no map is set.
+        public string GetDiffuseEnvironment() { return m_kept.Get<string>("DiffuseEnvironment") ?? ""; }
         public void SetSpecularEnvironment(string strPath) { m_kept.Set("SpecularEnvironment", strPath); }
         public string GetSpecularEnvironment() { return m_kept.Get<string>("SpecularEnvironment"); }
         public void SetEnvironmentMapIntensity(float f) { m_kept.Set("EnvMapIntensity", f); }

@@ -1,6 +1,7 @@
 extern alias editor;
 
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
 using editor::MovieEditor;
 using editor::MovieEditor.Environment;
 using Xunit;
@@ -27,6 +28,38 @@ namespace MovieEditor.Tests.Screens
                 TestUtil.Field<DevComponents.DotNetBar.Controls.Slider>(form, "slider_TrueSkyDayTime").Value = 750;
                 Assert.Equal(0.75f, scene.GetTrueSkyDayTime());
             }
+        }
+
+        /// <summary>The loaded scene's weather button opens the environment window; message boxes on the way are closed.</summary>
+        private static KEnvMainForm OpenEnvironment()
+        {
+            SceneForm scene = EditorStart.EditorStartTests.LoadScene();
+            Timer boxes = new Timer { Interval = 50 };
+            boxes.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+                    {
+                        form.Close();
+                        return;
+                    }
+            };
+            boxes.Start();
+            TestUtil.Field<ButtonItem>(scene, "buttonItemWeather").RaiseClick();
+            boxes.Dispose();
+            return TestUtil.Field<KEnvMainForm>(scene, "m_EnvMainForm");
+        }
+
+        [Fact]
+        public void GlobalLighting_ListsTheDefaultProbeAndSetsTheSunsIntensity()
+        {
+            KEnvMainForm env = OpenEnvironment();
+            KEnvGlobalLighting panel = TestUtil.Field<KEnvGlobalLighting>(env, "m_GlobalLightingForm");
+
+            Assert.Equal("Default", TestUtil.Field<ComboBox>(panel, "comboBox_EnvMapType").Text);
+            Assert.Equal("(0.00, 1.00, 0.00)", TestUtil.Field<Control>(panel, "label_sunlightDir").Text);
+            TestUtil.Field<NumericUpDown>(panel, "numericUpDown_SunDiffuseIntensity").Value = 2.5m;
+            Assert.Equal(2.5f, env.environment.GetDiffuseIntensity_SunLight());
         }
     }
 }
