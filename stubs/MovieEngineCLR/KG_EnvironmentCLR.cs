@@ -52,7 +52,7 @@ namespace MovieEngineCLR
         public void SetMainLight(int nMainLight) { m_kept.Set("MainLight", nMainLight); }
         public int GetMainLightState() { return m_kept.Get<int>("MainLight"); }
         public void SetSunLightParameters(EnvGlobalLightDescCLR desc) { m_sun = desc; }
-        // The engine hands back a fresh unit direction each time (pointing down until one is set).
+        // The engine hands back a fresh unit direction each time (pointing down until one is set), here and for the wind.
         public void GetSunLightParameters(ref EnvGlobalLightDescCLR desc) { desc = m_sun; desc.fDir = Dir(m_sun.fDir); }
         public void SetMoonLightParameters(EnvGlobalLightDescCLR desc) { m_moon = desc; }
         public void GetMoonLightParameters(ref EnvGlobalLightDescCLR desc) { desc = m_moon; desc.fDir = Dir(m_moon.fDir); }
@@ -325,7 +325,7 @@ namespace MovieEngineCLR
         public bool IsEnableDynamicWeather() { return m_weather.bEnable; }
 
         public void SetWindParameters(EnvWindDescCLR desc) { m_wind = desc; }
-        public void GetWindParameters(ref EnvWindDescCLR desc) { desc = m_wind; }
+        public void GetWindParameters(ref EnvWindDescCLR desc) { desc = m_wind; desc.vWindDirection = Dir(m_wind.vWindDirection); }
         public void SetWindParameters(int nEnableRandomWind, float fStrengthDisturbRatio, float fStrengthDisturbFreq, float fDirDisturb, float fDirDisturbFreq,
             int nEnableGustingWind, float fGustingLifeTime, float fGustingSpaceTime, float fGustingBlendTime, int bEnableWind, float fWindStrength,
             float fDirX, float fDirY, float fDirZ, int nEnableGusting, int nEnableRandomLifeTime)

@@ -61,5 +61,20 @@ namespace MovieEditor.Tests.Screens
             TestUtil.Field<NumericUpDown>(panel, "numericUpDown_SunDiffuseIntensity").Value = 2.5m;
             Assert.Equal(2.5f, env.environment.GetDiffuseIntensity_SunLight());
         }
+
+        [Fact]
+        public void SeasonTime_ShowsTheWindDirectionAndEnablesTheWind()
+        {
+            KEnvMainForm env = OpenEnvironment();
+            TestUtil.Field<DevComponents.DotNetBar.TabControl>(env, "tabControl_Env").SelectedTab = TestUtil.Field<TabItem>(env, "tabItem_Season");
+            DynamicSeasonTimeForm panel = TestUtil.Field<DynamicSeasonTimeForm>(env, "m_SeasonTimePanel");
+            Assert.True(panel.Visible);
+
+            Assert.Equal("(0.00 ,-1.00 ,0.00)", TestUtil.Field<Control>(panel, "labelX_WindDir").Text);
+            TestUtil.Field<CheckBox>(panel, "checkBox_EnableWind").Checked = true;
+            MovieEngineCLR.EnvWindDescCLR wind = new MovieEngineCLR.EnvWindDescCLR();
+            env.environment.GetWindParameters(ref wind);
+            Assert.Equal(1, wind.bEnableWind);
+        }
     }
 }
