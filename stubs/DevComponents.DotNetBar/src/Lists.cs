@@ -14,6 +14,8 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle Border { get; } = new ElementStyle();
         public Color DisabledBackColor { get; set; }
         public bool FullRowSelectEx { get; set; }
+        // .NET's Clear empties a virtual list (which holds no items of its own) without complaint; Mono's throws.
+        public new void Clear() { if (VirtualMode) Columns.Clear(); else base.Clear(); }
     }
 
     public partial class DataGridViewX : DataGridView

@@ -1,5 +1,7 @@
 extern alias editor;
 
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using editor::MovieEditor;
 using editor::MovieEditor.ActorEditor;
@@ -28,6 +30,37 @@ namespace MovieEditor.Tests.Screens
             KMaterialDetailData kept = (KMaterialDetailData)ActorEditorCommandHelper.GetObjectProperty(actor, EnumPropertyType.EPT_MovieActor_MaterialDetailData, 2);
             Assert.Equal(3.5f, kept.fBodyMax);
             Assert.Equal(1.0f, kept.fBodyScale);
+        }
+
+        [Fact]
+        public void ActorEdit_BindTabListsTheItemAndWeaponModelsAndFiltersThem()
+        {
+            // The user's resource catalogue: a lamp among the items, a sword among the weapons.
+            string root = TestUtil.NewFolder();
+            System.Func<string, int, string, string, string> pack = (type, id, name, inner) =>
+                "<ResourcePack ResourceType=\"" + type + "\" ResourceID=\"" + id + "\" PackName=\"" + name + "\" bBodyRoot=\"False\">" + inner + "</ResourcePack>";
+            File.WriteAllText(Path.Combine(root, "FolderTree.xml"), "<ROOT>" + pack("ERT_Folder", 0, "Root", pack("ERT_Folder", 1, "官方资源",
+                pack("ERT_Folder", 2, "道具", pack("ERT_MDL", 5, "Lamp", "")) + pack("ERT_Folder", 3, "武器", pack("ERT_MDL", 6, "Sword", "")))) + "</ROOT>");
+            File.WriteAllText(Path.Combine(root, "Mdl.rt"), "ID\tName\tSourcePath\tShellPath\n5\tLamp\tdata\\lamp.mdl\tRoot\n6\tSword\tdata\\sword.mdl\tRoot\n");
+            global::ResourcePack.ResourceHelper.Instance.LoadFromFile(root);
+
+            // The main window's tool panel is made before a map loads (MainForm.LoadScene); the actor edit button then opens the tool.
+            EditorStart.EditorStartTests.LoadScene();
+            EnvironmentScreenTests.ClosingMessageBoxes(() =>
+            {
+                typeof(MainForm).GetMethod("InitToolPanal", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(EditorLayer.MainFrm, null);
+                EditorStart.EditorStartTests.Click("buttonItem_ActorEdit_Click");
+            });
+            using (KPlayerCheckTool tool = TestUtil.Field<KPlayerCheckTool>(EditorLayer.MainFrm, "m_PlayerCheckTool"))
+            {
+                KPlayerBindForm bind = TestUtil.Field<KPlayerBindForm>(tool, "m_PlayerBindForm");
+                ListView list = TestUtil.Field<ListView>(bind, "listViewEx_Item");
+                Assert.Equal(2, list.VirtualListSize);
+
+                TestUtil.Field<TextBox>(bind, "textBoxX_Search").Text = "Sword";
+                Assert.Equal(1, list.VirtualListSize);
+                Assert.Equal("sword", list.Items[0].Text);
+            }
         }
     }
 }

@@ -30,10 +30,9 @@ namespace MovieEditor.Tests.Screens
             }
         }
 
-        /// <summary>The loaded scene's weather button opens the environment window; message boxes on the way are closed.</summary>
-        private static KEnvMainForm OpenEnvironment()
+        /// <summary>Does what the user does, closing the message boxes that come up meanwhile (on data the shipped start lacks).</summary>
+        internal static void ClosingMessageBoxes(System.Action act)
         {
-            SceneForm scene = EditorStart.EditorStartTests.LoadScene();
             Timer boxes = new Timer { Interval = 50 };
             boxes.Tick += (s, e) =>
             {
@@ -45,8 +44,15 @@ namespace MovieEditor.Tests.Screens
                     }
             };
             boxes.Start();
-            TestUtil.Field<ButtonItem>(scene, "buttonItemWeather").RaiseClick();
-            boxes.Dispose();
+            try { act(); }
+            finally { boxes.Dispose(); }
+        }
+
+        /// <summary>The loaded scene's weather button opens the environment window.</summary>
+        private static KEnvMainForm OpenEnvironment()
+        {
+            SceneForm scene = EditorStart.EditorStartTests.LoadScene();
+            ClosingMessageBoxes(() => TestUtil.Field<ButtonItem>(scene, "buttonItemWeather").RaiseClick());
             return TestUtil.Field<KEnvMainForm>(scene, "m_EnvMainForm");
         }
 
