@@ -64,6 +64,8 @@ namespace DevComponents.DotNetBar
         public delegate void SelectedTabChangingEventHandler(object sender, TabStripTabChangingEventArgs e);
 
         private TabItem selected;
+        // An index set before its tab is added is kept until the tab exists, as the suite's control does.
+        private int keptIndex = -1;
 
         public TabStrip()
         {
@@ -96,7 +98,7 @@ namespace DevComponents.DotNetBar
         public int SelectedTabIndex
         {
             get { return selected == null ? -1 : Tabs.IndexOf(selected); }
-            set { Select(value >= 0 && value < Tabs.Count ? Tabs[value] : null, eEventSource.Code); }
+            set { keptIndex = value < Tabs.Count ? -1 : value; Select(value >= 0 && value < Tabs.Count ? Tabs[value] : null, eEventSource.Code); }
         }
 
         internal void Select(TabItem tab, eEventSource source)
@@ -127,6 +129,7 @@ namespace DevComponents.DotNetBar
         internal void OnTabsChanged()
         {
             if (selected != null && !Tabs.Contains(selected)) selected = null;
+            if (keptIndex >= 0 && keptIndex < Tabs.Count) { selected = Tabs[keptIndex]; keptIndex = -1; }
             if (selected == null && Tabs.Count > 0) { selected = Tabs[0]; }
             ShowAttached();
             Invalidate();

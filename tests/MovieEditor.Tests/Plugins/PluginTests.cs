@@ -117,6 +117,29 @@ namespace MovieEditor.Tests.Plugins
             app.Main.Close();
         }
 
+        [Fact]
+        public void TerrainToolsPlantButtonOpensTheGrassTabAndSendsItsSizes()
+        {
+            Screens.ActorScreenTests.LoadResourcePacks("官方资源\\地形物件模型\\草模型\\Reed", "官方资源\\地形物件模型\\石头模型\\Rock",
+                "官方资源\\地形物件模型\\灌木模型\\Bush");
+            KDataLayer.Instance.Scene = new KGSceneCLR();
+            TestApp app = new TestApp(typeof(TerrainTool.TerrainForm));
+            app.Send(EnumViewEvent.ShowFrm);
+            TerrainTool.TerrainForm form = app.Tools.OfType<TerrainTool.TerrainForm>().Single();
+            TestUtil.Field<Button>(form, "buttonPlant").PerformClick();
+
+            using (TerrainTool.TerrainObject plant = TestUtil.Field<TerrainTool.TerrainObject>(form, "m_TerrainObject"))
+            {
+                Assert.Same(TestUtil.Field<Panel>(plant, "panelGrassModel"), TestUtil.Field<Form>(plant, "m_ModelView").Parent);
+                KGTerrainToolCLR tool = TestUtil.Field<KGTerrainToolCLR>(plant, "m_TerrainTool");
+                Assert.Equal(300f, TestUtil.Field<float>(tool, "m_fWidthMax"));
+                TestUtil.Field<NumericUpDown>(plant, "numericUpDownDensity").Value = 2.5m;
+                Assert.Equal(2.5f, TestUtil.Field<float>(tool, "m_fNumPerM2"));
+            }
+            app.Send(EnumViewEvent.RemoveFrm);
+            app.Main.Close();
+        }
+
         class ResReceiver : ResourceForm.IResReceiver
         {
             public List<string> Paths = new List<string>();

@@ -1,8 +1,10 @@
 extern alias editor;
 
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using editor::MovieEditor;
 using editor::MovieEditor.ActorEditor;
 using Xunit;
@@ -32,20 +34,36 @@ namespace MovieEditor.Tests.Screens
             Assert.Equal(1.0f, kept.fBodyScale);
         }
 
+        /// <summary>A user's resource catalogue, loaded as the program loads it: each path under Root ends in a model.</summary>
+        internal static void LoadResourcePacks(params string[] models)
+        {
+            int id = 0;
+            System.Func<string, string, XElement> pack = (type, name) => new XElement("ResourcePack", new XAttribute("ResourceType", type),
+                new XAttribute("ResourceID", id++), new XAttribute("PackName", name), new XAttribute("bBodyRoot", "False"));
+            XElement root = pack("ERT_Folder", "Root");
+            foreach (string model in models)
+            {
+                XElement parent = root;
+                string[] names = model.Split('\\');
+                for (int i = 0; i < names.Length; i++)
+                {
+                    XElement child = parent.Elements().FirstOrDefault(e => (string)e.Attribute("PackName") == names[i]);
+                    if (child == null)
+                        parent.Add(child = pack(i < names.Length - 1 ? "ERT_Folder" : "ERT_MDL", names[i]));
+                    parent = child;
+                }
+            }
+            string dir = TestUtil.NewFolder();
+            new XElement("ROOT", root).Save(Path.Combine(dir, "FolderTree.xml"));
+            global::ResourcePack.ResourceHelper.Instance.LoadFromFile(dir);
+        }
+
         [Fact]
         public void ActorEdit_BindTabListsTheItemAndWeaponModelsAndFiltersThem()
         {
-            // The user's resource catalogue: a lamp among the items, a sword among the weapons.
-            string root = TestUtil.NewFolder();
-            System.Func<string, int, string, string, string> pack = (type, id, name, inner) =>
-                "<ResourcePack ResourceType=\"" + type + "\" ResourceID=\"" + id + "\" PackName=\"" + name + "\" bBodyRoot=\"False\">" + inner + "</ResourcePack>";
-            File.WriteAllText(Path.Combine(root, "FolderTree.xml"), "<ROOT>" + pack("ERT_Folder", 0, "Root", pack("ERT_Folder", 1, "官方资源",
-                pack("ERT_Folder", 2, "道具", pack("ERT_MDL", 5, "Lamp", "")) + pack("ERT_Folder", 3, "武器", pack("ERT_MDL", 6, "Sword", "")))) + "</ROOT>");
-            File.WriteAllText(Path.Combine(root, "Mdl.rt"), "ID\tName\tSourcePath\tShellPath\n5\tLamp\tdata\\lamp.mdl\tRoot\n6\tSword\tdata\\sword.mdl\tRoot\n");
-            global::ResourcePack.ResourceHelper.Instance.LoadFromFile(root);
-
             // The main window's tool panel is made before a map loads (MainForm.LoadScene); the actor edit button then opens the tool.
             EditorStart.EditorStartTests.LoadScene();
+            LoadResourcePacks("官方资源\\道具\\Lamp", "官方资源\\武器\\Sword");
             EnvironmentScreenTests.ClosingMessageBoxes(() =>
             {
                 typeof(MainForm).GetMethod("InitToolPanal", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(EditorLayer.MainFrm, null);
