@@ -1,5 +1,6 @@
 extern alias editor;
 
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using editor::MovieEditor;
 using editor::MovieEditor.ActorEditor;
+using editor::MovieEditor.DataLayer;
 using Xunit;
 
 namespace MovieEditor.Tests.Screens
@@ -61,23 +63,37 @@ namespace MovieEditor.Tests.Screens
         [Fact]
         public void ActorEdit_BindTabListsTheItemAndWeaponModelsAndFiltersThem()
         {
-            // The main window's tool panel is made before a map loads (MainForm.LoadScene); the actor edit button then opens the tool.
             EditorStart.EditorStartTests.LoadScene();
             LoadResourcePacks("官方资源\\道具\\Lamp", "官方资源\\武器\\Sword");
+            // The main window's tool panel, which the button reads, is made as a map loads (MainForm.LoadScene), which
+            // the tests' start leaves out: it is made here, and taken out again with the views it added afterwards.
+            List<IView> views = TestUtil.Field<List<IView>>(PlotDataManager.Instance, "m_listView");
+            IView[] viewsBefore = views.ToArray();
+            FieldInfo toolPanel = typeof(MainForm).GetField("m_ToolPanel", BindingFlags.Instance | BindingFlags.NonPublic);
             EnvironmentScreenTests.ClosingMessageBoxes(() =>
             {
                 typeof(MainForm).GetMethod("InitToolPanal", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(EditorLayer.MainFrm, null);
                 EditorStart.EditorStartTests.Click("buttonItem_ActorEdit_Click");
             });
-            using (KPlayerCheckTool tool = TestUtil.Field<KPlayerCheckTool>(EditorLayer.MainFrm, "m_PlayerCheckTool"))
+            try
             {
-                KPlayerBindForm bind = TestUtil.Field<KPlayerBindForm>(tool, "m_PlayerBindForm");
-                ListView list = TestUtil.Field<ListView>(bind, "listViewEx_Item");
-                Assert.Equal(2, list.VirtualListSize);
+                using (KPlayerCheckTool tool = TestUtil.Field<KPlayerCheckTool>(EditorLayer.MainFrm, "m_PlayerCheckTool"))
+                {
+                    KPlayerBindForm bind = TestUtil.Field<KPlayerBindForm>(tool, "m_PlayerBindForm");
+                    ListView list = TestUtil.Field<ListView>(bind, "listViewEx_Item");
+                    Assert.Equal(2, list.VirtualListSize);
 
-                TestUtil.Field<TextBox>(bind, "textBoxX_Search").Text = "Sword";
-                Assert.Equal(1, list.VirtualListSize);
-                Assert.Equal("sword", list.Items[0].Text);
+                    TestUtil.Field<TextBox>(bind, "textBoxX_Search").Text = "Sword";
+                    Assert.Equal(1, list.VirtualListSize);
+                    Assert.Equal("sword", list.Items[0].Text);
+                }
+            }
+            finally
+            {
+                ((Form)toolPanel.GetValue(EditorLayer.MainFrm)).Dispose();
+                toolPanel.SetValue(EditorLayer.MainFrm, null);
+                views.Clear();
+                views.AddRange(viewsBefore);
             }
         }
     }
