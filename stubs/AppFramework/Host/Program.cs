@@ -1,5 +1,6 @@
 // Stand-in: example host of the map editor's plug-ins (007, 014, 016, 018). It loads a plug-in assembly, creates its
-// IPlugin, calls SetUp with an IKApp and, once the main window shows, sends the view events that open the plug-in's screens.
+// IPlugin, calls SetUp with an IKApp and, once the main window shows, sends the view events that open the plug-in's screens
+// (and data events, such as DataChanged, named among them).
 using System;
 using System.IO;
 using System.Linq;
@@ -25,13 +26,13 @@ namespace PluginHost
         // The view events that open the plug-ins' screens; each plug-in acts on its own.
         static readonly string[] s_OpenEvents = { "VE_ShowMapSetting", "ShowFrm", "EnumVE_ResourceFrmShow", "OPEN_MAP" };
 
-        /// <summary>PluginHost.exe PLUGIN.dll [VIEW_EVENT ...]</summary>
+        /// <summary>PluginHost.exe PLUGIN.dll [VIEW_EVENT|DATA_EVENT ...]</summary>
         [STAThread]
         static int Main(string[] args)
         {
             if (args.Length < 1)
             {
-                Console.Error.WriteLine("usage: PluginHost.exe PLUGIN.dll [VIEW_EVENT ...]");
+                Console.Error.WriteLine("usage: PluginHost.exe PLUGIN.dll [VIEW_EVENT|DATA_EVENT ...]");
                 return 2;
             }
             Application.EnableVisualStyles();
@@ -60,8 +61,10 @@ namespace PluginHost
                 foreach (string strEvent in events)
                 {
                     Console.WriteLine("Send " + strEvent);
-                    EnumViewEvent eId = (EnumViewEvent)Enum.Parse(typeof(EnumViewEvent), strEvent);
-                    app.GetEventManager().SendEvent(app, new KEventArg(EnumEventType.ViewEvent, eId, null));
+                    EnumDataEvent eData;
+                    KEventArg arg = Enum.TryParse(strEvent, out eData) ? new KEventArg(EnumEventType.DataEvent, eData, null)
+                        : new KEventArg(EnumEventType.ViewEvent, (EnumViewEvent)Enum.Parse(typeof(EnumViewEvent), strEvent), null);
+                    app.GetEventManager().SendEvent(app, arg);
                 }
             };
             Application.Run(mainWindow);

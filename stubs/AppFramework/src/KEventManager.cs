@@ -52,6 +52,8 @@ namespace KCommonData
             m_Param = param;
         }
 
+        public KEventArg(EnumEventType eType, EnumDataEvent eEventId, object param) : this(eType, (EnumViewEvent)eEventId, param) { }
+
         public EnumEventType eType { get { return m_eType; } }
         /// <summary>The event's id, read as the enum of its channel.</summary>
         public int EventId { get { return m_nEventId; } }

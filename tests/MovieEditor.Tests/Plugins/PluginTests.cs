@@ -100,7 +100,7 @@ namespace MovieEditor.Tests.Plugins
         }
 
         [Fact]
-        public void TerrainToolShowsItsFormWithTheScenesTextures()
+        public void TerrainToolShowsItsFormWithTheScenesTexturesAndRefillsThemWhenTheDataChanges()
         {
             KGSceneCLR scene = new KGSceneCLR();
             scene.AddDetailTexture("data\\grass.dds");
@@ -112,6 +112,11 @@ namespace MovieEditor.Tests.Plugins
             TerrainTool.TerrainForm form = app.Tools.OfType<TerrainTool.TerrainForm>().Single();
             AdvTree tree = TestUtil.Field<AdvTree>(form, "advTreeTexture");
             Assert.Equal(new[] { "data\\grass.dds", "data\\rock.dds" }, tree.Nodes.Cast<Node>().Select(n => n.Text));
+
+            // A map is built with another texture; the host tells the plug-ins that the data changed.
+            scene.AddDetailTexture("data\\sand.dds");
+            app.Events.SendEvent(app, new KEventArg(EnumEventType.DataEvent, EnumDataEvent.DataChanged, null));
+            Assert.Equal(3, tree.Nodes.Count);
             app.Send(EnumViewEvent.RemoveFrm);
             Assert.Empty(app.Tools);
             app.Main.Close();
