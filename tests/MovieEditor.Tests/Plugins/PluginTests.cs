@@ -100,7 +100,7 @@ namespace MovieEditor.Tests.Plugins
         }
 
         [Fact]
-        public void TerrainToolShowsItsFormWithTheScenesTextures()
+        public void TerrainToolShowsItsFormWithTheScenesTexturesAndRefillsThemWhenTheDataChanges()
         {
             KGSceneCLR scene = new KGSceneCLR();
             scene.AddDetailTexture("data\\grass.dds");
@@ -112,8 +112,36 @@ namespace MovieEditor.Tests.Plugins
             TerrainTool.TerrainForm form = app.Tools.OfType<TerrainTool.TerrainForm>().Single();
             AdvTree tree = TestUtil.Field<AdvTree>(form, "advTreeTexture");
             Assert.Equal(new[] { "data\\grass.dds", "data\\rock.dds" }, tree.Nodes.Cast<Node>().Select(n => n.Text));
+
+            // A map is built with another texture; the host tells the plug-ins that the data changed.
+            scene.AddDetailTexture("data\\sand.dds");
+            app.Events.SendEvent(app, new KEventArg(EnumEventType.DataEvent, EnumDataEvent.DataChanged, null));
+            Assert.Equal(3, tree.Nodes.Count);
             app.Send(EnumViewEvent.RemoveFrm);
             Assert.Empty(app.Tools);
+            app.Main.Close();
+        }
+
+        [Fact]
+        public void TerrainToolsPlantButtonOpensTheGrassTabAndSendsItsSizes()
+        {
+            Screens.ActorScreenTests.LoadResourcePacks("官方资源\\地形物件模型\\草模型\\Reed", "官方资源\\地形物件模型\\石头模型\\Rock",
+                "官方资源\\地形物件模型\\灌木模型\\Bush");
+            KDataLayer.Instance.Scene = new KGSceneCLR();
+            TestApp app = new TestApp(typeof(TerrainTool.TerrainForm));
+            app.Send(EnumViewEvent.ShowFrm);
+            TerrainTool.TerrainForm form = app.Tools.OfType<TerrainTool.TerrainForm>().Single();
+            TestUtil.Field<Button>(form, "buttonPlant").PerformClick();
+
+            using (TerrainTool.TerrainObject plant = TestUtil.Field<TerrainTool.TerrainObject>(form, "m_TerrainObject"))
+            {
+                Assert.Same(TestUtil.Field<Panel>(plant, "panelGrassModel"), TestUtil.Field<Form>(plant, "m_ModelView").Parent);
+                KGTerrainToolCLR tool = TestUtil.Field<KGTerrainToolCLR>(plant, "m_TerrainTool");
+                Assert.Equal(300f, TestUtil.Field<float>(tool, "m_fWidthMax"));
+                TestUtil.Field<NumericUpDown>(plant, "numericUpDownDensity").Value = 2.5m;
+                Assert.Equal(2.5f, TestUtil.Field<float>(tool, "m_fNumPerM2"));
+            }
+            app.Send(EnumViewEvent.RemoveFrm);
             app.Main.Close();
         }
 

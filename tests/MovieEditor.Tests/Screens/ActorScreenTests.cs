@@ -1,8 +1,14 @@
 extern alias editor;
 
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using editor::MovieEditor;
 using editor::MovieEditor.ActorEditor;
+using editor::MovieEditor.DataLayer;
 using Xunit;
 
 namespace MovieEditor.Tests.Screens
@@ -28,6 +34,67 @@ namespace MovieEditor.Tests.Screens
             KMaterialDetailData kept = (KMaterialDetailData)ActorEditorCommandHelper.GetObjectProperty(actor, EnumPropertyType.EPT_MovieActor_MaterialDetailData, 2);
             Assert.Equal(3.5f, kept.fBodyMax);
             Assert.Equal(1.0f, kept.fBodyScale);
+        }
+
+        /// <summary>A user's resource catalogue, loaded as the program loads it: each path under Root ends in a model.</summary>
+        internal static void LoadResourcePacks(params string[] models)
+        {
+            int id = 0;
+            System.Func<string, string, XElement> pack = (type, name) => new XElement("ResourcePack", new XAttribute("ResourceType", type),
+                new XAttribute("ResourceID", id++), new XAttribute("PackName", name), new XAttribute("bBodyRoot", "False"));
+            XElement root = pack("ERT_Folder", "Root");
+            foreach (string model in models)
+            {
+                XElement parent = root;
+                string[] names = model.Split('\\');
+                for (int i = 0; i < names.Length; i++)
+                {
+                    XElement child = parent.Elements().FirstOrDefault(e => (string)e.Attribute("PackName") == names[i]);
+                    if (child == null)
+                        parent.Add(child = pack(i < names.Length - 1 ? "ERT_Folder" : "ERT_MDL", names[i]));
+                    parent = child;
+                }
+            }
+            string dir = TestUtil.NewFolder();
+            new XElement("ROOT", root).Save(Path.Combine(dir, "FolderTree.xml"));
+            global::ResourcePack.ResourceHelper.Instance.LoadFromFile(dir);
+        }
+
+        [Fact]
+        public void ActorEdit_BindTabListsTheItemAndWeaponModelsAndFiltersThem()
+        {
+            EditorStart.EditorStartTests.LoadScene();
+            LoadResourcePacks("官方资源\\道具\\Lamp", "官方资源\\武器\\Sword");
+            // The main window's tool panel, which the button reads, is made as a map loads (MainForm.LoadScene), which
+            // the tests' start leaves out: it is made here, and taken out again with the views it added afterwards.
+            List<IView> views = TestUtil.Field<List<IView>>(PlotDataManager.Instance, "m_listView");
+            IView[] viewsBefore = views.ToArray();
+            FieldInfo toolPanel = typeof(MainForm).GetField("m_ToolPanel", BindingFlags.Instance | BindingFlags.NonPublic);
+            EnvironmentScreenTests.ClosingMessageBoxes(() =>
+            {
+                typeof(MainForm).GetMethod("InitToolPanal", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(EditorLayer.MainFrm, null);
+                EditorStart.EditorStartTests.Click("buttonItem_ActorEdit_Click");
+            });
+            try
+            {
+                using (KPlayerCheckTool tool = TestUtil.Field<KPlayerCheckTool>(EditorLayer.MainFrm, "m_PlayerCheckTool"))
+                {
+                    KPlayerBindForm bind = TestUtil.Field<KPlayerBindForm>(tool, "m_PlayerBindForm");
+                    ListView list = TestUtil.Field<ListView>(bind, "listViewEx_Item");
+                    Assert.Equal(2, list.VirtualListSize);
+
+                    TestUtil.Field<TextBox>(bind, "textBoxX_Search").Text = "Sword";
+                    Assert.Equal(1, list.VirtualListSize);
+                    Assert.Equal("sword", list.Items[0].Text);
+                }
+            }
+            finally
+            {
+                ((Form)toolPanel.GetValue(EditorLayer.MainFrm)).Dispose();
+                toolPanel.SetValue(EditorLayer.MainFrm, null);
+                views.Clear();
+                views.AddRange(viewsBefore);
+            }
         }
     }
 }
