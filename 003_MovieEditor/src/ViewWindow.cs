@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Windows.Forms;
 
 using MovieEditorControllers;
@@ -489,6 +489,9 @@ namespace MovieEditor
         public ViewWindow(MovieEngineCLR.KGSceneCLR scene) : this((SceneForm)null)
         {
             m_Scene = scene;
+            // The mouse and key handlers drive a scene form's editing, which this view has not.
+            MouseEnter -= ViewWindow_MouseEnter; MouseMove -= ViewWindow_MouseMove; MouseDown -= ViewWindow_MouseDown; MouseUp -= ViewWindow_MouseUp;
+            KeyDown -= ViewWindow_KeyDown; KeyUp -= ViewWindow_KeyUp;
         }
         public Control PanelView
         {

@@ -1,5 +1,6 @@
 extern alias editor;
 
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -86,6 +87,11 @@ namespace MovieEditor.Tests.Screens
                     TestUtil.Field<TextBox>(bind, "textBoxX_Search").Text = "Sword";
                     Assert.Equal(1, list.VirtualListSize);
                     Assert.Equal("sword", list.Items[0].Text);
+
+                    // The pointer over the tool's own view, which has no scene form to drive.
+                    Control view = TestUtil.Field<Control>(tool, "m_ViewControl");
+                    TestUtil.Raise(view, "OnMouseEnter", EventArgs.Empty);
+                    TestUtil.Raise(view, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
                 }
             }
             finally
