@@ -86,7 +86,7 @@ namespace MovieEditor.Properties
             set { this["ViewFormWidth"] = value; }
         }
 
-        [UserScopedSetting, DefaultSettingValue("0")]
+        [UserScopedSetting, DefaultSettingValue("100")]
         public int ViewFormRatio
         {
             get { return (int)this["ViewFormRatio"]; }

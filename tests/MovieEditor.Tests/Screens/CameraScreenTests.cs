@@ -1,5 +1,7 @@
 extern alias editor;
 
+using System;
+using System.Reflection;
 using System.Windows.Forms;
 using editor::MovieEditor;
 using editor::MovieEditor.Camera;
@@ -25,6 +27,17 @@ namespace MovieEditor.Tests.Screens
 
             float[] kept = (float[])CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_CameraPosLookAtRoll);
             Assert.Equal(new float[] { 1, 2, 3, 7, 8, 9, 0.5f }, kept);
+        }
+
+        [Fact]
+        public void ResolutionPanel_OpensFromTheSceneFormAtTheViewsFullScale()
+        {
+            SceneForm sceneForm = EditorStart.EditorStartTests.LoadScene();
+            typeof(SceneForm).GetMethod("button_SolutionRate_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(sceneForm, new object[] { null, EventArgs.Empty });
+
+            using (Form panel = TestUtil.Field<Form>(sceneForm, "m_SolutionRatePanel"))
+                Assert.Equal(100, TestUtil.Field<NumericUpDown>(panel, "numericUpDown_Ratio").Value);
         }
     }
 }
