@@ -363,11 +363,12 @@ namespace MovieEditor
                 return m_rcCLR;
 
             // Scene lookup errors are reported in a message box instead of being thrown, and the
-            // method returns the cached value, which is still null.
+            // method returns the cached value, which is still null. A load makes the tool panels
+            // before the scene form (MainForm.LoadScene), so until then there is no RC: null.
             try
             {
-                MovieEngineCLR.KGSceneCLR SceneCLR = EditorLayer.MainFrm.sceneform.Scene;
-                MovieEngineCLR.KGRC_CLR RCCLR = SceneCLR.GetMainRC();
+                MovieEngineCLR.KGSceneCLR SceneCLR = EditorLayer.MainFrm.sceneform?.Scene;
+                MovieEngineCLR.KGRC_CLR RCCLR = SceneCLR?.GetMainRC();
                 if (RCCLR != null)
                     m_rcCLR = RCCLR;
             }

@@ -3,6 +3,7 @@ extern alias editor;
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using DevComponents.AdvTree;
@@ -122,6 +123,35 @@ namespace MovieEditor.Tests.MainWindow
                 form.Close();
                 PlotDataManager.Instance.RemoveElement(actor.ID, null);
             }
+        }
+
+        /// <summary>
+        /// The main window's tool panel (property grid, RC panel, ...), made as MainForm.LoadScene makes it on a
+        /// load: before the scene form. LoadScene first makes the animation panel, a WPF control Mono cannot make.
+        /// </summary>
+        private static ToolPanel Tools()
+        {
+            SceneForm scene = EditorStartTests.LoadScene();
+            MainForm main = EditorLayer.MainFrm;
+            if (TestUtil.Field<ToolPanel>(main, "m_ToolPanel") == null)
+            {
+                main.sceneform = null;
+                typeof(MainForm).GetMethod("InitToolPanal", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+                main.sceneform = scene;
+            }
+            return TestUtil.Field<ToolPanel>(main, "m_ToolPanel");
+        }
+
+        /// <summary>The RC panel lists the effects in the client's data\rcdata; choosing one switches the scene's RC to it.</summary>
+        [Fact]
+        public void RcPanel_ListsTheClientsEffectsAndSwitchesTheSceneToTheChosenOne()
+        {
+            GARLATIXAttributePanel panel = TestUtil.Field<GARLATIXAttributePanel>(Tools(), "m_RCAttribute");
+            ComboBox effects = TestUtil.Field<ComboBox>(panel, "comboBoxRCEffect");
+
+            Assert.Equal(new[] { "Default" }, effects.Items.Cast<string>());
+            effects.SelectedIndex = 0;
+            Assert.Equal("Default", EngineLayer.MainScene.GetMainRC().GetCurrentEffect());
         }
 
         /// <summary>Subset 0's property of a scene node, written to or read from the engine.</summary>
