@@ -1,6 +1,7 @@
 extern alias editor;
 
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
@@ -14,6 +15,7 @@ using MovieEditor.Tests.EditorStart;
 using Xunit;
 using EnumObjectType = editor::MovieEditor.EnumObjectType;
 using EnumPropertyType = editor::MovieEditor.EnumPropertyType;
+using EnumActionType = editor::EnumActionType;
 using MovieEngineCLR;
 using KMovieCommandArg = editor::KMovieCommandArg;
 
@@ -140,6 +142,33 @@ namespace MovieEditor.Tests.MainWindow
                 main.sceneform = scene;
             }
             return TestUtil.Field<ToolPanel>(main, "m_ToolPanel");
+        }
+
+        /// <summary>An action chosen on the timeline (which tells the views) shows in the property panel.</summary>
+        [Fact]
+        public void PropertyPanel_ListsTheChosenActionsTemplateAndSendsAnEditToTheAction()
+        {
+            CustomPropertyGrid panel = TestUtil.Field<CustomPropertyGrid>(Tools(), "m_PropertyGrid");
+            KElement actor = PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_ACTOR), null);
+            List<KValue> frames = new List<KValue> { new KValue(EnumPropertyType.EPT_ActionStartFrame, 0), new KValue(EnumPropertyType.EPT_ActionLength, 30f) };
+            KAction action = PlotDataManager.Instance.AddAction(actor.ID, EnumActionType.EAT_Visible, frames, Guid.Empty, null);
+            try
+            {
+                PlotDataManager.Instance.UpdateAllView(null, ViewEventId.ActionSelected, action, null);
+
+                object shown = TestUtil.Field<AdvPropertyGrid>(panel, "propertyGrid1").SelectedObject;
+                PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(shown);
+                Assert.Equal(new[] { "TEXT", "ActionStartFrame", "ActionLength", "ActionIsDuration", "ActionShowRepesent", "ActionPlaySpeed", "Action_Visible" },
+                    properties.Cast<PropertyDescriptor>().Select(p => p.DisplayName));
+                bool visible = (bool)action[EnumPropertyType.EPT_Action_Visible];
+                properties["Action_Visible"].SetValue(shown, !visible);
+                Assert.Equal(!visible, action[EnumPropertyType.EPT_Action_Visible]);
+                Assert.Equal(!visible, CommandHelper.GetActionProperty(action.ID, EnumPropertyType.EPT_Action_Visible));
+            }
+            finally
+            {
+                PlotDataManager.Instance.RemoveElement(actor.ID, null);
+            }
         }
 
         /// <summary>The RC panel lists the effects in the client's data\rcdata; choosing one switches the scene's RC to it.</summary>
