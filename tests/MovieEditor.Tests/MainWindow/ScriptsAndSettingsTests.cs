@@ -76,41 +76,26 @@ namespace MovieEditor.Tests.MainWindow
         public void VideoSetting_ApplySendsTheChosenTiersOptionsToTheEngine()
         {
             Assert.True(Start());
-            string startup = TestUtil.NewFolder();
-            Directory.CreateDirectory(startup + "/ResourcePack/Config");
-            File.WriteAllLines(startup + "/ResourcePack/Config/VideoSetting_hd.txt", new[]
-            {
-                "Desc\tEnglishDesc\tRenderLevel\tDayNight",
-                "最高HD\tHyperHD\t5\t0",
-                "高配\tHigh\t3\t1",
-            });
-            File.WriteAllLines(startup + "/ResourcePack/Config/VideoSettingConfig_hd.tab", new[]
-            {
-                "Name\tGroup\tType\tMIN\tMAX\tINC\tParam\tText\tEnglishText",
-                "RenderLevel\tRENDER_EFFECT\tINT_TEXT\t0\t5\t1\tnRenderLevel\t渲染等级\tRender level",
-                "DayNight\tRENDER_EFFECT\tBOOL_COMBO\t0\t1\t1\tbEnableDayNightCycle\t昼夜\tDay and night",
-            });
-            string oldStartup = EditorLayer.m_StartupPath;
             MovieEngineCLR.KGEngineOptionProxyCLR oldOption = new MovieEngineCLR.KGEngineOptionProxyCLR();
             EngineLayer.atlEngine.GetEngineOption(ref oldOption);
-            EditorLayer.m_StartupPath = startup;
             try
             {
                 Click("buttonItemVideoSetting_Click");
                 VideoSettingForm form = Application.OpenForms.OfType<VideoSettingForm>().Single();
                 DevComponents.DotNetBar.TabStrip tabs = TestUtil.Field<DevComponents.DotNetBar.TabStrip>(form, "tabStrip1");
-                tabs.SelectedTab = tabs.Tabs[3]; // "高配" / "High"
+                tabs.SelectedTab = tabs.Tabs[4]; // "中配" / "Medium" in the shipped ResourcePack/Config/VideoSetting_hd.txt
+                DataGridView effects = TestUtil.Field<DataGridView>(form, "dataGridViewRenderEffect");
+                Assert.Equal("250", effects.Rows[0].Cells[1].Value);
                 TestUtil.Field<Button>(form, "buttonApply").PerformClick();
                 form.Close();
 
                 MovieEngineCLR.KGEngineOptionProxyCLR option = new MovieEngineCLR.KGEngineOptionProxyCLR();
                 EngineLayer.atlEngine.GetEngineOption(ref option);
-                Assert.Equal(3, option.nRenderLevel);
-                Assert.True(option.bEnableDayNightCycle);
+                Assert.Equal(250, option.nRenderLevel);
+                Assert.False(option.bEnableDayNightCycle);
             }
             finally
             {
-                EditorLayer.m_StartupPath = oldStartup;
                 EngineLayer.atlEngine.SetEngineOption(oldOption);
             }
         }
