@@ -724,7 +724,10 @@ namespace MovieEditor.Environment
         #region TextureBox Event Function
         private void textBoxX_LensFlareTex_TextChanged(object sender, EventArgs e)
         {
-            // The stored path has no leading separator, so one is added here.
+            // An empty path names no texture (the engine's descriptor may have none), so there is
+            // nothing to load. The stored path has no leading separator, so one is added here.
+            if (string.IsNullOrEmpty(CurLensFlareParam.lensflareDescTexturePath))
+                return;
             string strTexturePath = @"\" + CurLensFlareParam.lensflareDescTexturePath;
             //pak
             if (EngineLayer.atlBaselib.IsPakUsed())

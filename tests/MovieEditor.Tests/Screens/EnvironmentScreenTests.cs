@@ -28,5 +28,24 @@ namespace MovieEditor.Tests.Screens
                 Assert.Equal(0.75f, scene.GetTrueSkyDayTime());
             }
         }
+
+        /// <summary>
+        /// The environment window's lens flare panel (KEnvMainForm.InitLensFlarePanle) on an environment whose flare
+        /// descriptor names no texture: it lists the sun's flares and loads no texture, with no box for a file "\".
+        /// </summary>
+        [Fact]
+        public void LensFlare_ListsTheSunsFlaresWhenTheDescriptorNamesNoTexture()
+        {
+            Assert.True(EditorStart.EditorStartTests.Start());
+            MovieEngineCLR.KG_EnvironmentCLR environment = new MovieEngineCLR.KGSceneCLR().GetEnvironment();
+            environment.AddLensFlare(new MovieEngineCLR.EnvLensFlareCLR(), 1);
+
+            using (DynamicLensFlareForm form = new DynamicLensFlareForm(environment))
+            {
+                form.Show();
+                Assert.Equal("", TestUtil.Field<Control>(form, "textBoxX_LensFlareTex").Text);
+                Assert.Equal(1, TestUtil.Field<ListBox>(form, "listBox_LensFlare").Items.Count);
+            }
+        }
     }
 }
