@@ -13,7 +13,7 @@ namespace MovieEditor
         const string sRequestEncoding = "ascii";
         const string sResponseEncoding = "gb2312";
         const string sServerUrl = "https://movieeditor.example/";
-        const string sVesionUrl = "https://portal.example/api.php?op=search_api&action=get_article_detail&catid=4999&id=1&size=0";
+        static string sVesionUrl { get { return Properties.Settings.Default.VersionUrl; } }
         
 
         [DllImport("uuid.dll", CallingConvention = CallingConvention.Cdecl)]
@@ -47,7 +47,7 @@ namespace MovieEditor
                 sUUID = sbUUID.ToString();
 
                 string strPostData = String.Format("Version={0}&UUID={1}", sVesion, sUUID);
-                PostDataToUrl(strPostData, "http://report.example/report/MovieEditor/Active");
+                PostDataToUrl(strPostData, Properties.Settings.Default.ReportUrl);
             }
             catch
             { 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace MovieEditor.Properties
 {
     /// <summary>
-    /// The editor's user settings (window layout, camera limits, console); defaults in App.config.
+    /// The editor's user settings (window layout, camera limits, console) and server addresses; defaults in App.config.
     /// </summary>
     internal sealed partial class Settings : ApplicationSettingsBase
     {
@@ -119,6 +119,19 @@ namespace MovieEditor.Properties
         {
             get { return (string)this["AIStyleToolPath"]; }
             set { this["AIStyleToolPath"] = value; }
+        }
+
+        // Server addresses of the version check and the start's usage report (VersionDetector).
+        [ApplicationScopedSetting, DefaultSettingValue("https://portal.example/api.php?op=search_api&action=get_article_detail&catid=4999&id=1&size=0")]
+        public string VersionUrl
+        {
+            get { return (string)this["VersionUrl"]; }
+        }
+
+        [ApplicationScopedSetting, DefaultSettingValue("http://report.example/report/MovieEditor/Active")]
+        public string ReportUrl
+        {
+            get { return (string)this["ReportUrl"]; }
         }
     }
 }

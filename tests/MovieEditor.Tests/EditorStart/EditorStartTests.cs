@@ -1,6 +1,8 @@
 extern alias editor;
 
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using editor::MovieEditor;
@@ -14,11 +16,24 @@ namespace MovieEditor.Tests.EditorStart
     public class EditorStartTests
     {
         private static bool? s_init;
+        /// <summary>The stand-in of the version check's and the usage report's server (stubs/LauncherServer).</summary>
+        private static LauncherServer.Server s_server;
 
-        /// <summary>The start as Program.Main runs it with "NOTLAUCNER": Init (which makes the main window), on the shipped data.</summary>
+        /// <summary>
+        /// The start as Program.Main runs it with "NOTLAUCNER": Init (which makes the main window), on the shipped data,
+        /// with the editor's server addresses pointed at the stand-in server on a free 127.0.0.1 port.
+        /// </summary>
         internal static bool Start()
         {
             if (s_init.HasValue) return s_init.Value;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            s_server = new LauncherServer.Server(port, "", "");
+            s_server.Start();
+            editor::MovieEditor.Properties.Settings.Default["VersionUrl"] = "http://127.0.0.1:" + port + "/api.php";
+            editor::MovieEditor.Properties.Settings.Default["ReportUrl"] = "http://127.0.0.1:" + port + "/report/MovieEditor/Active";
             // The program's folder is where the build copies the shipped data (not the test host's folder, nor the shadow copy).
             EditorLayer.m_StartupPath = Path.GetDirectoryName(new System.Uri(typeof(EditorLayer).Assembly.CodeBase).LocalPath);
             s_init = EditorLayer.Init();
@@ -89,6 +104,22 @@ namespace MovieEditor.Tests.EditorStart
             Assert.NotEmpty(main.Controls);
             Assert.Equal(EnumHotKeyType.EHKT_SaveFile, EditorLayer.HotKeyTable[668]);
             Assert.Equal(30.0f, PlotDataManager.Instance.PlotData.FrameRate);
+        }
+
+        [Fact]
+        public void CheckVersion_OffersTheVersionTheServerAnnounces()
+        {
+            Assert.True(Start());
+            s_server.Version = "2.0";
+            string shown = null;
+            TestUtil.WhenShown<editor::MovieEditor.VersionUpdataPanel>(panel =>
+            {
+                shown = TestUtil.Field<System.Windows.Forms.Control>(panel, "labelX1").Text;
+                TestUtil.Field<System.Windows.Forms.Button>(panel, "button1").PerformClick();
+            });
+            Click("buttonItem_CheckVersion_Click");
+
+            Assert.Equal("您使用的版本是0.0，有新版本2.0可以更新，是否更新？", shown);
         }
 
         [Fact]
