@@ -1,8 +1,10 @@
 extern alias editor;
 
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using DevComponents.AdvTree;
@@ -13,6 +15,7 @@ using MovieEditor.Tests.EditorStart;
 using Xunit;
 using EnumObjectType = editor::MovieEditor.EnumObjectType;
 using EnumPropertyType = editor::MovieEditor.EnumPropertyType;
+using EnumActionType = editor::EnumActionType;
 using MovieEngineCLR;
 using KMovieCommandArg = editor::KMovieCommandArg;
 
@@ -122,6 +125,62 @@ namespace MovieEditor.Tests.MainWindow
                 form.Close();
                 PlotDataManager.Instance.RemoveElement(actor.ID, null);
             }
+        }
+
+        /// <summary>
+        /// The main window's tool panel (property grid, RC panel, ...), made as MainForm.LoadScene makes it on a
+        /// load: before the scene form. LoadScene first makes the animation panel, a WPF control Mono cannot make.
+        /// </summary>
+        private static ToolPanel Tools()
+        {
+            SceneForm scene = EditorStartTests.LoadScene();
+            MainForm main = EditorLayer.MainFrm;
+            if (TestUtil.Field<ToolPanel>(main, "m_ToolPanel") == null)
+            {
+                main.sceneform = null;
+                typeof(MainForm).GetMethod("InitToolPanal", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+                main.sceneform = scene;
+            }
+            return TestUtil.Field<ToolPanel>(main, "m_ToolPanel");
+        }
+
+        /// <summary>An action chosen on the timeline (which tells the views) shows in the property panel.</summary>
+        [Fact]
+        public void PropertyPanel_ListsTheChosenActionsTemplateAndSendsAnEditToTheAction()
+        {
+            CustomPropertyGrid panel = TestUtil.Field<CustomPropertyGrid>(Tools(), "m_PropertyGrid");
+            KElement actor = PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_ACTOR), null);
+            List<KValue> frames = new List<KValue> { new KValue(EnumPropertyType.EPT_ActionStartFrame, 0), new KValue(EnumPropertyType.EPT_ActionLength, 30f) };
+            KAction action = PlotDataManager.Instance.AddAction(actor.ID, EnumActionType.EAT_Visible, frames, Guid.Empty, null);
+            try
+            {
+                PlotDataManager.Instance.UpdateAllView(null, ViewEventId.ActionSelected, action, null);
+
+                object shown = TestUtil.Field<AdvPropertyGrid>(panel, "propertyGrid1").SelectedObject;
+                PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(shown);
+                Assert.Equal(new[] { "TEXT", "ActionStartFrame", "ActionLength", "ActionIsDuration", "ActionShowRepesent", "ActionPlaySpeed", "Action_Visible" },
+                    properties.Cast<PropertyDescriptor>().Select(p => p.DisplayName));
+                bool visible = (bool)action[EnumPropertyType.EPT_Action_Visible];
+                properties["Action_Visible"].SetValue(shown, !visible);
+                Assert.Equal(!visible, action[EnumPropertyType.EPT_Action_Visible]);
+                Assert.Equal(!visible, CommandHelper.GetActionProperty(action.ID, EnumPropertyType.EPT_Action_Visible));
+            }
+            finally
+            {
+                PlotDataManager.Instance.RemoveElement(actor.ID, null);
+            }
+        }
+
+        /// <summary>The RC panel lists the effects in the client's data\rcdata; choosing one switches the scene's RC to it.</summary>
+        [Fact]
+        public void RcPanel_ListsTheClientsEffectsAndSwitchesTheSceneToTheChosenOne()
+        {
+            GARLATIXAttributePanel panel = TestUtil.Field<GARLATIXAttributePanel>(Tools(), "m_RCAttribute");
+            ComboBox effects = TestUtil.Field<ComboBox>(panel, "comboBoxRCEffect");
+
+            Assert.Equal(new[] { "Default" }, effects.Items.Cast<string>());
+            effects.SelectedIndex = 0;
+            Assert.Equal("Default", EngineLayer.MainScene.GetMainRC().GetCurrentEffect());
         }
 
         /// <summary>Subset 0's property of a scene node, written to or read from the engine.</summary>

@@ -11,6 +11,7 @@ using editor::MovieEditor;
 using editor::MovieEditor.ActorEditor;
 using editor::MovieEditor.DataLayer;
 using Xunit;
+using EnumPartType = editor::MovieEditor.EnumPartType;
 
 namespace MovieEditor.Tests.Screens
 {
@@ -62,7 +63,7 @@ namespace MovieEditor.Tests.Screens
         }
 
         [Fact]
-        public void ActorEdit_BindTabListsTheItemAndWeaponModelsAndFiltersThem()
+        public void ActorEdit_RedressListsThePartTypesAndTheBindTabFiltersTheModels()
         {
             EditorStart.EditorStartTests.LoadScene();
             LoadResourcePacks("官方资源\\道具\\Lamp", "官方资源\\武器\\Sword");
@@ -87,6 +88,13 @@ namespace MovieEditor.Tests.Screens
                     TestUtil.Field<TextBox>(bind, "textBoxX_Search").Text = "Sword";
                     Assert.Equal(1, list.VirtualListSize);
                     Assert.Equal("sword", list.Items[0].Text);
+
+                    // The redress tab lists the part types of the shipped MEConfigure.xml.
+                    ComboBox parts = TestUtil.Field<ComboBox>(TestUtil.Field<KPlayerRedressForm>(tool, "m_PlayerRedressForm"), "comboBox_Part");
+                    Assert.Equal("头 身体 腿 手 腰带 辫子 刘海 脸谱 帽子 挂件 披风 左手套 右手套 头发",
+                        string.Join(" ", parts.Items.Cast<object>().Select(parts.GetItemText)));
+                    parts.SelectedIndex = 2;
+                    Assert.Equal(EnumPartType.EPT_Leg, ((PartTypeItem)parts.SelectedItem).PartType);
 
                     // The pointer over the tool's own view, which has no scene form to drive.
                     Control view = TestUtil.Field<Control>(tool, "m_ViewControl");
