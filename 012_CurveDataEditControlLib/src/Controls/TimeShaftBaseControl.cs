@@ -369,15 +369,5 @@ namespace CurveDataEditControlLib.Controls
         private TimeShaftControl currentTimeShaftControl;
         private double xOffset;
 
-        #region Private Methods
-
-        private double GetCanvasGridWidth()
-        {
-            double delta = GraphSetting.CanvasGridSize.Width * currentGraphManager.CanvasXScale;
-            return delta;
-        }
-
-        #endregion
-
     }
 }

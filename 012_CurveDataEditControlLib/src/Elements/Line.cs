@@ -8,7 +8,7 @@ using System;
 
 namespace CurveDataEditControlLib.Elements
 {
-    public partial class Line : BaseElement
+    public class Line : BaseElement
     {
         private string name;
         private object data;
@@ -776,34 +776,5 @@ namespace CurveDataEditControlLib.Elements
             }
             return Helper.GetY(headLineControler, taiLineContoler, x);
         }
-    }
-}
-
-// Members of Line.2.cs that this file did not hold; Line.2.cs itself repeats this class and stays out of the build.
-namespace CurveDataEditControlLib.Elements
-{
-    public partial class Line : BaseElement
-    {
-
-        /*
-         * 曲线点排序条件
-         * */
-        private static Comparison<LineControler> comparisonOfLineControler = (a, b) => { return a.Frame - b.Frame; };
-
-        /*
-         * 返回前一控制点的索引
-         * */
-        private int GetHeadLineControlerIndex(int frame)
-        {
-            for (int i = 0; i < lineControlerGroup.Count; i++)
-            {
-                LineControler _lineControler = lineControlerGroup[i];
-                if (_lineControler.Frame > frame)
-                    return i - 1;
-            }
-
-            return -1;
-        }
-
     }
 }

@@ -2854,19 +2854,6 @@ namespace CurveDataEditControlLib.Managers
 {
     public partial class GraphManager
     {
-
-        private List<Line> lineData = new List<Line>();
-
-        //标记区域帧数
-        private bool enableMarkRegion = false;
-        /// <summary>
-        /// A null bound means that side of the marked region is open.
-        /// </summary>
-        private int? markRegionBeginFrame = null;
-        private int? markRegionEndFrame = null;
-
-        private Point beginMovePosition;
-
         public void Refresh()
         {
             RefreshBackground();            

@@ -13,7 +13,7 @@ namespace CurveDataEditControlLib.Utils
     /// <summary>
     /// 作图配置
     /// </summary>
-    internal static  partial class GraphSetting
+    internal static  class GraphSetting
     {
         /// <summary>
         /// 画布网格线样式
@@ -1180,39 +1180,5 @@ namespace CurveDataEditControlLib.Utils
                     break;
             }
         }
-    }
-}
-
-// Members of GraphSetting.2.cs that this file did not hold; GraphSetting.2.cs itself repeats this class and stays out of the build.
-
-namespace CurveDataEditControlLib.Utils
-{
-    /// <summary>
-    /// Shared, lazily created drawing resources for the curve editor. Each brush, pen and cursor is
-    /// built on first access and then reused by every control in the process. Plain numbers and
-    /// sizes are constants exposed as read-only properties.
-    /// </summary>
-    internal static partial class GraphSetting
-    {
-
-        #region 虚拟画布样式定义
-
-        static double xValueScaleOffset = 5;
-        static double yValueScaleOffset = 5;
-        static double canvasMarkRegionOpacity = 0.8;
-        #endregion
-
-        #region 网格及画布
-
-        public static Size CanvasMinGridSize
-        {
-            get
-            {
-                return canvasMinGridSize;
-            }
-        }
-
-        #endregion
-
     }
 }

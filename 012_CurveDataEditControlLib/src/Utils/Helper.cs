@@ -946,16 +946,6 @@ namespace CurveDataEditControlLib.Utils
 namespace CurveDataEditControlLib.Utils {
     internal static partial class Helper {
 
-        /// <summary>
-        /// 换算成角度
-        /// </summary>
-        /// <param name="radian"></param>
-        /// <returns></returns>
-        private static double GetAngle(double radian) {
-            double angle = (radian * 180) / Math.PI;
-            return angle;
-        }
-
         public static int LogicalX2Frame(GraphManager graphManager, Double logicalX) {
             int frame = (int)Math.Round(logicalX / GraphSetting.FrameWidth);
             return frame;
