@@ -24,7 +24,15 @@ namespace MovieEngineCLR
         private const int SelectionAdd = 2;
 
         private readonly Kept m_kept = new Kept();
-        private readonly Dictionary<string, byte[]> m_properties = new Dictionary<string, byte[]>();
+        // Editor settings (instance type 3) are kept under "Editor/" and outlive a cleared plot. The engine starts
+        // recording at 30 fps, 1080 by 1920, image type 2 (jpg), record type 0 (property types 945, 963, 964, 965, 967).
+        private const int InstanceEditor = 3;
+        private readonly Dictionary<string, byte[]> m_properties = new Dictionary<string, byte[]>
+        {
+            { "Editor/0/945/0", BitConverter.GetBytes(30f) }, { "Editor/0/963/0", BitConverter.GetBytes(1080) },
+            { "Editor/0/964/0", BitConverter.GetBytes(1920) }, { "Editor/0/965/0", BitConverter.GetBytes(2) },
+            { "Editor/0/967/0", BitConverter.GetBytes(0) },
+        };
         private readonly Dictionary<uint, int> m_objects = new Dictionary<uint, int>();
         private readonly Dictionary<uint, uint> m_actionOwners = new Dictionary<uint, uint>();
         private readonly List<uint> m_selection = new List<uint>();
@@ -98,7 +106,9 @@ namespace MovieEngineCLR
                         Play((int)arg.nPropertyID, (int)arg.nInstanceID);
                     break;
                 case EnumMovieEditorCommand.CLEARPLOT:
-                    m_objects.Clear(); m_actionOwners.Clear(); m_selection.Clear(); m_properties.Clear();
+                    m_objects.Clear(); m_actionOwners.Clear(); m_selection.Clear();
+                    foreach (string key in m_properties.Keys.Where(k => !k.StartsWith("Editor/", StringComparison.Ordinal)).ToList())
+                        m_properties.Remove(key);
                     break;
                 case (EnumMovieEditorCommand)EMOATION.DELB_ARCBALLCAMERA_REPRESENTLIGHT:
                     m_kept.Set("RepresentLight", arg.nTag);
@@ -210,7 +220,7 @@ namespace MovieEngineCLR
         public int OnDataAction(IntPtr pArg)
         {
             CommandArg arg = CommandArg.Read(pArg);
-            string key = arg.nInstanceID + "/" + arg.nPropertyType + "/" + arg.nPropertyID;
+            string key = (arg.nInstanceType == InstanceEditor ? "Editor/" : "") + arg.nInstanceID + "/" + arg.nPropertyType + "/" + arg.nPropertyID;
             switch (arg.nActionType)
             {
                 case (int)EnumCommandAction.MCA_DATA:

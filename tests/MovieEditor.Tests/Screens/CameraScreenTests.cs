@@ -39,5 +39,38 @@ namespace MovieEditor.Tests.Screens
             using (Form panel = TestUtil.Field<Form>(sceneForm, "m_SolutionRatePanel"))
                 Assert.Equal(100, TestUtil.Field<NumericUpDown>(panel, "numericUpDown_Ratio").Value);
         }
+
+        /// <summary>
+        /// The scene form's movie recording button opens the recording panel on the engine's recording settings;
+        /// its record button applies the chosen image type and starts the recording into a new output folder.
+        /// </summary>
+        [Fact]
+        public void MovieRecPanel_ShowsTheEnginesImageTypeAndRecordsWithTheChosenOne()
+        {
+            SceneForm sceneForm = EditorStart.EditorStartTests.LoadScene();
+            // A failing Init shows a box and leaves the combos empty.
+            EnvironmentScreenTests.ClosingMessageBoxes(() => TestUtil.Field<DevComponents.DotNetBar.ButtonItem>(sceneForm, "buttonItem_MovieRec").RaiseClick());
+            Form panel = TestUtil.Field<Form>(sceneForm, "m_RecPanel");
+            try
+            {
+                ComboBox imageType = TestUtil.Field<ComboBox>(panel, "comboBox_ImageType");
+                Assert.Equal("jpg", imageType.Text);
+                Assert.Equal(0, TestUtil.Field<ComboBox>(panel, "comboBox_MovieRecType").SelectedIndex);
+
+                imageType.SelectedItem = "png";
+                TestUtil.Field<Control>(panel, "textBoxX_OutputDirFormat").Text = "metest_" + Guid.NewGuid().ToString("N");
+                TestUtil.Field<Button>(panel, "button_Play").PerformClick();
+                Assert.Equal(EnumMovieEditorState.MES_REC, PlotDataManager.Instance.EditorState);
+                Assert.Equal(4, CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_MovieRec_ImageType));
+                string dir = (string)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_MovieRec_OutputDirectory);
+                Assert.True(System.IO.Directory.Exists(dir));
+                System.IO.Directory.Delete(dir);
+            }
+            finally
+            {
+                panel.Close(); // closing it while recording stops the recording
+            }
+            Assert.Equal(EnumMovieEditorState.MES_STOP, PlotDataManager.Instance.EditorState);
+        }
     }
 }
