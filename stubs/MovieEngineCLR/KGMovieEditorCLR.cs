@@ -27,6 +27,8 @@ namespace MovieEngineCLR
         // Editor settings (instance type 3) are kept under "Editor/" and outlive a cleared plot. The engine starts
         // recording at 30 fps, 1080 by 1920, image type 2 (jpg), record type 0 (property types 945, 963, 964, 965, 967).
         private const int InstanceEditor = 3;
+        // A data track's key points (property type 798): a count, then that many keys; a track given none has a count of 0.
+        private const int DataTrackKeyPoints = 798;
         private readonly Dictionary<string, byte[]> m_properties = new Dictionary<string, byte[]>
         {
             { "Editor/0/945/0", BitConverter.GetBytes(30f) }, { "Editor/0/963/0", BitConverter.GetBytes(1080) },
@@ -237,7 +239,7 @@ namespace MovieEngineCLR
                     if (arg.pbyBuffer != IntPtr.Zero && arg.nBufferLength > 0)
                         arg.Fill(kept);
                     else
-                        arg.nTag = kept != null && kept.Length > 0 ? kept.Length : m_kept.Get<int>("Tag" + key);
+                        arg.nTag = kept != null && kept.Length > 0 ? kept.Length : arg.nPropertyType == DataTrackKeyPoints ? 4 : m_kept.Get<int>("Tag" + key);
                     break;
             }
             arg.Write(pArg);

@@ -183,6 +183,41 @@ namespace MovieEditor.Tests.MainWindow
             Assert.Equal("Default", EngineLayer.MainScene.GetMainRC().GetCurrentEffect());
         }
 
+        /// <summary>
+        /// The tool panel's track tab makes a data track from a chosen key track action: the new track reads its key
+        /// points back from the engine (none yet, as the points are placed by the engine afterwards).
+        /// </summary>
+        [Fact]
+        public void TrackTool_TrackFromAKeyTrackActionReadsItsKeyPointsFromTheEngine()
+        {
+            ToolPanel tools = Tools();
+            TestUtil.Field<DevComponents.DotNetBar.TabControl>(tools, "tabControl1").SelectedTab = TestUtil.Field<TabItem>(tools, "tabItem_Track");
+            CreateTrack tool = ToolPanel.GetCreateTrack;
+            KElement actor = PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_ACTOR), null);
+            List<KValue> frames = new List<KValue> { new KValue(EnumPropertyType.EPT_ActionStartFrame, 0), new KValue(EnumPropertyType.EPT_ActionLength, 30f) };
+            PlotDataManager.Instance.AddAction(actor.ID, EnumActionType.EAT_KeyTrack, frames, Guid.Empty, null);
+            HashSet<uint> before = new HashSet<uint>(PlotDataManager.Instance.PlotData.Elements.Select(el => el.ID));
+            try
+            {
+                TestUtil.WhenShown<KActionSelectPanel>(dlg =>
+                {
+                    TestUtil.Field<ListBox>(dlg, "listBox_Actions").SelectedIndex = 0;
+                    TestUtil.Field<Button>(dlg, "button_OK").PerformClick();
+                });
+                Screens.EnvironmentScreenTests.ClosingMessageBoxes(() => TestUtil.Raise(TestUtil.Field<Button>(tool, "buttonX_GenTrackFromAction"), "OnClick", EventArgs.Empty));
+
+                KElement track = PlotDataManager.Instance.PlotData.Elements.Single(el => !before.Contains(el.ID));
+                Assert.Equal(EnumObjectType.MOT_DATATRACK, track.MovieObject.Type);
+                Assert.Equal("", track.MovieObject[EnumPropertyType.EPT_Data_Track_KeyPoint].ToString());
+            }
+            finally
+            {
+                foreach (KElement el in PlotDataManager.Instance.PlotData.Elements.Where(el => !before.Contains(el.ID)).ToList())
+                    PlotDataManager.Instance.RemoveElement(el.ID, null);
+                PlotDataManager.Instance.RemoveElement(actor.ID, null);
+            }
+        }
+
         /// <summary>Subset 0's property of a scene node, written to or read from the engine.</summary>
         private static void Engine(EnumAtlAction action, uint objId, int propertyType, AtlDataHelper buffer)
         {
