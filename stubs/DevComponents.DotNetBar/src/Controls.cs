@@ -92,7 +92,8 @@ namespace DevComponents.DotNetBar
     /// <summary>A panel with a title bar; clicking the title's button (or the title) folds the panel to its title.</summary>
     public partial class ExpandablePanel : PanelEx
     {
-        private readonly Button titleBar = new Button();
+        // A label draws its text in the whole title height (a button under Mono leaves out text taller than its inner box).
+        private readonly Label titleBar = new Label();
         private bool expanded = true;
         private int expandedHeight;
 
