@@ -66,6 +66,7 @@ namespace DevComponents.DotNetBar
         public DockSite() { }
         public DocumentDockContainer DocumentDockContainer { get; set; }
         public bool NeedsLayout { get; set; }
+        internal ColorScheme GlobalColorScheme { get; set; }
 
         protected override void OnControlAdded(ControlEventArgs e)
         {
@@ -144,7 +145,18 @@ namespace DevComponents.DotNetBar
         }
 
         public void BeginInit() { initializing = true; }
-        public void EndInit() { initializing = false; Rebuild(); }
+        public void EndInit() { initializing = false; ApplyColorScheme(); Rebuild(); }
+
+        // The bar's background, its items' text and its caption take the colours of its scheme (its dock site's global
+        // one, else its own) where the code sets them; items with a colour of their own keep it.
+        private void ApplyColorScheme()
+        {
+            ColorScheme scheme = (Parent as DockSite)?.GlobalColorScheme ?? ColorScheme;
+            if (!scheme.BarBackground.IsEmpty) { strip.RenderMode = ToolStripRenderMode.System; strip.BackColor = scheme.BarBackground; }
+            if (!scheme.ItemText.IsEmpty) strip.ForeColor = scheme.ItemText;
+            if (!scheme.BarCaptionInactiveBackground.IsEmpty) caption.BackColor = scheme.BarCaptionInactiveBackground;
+            if (!scheme.BarCaptionInactiveText.IsEmpty) caption.ForeColor = scheme.BarCaptionInactiveText;
+        }
 
         private List<DockContainerItem> DockItems()
         {

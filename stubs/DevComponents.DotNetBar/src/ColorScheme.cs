@@ -1,5 +1,5 @@
 // Stand-in for the DevComponents control suite, written from this project's calls: style holders the designers fill.
-// The values are kept for the code to read back; drawing uses the plain Windows Forms look.
+// The values are kept for the code to read back; bars draw with their scheme's colours, the rest with the plain Windows Forms look.
 using System.Collections.Generic;
 using System.Drawing;
 

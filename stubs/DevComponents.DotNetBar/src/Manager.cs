@@ -25,7 +25,13 @@ namespace DevComponents.DotNetBar
         public string LicenseKey { get; set; }
         public string DefinitionName { get; set; }
         public bool EnableFullSizeDock { get; set; } = true;
-        public bool UseGlobalColorScheme { get; set; }
+        // The bars in the manager's dock sites draw with its colour scheme while it is the global one.
+        public bool UseGlobalColorScheme
+        {
+            get { return useGlobalColorScheme; }
+            set { useGlobalColorScheme = value; foreach (DockSite s in Sites()) s.GlobalColorScheme = value ? ColorScheme : null; }
+        }
+        private bool useGlobalColorScheme;
         public ImageList Images { get; set; }
         public DockSite TopDockSite { get; set; }
         public DockSite BottomDockSite { get; set; }
