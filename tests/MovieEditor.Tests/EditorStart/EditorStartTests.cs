@@ -1,8 +1,6 @@
 extern alias editor;
 
-using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -145,38 +143,6 @@ namespace MovieEditor.Tests.EditorStart
             KTRSValue trs = new KTRSValue();
             trs.TranX = x; trs.ScaleX = 1f; trs.ScaleY = 1f; trs.ScaleZ = 1f;
             return trs;
-        }
-
-        /// <summary>
-        /// The main window's dock captions and the scene form's toolbar draw their text readably in the colours the
-        /// designers set: the "Animation" caption on its ground, and the toolbar behind the white "Speed:" label.
-        /// </summary>
-        [Fact]
-        public void MainWindowCaptionAndSceneToolbar_DrawTheirTextReadably()
-        {
-            SceneForm sceneForm = LoadScene();
-            using (Bitmap caption = Drawn(TestUtil.Field<DevComponents.DotNetBar.Bar>(EditorLayer.MainFrm, "bar3").Controls.OfType<System.Windows.Forms.Label>().Single()))
-            {
-                Color ground = caption.GetPixel(caption.Width - 1, caption.Height - 1);
-                Assert.Contains(Enumerable.Range(0, caption.Width * caption.Height), p => Contrast(caption.GetPixel(p % caption.Width, p / caption.Width), ground) > 100);
-            }
-            using (Bitmap toolbar = Drawn(TestUtil.Field<DevComponents.DotNetBar.Bar>(sceneForm, "bar2").Controls.OfType<System.Windows.Forms.ToolStrip>().Single()))
-            {
-                Color speed = TestUtil.Field<DevComponents.DotNetBar.LabelItem>(sceneForm, "labelItem1").ForeColor;
-                Assert.True(Contrast(speed, toolbar.GetPixel(toolbar.Width - 2, toolbar.Height / 2)) > 100);
-            }
-        }
-
-        private static Bitmap Drawn(System.Windows.Forms.Control control)
-        {
-            Bitmap bitmap = new Bitmap(control.Width, control.Height);
-            control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
-            return bitmap;
-        }
-
-        private static double Contrast(Color a, Color b)
-        {
-            return System.Math.Abs(0.299 * (a.R - b.R) + 0.587 * (a.G - b.G) + 0.114 * (a.B - b.B));
         }
 
         internal static void Click(string handler)

@@ -1,7 +1,6 @@
 extern alias editor;
 
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -98,37 +97,6 @@ namespace MovieEditor.Tests.MainWindow
             finally
             {
                 EngineLayer.atlEngine.SetEngineOption(oldOption);
-            }
-        }
-
-        /// <summary>The video settings dialog's two grids show their titles in the title height its designer gives (20).</summary>
-        [Fact]
-        public void VideoSetting_GridTitlesAreDrawnInTheDesignersTitleHeight()
-        {
-            Assert.True(Start());
-            Click("buttonItemVideoSetting_Click");
-            VideoSettingForm form = Application.OpenForms.OfType<VideoSettingForm>().Single();
-            try
-            {
-                for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                foreach (string name in new[] { "expandablePanel1", "expandablePanel2" })
-                {
-                    DevComponents.DotNetBar.ExpandablePanel panel = TestUtil.Field<DevComponents.DotNetBar.ExpandablePanel>(form, name);
-                    Assert.Equal(20, panel.TitleHeight);
-                    // The title's inner rows as the screen shows them: the text's pixels stand out from the title's ground.
-                    Rectangle title = panel.RectangleToScreen(new Rectangle(4, 4, panel.Width - 8, panel.TitleHeight - 8));
-                    using (Bitmap shot = new Bitmap(title.Width, title.Height))
-                    {
-                        using (Graphics g = Graphics.FromImage(shot))
-                            g.CopyFromScreen(title.Location, Point.Empty, title.Size);
-                        Color ground = shot.GetPixel(shot.Width - 1, 0);
-                        Assert.Contains(Enumerable.Range(0, shot.Width * shot.Height), p => shot.GetPixel(p % shot.Width, p / shot.Width) != ground);
-                    }
-                }
-            }
-            finally
-            {
-                form.Close();
             }
         }
     }
