@@ -58,7 +58,7 @@ namespace MovieEditor.Tests
         /// dialog still shown.) When the dialog is not shown, answered and closed within the bound, or the act throws, the
         /// dialog is closed, so that the code's ShowDialog returns, and DialogsAnsweredAttribute fails the test.
         /// </summary>
-        private static void Answer(string what, Func<Form, bool> match, Action<Form> act)
+        internal static void Answer(string what, Func<Form, bool> match, Action<Form> act)
         {
             Answered answer = new Answered { What = what };
             lock (s_answers) s_answers.Add(answer);
@@ -101,6 +101,27 @@ namespace MovieEditor.Tests
                     if (!SpinWait.SpinUntil(() => answer.Over, (AnswerSeconds + 2) * 1000) || answer.Failure != null)
                         throw answer.Failure ?? new TimeoutException("The " + answer.What + " driver did not end.");
             }
+        }
+
+        /// <summary>
+        /// Does what the user does; a message box that comes up meanwhile is closed (from a thread of its own, through the
+        /// box's message loop), so that the test goes on to its checks instead of waiting for ever.
+        /// </summary>
+        public static void ClosingMessageBoxes(Action act)
+        {
+            ManualResetEvent over = new ManualResetEvent(false);
+            new Thread(() =>
+            {
+                while (!over.WaitOne(50))
+                    try
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
+                            box.BeginInvoke(new Action(box.Close));
+                    }
+                    catch (InvalidOperationException) { } // the list changed while read
+            }) { IsBackground = true }.Start();
+            try { act(); }
+            finally { over.Set(); }
         }
 
         public static T Field<T>(object owner, string name)

@@ -204,7 +204,7 @@ namespace MovieEditor.Tests.MainWindow
                     TestUtil.Field<ListBox>(dlg, "listBox_Actions").SelectedIndex = 0;
                     TestUtil.Field<Button>(dlg, "button_OK").PerformClick();
                 });
-                Screens.EnvironmentScreenTests.ClosingMessageBoxes(() => TestUtil.Raise(TestUtil.Field<Button>(tool, "buttonX_GenTrackFromAction"), "OnClick", EventArgs.Empty));
+                TestUtil.ClosingMessageBoxes(() => TestUtil.Raise(TestUtil.Field<Button>(tool, "buttonX_GenTrackFromAction"), "OnClick", EventArgs.Empty));
 
                 KElement track = PlotDataManager.Instance.PlotData.Elements.Single(el => !before.Contains(el.ID));
                 Assert.Equal(EnumObjectType.MOT_DATATRACK, track.MovieObject.Type);

@@ -25,20 +25,12 @@ namespace MovieEditor.Tests.MainWindow
         /// <summary>Answers the next message box (Mono's "MessageBoxForm") with the button of the given text.</summary>
         private static void AnswerMessageBox(string button)
         {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            TestUtil.Answer("message box", form => form.GetType().Name == "MessageBoxForm", form =>
             {
-                foreach (Form form in Application.OpenForms)
-                    if (form.GetType().Name == "MessageBoxForm" && form.Visible)
-                    {
-                        timer.Dispose();
-                        foreach (Control c in form.Controls)
-                            if (c is Button b && b.Text.Replace("&", "") == button)
-                                b.PerformClick();
-                        return;
-                    }
-            };
-            timer.Start();
+                foreach (Control c in form.Controls)
+                    if (c is Button b && b.Text.Replace("&", "") == button)
+                        b.PerformClick();
+            });
         }
 
         private static KElement NewActorWithAction()

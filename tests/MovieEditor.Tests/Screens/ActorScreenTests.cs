@@ -72,7 +72,7 @@ namespace MovieEditor.Tests.Screens
             List<IView> views = TestUtil.Field<List<IView>>(PlotDataManager.Instance, "m_listView");
             IView[] viewsBefore = views.ToArray();
             FieldInfo toolPanel = typeof(MainForm).GetField("m_ToolPanel", BindingFlags.Instance | BindingFlags.NonPublic);
-            EnvironmentScreenTests.ClosingMessageBoxes(() =>
+            TestUtil.ClosingMessageBoxes(() =>
             {
                 typeof(MainForm).GetMethod("InitToolPanal", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(EditorLayer.MainFrm, null);
                 EditorStart.EditorStartTests.Click("buttonItem_ActorEdit_Click");

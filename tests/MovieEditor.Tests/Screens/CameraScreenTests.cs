@@ -49,7 +49,7 @@ namespace MovieEditor.Tests.Screens
         {
             SceneForm sceneForm = EditorStart.EditorStartTests.LoadScene();
             // A failing Init shows a box and leaves the combos empty.
-            EnvironmentScreenTests.ClosingMessageBoxes(() => TestUtil.Field<DevComponents.DotNetBar.ButtonItem>(sceneForm, "buttonItem_MovieRec").RaiseClick());
+            TestUtil.ClosingMessageBoxes(() => TestUtil.Field<DevComponents.DotNetBar.ButtonItem>(sceneForm, "buttonItem_MovieRec").RaiseClick());
             Form panel = TestUtil.Field<Form>(sceneForm, "m_RecPanel");
             try
             {

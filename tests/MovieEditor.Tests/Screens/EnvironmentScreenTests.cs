@@ -30,29 +30,11 @@ namespace MovieEditor.Tests.Screens
             }
         }
 
-        /// <summary>Does what the user does, closing the message boxes that come up meanwhile (on data the shipped start lacks).</summary>
-        internal static void ClosingMessageBoxes(System.Action act)
-        {
-            Timer boxes = new Timer { Interval = 50 };
-            boxes.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                    if (form.GetType().Name == "MessageBoxForm" && form.Visible)
-                    {
-                        form.Close();
-                        return;
-                    }
-            };
-            boxes.Start();
-            try { act(); }
-            finally { boxes.Dispose(); }
-        }
-
         /// <summary>The loaded scene's weather button opens the environment window.</summary>
         private static KEnvMainForm OpenEnvironment()
         {
             SceneForm scene = EditorStart.EditorStartTests.LoadScene();
-            ClosingMessageBoxes(() => TestUtil.Field<ButtonItem>(scene, "buttonItemWeather").RaiseClick());
+            TestUtil.ClosingMessageBoxes(() => TestUtil.Field<ButtonItem>(scene, "buttonItemWeather").RaiseClick());
             return TestUtil.Field<KEnvMainForm>(scene, "m_EnvMainForm");
         }
 
