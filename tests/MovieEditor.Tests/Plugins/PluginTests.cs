@@ -78,18 +78,11 @@ namespace MovieEditor.Tests.Plugins
         public void SceneControlerBuildsTerrainOfTheChosenSizeAndShowsItsViewWindow()
         {
             TestApp app = new TestApp(typeof(SceneControler.MapList));
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
+            TestUtil.WhenShown<SceneControler.BulidTerrain>(dlg =>
             {
-                SceneControler.BulidTerrain dlg = Application.OpenForms.OfType<SceneControler.BulidTerrain>().FirstOrDefault();
-                if (dlg == null)
-                    return;
-                timer.Stop();
                 TestUtil.Field<ComboBox>(dlg, "comboBoxEx1").SelectedIndex = 1;
                 TestUtil.Field<Button>(dlg, "buttonOk").PerformClick();
-            };
-            timer.Start();
+            });
             app.Send(EnumViewEvent.NEW_MAP);
 
             Assert.Equal(256, KDataLayer.Instance.Scene.Size);
