@@ -66,7 +66,8 @@ namespace MovieEditor.Tests.Screens
         public void ActorEdit_RedressListsThePartTypesAndTheBindTabFiltersTheModels()
         {
             EditorStart.EditorStartTests.LoadScene();
-            LoadResourcePacks("官方资源\\道具\\Lamp", "官方资源\\武器\\Sword");
+            // The catalogue that the build ships, as EditorLayer.InitResoucePack loads it.
+            global::ResourcePack.ResourceHelper.Instance.LoadFromFile(EditorLayer.StartupPath + @"\ResourcePack");
             // The main window's tool panel, which the button reads, is made as a map loads (MainForm.LoadScene), which
             // the tests' start leaves out: it is made here, and taken out again with the views it added afterwards.
             List<IView> views = TestUtil.Field<List<IView>>(PlotDataManager.Instance, "m_listView");
@@ -75,6 +76,11 @@ namespace MovieEditor.Tests.Screens
             TestUtil.ClosingMessageBoxes(() =>
             {
                 typeof(MainForm).GetMethod("InitToolPanal", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(EditorLayer.MainFrm, null);
+                EditorStart.EditorStartTests.Click("buttonItem_ActorEdit_Click");
+                KPlayerCheckTool shipped = TestUtil.Field<KPlayerCheckTool>(EditorLayer.MainFrm, "m_PlayerCheckTool");
+                Assert.Equal(0, TestUtil.Field<ListView>(TestUtil.Field<KPlayerBindForm>(shipped, "m_PlayerBindForm"), "listViewEx_Item").VirtualListSize);
+                shipped.Dispose();
+                LoadResourcePacks("官方资源\\道具\\Lamp", "官方资源\\武器\\Sword");
                 EditorStart.EditorStartTests.Click("buttonItem_ActorEdit_Click");
             });
             try

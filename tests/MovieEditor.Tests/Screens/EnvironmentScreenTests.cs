@@ -1,5 +1,6 @@
 extern alias editor;
 
+using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using editor::MovieEditor;
@@ -48,6 +49,21 @@ namespace MovieEditor.Tests.Screens
             Assert.Equal("(0.00, 1.00, 0.00)", TestUtil.Field<Control>(panel, "label_sunlightDir").Text);
             TestUtil.Field<NumericUpDown>(panel, "numericUpDown_SunDiffuseIntensity").Value = 2.5m;
             Assert.Equal(2.5f, env.environment.GetDiffuseIntensity_SunLight());
+        }
+
+        [Fact]
+        public void Weather_TheTextureListButtonOpensTheBrowserOnTheShippedCatalogue()
+        {
+            KEnvMainForm env = OpenEnvironment();
+            global::ResourcePack.ResourceHelper.Instance.LoadFromFile(EditorLayer.StartupPath + @"\ResourcePack");
+            DynamicWeatherForm panel = TestUtil.Field<DynamicWeatherForm>(env, "m_WeatherPanel");
+            TestUtil.Field<Button>(panel, "button_TextureList").PerformClick();
+
+            using (editor::MovieEditor.ResourceExplorer.TextureBrowser browser = Application.OpenForms.OfType<editor::MovieEditor.ResourceExplorer.TextureBrowser>().Single())
+            {
+                Assert.True(browser.Visible);
+                Assert.EndsWith("--" + TestUtil.Field<Control>(panel, "labelX_Texture").Text, browser.Text);
+            }
         }
 
         [Fact]
