@@ -133,5 +133,12 @@ namespace MovieEditor.Properties
         {
             get { return (string)this["ReportUrl"]; }
         }
+
+        // Address of the AI facial animation server that the facial capture screen posts text and audio to.
+        [ApplicationScopedSetting, DefaultSettingValue("http://203.0.113.10:1029/text_audio2emotion")]
+        public string AiFacialServerUrl
+        {
+            get { return (string)this["AiFacialServerUrl"]; }
+        }
     }
 }

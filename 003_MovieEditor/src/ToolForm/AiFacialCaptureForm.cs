@@ -111,6 +111,7 @@ namespace MovieEditor.ToolForm
         private void button_Start_Click(object sender, EventArgs e)
         {
             Reset();
+            m_strCurDataDir = textBoxX_DataPath.Text;
             timer1.Enabled = true;
             // Playback timing is kept as the millisecond component of the clock, not as an
             // absolute time.
@@ -154,9 +155,8 @@ namespace MovieEditor.ToolForm
                 }
 
                 textBoxX_DataPath.Text = strDirName;
-                // Reset clears m_strCurDataDir, so the timer started here reads frames from an
-                // empty folder path.
                 Reset();
+                m_strCurDataDir = strDirName;
                 timer1.Enabled = true;
                 m_fLastUpdateTime = DateTime.Now.Millisecond;
             }
@@ -668,7 +668,7 @@ namespace MovieEditor.ToolForm
             {
                 //build request url
                 WebClient client = new WebClient();//http client
-                Uri uri = new Uri(@"http://203.0.113.10:1029/text_audio2emotion");
+                Uri uri = new Uri(Properties.Settings.Default.AiFacialServerUrl);
                 string method = "POST";
                 // The boundary has to match the one written by BuildRequestContent, which gets it
                 // passed in.
