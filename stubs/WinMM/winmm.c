@@ -35,7 +35,6 @@ U32 waveInOpen(Dev **handle, UP id, const Fmt *fmt, UP callback, UP instance, U3
 {
     if (!known(id)) return BADDEVICEID;
     if (!fmt || (fmt->tag != 1 && fmt->tag != 3) || fmt->channels < 1 || fmt->channels > 2) return BADFORMAT;
-    if (flags & 1) return OK; /* WAVE_FORMAT_QUERY */
     if (!handle) return INVALPARAM;
     return (*handle = calloc(1, sizeof(Dev))) ? OK : NOMEM;
 }

@@ -23,6 +23,16 @@ namespace MovieEditor.Tests
             return dir;
         }
 
+        /// <summary>A 127.0.0.1 port that is free now, for a test's stand-in server.</summary>
+        public static int FreePort()
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
         public static void Raise(Control control, string onMethod, EventArgs e)
         {
             typeof(Control).GetMethod(onMethod, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)

@@ -1,8 +1,6 @@
 extern alias editor;
 
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using editor::MovieEditor;
@@ -26,10 +24,7 @@ namespace MovieEditor.Tests.EditorStart
         internal static bool Start()
         {
             if (s_init.HasValue) return s_init.Value;
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestUtil.FreePort();
             s_server = new LauncherServer.Server(port, "", "");
             s_server.Start();
             editor::MovieEditor.Properties.Settings.Default["VersionUrl"] = "http://127.0.0.1:" + port + "/api.php";

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using LordaRo;
@@ -19,10 +17,7 @@ namespace MovieEditor.Tests.Launcher
 
         public LauncherTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestUtil.FreePort();
             File.WriteAllText(Path.Combine(m_dir, "accounts.txt"), "demo demo123\n");
             Directory.CreateDirectory(Path.Combine(m_dir, "files"));
             File.WriteAllText(Path.Combine(m_dir, "files", "MovieEditor.rar"), new string('x', 20000));

@@ -217,10 +217,7 @@ namespace MovieEditor.Tests.Screens
         /// <summary>The conversion server's stand-in on a free port, with the editor's setting pointed at it.</summary>
         private static FacialServer.Server StartServer()
         {
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestUtil.FreePort();
             FacialServer.Server server = new FacialServer.Server(port);
             server.Start();
             editor::MovieEditor.Properties.Settings.Default["AiFacialServerUrl"] = "http://127.0.0.1:" + port + "/text_audio2emotion";
