@@ -186,6 +186,7 @@ namespace ResourcePack
         {
             m_nCurrentResourceID = -1;
             m_ResourceDictionary.Clear();
+            m_ResourcePathDictionary.Clear();
             m_strFileName = strFileName;
             try
             {
