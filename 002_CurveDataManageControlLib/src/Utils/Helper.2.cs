@@ -168,7 +168,7 @@ namespace CurveDataManageControlLib.Utils {
 		// return an ImageSource of the specified image
 		private static ImageSource GetImageSource(string resourceName) {
 			// A pack URI to the Images folder compiled into this assembly's resources.
-			Uri uri = new Uri(string.Format("pack://application:,,/CurveDataManageControlLib;component/Images/{0}", resourceName));
+			Uri uri = new Uri(string.Format("pack://application:,,,/CurveDataManageControlLib;component/Images/{0}", resourceName));
 			BitmapImage bitmapImage = new BitmapImage(uri);
 			return bitmapImage;
 		}
