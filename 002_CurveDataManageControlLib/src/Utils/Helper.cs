@@ -282,7 +282,7 @@ namespace CurveDataManageControlLib.Utils
         private static ImageSource GetImageSource(string resourceName)
         {
             // A pack URI pointing at the Images folder of the CurveDataManageControlLib assembly.
-            return new System.Windows.Media.Imaging.BitmapImage(new Uri(string.Format("pack://application:,,/CurveDataManageControlLib;component/Images/{0}", resourceName)));
+            return new System.Windows.Media.Imaging.BitmapImage(new Uri(string.Format("pack://application:,,,/CurveDataManageControlLib;component/Images/{0}", resourceName)));
         }
         #endregion
     }
