@@ -180,8 +180,12 @@ public ActionBindEditorPanel()
             {
                 
                 EditCurElement = PlotDataManager.Instance.PlotData.GetElement(m_EditElementID);
-                nObjId = EditCurElement.MovieObject.ID;
-                nElementId2 = EditCurElement.ID;
+                if (EditCurElement != null)
+                {
+                    if (EditCurElement.MovieObject != null)
+                        nObjId = EditCurElement.MovieObject.ID;
+                    nElementId2 = EditCurElement.ID;
+                }
             }
             
 
