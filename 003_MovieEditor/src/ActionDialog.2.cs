@@ -368,6 +368,7 @@ namespace MovieEditor
             KGModelCLR model = new KGModelCLR();
             model.LoadModel(strModePath);
             model.GetFaceAnimation(faceAniInfo.Suffix,ref aniName);
+            model.ReleaseModel();
             FaceAniType = faceAniInfo.Name;             
             return true;
         }
