@@ -53,8 +53,10 @@ namespace MovieEditor.ActorEditor
             {
                 return;
             }
+            this.m_bActorChanging = true;
             this.SetBodyTypeComBoxIndexByMovieActor();
             this._RefreshMeshAndMtl();
+            this.m_bActorChanging = false;
         }
         private void InitCtl()
         {
