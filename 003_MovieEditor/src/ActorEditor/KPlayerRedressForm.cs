@@ -82,8 +82,10 @@ namespace MovieEditor.ActorEditor
             // here stops it refreshing twice for its own change.
             if (Sender == this)
                 return;
+            m_bActorChanging = true;
             SetBodyTypeComBoxIndexByMovieActor();
             _RefreshMeshAndMtl();
+            m_bActorChanging = false;
         }
 
         private void InitCtl()
@@ -1446,8 +1448,8 @@ namespace MovieEditor.ActorEditor
                     MessageBox.Show("加载错误！请检查是否是自定义体型文件。");
                     return;
                 }
-                // Stored relative to the dialog's start folder rather than WorkingDir.
-                string relativePath = FileHelper.GetRelativePath(sStarDic, strFileName);
+                // Stored relative to WorkingDir, as the start folder above reads it back.
+                string relativePath = FileHelper.GetRelativePath(EditorLayer.WorkingDir, strFileName);
                 ActorEditorCommandHelper.SetObjectProperty(m_MovieActor, EnumPropertyType.EPT_Object_Actor_BodyDefIni, 0, relativePath);
                 this.labelX_BodyCustom.Text = "自定义体型:" + relativePath;
             }
