@@ -120,6 +120,7 @@ namespace MovieEditor
             this.m_nLookAtObjectID = bindObj;
             this.textBoxBindObjectName.Text = ele.MovieObject.Text;
             this.textBoxBind.Text = bindName;
+            this.m_lookAtBindName = bindName;
 
             DialogResult dlgRes = this.ShowDialog();
             if (dlgRes != DialogResult.OK)
