@@ -1569,7 +1569,7 @@ namespace MovieEditor
         /// </summary>
         public static void AfterTextureChangeEvent(object sender, ResourceSelectChangeEventArgs e)
         {
-            if (e.Tag == null && e.NewValue == null)
+            if (e.Tag == null || e.NewValue == null)
             {
                 return;
             }
