@@ -327,8 +327,13 @@ namespace MovieEditor
             }
             PlayController.SetBeginFrame(beginFrame);
             int nEnd = PlayController.GetEndFrame();
-            // The region is marked with the controller's existing end frame, not the value in the
-            // end box.
+            if (nEnd < beginFrame)
+            {
+                nEnd = beginFrame;
+                PlayController.SetEndFrame(nEnd);
+            }
+            // The region is marked with the controller's end frame, raised to the start when
+            // smaller, not the value in the end box.
             m_AnimationTimePanel.AnimationTimeShaft.MarkRegion(beginFrame, nEnd);
             if (this.textBoxItemEndFrame.TextBox.Text != "")
             {
@@ -737,9 +742,8 @@ namespace MovieEditor
 
         public void AfterTextureChangeEvent(object sender, ResourceSelectChangeEventArgs e)
         {
-            // This returns only when both Tag and NewValue are null. If only one is null, the
-            // handler goes on.
-            if (e.Tag == null && e.NewValue == null)
+            // This returns when either Tag or NewValue is null.
+            if (e.Tag == null || e.NewValue == null)
             {
                 return;
             }
