@@ -2260,7 +2260,7 @@ namespace MovieEditor
                         break;
                     case EnumActionType.EAT_BindTo:
                         {
-                            if (!ActionDialog.ShowBindDialog(tag.elementID, ref listKValue, ref strText))
+                            if (!ActionDialog.ShowBindToDialog(tag.elementID, ref listKValue, ref strText))
                             {
                                 return;
                             }
