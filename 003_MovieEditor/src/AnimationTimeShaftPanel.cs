@@ -508,14 +508,15 @@ namespace MovieEditor
                     float oldlen = (float)action[EnumPropertyType.EPT_ActionLength];//原动画长度
                     float oldspeed = (float)action[eAniPlaySpd];//原动画速度
                     float newAniLength = oldlen; //新动画长度
-                    if (fAniPlaySpeed <= 0)
+                    float fNodeSpeed = fAniPlaySpeed;
+                    if (fNodeSpeed <= 0)
                     {
-                        fAniPlaySpeed = oldspeed;
+                        fNodeSpeed = oldspeed;
                     }
-                    newAniLength = (float)Math.Round(oldlen * oldspeed / fAniPlaySpeed);
+                    newAniLength = (float)Math.Round(oldlen * oldspeed / fNodeSpeed);
 
-                    BindLineControler(nodeElement, action, newAniLength, fAniPlaySpeed);
-                    PlotDataManager.Instance.ChangeActionValue(this, uActionId, eAniPlaySpd, fAniPlaySpeed, true, false, true);
+                    BindLineControler(nodeElement, action, newAniLength, fNodeSpeed);
+                    PlotDataManager.Instance.ChangeActionValue(this, uActionId, eAniPlaySpd, fNodeSpeed, true, false, true);
                     nodeElement.SetSize((int)newAniLength);
 
                 }
@@ -2541,6 +2542,10 @@ namespace MovieEditor
                     frm.Location = new Point(Control.MousePosition.X, Control.MousePosition.Y - 30);
                     frm.ShowDialog();
                     fOriAniPlaySpeed = frm.Value;
+                    if (fOriAniPlaySpeed <= 0)
+                    {
+                        fOriAniPlaySpeed = fAniPlaySpeed;
+                    }
                 }
                 float fMultiple = 1 - oriFrameCount / fOriActionLength;
                 newFrameCount = fAniPlaySpeed * fOriActionLength / fOriAniPlaySpeed;
