@@ -60,7 +60,9 @@ namespace MovieEditor
         public AtlDataHelper(string strValue)
         {
             m_Ptr = Marshal.StringToHGlobalAnsi(strValue);
+            m_CurPtr = m_Ptr;
             m_nLength = strValue.Length*2;
+            m_nCurLength = m_nLength;
             m_bFreed = false;
         }
 
