@@ -20,6 +20,9 @@ namespace MovieEditor
         private int m_nMaxSaveFileCount = 0;
         private bool m_bIsChange = false;
         private bool m_IsPathChange = false;
+        private bool m_bOrigEnableAutoSave = false;
+        private bool m_bOrigEnableAutoSaveRC = false;
+        private bool m_bOrigEnableOutline = false;
 
         string m_strSelectedPathRC = string.Empty;
 
@@ -54,6 +57,10 @@ namespace MovieEditor
             m_strSelectedPath = strPath;
             m_strSelectedPathRC = strRCPath;
 
+            m_bOrigEnableAutoSave = EditorConfig.Instance.EnableAutoSave;
+            m_bOrigEnableAutoSaveRC = EditorConfig.Instance.EnableAutoSaveRC;
+            m_bOrigEnableOutline = EditorConfig.Instance.EnableAutoSaveDayNightParamPathToOutline;
+
             label_SavingPath.Text = strPath;
 
             checkBox_EnableAutoSave.Checked = EditorConfig.Instance.EnableAutoSave;
@@ -83,7 +90,7 @@ namespace MovieEditor
             }
 
             m_bIsChange = true;
-            // Written to the configuration immediately, so Cancel does not undo it in memory; only
+            // Written to the configuration immediately; Cancel restores the previous value, and only
             // SaveConfig on OK persists it.
             EditorConfig.Instance.EnableAutoSave = checkBox_EnableAutoSave.Checked;
         }
@@ -134,6 +141,9 @@ namespace MovieEditor
 
         private void button_Cancel_Click(object sender, EventArgs e)
         {
+            EditorConfig.Instance.EnableAutoSave = m_bOrigEnableAutoSave;
+            EditorConfig.Instance.EnableAutoSaveRC = m_bOrigEnableAutoSaveRC;
+            EditorConfig.Instance.EnableAutoSaveDayNightParamPathToOutline = m_bOrigEnableOutline;
             this.DialogResult = DialogResult.Cancel;
         }
 
