@@ -493,7 +493,11 @@ namespace MovieEditor
         /// </summary>
         void FillList()
         {
-            // Only the id maps are reset here. The groups come from ListElementAniGroup.
+            // Existing groups are removed and the id maps reset. The groups come from ListElementAniGroup.
+            foreach (uint elementId in new List<uint>(m_mapElement_Group.Keys))
+            {
+                RemoveObjectSequenceGroup(elementId);
+            }
             ClearData();
 
             foreach (uint elementId in PlotDataManager.Instance.ListElementAniGroup)
@@ -577,9 +581,9 @@ namespace MovieEditor
         private void animationTimeShaftControl_TimeShaftFrameChanged(object sender, EventArgs e)
         {
             int frame = this.animationTimeShaftControl1.TimeShaftFrame;
-            // The seek target is the plot's time-shaft position offset by its start frame. For
-            // example, TimeShaft 30 with StartFrame 100 seeks frame 130.
-            frame = PlotDataManager.Instance.TimeShaft + PlotDataManager.Instance.StartFrame;
+            // The seek target is the panel's time-shaft frame offset by the plot's start frame. For
+            // example, frame 30 with StartFrame 100 seeks frame 130.
+            frame = frame + PlotDataManager.Instance.StartFrame;
             CommandHelper.PlotSeekFrame(frame); 
         }
 
