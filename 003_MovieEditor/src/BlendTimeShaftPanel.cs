@@ -292,8 +292,12 @@ namespace MovieEditor
 
 		private void FillList()
 		{
-			// Empties both maps so AddDirector can re-add every element without duplicate keys.
-			// The timeline control's own groups and nodes are not touched here.
+			// Removes the existing groups and empties both maps so AddDirector can re-add every
+			// element without duplicate keys or duplicate groups.
+			foreach (uint elementId in new List<uint>(m_mapElement_Group.Keys))
+			{
+				RemoveObjectSequenceGroup(elementId);
+			}
 			ClearData();
 			foreach (uint elementId in PlotDataManager.Instance.ListElementAniGroup)
 			{
@@ -371,7 +375,7 @@ namespace MovieEditor
 			int iTS = animationTimeShaftControl1.TimeShaftFrame;
 			// Seeks to an absolute frame. For example, StartFrame 100 and TimeShaft 25 seek to
 			// frame 125.
-			CommandHelper.PlotSeekFrame(PlotDataManager.Instance.TimeShaft + PlotDataManager.Instance.StartFrame);
+			CommandHelper.PlotSeekFrame(iTS + PlotDataManager.Instance.StartFrame);
 		}
 
 		private void OnSelectedSequenceGroupChanged(object sender, AnimationTimeShaftControlLib.Events.SequenceGroupElementEventArgs e)
