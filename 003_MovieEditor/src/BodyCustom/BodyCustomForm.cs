@@ -269,8 +269,8 @@ namespace MovieEditor.BodyCustom
         {
             KTimeLineIKBone timelineTranslate = mapTimeLines[EnumPropertyType.EPT_Action_Animation_FKTimeLine_Translation] as KTimeLineIKBone;
 
-            float fBodyHeight = slider_BodyHeight.Value;
-            // The spine moves by the raw slider value (50 to 150, not the offset), and both thighs
+            float fBodyHeight = slider_BodyHeight.Value - 100;
+            // The spine moves by the slider's offset from its default of 100, and both thighs
             // move by the same amount in the opposite direction along X.
             this.AssignTimeLineXYZ(timelineTranslate, "bip01 spine1", fBodyHeight, 0, 0);
             this.AssignTimeLineXYZ(timelineTranslate, "bip01 l thigh", -fBodyHeight, 0, 0);
@@ -299,7 +299,7 @@ namespace MovieEditor.BodyCustom
         private void AddTimeline_ShoulderWidth(Dictionary<EnumPropertyType, KTimeLineBase> mapTimeLines)
         {
             KTimeLineIKBone timelineTranslate = mapTimeLines[EnumPropertyType.EPT_Action_Animation_FKTimeLine_Translation] as KTimeLineIKBone;
-            float fshoulderWidth = slider_shoulderWidth.Value;
+            float fshoulderWidth = slider_shoulderWidth.Value - 100;
             // The two clavicles move by equal and opposite amounts on Y, so the shoulders widen
             // symmetrically.
             this.AssignTimeLineXYZ(timelineTranslate, "bip01 l clavicle", 0, fshoulderWidth, 0);
@@ -747,6 +747,10 @@ namespace MovieEditor.BodyCustom
             // The file is read with the system default code page, the same encoding used when
             // saving.
             IniData data = new FileIniDataParser().ReadFile(strFileName, Encoding.Default);
+            if (data["Body"] == null)
+            {
+                return;
+            }
             int[] gBodyParm = new int[(int)EnumBodyParam.EBP_COUNT];
             for (int paramId = 0; paramId < (int)EnumBodyParam.EBP_COUNT; paramId++)
             {
