@@ -12,6 +12,7 @@ namespace MovieEditor
     {
         public int Size_Rectangle
         {
+            get { return _size_Rectangle; }
             set
             {                
                 SetProperty(ref _size_Rectangle, value);                
@@ -24,6 +25,7 @@ namespace MovieEditor
         }
         public int Size_Ellipse
         {
+            get { return _size_Ellipse; }
             set
             {                
                 SetProperty(ref _size_Ellipse, value);                
@@ -31,6 +33,7 @@ namespace MovieEditor
         }
         public int Size_Line
         {
+            get { return _size_Line; }
             set
             {
                 SetProperty(ref _size_Line, value);                
