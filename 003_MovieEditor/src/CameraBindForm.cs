@@ -73,6 +73,8 @@ namespace MovieEditor
                     return;
 
                 m_BindElementId = selectId;
+                m_SocketName = string.Empty;
+                textBoxSelectName.Text = radioButtonNone.Checked ? radioButtonNone.Text : string.Empty;
                 var elem = DataLayer.PlotDataManager.Instance.GetElement(m_BindElementId);
                 this.labelX_BindName.Text = elem.MovieObject.Text;
                 EnableBindGroup(m_BindElementId != 0xFFFFFFFF);
