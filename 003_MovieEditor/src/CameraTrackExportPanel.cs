@@ -90,15 +90,19 @@ namespace MovieEditor
             this.label_CurrentCameraName.Text = kCamera.Text;
             
             // With the ID still at UInt32.MaxValue this lookup is expected to find nothing, and
-            // the label keeps whatever text it already has.
+            // the label is cleared.
             KAction kCameraPositionAction = kElement.GetAction(this.m_CameraPositionTrack);
             if (kCameraPositionAction != null)
             {
                 this.label_CameraPositionTrack.Text = kCameraPositionAction.Text;
             }
+            else
+            {
+                this.label_CameraPositionTrack.Text = "";
+            }
             
             KAction kCameraLookatAction = kElement.GetAction(this.m_CameraLookatPositionTrack);
-            if (kCameraLookatAction == null) { return; }
+            if (kCameraLookatAction == null) { this.label_CameraLookatPositionTrack.Text = ""; return; }
             this.label_CameraLookatPositionTrack.Text = kCameraLookatAction.Text;
         }
         private void OnChangeActionValue(object ValueParam)
