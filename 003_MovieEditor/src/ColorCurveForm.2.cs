@@ -35,10 +35,10 @@ namespace MovieEditor
             curveDataControl.AddLineControler(mnRedLineIndex, 255, 255);
             mnGreenLineIndex = curveDataControl.AddLine(true);
             curveDataControl.AddLineControler(mnGreenLineIndex, 0, 0);
-            curveDataControl.AddLineControler(mnGreenLineIndex, 255, 200);
+            curveDataControl.AddLineControler(mnGreenLineIndex, 255, 255);
             mnBlueLineIndex = curveDataControl.AddLine(true);
             curveDataControl.AddLineControler(mnBlueLineIndex, 0, 0);
-            curveDataControl.AddLineControler(mnBlueLineIndex, 255, 150);
+            curveDataControl.AddLineControler(mnBlueLineIndex, 255, 255);
             // The handler is attached after the starting points are added, so construction sends
             // nothing to the engine.
             curveDataControl.AfterLineControlerChanged += OnControlChanged;
@@ -189,6 +189,7 @@ namespace MovieEditor
             mnRedLineIndex = curveDataControl.AddLine(true);
             mnGreenLineIndex = curveDataControl.AddLine(true);
             mnBlueLineIndex = curveDataControl.AddLine(true);
+            mbIfRedLineOn = mbIfGreenLineOn = mbIfBlueLineOn = true;
             param.nValue = ntype;
 
             // Four bytes receive a single int, the point count for the preset chosen by
