@@ -78,6 +78,7 @@ namespace MovieEditor.Command
                         // "load map town" gives (-1, "town").
                         if (!Int32.TryParse(parts[2], out nMapID))
                         {
+                            nMapID = -1;
                             strMapName = parts[2];
                         }
                         ObserverEventArg args = new ObserverEventArg(ObserverEventID.LoadMap, nMapID, strMapName);
