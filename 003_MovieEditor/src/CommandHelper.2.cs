@@ -62,6 +62,7 @@ namespace MovieEditor
                 case EnumPropertyType.EPT_Action_ActiveCameraElementID:
                 case EnumPropertyType.EPT_Action_PostRender_KeepState:
                 case EnumPropertyType.EPT_Action_PostRender_ShockBlurEnable:
+                case EnumPropertyType.EPT_Action_PostRender_RCEffect_EnableContinue:
                 case EnumPropertyType.EPT_Action_Bind_SourceElementID:
                 case EnumPropertyType.EPT_Action_Bind_SFXLOOP:
                 case EnumPropertyType.EPT_Action_Bind_EditElementID:
@@ -269,7 +270,6 @@ namespace MovieEditor
                 case EnumPropertyType.EPT_Action_EnvSunMoonState_Keep:
                 case EnumPropertyType.EPT_Action_EnvDirectionalLight_Enable:
                 case EnumPropertyType.EPT_Action_EnvDirectionalLight_KeepState:
-                case EnumPropertyType.EPT_Action_EnvActorEnvLight_ActorIndex:
                 case EnumPropertyType.EPT_Action_EnvWind_Enable:
                 case EnumPropertyType.EPT_Action_EnvWind_KeepState:
                 case EnumPropertyType.EPT_Action_EnvWind_EnableRandomWind:
@@ -322,6 +322,7 @@ namespace MovieEditor
                 case EnumPropertyType.EPT_Action_EnvGlobalLight_MainLightState:
                 case EnumPropertyType.EPT_Action_EnvSunMoonState_State:
                 case EnumPropertyType.EPT_Action_EnvDirectionalLight_ActorIndex:
+                case EnumPropertyType.EPT_Action_EnvActorEnvLight_ActorIndex:
                 case EnumPropertyType.EPT_Action_ScreenSFXQTE_HotKey_State:
                 case EnumPropertyType.EPT_Action_QTEResponse_HotKey_State:
                 case EnumPropertyType.EPT_Action_SubtitlesQTE_HotKey_State:
@@ -330,6 +331,7 @@ namespace MovieEditor
                 case EnumPropertyType.EPT_Action_SFXChannel_SourceElementIDDest:
                 case EnumPropertyType.EPT_Action_SFXChannel_BindTypeDest:
                 case EnumPropertyType.EPT_Action_MaterialRain_Rain:
+                case EnumPropertyType.EPT_Action_MaterialRain_Snow:
                 case EnumPropertyType.EPT_Action_AutoMove_Axis:
                 case EnumPropertyType.EPT_Action_FullBodyIK_BodyType:
                 case EnumPropertyType.EPT_Action_FullBodyIK_EffectorType:
