@@ -193,7 +193,10 @@ namespace MovieEditor
                 // A socket list holds one fixed 520-byte name slot per socket. The count comes
                 // from a nested GET of the socket count, so that count must be requested first.
                 // For example, 3 sockets give 1560 bytes.
-                nLen = (int)GetObjectProperty(ObjectID, EnumPropertyType.EPT_MovieActor_SocketNum, 0) * 520;
+                object nestedNum = GetObjectProperty(ObjectID, EnumPropertyType.EPT_MovieActor_SocketNum, 0);
+                if (nestedNum == null)
+                    return null;
+                nLen = (int)nestedNum * 520;
             }
             else if (EnumPropertyType.EPT_MovieActor_PartMesh == propertyType
                 || EnumPropertyType.EPT_MovieActor_BoneName == propertyType
@@ -221,7 +224,10 @@ namespace MovieEditor
             {
                 // The count is fetched first so that the buffer can cover the leading count field
                 // and every record.
-                int num = (int)GetObjectProperty(ObjectID, EnumPropertyType.EPT_MovieActor_BindInfoNum, 0);
+                object nestedNum = GetObjectProperty(ObjectID, EnumPropertyType.EPT_MovieActor_BindInfoNum, 0);
+                if (nestedNum == null)
+                    return null;
+                int num = (int)nestedNum;
                 // The 4 bytes are the int count the engine writes before the records. Each record
                 // takes KBindObjInfo.Size() bytes. For example, with 2 bindings the length is 4 +
                 // 2 * Size().
@@ -236,13 +242,19 @@ namespace MovieEditor
             }
             else if (EnumPropertyType.EPT_MovieActor_BaseBones == propertyType)
             {
-                int num = (int)GetObjectProperty(ObjectID, EnumPropertyType.EPT_MovieActor_BaseBoneNum, 0);
+                object nestedNum = GetObjectProperty(ObjectID, EnumPropertyType.EPT_MovieActor_BaseBoneNum, 0);
+                if (nestedNum == null)
+                    return null;
+                int num = (int)nestedNum;
                 // Each base bone entry is a 4-byte int. For example, 10 base bones need 40 bytes.
                 nLen = 4 * num;
             }
             else if (EnumPropertyType.EPT_MovieActor_BipBaseBones == propertyType)
             {
-                int num = (int)GetObjectProperty(ObjectID, EnumPropertyType.EPT_MovieActor_BipBaseBoneNum, 0);
+                object nestedNum = GetObjectProperty(ObjectID, EnumPropertyType.EPT_MovieActor_BipBaseBoneNum, 0);
+                if (nestedNum == null)
+                    return null;
+                int num = (int)nestedNum;
                 nLen = 4 * num;
             }
             else if (EnumPropertyType.EPT_Object_Actor_FaceParams == propertyType)
