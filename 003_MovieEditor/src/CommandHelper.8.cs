@@ -534,10 +534,12 @@ namespace MovieEditor
             // nothing could be parsed.
             if (movieArg.nBufferLength <= 0)
             {
+                atlHelp.FreeHGlobal();
                 return null;
             }
 
             KMaterial mtlParam = KMaterial.ParseFromBuffer(movieArg.pbyBuffer, movieArg.nBufferLength);
+            atlHelp.FreeHGlobal();
             // The buffer does not carry the part and subset ids, so they are stamped onto the
             // result here for later set calls.
             mtlParam.PartID = PartID;
@@ -571,10 +573,12 @@ namespace MovieEditor
 
             if (movieArg.nBufferLength <= 0)
             {
+                atlHelp.FreeHGlobal();
                 return null;
             }
 
             KMaterial mtlParam = KMaterial.ParseFromBuffer(movieArg.pbyBuffer, movieArg.nBufferLength);
+            atlHelp.FreeHGlobal();
             // UInt32.MaxValue as PartID and 0 as ID tag this material as the decal one rather than
             // a per-part subset.
             mtlParam.PartID = UInt32.MaxValue;
@@ -610,10 +614,12 @@ namespace MovieEditor
 
             if (movieArg.nBufferLength <= 0)
             {
+                atlHelp.FreeHGlobal();
                 return null;
             }
 
             KMaterial mtlParam = KMaterial.ParseFromBuffer(movieArg.pbyBuffer, movieArg.nBufferLength);
+            atlHelp.FreeHGlobal();
             mtlParam.PartID = UInt32.MaxValue;
             mtlParam.ID = nSubSet;
             return mtlParam;
@@ -721,6 +727,10 @@ namespace MovieEditor
 
             InteractiveHelper<KMovieCommandArg> helper = new InteractiveHelper<KMovieCommandArg>();
             helper.OnAction(ref movieArg, EngineLayer.atlEditor.OnDataAction);
+            if (null != mtlHelper)
+            {
+                mtlHelper.FreeHGlobal();
+            }
         }
 
         /// <summary>
@@ -745,6 +755,10 @@ namespace MovieEditor
 
             InteractiveHelper<KMovieCommandArg> helper = new InteractiveHelper<KMovieCommandArg>();
             helper.OnAction(ref movieArg, EngineLayer.atlEditor.OnDataAction);
+            if (null != mtlHelper)
+            {
+                mtlHelper.FreeHGlobal();
+            }
         }
 
         /// <summary>
@@ -832,6 +846,7 @@ namespace MovieEditor
 
             InteractiveHelper<KMovieCommandArg> helper = new InteractiveHelper<KMovieCommandArg>();
             helper.OnAction(ref movieArg, EngineLayer.atlEditor.OnDataAction);
+            mtlHelper.FreeHGlobal();
         }
 
         /// <summary>
