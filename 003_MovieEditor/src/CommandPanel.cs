@@ -101,13 +101,13 @@ namespace MovieEditor
             this.TopMost = false;
 
             // Prefix matching is case-sensitive and does not require a separator; "/engine" alone
-            // gives start 8 against length 7, so Substring throws.
+            // yields an empty engine command.
             if (strCommand.StartsWith(m_enginePrefix))
             {
                 // Engine and editor commands are lowercased before dispatch; moviecore and
                 // movieeditor commands keep their case.
                 string strLower = strCommand.ToLower();
-                int nStartIndex = m_enginePrefix.Length + 1;
+                int nStartIndex = Math.Min(m_enginePrefix.Length + 1, strLower.Length);
                 int nLength = strLower.Length - nStartIndex;
                 string strEngineCommand = strLower.Substring(nStartIndex, nLength);
                 EngineLayer.atlEngine.ExecCommand(strEngineCommand);
@@ -115,7 +115,7 @@ namespace MovieEditor
             else if (strCommand.StartsWith(m_editorPrefix))
             {
                 string strLower = strCommand.ToLower();
-                int nStartIndex = m_editorPrefix.Length + 1;
+                int nStartIndex = Math.Min(m_editorPrefix.Length + 1, strLower.Length);
                 int nLength = strLower.Length - nStartIndex;
                 string strEditorCommand = strLower.Substring(nStartIndex, nLength);
 
@@ -123,7 +123,7 @@ namespace MovieEditor
             }
             else if (strCommand.StartsWith(m_moviecorePrefix))
             {
-                int nStartIndex = m_moviecorePrefix.Length + 1;
+                int nStartIndex = Math.Min(m_moviecorePrefix.Length + 1, strCommand.Length);
                 int nLength = strCommand.Length - nStartIndex;
                 string strEditorCommand = strCommand.Substring(nStartIndex, nLength);
 
@@ -131,7 +131,7 @@ namespace MovieEditor
             }
             else if (strCommand.StartsWith(m_movieEditorPrefix))
             {
-                int nStartIndex = m_movieEditorPrefix.Length + 1;
+                int nStartIndex = Math.Min(m_movieEditorPrefix.Length + 1, strCommand.Length);
                 int nLength = strCommand.Length - nStartIndex;
                 string strEditorCommand = strCommand.Substring(nStartIndex, nLength);
 
