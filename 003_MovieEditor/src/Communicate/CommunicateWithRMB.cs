@@ -25,6 +25,9 @@ namespace MovieEditor.Communicate
 
                 mutex.WaitOne();
 
+                try
+                {
+
                 using (MemoryMappedFile mappedFile = MemoryMappedFile.OpenExisting(s_MemoryNameSelectedFile))
                 {
                     using (MemoryMappedViewStream viewStream = mappedFile.CreateViewStream())
@@ -37,9 +40,13 @@ namespace MovieEditor.Communicate
                     }
                 }
 
-                // An exception after WaitOne skips this release and leaves the mutex held by this
-                // thread.
-                mutex.ReleaseMutex();
+                }
+                finally
+                {
+                    // Released here so an exception after WaitOne does not leave the mutex held
+                    // by this thread.
+                    mutex.ReleaseMutex();
+                }
             }
             catch (Exception)
             {
@@ -56,6 +63,9 @@ namespace MovieEditor.Communicate
 
                 mutex.WaitOne();
 
+                try
+                {
+
                 using (MemoryMappedFile mappedFile = MemoryMappedFile.OpenExisting(s_MemoryNameLocateFile))
                 {
                     using (MemoryMappedViewStream viewStream = mappedFile.CreateViewStream())
@@ -66,9 +76,13 @@ namespace MovieEditor.Communicate
                     }
                 }
 
-                // The path is written and the mutex released before the event is set, so the
-                // browser never reads a half-written path.
-                mutex.ReleaseMutex();
+                }
+                finally
+                {
+                    // The path is written and the mutex released before the event is set, so the
+                    // browser never reads a half-written path.
+                    mutex.ReleaseMutex();
+                }
 
                 EventWaitHandle ewh = EventWaitHandle.OpenExisting(s_EventNameLocateFile);
 
