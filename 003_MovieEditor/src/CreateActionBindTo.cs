@@ -253,6 +253,8 @@ namespace MovieEditor
             {
                 // The picker opens as soon as the radio button is checked, before the bind type
                 // changes. The type is then set even if the picker was cancelled or skipped.
+                m_SocketName = string.Empty;
+                textBoxSelectName.Text = string.Empty;
                 buttonSelect_Click(sender, e);
                 m_BindTye = EnumBindType.BIND_SOCKET;
             }
@@ -262,6 +264,8 @@ namespace MovieEditor
         {
             if (radioButton_Bone.Checked)
             {
+                m_SocketName = string.Empty;
+                textBoxSelectName.Text = string.Empty;
                 buttonSelect_Click(sender, e);
                 m_BindTye = EnumBindType.BIND_BONE;
             }
