@@ -693,11 +693,13 @@ namespace MovieEditor
             {
                 uint currentSelectedElementId = (uint)(node.Tag);
                 KElement pElement = PlotDataManager.Instance.PlotData.GetElement(currentSelectedElementId);
-                CommandHelper.SetObjectProperty(pElement.MovieObject.ID, EnumPropertyType.EPT_Data_Track_ShowPointDummy, 0, (object)false);
+                if (pElement != null)
+                    CommandHelper.SetObjectProperty(pElement.MovieObject.ID, EnumPropertyType.EPT_Data_Track_ShowPointDummy, 0, (object)false);
             }
 
             KElement trackElement = PlotDataManager.Instance.PlotData.GetElement(m_TrackElementId);
-            CommandHelper.SetObjectProperty(trackElement.MovieObject.ID, EnumPropertyType.EPT_Data_Track_ShowPointDummy, 0, (object)true);
+            if (trackElement != null)
+                CommandHelper.SetObjectProperty(trackElement.MovieObject.ID, EnumPropertyType.EPT_Data_Track_ShowPointDummy, 0, (object)true);
         }
 
         private void GetParams()
