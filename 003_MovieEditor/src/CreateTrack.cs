@@ -822,11 +822,16 @@ namespace MovieEditor
                 // The cast assumes every node Tag is a uint element id. FillTrackList clears the
                 // designer's placeholder node first, and AddTrackToTreeView is the only place
                 // nodes are added.
-                uint nElementID = (uint)node.Tag;
-                CommandHelper.SetObjectProperty(PlotDataManager.Instance.GetElement(nElementID).MovieObject.ID, EnumPropertyType.EPT_Data_Track_ShowPointDummy, 0, false);
+                KElement nodeElement = PlotDataManager.Instance.GetElement((uint)node.Tag);
+                if (nodeElement != null)
+                    CommandHelper.SetObjectProperty(nodeElement.MovieObject.ID, EnumPropertyType.EPT_Data_Track_ShowPointDummy, 0, false);
             }
 
-            CommandHelper.SetObjectProperty(PlotDataManager.Instance.GetElement(m_TrackElementId).MovieObject.ID, EnumPropertyType.EPT_Data_Track_ShowPointDummy, 0, true);
+            KElement curTrack = PlotDataManager.Instance.GetElement(m_TrackElementId);
+            if (curTrack != null)
+            {
+                CommandHelper.SetObjectProperty(curTrack.MovieObject.ID, EnumPropertyType.EPT_Data_Track_ShowPointDummy, 0, true);
+            }
         }
         /// <summary>
         /// Loads the selected track's stored parameters into the controls, converting radians back
@@ -855,7 +860,7 @@ namespace MovieEditor
                 }
                 else
                 {
-                    slider_EndRadius.Value = (int)(fslider * 10);
+                    slider_EndRadius.Value = (int)((fslider - 1.0) * 10);
                 }
 
                 RefreshParams(pTrack);
@@ -873,7 +878,7 @@ namespace MovieEditor
         {
             KObject pObject = element.MovieObject;
             pObject[EnumPropertyType.EPT_DATATRACK_EXPARAM_ControlNum] = slider_PointNum.Value;
-            pObject[EnumPropertyType.EPT_DATATRACK_EXPARAM_StartRadian] = slider_angleStart.Value;
+            pObject[EnumPropertyType.EPT_DATATRACK_EXPARAM_StartRadian] = slider_angleStart.Value * 3.1415925f / 180f;
             pObject[EnumPropertyType.EPT_DATATRACK_EXPARAM_Radius] = doubleInput_Radius.Value;
             pObject[EnumPropertyType.EPT_DATATRACK_EXPARAM_IfColockWise] = checkBox_clockWise.Checked;
 
@@ -1197,7 +1202,7 @@ namespace MovieEditor
                     tranTimeLine, rotaTimeLine, scalTimeLine
                 }, dicKeyFrame);
             }
-            return dicKeyFrame.Values;
+            return new SortedDictionary<int, KTRSValue>(dicKeyFrame).Values;
         }
         private IEnumerable<KTRSValue> GetTrackPointTransByPos(List<float3> listPos)
         {
