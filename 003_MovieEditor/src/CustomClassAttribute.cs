@@ -283,6 +283,8 @@ namespace MovieEditor
         private void BindAttributeBranch(KBaseAttributeNode attrNode)
         {
             KAttribute attr = attrNode.Data;
+            // Nodes without data produce no group entry.
+            if (attr == null) return;
 
             CustomClassAttribute newCustomClass = new CustomClassAttribute();
             // The group entry is always read-only; its value is the nested class, which the grid
