@@ -510,7 +510,11 @@ namespace MovieEditor
                         {
                             if (Count == 1 || cItem.Count == 1)
                             {
-                                nSize += cItem.GetRealPropertySize();
+                                for (int j = 0; j < cItem.Count; j++)
+                                {
+                                    if (cItem[j].Visible)
+                                        nSize++;
+                                }
                                 continue;
                             }
                         }
@@ -1161,7 +1165,7 @@ namespace MovieEditor
             string strsB = string.Empty; 
             foreach (string s in cache)
             {
-                string rows = s.TrimEnd('\r');
+                string rows = s.Trim('\r', '\n');
                 if (rows != "")
                 {
                     // The fields are split on commas with no escaping, so a value that contains a
