@@ -397,8 +397,8 @@ namespace MovieEditor
 
             // Colour properties open the picker dialog. The keys are updated live through
             // ColorPickerColorChangeEvent, and the returned colour is passed back to the caller.
-            // If the dialog is cancelled, the original colour is returned, but keys changed live
-            // are not restored here.
+            // If the dialog is cancelled, the original colour is returned and written back to
+            // the keys.
             if (EnumValueType.EVT_Color == attributeNode.Data.DataType)
             {
                 Color value = (Color)attributeNode.Data.Data;
@@ -414,6 +414,14 @@ namespace MovieEditor
                     if (dialog.ShowDialog() == DialogResult.OK)
                     {
                         value = dialog.colorNew;
+                    }
+                    else
+                    {
+                        CustomAniFrameKeyParam colorParam = attributeNode.Data.UserData as CustomAniFrameKeyParam;
+                        if (colorParam != null)
+                        {
+                            SetFrameKeyTimeLineAttribute(colorParam, value);
+                        }
                     }
 
                     return value;
