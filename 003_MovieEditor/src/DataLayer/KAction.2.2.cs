@@ -472,9 +472,9 @@ namespace MovieEditor.DataLayer
 
         public static void AfterTextureChangeEvent(object sender, ResourceSelectChangeEventArgs e)
         {
-            // The early return needs both Tag and NewValue to be null; if only one is null, the
-            // code below still runs with it.
-            if (null == e.Tag && null == e.NewValue)
+            // The early return happens when either Tag or NewValue is null, so the code below
+            // only runs with both present.
+            if (null == e.Tag || null == e.NewValue)
                 return;
             ResourcePack.KResourceInfo selTexture = e.NewValue as ResourcePack.KResourceInfo;
 
