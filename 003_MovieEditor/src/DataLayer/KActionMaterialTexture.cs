@@ -32,9 +32,9 @@ namespace MovieEditor.DataLayer
             // Parameter type 5u is used for the texture path in both handlers.
             MTL_PARAM param = new MTL_PARAM((uint)nMtl, 5u, resourceInfo.Path);
             KElement element = PlotDataManager.Instance.PlotData.GetElementByObjectId(kaction.ObjectID);
-            // Part -1 takes the four-argument call, which passes that part id converted to uint.
-            // Any other part takes the call with no part id.
-            if (nSocket != -1)
+            // Part -1 takes the call with no part id. Any other part takes the four-argument call,
+            // which passes that part id converted to uint.
+            if (nSocket == -1)
             {
                 CommandHelper.SetMaterailParamValue(element.MovieObject.ID, (uint)nMtlParamIndex, param);
             }
@@ -65,7 +65,7 @@ namespace MovieEditor.DataLayer
             int nSocket = (int)kaction[EnumPropertyType.EPT_Action_Material_PartID];
             MTL_PARAM param = new MTL_PARAM((uint)nMtl, 5u, sPath);
             KElement element = PlotDataManager.Instance.PlotData.GetElementByObjectId(kaction.ObjectID);
-            if (nSocket != -1)
+            if (nSocket == -1)
             {
                 CommandHelper.SetMaterailParamValue(element.MovieObject.ID, (uint)nMtlParamIndex, param);
             }
