@@ -36,9 +36,9 @@ namespace MovieEditor.DataLayer
 
         public override Dictionary<EnumPropertyType, KTimeLineBase> GetTimeLines(bool bClone = true)
         {
-            // bClone is not forwarded, so base tracks come back with the base class default, which
-            // may differ from the distance track.
-            Dictionary<EnumPropertyType, KTimeLineBase> dic = base.GetTimeLines();
+            // bClone is forwarded, so base tracks are cloned or live in the same way as the
+            // distance track.
+            Dictionary<EnumPropertyType, KTimeLineBase> dic = base.GetTimeLines(bClone);
 
             var vKTimeLine = (KTimeLineBase)this[EnumPropertyType.EPT_Action_PDCameraTrack_DisTimeLine];
 
