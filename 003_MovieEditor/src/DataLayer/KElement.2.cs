@@ -85,6 +85,8 @@ namespace MovieEditor.DataLayer
             if (m_Object == null)
                 return null;
             uint nActionID = CommandHelper.AddAction(_ActionType, m_Object.ID);
+            if (nActionID == unchecked((uint)-1))
+                return null;
             KAction _Action = KAction.Create(_ActionType, nActionID);
             _Action.ObjectID = m_Object.ID;
             m_listAction.Add(_Action);
