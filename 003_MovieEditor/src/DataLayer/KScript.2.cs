@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 
 namespace MovieEditor.DataLayer
 {
@@ -90,7 +91,8 @@ namespace MovieEditor.DataLayer
         }
 
         /// <summary>
-        /// Everything before the first ';' is the name. The rest is split on ']', so each piece
+        /// Everything before the first ';' is the name. The rest is split on each ']' that is
+        /// followed by '[' or ends the text, so each piece
         /// looks like "[key,Type,value" and Substring(1) drops the '['. The empty piece after the
         /// last ']' is skipped by the length check. On any error it shows a message box and returns
         /// null.
@@ -103,13 +105,13 @@ namespace MovieEditor.DataLayer
                 int nIndex = content.IndexOf(";");
                 script.Name = content.Substring(0,nIndex);
                 string paramsString = content.Substring(nIndex+1);
-                string[] paramItem = paramsString.Split(']');
+                string[] paramItem = Regex.Split(paramsString, @"\](?=\[|$)");
                 foreach (string item in paramItem)
                 {
                     if (item.Length >= 1)
                     {
                         string itemString = item.Substring(1);
-                        string[] pairString = itemString.Split(',');
+                        string[] pairString = itemString.Split(new[] { ',' }, 3);
 
                         // The middle field is the type name as ToString writes it (for example
                         // "Single"), and it decides how the value text is converted.
