@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace MovieEditor.DataLayer
@@ -86,15 +87,15 @@ namespace MovieEditor.DataLayer
                 ret.Name = content.Substring(0, nIndex);
 
                 string paramstr = content.Substring(nIndex + 1);
-                // Splitting on ']' leaves "[key,type,value" pieces plus an empty tail, which is
-                // skipped; a value holding ',' or ']' breaks this split.
-                string[] paramstrs = paramstr.Split(']');
+                // Splitting on each ']' that is followed by '[' or ends the text leaves
+                // "[key,type,value" pieces plus an empty tail, which is skipped.
+                string[] paramstrs = Regex.Split(paramstr, @"\](?=\[|$)");
                 foreach (var param in paramstrs)
                 {
                     if (param.Length < 1)
                         continue;
                     //去中括号
-                    string[] parts = param.Substring(1).Split(',');
+                    string[] parts = param.Substring(1).Split(new char[] { ',' }, 3);
                     object value = KParser.Instance.ToValue(parts[1], parts[2]);
                     ret.AddParam(parts[0], value);
                 }
@@ -126,7 +127,7 @@ namespace MovieEditor.DataLayer
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.ToString().GetHashCode();
         }
 
         public override bool Equals(object obj)
