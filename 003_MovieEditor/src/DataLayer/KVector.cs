@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace MovieEditor.DataLayer
 {
@@ -31,8 +32,8 @@ namespace MovieEditor.DataLayer
             {
                 KVector2 vect = new KVector2();
                 string[] xyString = content.Split(',');
-                vect.X = float.Parse(xyString[0]);
-                vect.Y = float.Parse(xyString[1]);
+                vect.X = float.Parse(xyString[0], CultureInfo.InvariantCulture);
+                vect.Y = float.Parse(xyString[1], CultureInfo.InvariantCulture);
 
                 return vect;
             }
@@ -50,14 +51,14 @@ namespace MovieEditor.DataLayer
         public override string ToString()
         {
             string str;
-            str = X.ToString("f3") + "," + Y.ToString("f3") + ",";
+            str = X.ToString("f3", CultureInfo.InvariantCulture) + "," + Y.ToString("f3", CultureInfo.InvariantCulture) + ",";
 
             return str;
         }
 
         public static int Size()
         {
-            return sizeof(float) * 3;
+            return sizeof(float) * 2;
         }
         #region override System.Object
         public override int GetHashCode()
@@ -95,9 +96,9 @@ namespace MovieEditor.DataLayer
             {
                 KVector3 vect = new KVector3();
                 string[] xyzString = content.Split(',');
-                vect.X = float.Parse(xyzString[0]);
-                vect.Y = float.Parse(xyzString[1]);
-                vect.Z = float.Parse(xyzString[2]);
+                vect.X = float.Parse(xyzString[0], CultureInfo.InvariantCulture);
+                vect.Y = float.Parse(xyzString[1], CultureInfo.InvariantCulture);
+                vect.Z = float.Parse(xyzString[2], CultureInfo.InvariantCulture);
 
                 return vect;
             }
@@ -151,10 +152,10 @@ namespace MovieEditor.DataLayer
             {
                 KVector4 vect = new KVector4();
                 string[] xyzString = content.Split(',');
-                vect.X = float.Parse(xyzString[0]);
-                vect.Y = float.Parse(xyzString[1]);
-                vect.Z = float.Parse(xyzString[2]);
-                vect.W = float.Parse(xyzString[3]);
+                vect.X = float.Parse(xyzString[0], CultureInfo.InvariantCulture);
+                vect.Y = float.Parse(xyzString[1], CultureInfo.InvariantCulture);
+                vect.Z = float.Parse(xyzString[2], CultureInfo.InvariantCulture);
+                vect.W = float.Parse(xyzString[3], CultureInfo.InvariantCulture);
 
                 return vect;
             }
@@ -169,7 +170,7 @@ namespace MovieEditor.DataLayer
 
         public static int Size()
         {
-            return sizeof(float) * 3;
+            return sizeof(float) * 4;
         }
         #region override System.Object
         public override int GetHashCode()
