@@ -41,12 +41,13 @@ namespace MovieEditor.DataLayer
             listAction = new List<ActionParam>();
         }
         /// <summary>
-        /// listValue stays null with this overload; Clone iterates listValue and needs it set.
+        /// Sets up empty value and action lists; Clone iterates listValue and needs it set.
         /// </summary>
         public ObjectParam(EnumObjectType _objType, string _resourceName)
         {
             obectType = _objType;
             resourceName = _resourceName;
+            listValue = new List<KValue>();
             listAction = new List<ActionParam>();
         }
         public ObjectParam(EnumObjectType _objType, string _resourceName, List<KValue> _listValue)
