@@ -27,8 +27,7 @@ namespace MovieEditor.DataLayer
         }
 
         /// <summary>
-        /// This overload leaves listValue null, and Clone then throws a NullReferenceException when
-        /// it walks that list.
+        /// This overload leaves listValue null.
         /// </summary>
         public ObjectParam(EnumObjectType _objType, String _resourceName)
         {
@@ -62,7 +61,7 @@ namespace MovieEditor.DataLayer
         public ObjectParam Clone(Boolean bCreateNewGuid = false)
         {
             List<KValue> listValueCopy = new List<KValue>();
-            foreach (KValue value in listValue)
+            foreach (KValue value in listValue ?? new List<KValue>())
             {
                 if (value.Value is KTRSValue)
                 {
@@ -115,6 +114,8 @@ namespace MovieEditor.DataLayer
             }
 
             ObjectParam objParam = new ObjectParam(elementId, objId, obectType, resourceName, listValueCopy, listActionCopy);
+            objParam.strName = strName;
+            objParam.strTagName = strTagName;
             return objParam;
         }
     }
