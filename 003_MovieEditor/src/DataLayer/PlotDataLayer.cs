@@ -179,8 +179,8 @@ namespace MovieEditor.DataLayer
             List<KObject> objListRet = new List<KObject>();
             foreach (KElement element in m_listElement)
             {
-                // Unlike GetObject, this assumes every element has a MovieObject.
-                if (element.MovieObject.Type == eType)
+                // Like GetObject, this skips elements that have no MovieObject.
+                if (element.MovieObject != null && element.MovieObject.Type == eType)
                     objListRet.Add(element.MovieObject);
             }
             return objListRet;
@@ -190,7 +190,7 @@ namespace MovieEditor.DataLayer
             List<KElement> eleListRet = new List<KElement>();
             foreach (KElement element in m_listElement)
             {
-                if (element.MovieObject.Type == eType)
+                if (element.MovieObject != null && element.MovieObject.Type == eType)
                     eleListRet.Add(element);
             }
             return eleListRet;
