@@ -454,9 +454,12 @@ namespace MovieEditor.DataLayer
                 KElement elem = m_PlotDataLayer.GetElementByObjectId(nObjectId);
                 if (elem == null)
                 {
-                    // This return still falls through to EndGroup below, because the return inside
-                    // try leaves by the finally-free path only after the block. Note that the
-                    // group ends only when the code after the catch runs.
+                    // The group is closed here before returning, because a return inside try
+                    // does not reach the EndGroup after the catch.
+                    if (beginGroupHistory)
+                    {
+                        MovieEditor.History.KHistoryManager.Instance.EndGroup();
+                    }
                     return;
                 }
 
@@ -514,6 +517,10 @@ namespace MovieEditor.DataLayer
                 KElement elem = m_PlotDataLayer.GetElement(nElementId);
                 if (elem == null)
                 {
+                    if (beginGroupHistory)
+                    {
+                        MovieEditor.History.KHistoryManager.Instance.EndGroup();
+                    }
                     return;
                 }
 
