@@ -743,7 +743,11 @@ namespace MovieEditor.DataLayer
             try
             {
                 KElement element = GetElementByObjectID(nObjectId);
-                if (null == element) return;
+                if (null == element)
+                {
+                    if (beginGroupHistory) KHistoryManager.Instance.EndGroup();
+                    return;
+                }
 
                 // UInt32.MaxValue in ParentID means the element has no parent. Otherwise it is
                 // unpacked from its parent first, so the parent's child list no longer refers to
@@ -802,7 +806,11 @@ namespace MovieEditor.DataLayer
             try
             {
                 KElement element = GetElement(nElementId);
-                if (null == element) return;
+                if (null == element)
+                {
+                    if (beginGroupHistory) KHistoryManager.Instance.EndGroup();
+                    return;
+                }
 
                 ObjectParam objParam = Helper.BulidObjectParam(element);
 
@@ -2461,7 +2469,7 @@ namespace MovieEditor.DataLayer
         /// </summary>
         public void ReProceedTheTimeShaft()
         {
-            CommandHelper.PlotSeekFrame(m_nTimeShaft);
+            CommandHelper.PlotSeekFrame(m_nTimeShaft + StartFrame);
         }
 
         /// <summary>
