@@ -163,6 +163,8 @@ namespace MovieEditor
             numericUpDown_Wind.Value = (decimal)m_weatherParam.fWind;
             numericUpDown_Brightness.Value = (decimal)m_weatherParam.fBright;
            
+            checkBoxX_Splash.Checked = m_weatherParam.nEnableSplash != 0;
+
             m_bInUpdateData = false;
 
             // Runs after the guard is cleared, so the enable handler fires and applies the
