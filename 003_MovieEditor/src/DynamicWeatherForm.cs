@@ -316,6 +316,14 @@ namespace MovieEditor
             m_DataSource.Texture = resourceInfo?.Path;
         }
 
+        private static string ToWorkingDirPath(string filePath)
+        {
+            string workingDir = EditorLayer.WorkingDir;
+            if (filePath.StartsWith(workingDir, StringComparison.OrdinalIgnoreCase))
+                return filePath.Substring(workingDir.Length);
+            return filePath;
+        }
+
         private void button_TextureLocal_Click(object sender, EventArgs e)
         {
             using (var openFileDialog = new OpenFileDialog())
@@ -331,9 +339,9 @@ namespace MovieEditor
                 {
                     // The working-directory prefix is cut off by length, so the stored path keeps
                     // its leading separator. For example, "D:\\Work" plus "\\data\\public\\a.dds"
-                    // becomes "\\data\\public\\a.dds". The chosen file is expected to lie under
-                    // WorkingDir, because the prefix is removed without being compared.
-                    m_DataSource.Texture = openFileDialog.FileName.Substring(EditorLayer.WorkingDir.Length, openFileDialog.FileName.Length - EditorLayer.WorkingDir.Length);
+                    // becomes "\\data\\public\\a.dds". A file outside WorkingDir keeps its full
+                    // path.
+                    m_DataSource.Texture = ToWorkingDirPath(openFileDialog.FileName);
                 }
             }
         }
@@ -373,7 +381,7 @@ namespace MovieEditor
 
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    m_DataSource.MaterialFile = openFileDialog.FileName.Substring(EditorLayer.WorkingDir.Length, openFileDialog.FileName.Length - EditorLayer.WorkingDir.Length);
+                    m_DataSource.MaterialFile = ToWorkingDirPath(openFileDialog.FileName);
                 }
             }
         }
@@ -397,7 +405,7 @@ namespace MovieEditor
                     {
                         if (i >= rainTextureArray.Length)
                             break;
-                        rainTextureArray[i++] = filePath.Substring(EditorLayer.WorkingDir.Length, filePath.Length - EditorLayer.WorkingDir.Length);
+                        rainTextureArray[i++] = ToWorkingDirPath(filePath);
                     }
 
                     m_DataSource.RainTextures = rainTextureArray;
