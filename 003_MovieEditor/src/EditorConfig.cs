@@ -554,7 +554,7 @@ namespace MovieEditor
                 }
                 if ((m_ActorCreateOption & (int)(ACTOR_CREATE_OPTION.CLIENT_OBJECT)) != 0)
                 {
-                    strValue = strValue + "|" + "CLIENT_OBJECT";
+                    strValue = (strValue.Length > 0 ? strValue + "|" : "") + "CLIENT_OBJECT";
                 }
                 xBone.SetAttribute("value", strValue);
                 root.AppendChild(xBone);
