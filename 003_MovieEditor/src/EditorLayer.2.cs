@@ -188,9 +188,9 @@ namespace MovieEditor
             InitEnvProbeList();
          
             FileHelper.ReadIniFile("General", "FrameRate", "30.0", sbPath, MAX_PATH, strConfigFile);
-            // float.Parse uses the current culture, so under a comma-decimal locale "30.0" can
-            // throw here, outside any try block.
-            m_fFrameRateInConfig = float.Parse(sbPath.ToString().Trim());
+            // float.Parse uses the invariant culture, so "30.0" reads the same under any
+            // locale.
+            m_fFrameRateInConfig = float.Parse(sbPath.ToString().Trim(), System.Globalization.CultureInfo.InvariantCulture);
 
             FileHelper.ReadIniFile("General", "OpenDump", "1", sbPath, MAX_PATH, strConfigFile);
             // Any non-zero integer turns the dumper on. A non-numeric value throws and aborts
@@ -391,15 +391,14 @@ static void InitEnvProbeList()
                 FileHelper.ReadIniFile("Env", "fLightDirectionZ", "1.0", sbPath, MAX_PATH, strEnvIniFile);
                 envProbe.fLightDirectionZ = float.Parse(sbPath.ToString().Trim());
 
-                // The default "1.0" is not a valid int, so a missing colour key makes int.Parse
-                // throw and drops this probe and the rest.
-                FileHelper.ReadIniFile("Env", "nDirectLightRed", "1.0", sbPath, MAX_PATH, strEnvIniFile);
+                // A missing colour key falls back to the integer default "1".
+                FileHelper.ReadIniFile("Env", "nDirectLightRed", "1", sbPath, MAX_PATH, strEnvIniFile);
                 int nDirectLightRed = int.Parse(sbPath.ToString().Trim());
 
-                FileHelper.ReadIniFile("Env", "nDirectLightGreen", "1.0", sbPath, MAX_PATH, strEnvIniFile);
+                FileHelper.ReadIniFile("Env", "nDirectLightGreen", "1", sbPath, MAX_PATH, strEnvIniFile);
                 int nDirectLightGreen = int.Parse(sbPath.ToString().Trim());
 
-                FileHelper.ReadIniFile("Env", "nDirectLightBlue", "1.0", sbPath, MAX_PATH, strEnvIniFile);
+                FileHelper.ReadIniFile("Env", "nDirectLightBlue", "1", sbPath, MAX_PATH, strEnvIniFile);
                 int nDirectLightBlue = int.Parse(sbPath.ToString().Trim());
 
                 // A channel outside 0–255 makes FromArgb throw. Alpha is forced to 255.
