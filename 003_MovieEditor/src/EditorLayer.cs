@@ -263,9 +263,6 @@ namespace MovieEditor
         {
             try
             {
-                // Runs before ReadMovieEditorINI and SetWorkingDir, so m_WorkingDir is still empty
-                // when probe INI paths are built.
-                InitEnvProbeList();
                 InitHotKey();
 
                 if (!ReadMovieEditorINI())
@@ -273,6 +270,9 @@ namespace MovieEditor
 
                 if(!SetWorkingDir())
                     return false;
+
+                // Runs after SetWorkingDir so probe INI paths resolve from the client folder.
+                InitEnvProbeList();
 
                 
                 LanguageManager.Instance.Init();
@@ -336,9 +336,10 @@ namespace MovieEditor
             EditorLayer.InitResoucePack();
             m_SourcesDir = EditorLayer.StartupPath + "\\source\\";
             m_CurrentKmsDir = m_SourcesDir;
-            // Return values of LoadTable and InitMainForm are ignored; only engine failure stops
+            // The return value of InitMainForm is ignored; config and engine failures stop
             // startup.
-            EditorLayer.LoadTable();
+            if (EditorLayer.LoadTable() == false)
+                return false;
             EditorLayer.InitMainForm();
             if (EditorLayer.Init3DEngine() == false)
                 return false;
