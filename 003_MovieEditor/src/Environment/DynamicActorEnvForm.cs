@@ -439,6 +439,7 @@ namespace MovieEditor.Environment
               m_editorPlayerEnvParam.envSet[(int)i].playerLight);
                 m_environment.SetPlayerLightParameters(playerLight, i);
 
+                m_environment.EnableDL(m_editorPlayerEnvParam.envSet[(int)i].cameraLight.enable, i);
                 EnvCameraDirLightDescCLR dirLight = KEnvTypeUtil.Editor2CameraDirLightParam(
                     m_editorPlayerEnvParam.envSet[(int)i].cameraLight);
                 m_environment.SetEnvDirectionalLightParameters(dirLight, i);
