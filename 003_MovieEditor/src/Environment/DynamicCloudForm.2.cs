@@ -143,6 +143,8 @@ namespace MovieEditor.Environment   // 动态云
         private Point m_DragStartPoint;
         private bool m_bIsColorPickerDialogBeingShowed;
         private bool m_bIsResourceBrowserBeingShowed;
+        private int m_nResourceBrowserIndex;
+        private int m_nColorPickerIndex;
 
         /// <summary>
         /// Serializes the in-memory list, not the engine, so it reflects only what has been written
@@ -335,6 +337,7 @@ namespace MovieEditor.Environment   // 动态云
             this.numericUpDown_Speed.Value = (decimal)stCloudParam.fSpeed;
             this.numericUpDown_Size.Value = (decimal)stCloudParam.fSize;
             this.numericUpDown_TexFactor.Value = (decimal)stCloudParam.fTexFactor;
+            this.numericUpDown_Repetition.Value = (decimal)stCloudParam.fUVRepeat;
             this.numericUpDown_Visibility.Value = (decimal)stCloudParam.fVisibility;
             this.numericUpDown_AlphaRef.Value = (decimal)stCloudParam.fAlphaRef;
             this.numericUpDown_Angle.Value = (decimal)stCloudParam.fAngle;
@@ -858,6 +861,7 @@ namespace MovieEditor.Environment   // 动态云
 
             CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
 
+            this.m_nResourceBrowserIndex = this.listBox_Cloud.SelectedIndex;
             string resourcePath = stCloudParam.strColorMapPath;
             resourcePath.Trim();
 
@@ -896,9 +900,14 @@ namespace MovieEditor.Environment   // 动态云
 
             ResourcePack.KResourceInfo resourceInfo = e.NewValue as ResourcePack.KResourceInfo;
 
-            CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
+            if (this.m_nResourceBrowserIndex >= this.m_CloudParamList.Count)
+            {
+                return;
+            }
+
+            CLOUD_PARAM stCloudParam = this.m_CloudParamList[this.m_nResourceBrowserIndex];
             stCloudParam.strColorMapPath = resourceInfo.Path;
-            this.SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, stCloudParam);
+            this.SetCloudByParameter((uint)this.m_nResourceBrowserIndex, stCloudParam);
         }
 
         /// <summary>
@@ -908,13 +917,13 @@ namespace MovieEditor.Environment   // 动态云
         /// </summary>
         private void FormClosing_ColorMapPath(object sender, FormClosingEventArgs e)
         {
-            if (this.listBox_Cloud.SelectedIndex < 0)
+            if (this.m_nResourceBrowserIndex >= this.m_CloudParamList.Count)
             {
                 return;
             }
             MovieEditor.ResourceExplorer.TextureBrowser tb = sender as MovieEditor.ResourceExplorer.TextureBrowser;
 
-            CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
+            CLOUD_PARAM stCloudParam = this.m_CloudParamList[this.m_nResourceBrowserIndex];
 
             if (tb.DialogResult == DialogResult.OK)
             {
@@ -925,12 +934,15 @@ namespace MovieEditor.Environment   // 动态云
                 stCloudParam.strColorMapPath = tb.OldResourceInfo.Path;
             }
 
-            this.m_CloudParamList[listBox_Cloud.SelectedIndex] = stCloudParam;
-            this.SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, stCloudParam);
+            this.m_CloudParamList[this.m_nResourceBrowserIndex] = stCloudParam;
+            this.SetCloudByParameter((uint)this.m_nResourceBrowserIndex, stCloudParam);
 
             stCloudParam.GetNameFromPath();
-            this.listBox_Cloud.Items[listBox_Cloud.SelectedIndex] = stCloudParam.strName;
-            this.textBoxX_CloudTex.Text = stCloudParam.strColorMapPath;
+            this.listBox_Cloud.Items[this.m_nResourceBrowserIndex] = stCloudParam.strName;
+            if (this.m_nResourceBrowserIndex == this.listBox_Cloud.SelectedIndex)
+            {
+                this.textBoxX_CloudTex.Text = stCloudParam.strColorMapPath;
+            }
 
             this.m_bIsResourceBrowserBeingShowed = false;
         }
@@ -950,6 +962,7 @@ namespace MovieEditor.Environment   // 动态云
 
             CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
 
+            this.m_nResourceBrowserIndex = this.listBox_Cloud.SelectedIndex;
             string resourcePath = stCloudParam.strBlendColorMapPath;
             resourcePath.Trim();
 
@@ -986,14 +999,19 @@ namespace MovieEditor.Environment   // 动态云
 
             ResourcePack.KResourceInfo resourceInfo = e.NewValue as ResourcePack.KResourceInfo;
 
-            CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
+            if (this.m_nResourceBrowserIndex >= this.m_CloudParamList.Count)
+            {
+                return;
+            }
+
+            CLOUD_PARAM stCloudParam = this.m_CloudParamList[this.m_nResourceBrowserIndex];
             stCloudParam.strBlendColorMapPath = resourceInfo.Path;
-            this.SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, stCloudParam);
+            this.SetCloudByParameter((uint)this.m_nResourceBrowserIndex, stCloudParam);
         }
 
         private void FormClosing_BlendColorMapPath(object sender, FormClosingEventArgs e)
         {
-            if (this.listBox_Cloud.SelectedIndex < 0)
+            if (this.m_nResourceBrowserIndex >= this.m_CloudParamList.Count)
             {
                 return;
             }
@@ -1003,7 +1021,7 @@ namespace MovieEditor.Environment   // 动态云
                 return;
             }
 
-            CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
+            CLOUD_PARAM stCloudParam = this.m_CloudParamList[this.m_nResourceBrowserIndex];
 
             if (tb.DialogResult == DialogResult.OK)
             {
@@ -1014,10 +1032,13 @@ namespace MovieEditor.Environment   // 动态云
                 stCloudParam.strBlendColorMapPath = tb.OldResourceInfo.Path;
             }
 
-            this.textBoxX_BlendTexPath.Text = stCloudParam.strBlendColorMapPath;
-            this.SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, stCloudParam);
+            if (this.m_nResourceBrowserIndex == this.listBox_Cloud.SelectedIndex)
+            {
+                this.textBoxX_BlendTexPath.Text = stCloudParam.strBlendColorMapPath;
+            }
+            this.SetCloudByParameter((uint)this.m_nResourceBrowserIndex, stCloudParam);
 
-            this.m_CloudParamList[listBox_Cloud.SelectedIndex] = stCloudParam;
+            this.m_CloudParamList[this.m_nResourceBrowserIndex] = stCloudParam;
 
             m_bIsResourceBrowserBeingShowed = false;
         }
@@ -1057,6 +1078,7 @@ namespace MovieEditor.Environment   // 动态云
             this.m_bIsResourceBrowserBeingShowed = true;
 
             CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
+            this.m_nResourceBrowserIndex = this.listBox_Cloud.SelectedIndex;
             string resourcePath = stCloudParam.strMaskMapPath;
             resourcePath.Trim();
 
@@ -1089,14 +1111,19 @@ namespace MovieEditor.Environment   // 动态云
 
             ResourcePack.KResourceInfo resourceInfo = e.NewValue as ResourcePack.KResourceInfo;
 
-            CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
+            if (this.m_nResourceBrowserIndex >= this.m_CloudParamList.Count)
+            {
+                return;
+            }
+
+            CLOUD_PARAM stCloudParam = this.m_CloudParamList[this.m_nResourceBrowserIndex];
             stCloudParam.strMaskMapPath = resourceInfo.Path;
-            this.SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, stCloudParam);
+            this.SetCloudByParameter((uint)this.m_nResourceBrowserIndex, stCloudParam);
         }
 
         private void FormClosing_MaskMapPath(object sender, FormClosingEventArgs e)
         {
-            if (this.listBox_Cloud.SelectedIndex < 0)
+            if (this.m_nResourceBrowserIndex >= this.m_CloudParamList.Count)
             {
                 return;
             }
@@ -1106,7 +1133,7 @@ namespace MovieEditor.Environment   // 动态云
                 return;
             }
 
-            CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
+            CLOUD_PARAM stCloudParam = this.m_CloudParamList[this.m_nResourceBrowserIndex];
 
             if (tb.DialogResult == DialogResult.OK)
             {
@@ -1117,10 +1144,13 @@ namespace MovieEditor.Environment   // 动态云
                 stCloudParam.strMaskMapPath = tb.OldResourceInfo.Path;
             }
 
-            this.textBoxX_MaskTexPath.Text = stCloudParam.strMaskMapPath;
-            this.SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, stCloudParam);
+            if (this.m_nResourceBrowserIndex == this.listBox_Cloud.SelectedIndex)
+            {
+                this.textBoxX_MaskTexPath.Text = stCloudParam.strMaskMapPath;
+            }
+            this.SetCloudByParameter((uint)this.m_nResourceBrowserIndex, stCloudParam);
 
-            this.m_CloudParamList[listBox_Cloud.SelectedIndex] = stCloudParam;
+            this.m_CloudParamList[this.m_nResourceBrowserIndex] = stCloudParam;
 
             m_bIsResourceBrowserBeingShowed = false;
         }
@@ -1335,6 +1365,7 @@ namespace MovieEditor.Environment   // 动态云
 
             this.m_bIsColorPickerDialogBeingShowed = true;
             ColorPickerDialog ColorPickerDialog = new ColorPickerDialog();
+            this.m_nColorPickerIndex = this.listBox_Cloud.SelectedIndex;
             ColorPickerDialog.Text += "--" + this.labelX_MainColor.Text;
             ColorPickerDialog.colorOld = this.button_MainColor.BackColor;
             ColorPickerDialog.colorNew = this.button_MainColor.BackColor;
@@ -1355,20 +1386,25 @@ namespace MovieEditor.Environment   // 动态云
                 return;
             }
 
-            CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
+            if (this.m_nColorPickerIndex >= this.m_CloudParamList.Count)
+            {
+                return;
+            }
+
+            CLOUD_PARAM stCloudParam = this.m_CloudParamList[this.m_nColorPickerIndex];
             int nColor = e.NewColor.ToArgb();
             stCloudParam.nDiffuseColor = nColor;
 
-            this.SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, stCloudParam);
+            this.SetCloudByParameter((uint)this.m_nColorPickerIndex, stCloudParam);
         }
 
         /// <summary>
-        /// OK keeps colorNew and anything else restores colorOld. The button's colour is then
-        /// stored as the layer's ARGB value. Exceptions inside are swallowed.
+        /// OK keeps colorNew and anything else restores colorOld. That colour is then stored as
+        /// the layer's ARGB value. Exceptions inside are swallowed.
         /// </summary>
         private void FormClosing_MainColor(object sender, FormClosingEventArgs e)
         {
-            if (this.listBox_Cloud.SelectedIndex < 0)
+            if (this.m_nColorPickerIndex >= this.m_CloudParamList.Count)
             {
                 return;
             }
@@ -1377,19 +1413,24 @@ namespace MovieEditor.Environment   // 动态云
             {
                 ColorPickerDialog colorPickerDialog = sender as ColorPickerDialog;
 
-                CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
+                CLOUD_PARAM stCloudParam = this.m_CloudParamList[this.m_nColorPickerIndex];
+                Color color;
                 if (colorPickerDialog.DialogResult == DialogResult.OK)
                 {
-                    this.button_MainColor.BackColor = colorPickerDialog.colorNew;
+                    color = colorPickerDialog.colorNew;
                 }
                 else
                 {
-                    this.button_MainColor.BackColor = colorPickerDialog.colorOld;
+                    color = colorPickerDialog.colorOld;
                 }
-                stCloudParam.nDiffuseColor = this.button_MainColor.BackColor.ToArgb();
+                if (this.m_nColorPickerIndex == this.listBox_Cloud.SelectedIndex)
+                {
+                    this.button_MainColor.BackColor = color;
+                }
+                stCloudParam.nDiffuseColor = color.ToArgb();
 
-                this.m_CloudParamList[listBox_Cloud.SelectedIndex] = stCloudParam;
-                this.SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, stCloudParam);
+                this.m_CloudParamList[this.m_nColorPickerIndex] = stCloudParam;
+                this.SetCloudByParameter((uint)this.m_nColorPickerIndex, stCloudParam);
 
                 this.m_bIsColorPickerDialogBeingShowed = false;
             }
@@ -1416,6 +1457,7 @@ namespace MovieEditor.Environment   // 动态云
 
             this.m_bIsColorPickerDialogBeingShowed = true;
             ColorPickerDialog ColorPickerDialog = new ColorPickerDialog();
+            this.m_nColorPickerIndex = this.listBox_Cloud.SelectedIndex;
             ColorPickerDialog.Text += "--" + this.labelX_SubColor.Text;
             ColorPickerDialog.colorOld = this.button_SubColor.BackColor;
             ColorPickerDialog.colorNew = this.button_SubColor.BackColor;
@@ -1432,16 +1474,21 @@ namespace MovieEditor.Environment   // 动态云
                 return;
             }
 
-            CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
+            if (this.m_nColorPickerIndex >= this.m_CloudParamList.Count)
+            {
+                return;
+            }
+
+            CLOUD_PARAM stCloudParam = this.m_CloudParamList[this.m_nColorPickerIndex];
             int nColor = e.NewColor.ToArgb();
             stCloudParam.nAmbientColor = nColor;
 
-            this.SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, stCloudParam);
+            this.SetCloudByParameter((uint)this.m_nColorPickerIndex, stCloudParam);
         }
 
         private void FormClosing_SubColor(object sender, FormClosingEventArgs e)
         {
-            if (this.listBox_Cloud.SelectedIndex < 0)
+            if (this.m_nColorPickerIndex >= this.m_CloudParamList.Count)
             {
                 return;
             }
@@ -1450,19 +1497,24 @@ namespace MovieEditor.Environment   // 动态云
             {
                 ColorPickerDialog colorPickerDialog = sender as ColorPickerDialog;
 
-                CLOUD_PARAM stCloudParam = this.m_CloudParamList[listBox_Cloud.SelectedIndex];
+                CLOUD_PARAM stCloudParam = this.m_CloudParamList[this.m_nColorPickerIndex];
+                Color color;
                 if (colorPickerDialog.DialogResult == DialogResult.OK)
                 {
-                    this.button_SubColor.BackColor = colorPickerDialog.colorNew;
+                    color = colorPickerDialog.colorNew;
                 }
                 else
                 {
-                    this.button_SubColor.BackColor = colorPickerDialog.colorOld;
+                    color = colorPickerDialog.colorOld;
                 }
-                stCloudParam.nAmbientColor = this.button_SubColor.BackColor.ToArgb();
+                if (this.m_nColorPickerIndex == this.listBox_Cloud.SelectedIndex)
+                {
+                    this.button_SubColor.BackColor = color;
+                }
+                stCloudParam.nAmbientColor = color.ToArgb();
 
-                this.m_CloudParamList[listBox_Cloud.SelectedIndex] = stCloudParam;
-                this.SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, stCloudParam);
+                this.m_CloudParamList[this.m_nColorPickerIndex] = stCloudParam;
+                this.SetCloudByParameter((uint)this.m_nColorPickerIndex, stCloudParam);
 
                 this.m_bIsColorPickerDialogBeingShowed = false;
             }
@@ -1532,11 +1584,11 @@ namespace MovieEditor.Environment   // 动态云
             openFileDialog.Filter = "TGA|*.tga|DDS|*.dds|All files|*.*";
             openFileDialog.FilterIndex = 2;
             openFileDialog.RestoreDirectory = true;
-            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && openFileDialog.FileName.StartsWith(EditorLayer.WorkingDir, StringComparison.OrdinalIgnoreCase))
             {
                 // Strips the working-directory prefix. For example, a working directory "C:\\w"
                 // and the file "C:\\w\\data\\a.dds" give "\\data\\a.dds". A file picked outside
-                // the working directory does not have that prefix.
+                // the working directory does not have that prefix and is not used.
                 stCloudParam.strColorMapPath = openFileDialog.FileName.Substring(EditorLayer.WorkingDir.Length, openFileDialog.FileName.Length - EditorLayer.WorkingDir.Length);
                 this.m_CloudParamList[listBox_Cloud.SelectedIndex] = stCloudParam;
 
@@ -1569,7 +1621,7 @@ namespace MovieEditor.Environment   // 动态云
             openFileDialog.Filter = "TGA|*.tga|DDS|*.dds|All files(*.*)|*.*";
             openFileDialog.FilterIndex = 2;
             openFileDialog.RestoreDirectory = true;
-            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && openFileDialog.FileName.StartsWith(EditorLayer.WorkingDir, StringComparison.OrdinalIgnoreCase))
             {
                 // Stored relative to the working directory, in the same form as the colour map
                 // path.
@@ -1602,7 +1654,7 @@ namespace MovieEditor.Environment   // 动态云
             openFileDialog.Filter = "TGA|*.tga|DDS|*.dds|All files(*.*)|*.*";
             openFileDialog.FilterIndex = 2;
             openFileDialog.RestoreDirectory = true;
-            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && openFileDialog.FileName.StartsWith(EditorLayer.WorkingDir, StringComparison.OrdinalIgnoreCase))
             {
                 // Stored relative to the working directory, in the same form as the colour map
                 // path.
