@@ -325,8 +325,8 @@ namespace MovieEditor.Environment
         private void GetAllCloudParameters()
         {
             // The selection is read before the list is cleared so the same layer index is
-            // reselected after reloading from the engine. With no earlier selection the first
-            // layer is used.
+            // reselected after reloading from the engine, or the last layer if fewer remain.
+            // With no earlier selection the first layer is used.
             int nSelectedIndex = listBox_Cloud.SelectedIndex;
 
             uint nCloudCount = m_environment.GetCloudCount();
@@ -351,7 +351,7 @@ namespace MovieEditor.Environment
             // parameter at the selected index.
             if (nCloudCount > 0)
             {
-                nSelectedIndex = nSelectedIndex >= 0 ? nSelectedIndex : 0;
+                nSelectedIndex = nSelectedIndex >= 0 ? Math.Min(nSelectedIndex, (int)nCloudCount - 1) : 0;
                 listBox_Cloud.SetSelected(nSelectedIndex, true);
                 SetupParametersToPanelByIndex(nSelectedIndex);
                 EnablePanel();
