@@ -158,10 +158,18 @@ namespace MovieEditor.Environment
         /// </summary>
         private bool m_bIsColorPickerDialogBeingShowed;
         /// <summary>
+        /// Layer index the colour picker was opened for.
+        /// </summary>
+        private int m_nColorPickerLayerIndex;
+        /// <summary>
         /// Allows only one texture browser at a time. The local file buttons also refuse to run
         /// while a browser is open.
         /// </summary>
         private bool m_bIsResourceBrowserBeingShowed;
+        /// <summary>
+        /// Layer index the texture browser was opened for.
+        /// </summary>
+        private int m_nBrowserLayerIndex;
 
         /// <summary>
         /// Mirrors the engine's layer list. Index i here, item i in listBox_FarMountain and engine
@@ -340,6 +348,7 @@ namespace MovieEditor.Environment
             numericUpDown_Angle.Value           = (decimal)parameters.fCylinderAngleDegree;
             numericUpDown_BlendHeight.Value     = (decimal)parameters.fBotmBlendHeight;
             numericUpDown_TexColor.Value        = (decimal)parameters.fTexFactor;
+            numericUpDown_SubColor.Value        = (decimal)parameters.fFogBlendFactor;
             button_Color.BackColor              = System.Drawing.Color.FromArgb(parameters.Color);
             button_SubColor.BackColor           = System.Drawing.Color.FromArgb(parameters.FogColor);
             numericUpDown_Speed.Value           = (decimal)parameters.fSpeed;
@@ -1006,6 +1015,7 @@ namespace MovieEditor.Environment
                 return;
             // Set before the non-modal browser opens. Only FormClosing_TexturePath clears it.
             m_bIsResourceBrowserBeingShowed = true;
+            m_nBrowserLayerIndex = listBox_FarMountain.SelectedIndex;
             FAR_MOUNTAIN_PARAM parameters   = m_FarMountainList[listBox_FarMountain.SelectedIndex];
             string strTexturePath = parameters.strTexturePath;
             // String.Trim returns a new string, so strTexturePath is still untrimmed here.
@@ -1041,24 +1051,24 @@ namespace MovieEditor.Environment
         /// </summary>
         private void AfterSelectChangeEvent_TexturePath(object sender, ResourceExplorer.ResourceSelectChangeEventArgs e)
         {
-            if (e.NewValue == null || listBox_FarMountain.SelectedIndex < 0)
+            if (e.NewValue == null || m_nBrowserLayerIndex < 0 || m_nBrowserLayerIndex >= m_FarMountainList.Count)
                 return;
 
             KResourceInfo resource              = e.NewValue as KResourceInfo;
-            FAR_MOUNTAIN_PARAM parameters       = m_FarMountainList[listBox_FarMountain.SelectedIndex];
+            FAR_MOUNTAIN_PARAM parameters       = m_FarMountainList[m_nBrowserLayerIndex];
             parameters.strTexturePath           = resource.Path;
-            SetFarMountainByParams(parameters, (uint)listBox_FarMountain.SelectedIndex);
+            SetFarMountainByParams(parameters, (uint)m_nBrowserLayerIndex);
         }
 
         private void FormClosing_TexturePath(object sender, FormClosingEventArgs e)
         {
             ResourceExplorer.TextureBrowser browser = sender as ResourceExplorer.TextureBrowser;
-            // With no path or no selection, it returns before resetting
+            // With no path or no valid layer, it returns before resetting
             // m_bIsResourceBrowserBeingShowed, so the browser button stays blocked.
-            if (browser.SelectResourceInfo.Path == null || listBox_FarMountain.SelectedIndex < 0)
+            if (browser.SelectResourceInfo.Path == null || m_nBrowserLayerIndex < 0 || m_nBrowserLayerIndex >= m_FarMountainList.Count)
                 return;
 
-            FAR_MOUNTAIN_PARAM parameters = m_FarMountainList[listBox_FarMountain.SelectedIndex];
+            FAR_MOUNTAIN_PARAM parameters = m_FarMountainList[m_nBrowserLayerIndex];
             // OK keeps the chosen texture. Any other close sends the old path back to the engine,
             // undoing the preview.
             if (DialogResult.OK == browser.DialogResult)
@@ -1069,12 +1079,13 @@ namespace MovieEditor.Environment
             {
                 parameters.strTexturePath = browser.OldResourceInfo.Path;
             }
-            SetFarMountainByParams(parameters, (uint)listBox_FarMountain.SelectedIndex);
-            m_FarMountainList[listBox_FarMountain.SelectedIndex] = parameters;
+            SetFarMountainByParams(parameters, (uint)m_nBrowserLayerIndex);
+            m_FarMountainList[m_nBrowserLayerIndex] = parameters;
             // The list box label follows the new file name.
             parameters.GetNameFromPath();
-            listBox_FarMountain.Items[listBox_FarMountain.SelectedIndex] = parameters.strName;
-            textBoxX_TexturePath.Text       = parameters.strTexturePath;
+            listBox_FarMountain.Items[m_nBrowserLayerIndex] = parameters.strName;
+            if (m_nBrowserLayerIndex == listBox_FarMountain.SelectedIndex)
+                textBoxX_TexturePath.Text   = parameters.strTexturePath;
             m_bIsResourceBrowserBeingShowed = false;
         }
 
@@ -1087,6 +1098,7 @@ namespace MovieEditor.Environment
                 return;
             // The blend texture shares the single-browser flag with the main texture browser.
             m_bIsResourceBrowserBeingShowed = true;
+            m_nBrowserLayerIndex = listBox_FarMountain.SelectedIndex;
             FAR_MOUNTAIN_PARAM parameters   = m_FarMountainList[listBox_FarMountain.SelectedIndex];
             string strTexturePath = parameters.strBlendTexturePath;
             strTexturePath.Trim();
@@ -1117,13 +1129,13 @@ namespace MovieEditor.Environment
         /// </summary>
         private void AfterSelectChangeEvent_BlendTexturePath(object sender, ResourceExplorer.ResourceSelectChangeEventArgs e)
         {
-            if (e.NewValue == null || listBox_FarMountain.SelectedIndex < 0)
+            if (e.NewValue == null || m_nBrowserLayerIndex < 0 || m_nBrowserLayerIndex >= m_FarMountainList.Count)
                 return;
 
             KResourceInfo resource          = e.NewValue as KResourceInfo;
-            FAR_MOUNTAIN_PARAM parameters   = m_FarMountainList[listBox_FarMountain.SelectedIndex];
+            FAR_MOUNTAIN_PARAM parameters   = m_FarMountainList[m_nBrowserLayerIndex];
             parameters.strBlendTexturePath  = resource.Path;
-            SetFarMountainByParams(parameters, (uint)listBox_FarMountain.SelectedIndex);
+            SetFarMountainByParams(parameters, (uint)m_nBrowserLayerIndex);
         }
 
         private void FormClosing_BlendTexturePath(object sender, FormClosingEventArgs e)
@@ -1131,10 +1143,10 @@ namespace MovieEditor.Environment
             ResourceExplorer.TextureBrowser browser = sender as ResourceExplorer.TextureBrowser;
             // The same early return as FormClosing_TexturePath. The shared browser flag stays set
             // in that case.
-            if (browser.SelectResourceInfo.Path == null || listBox_FarMountain.SelectedIndex < 0)
+            if (browser.SelectResourceInfo.Path == null || m_nBrowserLayerIndex < 0 || m_nBrowserLayerIndex >= m_FarMountainList.Count)
                 return;
 
-            FAR_MOUNTAIN_PARAM parameters = m_FarMountainList[listBox_FarMountain.SelectedIndex];
+            FAR_MOUNTAIN_PARAM parameters = m_FarMountainList[m_nBrowserLayerIndex];
             // OK keeps the selection. Cancel restores the blend path the layer had before the
             // browser opened.
             if (DialogResult.OK == browser.DialogResult)
@@ -1146,9 +1158,10 @@ namespace MovieEditor.Environment
             {
                 parameters.strBlendTexturePath = browser.OldResourceInfo.Path;
             }
-            SetFarMountainByParams(parameters, (uint)listBox_FarMountain.SelectedIndex);
-            m_FarMountainList[listBox_FarMountain.SelectedIndex] = parameters;
-            textBoxX_BlendTexturePath.Text  = parameters.strBlendTexturePath;
+            SetFarMountainByParams(parameters, (uint)m_nBrowserLayerIndex);
+            m_FarMountainList[m_nBrowserLayerIndex] = parameters;
+            if (m_nBrowserLayerIndex == listBox_FarMountain.SelectedIndex)
+                textBoxX_BlendTexturePath.Text  = parameters.strBlendTexturePath;
             m_bIsResourceBrowserBeingShowed = false;
         }
 
@@ -1175,6 +1188,7 @@ namespace MovieEditor.Environment
             // Cleared only at the end of FormClosing_Color or FormClosing_SubColor. An early
             // return there leaves both colour buttons blocked.
             m_bIsColorPickerDialogBeingShowed = true;
+            m_nColorPickerLayerIndex = listBox_FarMountain.SelectedIndex;
             EditorControl.ColorPickerDialog cd = new EditorControl.ColorPickerDialog();
             cd.Text = cd.Text + "--" + labelX_Color.Text;
             // Old and new both start at the current colour, so cancelling without any change
@@ -1193,13 +1207,13 @@ namespace MovieEditor.Environment
         /// </summary>
         private void AfterChangeEvnet_Color(object sender, EditorControl.ColorChangeEventArgs e)
         {
-            if (listBox_FarMountain.SelectedIndex < 0)
+            if (m_nColorPickerLayerIndex < 0 || m_nColorPickerLayerIndex >= m_FarMountainList.Count)
                 return;
 
-            FAR_MOUNTAIN_PARAM parameters   = m_FarMountainList[listBox_FarMountain.SelectedIndex];
+            FAR_MOUNTAIN_PARAM parameters   = m_FarMountainList[m_nColorPickerLayerIndex];
             int nColor                      = e.NewColor.ToArgb();
             parameters.Color                = nColor;
-            SetFarMountainByParams(parameters, (uint)listBox_FarMountain.SelectedIndex);
+            SetFarMountainByParams(parameters, (uint)m_nColorPickerLayerIndex);
         }
 
         private void FormClosing_Color(object sender, FormClosingEventArgs e)
@@ -1207,25 +1221,27 @@ namespace MovieEditor.Environment
             try
             {
                 EditorControl.ColorPickerDialog colorDialog = sender as EditorControl.ColorPickerDialog;
-                if (listBox_FarMountain.SelectedIndex < 0)
+                if (m_nColorPickerLayerIndex < 0 || m_nColorPickerLayerIndex >= m_FarMountainList.Count)
                     return;
 
-                FAR_MOUNTAIN_PARAM parameters = m_FarMountainList[listBox_FarMountain.SelectedIndex];
-                // The button's BackColor is the source of the stored colour. OK keeps the new one,
-                // and cancel reverts the engine to the old one.
+                FAR_MOUNTAIN_PARAM parameters = m_FarMountainList[m_nColorPickerLayerIndex];
+                // OK keeps the new colour, and cancel reverts the engine to the old one.
+                Color color;
                 if (colorDialog.DialogResult == DialogResult.OK)
                 {
-                    button_Color.BackColor = colorDialog.colorNew;
+                    color = colorDialog.colorNew;
                 }
                 else
                 {
-                    button_Color.BackColor = colorDialog.colorOld;
+                    color = colorDialog.colorOld;
                 }
                 // ToArgb keeps alpha in the top byte, which is the same layout as the struct's
                 // default colour.
-                parameters.Color = button_Color.BackColor.ToArgb();
-                m_FarMountainList[listBox_FarMountain.SelectedIndex] = parameters;
-                SetFarMountainByParams(parameters, (uint)listBox_FarMountain.SelectedIndex);
+                parameters.Color = color.ToArgb();
+                m_FarMountainList[m_nColorPickerLayerIndex] = parameters;
+                SetFarMountainByParams(parameters, (uint)m_nColorPickerLayerIndex);
+                if (m_nColorPickerLayerIndex == listBox_FarMountain.SelectedIndex)
+                    button_Color.BackColor = color;
                 m_bIsColorPickerDialogBeingShowed = false;
             }
             catch (System.Exception)
@@ -1245,6 +1261,7 @@ namespace MovieEditor.Environment
             if (m_bIsColorPickerDialogBeingShowed)
                 return;
             m_bIsColorPickerDialogBeingShowed = true;
+            m_nColorPickerLayerIndex = listBox_FarMountain.SelectedIndex;
             EditorControl.ColorPickerDialog cd = new EditorControl.ColorPickerDialog();
             cd.Text         = cd.Text + "--" + labelX_SubColor.Text;
             cd.colorOld     = button_SubColor.BackColor;
@@ -1260,12 +1277,12 @@ namespace MovieEditor.Environment
         /// </summary>
         private void AfterChangeEvnet_SubColor(object sender, EditorControl.ColorChangeEventArgs e)
         {
-            if (listBox_FarMountain.SelectedIndex < 0)
+            if (m_nColorPickerLayerIndex < 0 || m_nColorPickerLayerIndex >= m_FarMountainList.Count)
                 return;
-            FAR_MOUNTAIN_PARAM parameters   = m_FarMountainList[listBox_FarMountain.SelectedIndex];
+            FAR_MOUNTAIN_PARAM parameters   = m_FarMountainList[m_nColorPickerLayerIndex];
             int nColor                      = e.NewColor.ToArgb();
             parameters.FogColor             = nColor;
-            SetFarMountainByParams(parameters, (uint)listBox_FarMountain.SelectedIndex);
+            SetFarMountainByParams(parameters, (uint)m_nColorPickerLayerIndex);
         }
 
         private void FormClosing_SubColor(object sender, FormClosingEventArgs e)
@@ -1273,22 +1290,17 @@ namespace MovieEditor.Environment
             try
             {
                 EditorControl.ColorPickerDialog colorDialog = sender as EditorControl.ColorPickerDialog;
-                if (listBox_FarMountain.SelectedIndex < 0)
+                if (m_nColorPickerLayerIndex < 0 || m_nColorPickerLayerIndex >= m_FarMountainList.Count)
                     return;
-                FAR_MOUNTAIN_PARAM parameters = m_FarMountainList[listBox_FarMountain.SelectedIndex];
+                FAR_MOUNTAIN_PARAM parameters = m_FarMountainList[m_nColorPickerLayerIndex];
                 // OK keeps the new fog colour. Any other close restores the old one in both the
                 // engine and the button.
-                if (colorDialog.DialogResult == DialogResult.OK)
-                {
-                    button_SubColor.BackColor = colorDialog.colorNew;
-                }
-                else
-                {
-                    button_SubColor.BackColor = colorDialog.colorOld;
-                }
-                parameters.FogColor     = button_SubColor.BackColor.ToArgb();
-                m_FarMountainList[listBox_FarMountain.SelectedIndex]    = parameters;
-                SetFarMountainByParams(parameters, (uint)listBox_FarMountain.SelectedIndex);
+                Color color = colorDialog.DialogResult == DialogResult.OK ? colorDialog.colorNew : colorDialog.colorOld;
+                parameters.FogColor     = color.ToArgb();
+                m_FarMountainList[m_nColorPickerLayerIndex]    = parameters;
+                SetFarMountainByParams(parameters, (uint)m_nColorPickerLayerIndex);
+                if (m_nColorPickerLayerIndex == listBox_FarMountain.SelectedIndex)
+                    button_SubColor.BackColor = color;
                 m_bIsColorPickerDialogBeingShowed = false;
             }
             catch (System.Exception)
@@ -1313,10 +1325,11 @@ namespace MovieEditor.Environment
             openFileDialog.Filter           = "TGA|*.tga|DDS|*.dds|All files|*.*";
             openFileDialog.FilterIndex      = 1;
             openFileDialog.RestoreDirectory = true;
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == DialogResult.OK &&
+                openFileDialog.FileName.StartsWith(EditorLayer.WorkingDir, StringComparison.OrdinalIgnoreCase))
             {
                 // Stores the path relative to the working directory by cutting off its prefix.
-                // This assumes the chosen file lies under EditorLayer.WorkingDir. Example:
+                // Only files under EditorLayer.WorkingDir reach this point. Example:
                 // WorkingDir "D:\\w" and file "D:\\w\\data\\a.tga" give "\\data\\a.tga".
                 parameters.strTexturePath   = openFileDialog.FileName.Substring(EditorLayer.WorkingDir.Length, openFileDialog.FileName.Length - EditorLayer.WorkingDir.Length);
                 m_FarMountainList[listBox_FarMountain.SelectedIndex] = parameters;
@@ -1344,7 +1357,8 @@ namespace MovieEditor.Environment
             openFileDialog.Filter           = "TGA|*.tga|DDS|*.dds|All files|*.*";
             openFileDialog.FilterIndex      = 1;
             openFileDialog.RestoreDirectory = true;
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == DialogResult.OK &&
+                openFileDialog.FileName.StartsWith(EditorLayer.WorkingDir, StringComparison.OrdinalIgnoreCase))
             {
                 // Uses the same working-directory-relative cut as the main texture. The list box
                 // label stays unchanged for blend textures.
