@@ -62,11 +62,19 @@ namespace MovieEditor.Environment
         private Point m_DragStartPoint;
         /*避免反复show色彩面板*/
         private bool m_bIsColorPickerDialogBeingShowed;
+        /// <summary>
+        /// Layer index the colour picker was opened for.
+        /// </summary>
+        private int m_nColorPickerLayerIndex;
 
         /// <summary>
         /// 是否正在显示资源浏览器
         /// </summary>
         private bool m_bIsResourceBrowserBeingShowed;
+        /// <summary>
+        /// Layer index the texture browser was opened for.
+        /// </summary>
+        private int m_nBrowserLayerIndex;
         /// <summary>
         /// 远山列表
         /// </summary>
@@ -316,6 +324,7 @@ namespace MovieEditor.Environment
             numericUpDown_Angle.Value = CheckValueRange(numericUpDown_Angle.Maximum, numericUpDown_Angle.Minimum, (Decimal)parameters.cylinderAngleDegree, ref bIsChange);
             numericUpDown_BlendHeight.Value = CheckValueRange(numericUpDown_BlendHeight.Maximum, numericUpDown_BlendHeight.Minimum, (Decimal)parameters.botmBlendHeight, ref bIsChange);
             numericUpDown_TexColor.Value = CheckValueRange(numericUpDown_TexColor.Maximum, numericUpDown_TexColor.Minimum, (Decimal)parameters.texFactor, ref bIsChange);
+            numericUpDown_SubColor.Value = CheckValueRange(numericUpDown_SubColor.Maximum, numericUpDown_SubColor.Minimum, (Decimal)parameters.fogBlendFactor, ref bIsChange);
             button_Color.BackColor = Color.FromArgb(KEnvTypeUtil.Color2Int(parameters.color));
             button_SubColor.BackColor = Color.FromArgb(KEnvTypeUtil.Color2Int(parameters.fogColor));
             numericUpDown_Speed.Value = CheckValueRange(numericUpDown_Speed.Maximum, numericUpDown_Speed.Minimum, (Decimal)parameters.speed, ref bIsChange);
@@ -975,6 +984,7 @@ namespace MovieEditor.Environment
             if (m_bIsResourceBrowserBeingShowed)
                 return;
             m_bIsResourceBrowserBeingShowed = true;
+            m_nBrowserLayerIndex = index;
             string strPath = GetEditorFarMountainParams(index).texturePath;
             strPath = strPath.Trim();
             KResourcePack resPack = GetFarMountainTexturePack();
@@ -1002,8 +1012,8 @@ namespace MovieEditor.Environment
         /// </summary>
         private void AfterSelectChangeEvent_TexturePath(object sender, ResourceSelectChangeEventArgs e)
         {
-            int index = listBox_FarMountain.SelectedIndex;
-            if (e.NewValue == null || index < 0)
+            int index = m_nBrowserLayerIndex;
+            if (e.NewValue == null || index < 0 || index >= m_editorFarMountainList.Count)
                 return;
             KResourceInfo resInfo = e.NewValue as KResourceInfo;
             EDITOR_FAR_MOUNTAIN_PARAM parameters = GetEditorFarMountainParams(index);
@@ -1018,9 +1028,9 @@ namespace MovieEditor.Environment
         private void FormClosing_TexturePath(object sender, FormClosingEventArgs e)
         {
             m_bIsResourceBrowserBeingShowed = false;
-            int index = listBox_FarMountain.SelectedIndex;
+            int index = m_nBrowserLayerIndex;
             TextureBrowser dlg = sender as TextureBrowser;
-            if (dlg.SelectResourceInfo.Path == null || index < 0)
+            if (dlg.SelectResourceInfo.Path == null || index < 0 || index >= m_editorFarMountainList.Count)
                 return;
             EDITOR_FAR_MOUNTAIN_PARAM parameters = GetEditorFarMountainParams(index);
             if (DialogResult.OK == dlg.DialogResult)
@@ -1033,13 +1043,14 @@ namespace MovieEditor.Environment
             }
             // The flag is cleared first, so an early return below still allows another browser to
             // open.
-            SetFarMountainByParams(parameters, (uint)listBox_FarMountain.SelectedIndex);
+            SetFarMountainByParams(parameters, (uint)index);
             SetEditorFarMountainParams(index, parameters);
             // The list name is derived from the texture path, so it is refreshed after the path
             // changes.
             parameters.GetNameFromPath();
             listBox_FarMountain.Items[index] = parameters.strName;
-            this.textBoxX_TexturePath.Text = parameters.texturePath;
+            if (index == listBox_FarMountain.SelectedIndex)
+                this.textBoxX_TexturePath.Text = parameters.texturePath;
         }
         //选择混合贴图
         private void button_BlendTexturePath_Click(object sender, EventArgs e)
@@ -1050,6 +1061,7 @@ namespace MovieEditor.Environment
             if (m_bIsResourceBrowserBeingShowed)
                 return;
             m_bIsResourceBrowserBeingShowed = true;
+            m_nBrowserLayerIndex = index;
             string strPath = GetEditorFarMountainParams(index).blendTexturePath;
             strPath = strPath.Trim();
             KResourcePack resPack = GetFarMountainTexturePack();
@@ -1074,8 +1086,8 @@ namespace MovieEditor.Environment
         /// </summary>
         private void AfterSelectChangeEvent_BlendTexturePath(object sender, ResourceSelectChangeEventArgs e)
         {
-            int index = listBox_FarMountain.SelectedIndex;
-            if (e.NewValue == null || index < 0)
+            int index = m_nBrowserLayerIndex;
+            if (e.NewValue == null || index < 0 || index >= m_editorFarMountainList.Count)
                 return;
             KResourceInfo resInfo = e.NewValue as KResourceInfo;
             EDITOR_FAR_MOUNTAIN_PARAM parameters = GetEditorFarMountainParams(index);
@@ -1089,9 +1101,9 @@ namespace MovieEditor.Environment
         private void FormClosing_BlendTexturePath(object sender, FormClosingEventArgs e)
         {
             m_bIsResourceBrowserBeingShowed = false;
-            int index = listBox_FarMountain.SelectedIndex;
+            int index = m_nBrowserLayerIndex;
             TextureBrowser dlg = sender as TextureBrowser;
-            if (dlg.SelectResourceInfo.Path == null || index < 0)
+            if (dlg.SelectResourceInfo.Path == null || index < 0 || index >= m_editorFarMountainList.Count)
                 return;
             EDITOR_FAR_MOUNTAIN_PARAM parameters = GetEditorFarMountainParams(index);
             if (DialogResult.OK == dlg.DialogResult)
@@ -1102,9 +1114,10 @@ namespace MovieEditor.Environment
             {
                 parameters.blendTexturePath = dlg.OldResourceInfo.Path;
             }
-            SetFarMountainByParams(parameters, (uint)listBox_FarMountain.SelectedIndex);
+            SetFarMountainByParams(parameters, (uint)index);
             SetEditorFarMountainParams(index, parameters);
-            this.textBoxX_BlendTexturePath.Text = parameters.blendTexturePath;
+            if (index == listBox_FarMountain.SelectedIndex)
+                this.textBoxX_BlendTexturePath.Text = parameters.blendTexturePath;
         }
         //清除混合贴图
         private void button_BlendTexturePathClear_Click(object sender, EventArgs e)
@@ -1128,6 +1141,7 @@ namespace MovieEditor.Environment
             if (m_bIsColorPickerDialogBeingShowed)
                 return;
             m_bIsColorPickerDialogBeingShowed = true;
+            m_nColorPickerLayerIndex = listBox_FarMountain.SelectedIndex;
             /*创建ColorPickerDialog*/ 
             EditorControl.ColorPickerDialog dlg = new EditorControl.ColorPickerDialog();
             dlg.Text = dlg.Text + "--" + this.labelX_Color.Text;
@@ -1144,8 +1158,8 @@ namespace MovieEditor.Environment
         /// </summary>
         private void AfterChangeEvnet_Color(object sender, EditorControl.ColorChangeEventArgs e)
         {
-            int index = listBox_FarMountain.SelectedIndex;
-            if (index < 0)
+            int index = m_nColorPickerLayerIndex;
+            if (index < 0 || index >= m_editorFarMountainList.Count)
                 return;
             EDITOR_FAR_MOUNTAIN_PARAM parameters = GetEditorFarMountainParams(index);
             int nValue = e.NewColor.ToArgb();
@@ -1163,19 +1177,14 @@ namespace MovieEditor.Environment
             {
                 m_bIsColorPickerDialogBeingShowed = false;
                 EditorControl.ColorPickerDialog dlg = sender as EditorControl.ColorPickerDialog;
-                int index = listBox_FarMountain.SelectedIndex;
-                if (index < 0)
+                int index = m_nColorPickerLayerIndex;
+                if (index < 0 || index >= m_editorFarMountainList.Count)
                     return;
                 EDITOR_FAR_MOUNTAIN_PARAM parameters = GetEditorFarMountainParams(index);
-                if (dlg.DialogResult == DialogResult.OK)
-                {
-                    button_Color.BackColor = dlg.colorNew;
-                }
-                else
-                {
-                    button_Color.BackColor = dlg.colorOld;
-                }
-                int nValue = button_Color.BackColor.ToArgb();
+                Color color = dlg.DialogResult == DialogResult.OK ? dlg.colorNew : dlg.colorOld;
+                if (index == listBox_FarMountain.SelectedIndex)
+                    button_Color.BackColor = color;
+                int nValue = color.ToArgb();
                 parameters.color = KEnvTypeUtil.Int2Color(nValue);
                 SetEditorFarMountainParams(index, parameters);
                 SetFarMountainByParams(parameters, (uint)index);
@@ -1190,6 +1199,7 @@ namespace MovieEditor.Environment
             if (m_bIsColorPickerDialogBeingShowed)
                 return;
             m_bIsColorPickerDialogBeingShowed = true;
+            m_nColorPickerLayerIndex = listBox_FarMountain.SelectedIndex;
             /*创建ColorPickerDialog*/ 
             EditorControl.ColorPickerDialog dlg = new EditorControl.ColorPickerDialog();
             dlg.Text = dlg.Text + "--" + this.labelX_SubColor.Text;
@@ -1205,8 +1215,8 @@ namespace MovieEditor.Environment
         /// </summary>
         private void AfterChangeEvnet_SubColor(object sender, EditorControl.ColorChangeEventArgs e)
         {
-            int index = listBox_FarMountain.SelectedIndex;
-            if (index < 0)
+            int index = m_nColorPickerLayerIndex;
+            if (index < 0 || index >= m_editorFarMountainList.Count)
                 return;
             EDITOR_FAR_MOUNTAIN_PARAM parameters = GetEditorFarMountainParams(index);
             int nValue = e.NewColor.ToArgb();
@@ -1222,19 +1232,14 @@ namespace MovieEditor.Environment
             {
                 m_bIsColorPickerDialogBeingShowed = false;
                 EditorControl.ColorPickerDialog dlg = sender as EditorControl.ColorPickerDialog;
-                int index = listBox_FarMountain.SelectedIndex;
-                if (index < 0)
+                int index = m_nColorPickerLayerIndex;
+                if (index < 0 || index >= m_editorFarMountainList.Count)
                     return;
                 EDITOR_FAR_MOUNTAIN_PARAM parameters = GetEditorFarMountainParams(index);
-                if (dlg.DialogResult == DialogResult.OK)
-                {
-                    button_SubColor.BackColor = dlg.colorNew;
-                }
-                else
-                {
-                    button_SubColor.BackColor = dlg.colorOld;
-                }
-                int nValue = button_SubColor.BackColor.ToArgb();
+                Color color = dlg.DialogResult == DialogResult.OK ? dlg.colorNew : dlg.colorOld;
+                if (index == listBox_FarMountain.SelectedIndex)
+                    button_SubColor.BackColor = color;
+                int nValue = color.ToArgb();
                 parameters.fogColor = KEnvTypeUtil.Int2Color(nValue);
                 SetEditorFarMountainParams(index, parameters);
                 SetFarMountainByParams(parameters, (uint)index);
@@ -1259,11 +1264,11 @@ namespace MovieEditor.Environment
             openFileDialog.Filter = "TGA|*.tga|DDS|*.dds|All files|*.*";
             openFileDialog.FilterIndex = 1;
             openFileDialog.RestoreDirectory = true;
-            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && openFileDialog.FileName.StartsWith(EditorLayer.WorkingDir, StringComparison.OrdinalIgnoreCase))
             {
                 // The stored path is the file name with the working directory prefix removed,
                 // keeping the leading separator. For example, WorkingDir + "\data\a.tga" becomes
-                // "\data\a.tga". A file outside the working directory would not match this prefix.
+                // "\data\a.tga". A file outside the working directory is not taken.
                 parameters.texturePath = openFileDialog.FileName.Substring(EditorLayer.WorkingDir.Length, openFileDialog.FileName.Length - EditorLayer.WorkingDir.Length);
                 SetEditorFarMountainParams(index,parameters);
                 SetFarMountainByParams(parameters, (uint)index);
@@ -1295,7 +1300,7 @@ namespace MovieEditor.Environment
             openFileDialog.Filter = "TGA|*.tga|DDS|*.dds|All files|*.*";
             openFileDialog.FilterIndex = 1;
             openFileDialog.RestoreDirectory = true;
-            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && openFileDialog.FileName.StartsWith(EditorLayer.WorkingDir, StringComparison.OrdinalIgnoreCase))
             {
                 parameters.blendTexturePath = openFileDialog.FileName.Substring(EditorLayer.WorkingDir.Length, openFileDialog.FileName.Length - EditorLayer.WorkingDir.Length);
                 SetEditorFarMountainParams(index,parameters);
