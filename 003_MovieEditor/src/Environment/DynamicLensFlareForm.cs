@@ -578,11 +578,12 @@ namespace MovieEditor.Environment
             // FilterIndex is 1-based, so 2 selects the DDS filter.
             inputFileDialog.FilterIndex = 2;
             inputFileDialog.RestoreDirectory = true;
-            if (inputFileDialog.ShowDialog() == DialogResult.OK)
+            if (inputFileDialog.ShowDialog() == DialogResult.OK &&
+                inputFileDialog.FileName.StartsWith(EditorLayer.WorkingDir, StringComparison.OrdinalIgnoreCase))
             {
                 EDITOR_LENSFLARE_PARAM lensFlareParam = CurLensFlareParam;
                 // Stores the path relative to the working directory by cutting off its leading
-                // characters. This assumes the chosen file lies under WorkingDir.
+                // characters. Only files under WorkingDir reach this point.
                 lensFlareParam.lensflareDescTexturePath = inputFileDialog.FileName.Substring(
                     EditorLayer.WorkingDir.Length,
                     inputFileDialog.FileName.Length - EditorLayer.WorkingDir.Length);
