@@ -184,7 +184,7 @@ namespace MovieEditor.Environment
             int nMoonDiffuseColor = envLightParam.nMoonDiffuseColor;
             int nMoonSpecularColor = envLightParam.nMoonSpecularColor;
             float fMoonDiffuseIntensity = envLightParam.fMoonDiffuseIntensity;
-            float fMoonSpecularIntensity = envLightParam.fSpecularIntensity;
+            float fMoonSpecularIntensity = envLightParam.fMoonSpecularIntensity;
 
             m_editorSunLightParam.dir[0] = fSunDirX;
             m_editorSunLightParam.dir[1] = fSunDirY;
@@ -371,7 +371,9 @@ namespace MovieEditor.Environment
             EnvGlobalLightDescCLR sunLightParam = new EnvGlobalLightDescCLR();
             m_envMainForm.environment.GetSunLightParameters(ref sunLightParam);
             m_editorSunLightParam = KEnvTypeUtil.GlobalLightParam2Editor(sunLightParam);
-            Vector3 sun_dir = Vector3.Normalize(new Vector3(m_editorSunLightParam.dir[0], m_editorSunLightParam.dir[1], m_editorSunLightParam.dir[2]));
+            Vector3 sun_dir = new Vector3(m_editorSunLightParam.dir[0], m_editorSunLightParam.dir[1], m_editorSunLightParam.dir[2]);
+            if (sun_dir.LengthSquared() > 0f)
+                sun_dir = Vector3.Normalize(sun_dir);
             m_editorSunLightParam.dir[0] = sun_dir.X;
             m_editorSunLightParam.dir[1] = sun_dir.Y;
             m_editorSunLightParam.dir[2] = sun_dir.Z;
@@ -380,7 +382,9 @@ namespace MovieEditor.Environment
             EnvGlobalLightDescCLR moonLightParam = new EnvGlobalLightDescCLR();
             m_envMainForm.environment.GetMoonLightParameters(ref moonLightParam);
             m_editorMoonLightParam = KEnvTypeUtil.GlobalLightParam2Editor(moonLightParam);
-            Vector3 moon_dir = Vector3.Normalize(new Vector3(m_editorMoonLightParam.dir[0], m_editorMoonLightParam.dir[1], m_editorMoonLightParam.dir[2]));
+            Vector3 moon_dir = new Vector3(m_editorMoonLightParam.dir[0], m_editorMoonLightParam.dir[1], m_editorMoonLightParam.dir[2]);
+            if (moon_dir.LengthSquared() > 0f)
+                moon_dir = Vector3.Normalize(moon_dir);
             m_editorMoonLightParam.dir[0] = moon_dir.X;
             m_editorMoonLightParam.dir[1] = moon_dir.Y;
             m_editorMoonLightParam.dir[2] = moon_dir.Z;
