@@ -280,13 +280,29 @@ namespace MovieEditor.Environment
         {
             if (m_bIsColorPickerDialogBeingShowed) return;
             m_bIsColorPickerDialogBeingShowed = true;
-            EditorControl.ColorPickerDialog currentColorDialog = new EditorControl.ColorPickerDialog(button_DiffuseColor.BackColor);
+            EditorControl.ColorPickerDialog currentColorDialog = new EditorControl.ColorPickerDialog(button_SpecColor.BackColor);
 
             currentColorDialog.Text = currentColorDialog.Text + "--" + label_specular.Text;
             currentColorDialog.colorNew = currentColorDialog.colorOld;
             currentColorDialog.updateValue();
-            currentColorDialog.FormClosing += (s, args) => m_bIsColorPickerDialogBeingShowed = false;
+            currentColorDialog.FormClosing += new FormClosingEventHandler(this.CloseColorDialog_SpecColor);
             currentColorDialog.Show(this);
+        }
+
+        private void CloseColorDialog_SpecColor(object sender, FormClosingEventArgs e)
+        {
+            m_bIsColorPickerDialogBeingShowed = false;
+            ColorPickerDialog currentColorDialog = sender as ColorPickerDialog;
+            if (currentColorDialog == null || currentColorDialog.DialogResult != DialogResult.OK) return;
+            button_SpecColor.BackColor = currentColorDialog.colorNew;
+            m_envLightParam.nSpecularColor = button_SpecColor.BackColor.ToArgb();
+            m_envMainForm.environment.SetSpecularColor_SunLight(m_envLightParam.nSpecularColor);
+            if (m_bSyncPlayerEnv)
+            {
+                m_envMainForm.environment.SetSpecularColor_PlayerLight(m_envLightParam.nSpecularColor, 0);
+                m_envMainForm.environment.SetSpecularColor_PlayerLight(m_envLightParam.nSpecularColor, 1);
+                m_actorEnvForm.ReFreshView();
+            }
         }
 
         private void checkBoxAcrBall_CheckedChanged(object sender, EventArgs e)
@@ -420,7 +436,9 @@ namespace MovieEditor.Environment
 			if (m_bDataUpdating) return;
 
 			m_envLightParam.fEnvMapIntensity = slider_EnvMapIntensity.Value / 100.0f;
+			m_bDataUpdating = true;
 			numericUpDown_EnvMapIntensity.Value = (decimal)(m_envLightParam.fEnvMapIntensity);
+			m_bDataUpdating = false;
 			m_envMainForm.environment.SetEnvironmentMapIntensity(m_envLightParam.fEnvMapIntensity);			
 			if (m_bSyncPlayerEnv)
 			{
@@ -434,7 +452,9 @@ namespace MovieEditor.Environment
 		{
 			if (m_bDataUpdating) return;
 			m_envLightParam.fEnvMapIntensity = (float)(numericUpDown_EnvMapIntensity.Value);
+			m_bDataUpdating = true;
 			slider_EnvMapIntensity.Value = (int)(m_envLightParam.fEnvMapIntensity * 100.0);
+			m_bDataUpdating = false;
 			m_envMainForm.environment.SetEnvironmentMapIntensity(m_envLightParam.fEnvMapIntensity);			
 			if (m_bSyncPlayerEnv)
 			{
@@ -447,7 +467,9 @@ namespace MovieEditor.Environment
 		{
 			if (m_bDataUpdating) return;
 			m_envLightParam.fEnvMapSaturation = slider_EnvMapSaturation.Value / 100.0f;
+			m_bDataUpdating = true;
 			numericUpDown_EnvMapSaturation.Value = (decimal)(m_envLightParam.fEnvMapSaturation);
+			m_bDataUpdating = false;
 			m_envMainForm.environment.SetEnvironmentMapSaturation(m_envLightParam.fEnvMapSaturation);
 			if (m_bSyncPlayerEnv)
 			{
@@ -460,7 +482,9 @@ namespace MovieEditor.Environment
 		{
 			if (m_bDataUpdating) return;
 			m_envLightParam.fEnvMapSaturation = (float)(numericUpDown_EnvMapSaturation.Value);
+			m_bDataUpdating = true;
 			slider_EnvMapSaturation.Value = (int)(m_envLightParam.fEnvMapSaturation * 100.0);
+			m_bDataUpdating = false;
 			m_envMainForm.environment.SetEnvironmentMapSaturation(m_envLightParam.fEnvMapSaturation);
 			if (m_bSyncPlayerEnv)
 			{
