@@ -317,6 +317,7 @@ namespace MovieEditor
 				if (m_Action != null)
 				{
 					szActionText = m_Action.Text;
+					m_nEditorActionId = (uint)m_Action.ID;
                     this.Text = string.Format("捏脸动画编辑  -- [{0}] -- ({1})", m_Actor.MovieObject.Text, szActionText);
 				}
 				else
@@ -356,6 +357,7 @@ namespace MovieEditor
 		{
 			m_Actor = null;
 			m_Action = null;
+			m_nEditorActionId = 0xffffffff;
 			for (int i = 0; i < 23; ++i)
 			{
 				m_vFaceParams[i] = 0;
