@@ -82,8 +82,8 @@ namespace MovieEditor
                 // always yields a value within -1..1.
                 m_AlphaValues[Index] = Value > 0.0 ? Value > 1.0 ? 1.0 : Value : 0.0;
             }
-            // Writes to the view model here feed back through OnValueChanged, so the array is
-            // rebuilt from the controls and listeners get OnArrayChanged.
+            // UpdateUI then rebuilds the array from the controls, so listeners get
+            // OnArrayChanged.
             UpdateUI();
             return true;
         }
@@ -270,7 +270,7 @@ namespace MovieEditor
             // pass's jaw value and not the previous one.
             m_AlphaValues[78] = m_ViewModel.L_mouth_lipsTogetherU * m_AlphaValues[127];
             m_AlphaValues[81] = m_ViewModel.R_mouth_lipsTogetherD * m_AlphaValues[127];
-            m_AlphaValues[78] = m_ViewModel.L_mouth_lipsTogetherU * m_AlphaValues[127];
+            m_AlphaValues[80] = m_ViewModel.L_mouth_lipsTogetherD * m_AlphaValues[127];
             
             // Re-enabled before notifying, so a listener that changes the view model triggers a
             // fresh rebuild rather than being ignored.
@@ -283,13 +283,16 @@ namespace MovieEditor
 
         /// <summary>
         /// Pushes the weights back into the view model. Each split pair is recombined as positive
-        /// slot minus negative slot, and pad points are built as (Y pair, X pair) in the same order
+        /// slot minus negative slot, and pad points are built as (X pair, Y pair) in the same order
         /// UpdateArrayData reads them. The lips-together sliders and the C_Eye_UDRL pad are not
         /// written here and keep their current values.
         /// </summary>
         private void UpdateUI()
         {
+            m_CanUpdate = false;
             m_ViewModel.R_Brow_Up_Dowm = m_AlphaValues[139] - m_AlphaValues[5];
+            m_ViewModel.R_mouth_suckBlow_InOut = m_AlphaValues[65] - m_AlphaValues[64];
+            m_ViewModel.L_mouth_suckBlow_InOut = m_AlphaValues[62] - m_AlphaValues[63];
             m_ViewModel.R_Brow_Raise_In_Out = m_AlphaValues[1] - m_AlphaValues[3];
             m_ViewModel.L_Brow_Up_Dowm = m_AlphaValues[138] - m_AlphaValues[4];
             m_ViewModel.L_Brow_Raise_In_Out = m_AlphaValues[2] - m_AlphaValues[0];
@@ -303,23 +306,23 @@ namespace MovieEditor
             m_ViewModel.C_jaw_fwdBack_OutIn = m_AlphaValues[132] - m_AlphaValues[133];
             m_ViewModel.C_tongue_InOut = m_AlphaValues[114] - m_AlphaValues[115];
             m_ViewModel.C_tongue_narrowWide_OutIn = m_AlphaValues[116] - m_AlphaValues[117];
-            // Point takes (x, y), so this pad's Y pair is passed as the first argument, matching
+            // Point takes (x, y), so this pad's X pair is passed as the first argument, matching
             // how UpdateArrayData reads .Y into slots 32/33 and .X into 34/35.
-            m_ViewModel.R_Eye_Rotate_UDRL = new Point(m_AlphaValues[32] * (-1) + m_AlphaValues[33], m_AlphaValues[34] * (-1) + m_AlphaValues[35]);
-            m_ViewModel.L_Eye_Rotate_UDRL = new Point(m_AlphaValues[28] * (-1) + m_AlphaValues[29], m_AlphaValues[30] * (-1) + m_AlphaValues[31]);
-            m_ViewModel.R_Eye_UDRL = new Point(m_AlphaValues[12] * (-1) + m_AlphaValues[13], m_AlphaValues[14] * (-1) + m_AlphaValues[15]);
-            m_ViewModel.L_Eye_UDRL = new Point(m_AlphaValues[8] * (-1) + m_AlphaValues[9], m_AlphaValues[10] * (-1) + m_AlphaValues[11]);
-            m_ViewModel.R_Nose_UDRL = new Point(m_AlphaValues[40] * (-1) + m_AlphaValues[41], m_AlphaValues[42] * (-1) + m_AlphaValues[43]);
-            m_ViewModel.L_Nose_UDRL = new Point(m_AlphaValues[36] * (-1) + m_AlphaValues[37], m_AlphaValues[38] * (-1) + m_AlphaValues[39]);
-            m_ViewModel.C_Mouth_UDRL = new Point(m_AlphaValues[44] * (-1) + m_AlphaValues[45], m_AlphaValues[46] * (-1) + m_AlphaValues[47]);
-            m_ViewModel.R_Mouth_PDDI = new Point(m_AlphaValues[53] * (-1) + m_AlphaValues[57], m_AlphaValues[55] * (-1) + m_AlphaValues[141]);
-            m_ViewModel.L_Mouth_PDID = new Point(m_AlphaValues[52] * (-1) + m_AlphaValues[56], m_AlphaValues[140] * (-1) + m_AlphaValues[54]);
+            m_ViewModel.R_Eye_Rotate_UDRL = new Point(m_AlphaValues[34] * (-1) + m_AlphaValues[35], m_AlphaValues[32] * (-1) + m_AlphaValues[33]);
+            m_ViewModel.L_Eye_Rotate_UDRL = new Point(m_AlphaValues[30] * (-1) + m_AlphaValues[31], m_AlphaValues[28] * (-1) + m_AlphaValues[29]);
+            m_ViewModel.R_Eye_UDRL = new Point(m_AlphaValues[14] * (-1) + m_AlphaValues[15], m_AlphaValues[12] * (-1) + m_AlphaValues[13]);
+            m_ViewModel.L_Eye_UDRL = new Point(m_AlphaValues[10] * (-1) + m_AlphaValues[11], m_AlphaValues[8] * (-1) + m_AlphaValues[9]);
+            m_ViewModel.R_Nose_UDRL = new Point(m_AlphaValues[42] * (-1) + m_AlphaValues[43], m_AlphaValues[40] * (-1) + m_AlphaValues[41]);
+            m_ViewModel.L_Nose_UDRL = new Point(m_AlphaValues[38] * (-1) + m_AlphaValues[39], m_AlphaValues[36] * (-1) + m_AlphaValues[37]);
+            m_ViewModel.C_Mouth_UDRL = new Point(m_AlphaValues[46] * (-1) + m_AlphaValues[47], m_AlphaValues[44] * (-1) + m_AlphaValues[45]);
+            m_ViewModel.R_Mouth_PDDI = new Point(m_AlphaValues[55] * (-1) + m_AlphaValues[141], m_AlphaValues[53] * (-1) + m_AlphaValues[57]);
+            m_ViewModel.L_Mouth_PDID = new Point(m_AlphaValues[140] * (-1) + m_AlphaValues[54], m_AlphaValues[52] * (-1) + m_AlphaValues[56]);
             // Only the X pair is recombined here. The second argument is derived from slot 127
             // alone, following the absolute-value rule used when the array is built.
             m_ViewModel.C_jaw_DRL = new Point(m_AlphaValues[128] * (-1) + m_AlphaValues[129], m_AlphaValues[127] * (-1));
-            m_ViewModel.C_tongue_UDLR = new Point(m_AlphaValues[110] * (-1) + m_AlphaValues[111], m_AlphaValues[112] * (-1) + m_AlphaValues[113]);
-            m_ViewModel.C_tongue_roll_UDLR = new Point(m_AlphaValues[118] * (-1) + m_AlphaValues[119], m_AlphaValues[120] * (-1) + m_AlphaValues[121]);
-            m_ViewModel.C_tongue_tip_UDLR = new Point(m_AlphaValues[123] * (-1) + m_AlphaValues[124], m_AlphaValues[125] * (-1) + m_AlphaValues[126]);
+            m_ViewModel.C_tongue_UDLR = new Point(m_AlphaValues[112] * (-1) + m_AlphaValues[113], m_AlphaValues[110] * (-1) + m_AlphaValues[111]);
+            m_ViewModel.C_tongue_roll_UDLR = new Point(m_AlphaValues[120] * (-1) + m_AlphaValues[121], m_AlphaValues[118] * (-1) + m_AlphaValues[119]);
+            m_ViewModel.C_tongue_tip_UDLR = new Point(m_AlphaValues[125] * (-1) + m_AlphaValues[126], m_AlphaValues[123] * (-1) + m_AlphaValues[124]);
             m_ViewModel.R_eye_squintInner = m_AlphaValues[17];
             m_ViewModel.L_eye_squintInner = m_AlphaValues[16];
             m_ViewModel.R_eye_cheekRaise = m_AlphaValues[19];
@@ -375,6 +378,8 @@ namespace MovieEditor
             m_ViewModel.L_mouth_lipsPressU = m_AlphaValues[92];
             m_ViewModel.L_mouth_tightenU = m_AlphaValues[88];
             m_ViewModel.L_mouth_tightenD = m_AlphaValues[90];
+            m_CanUpdate = true;
+            UpdateArrayData();
         }
 
         private void Button_Reset_Click(object sender, RoutedEventArgs e)
@@ -383,9 +388,8 @@ namespace MovieEditor
         }
 
         /// <summary>
-        /// Zeroes every weight, then refreshes the controls so they show the neutral pose. Through
-        /// the resulting change notifications, the array is rebuilt from those controls and
-        /// listeners are told.
+        /// Zeroes every weight, then refreshes the controls so they show the neutral pose. The
+        /// array is then rebuilt from those controls and listeners are told.
         /// </summary>
         public void Clear()
         {
