@@ -104,9 +104,8 @@ namespace MovieEditor.Fbx
                 // until the last one finishes. Processes all start first, so conversions run side
                 // by side.
                 itr.WaitForExit();
-                // Only an exit code of -1 counts as failure. Any other non-zero code is reported
-                // as success.
-                if (itr.ExitCode == -1)
+                // Any non-zero exit code counts as failure.
+                if (itr.ExitCode != 0)
                     bError = true;
             }
             if (!bError)
