@@ -169,6 +169,7 @@ namespace MovieEditor
         {
             public LineType Type;
             public object Data;
+            public int Index { get { return ( int ) ( Data as KFrameTimeLine ).Index; } }
         }
 
         public CurveDataEditWinFormControlLib.CurveDataEditWinFormControl CurveDataEdit
