@@ -1258,7 +1258,7 @@ namespace MovieEditor
                 if (lc == null)
                     continue;
                 lc.LineType = snapshotKey.lineType;
-                lc.MoveTo(snapshotKey.nFrame, snapshotKey.Y);
+                lc.MoveTo(snapshotKey.nFrame + m_EditData.StartFrame, snapshotKey.Y);
             }
 
             var propertyType = (EnumPropertyType)snapshotTimeLine.Tag;
