@@ -856,10 +856,10 @@ namespace MovieEditor
 
             // The range is read from the edit-control string after its first seven characters, as
             // "min|max". For example, a tail of "0|10" gives a slider from 0 to 10 with step 0.1
-            // and 3 decimals. If the string is shorter than seven characters, Substring throws. If
+            // and 3 decimals. If the string is shorter than seven characters, the tail is empty. If
             // the tail does not hold exactly two parsable numbers, no slider info is set and the
             // editor falls back to its default.
-            string strRange = strEdit.Substring(7);
+            string strRange = (strEdit.Length >= 7) ? strEdit.Substring(7) : string.Empty;
             string[] arrVal = strRange.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             if (arrVal.Length == 2)
             {
@@ -981,7 +981,7 @@ namespace MovieEditor
             ((GARLATIXUserData)attr.UserData).m_rnt = GARLATIXNodeType.RNT_Branch;
 
             bool bUseRange = true;
-            string strRange = strEdit.Substring(7);
+            string strRange = (strEdit.Length >= 7) ? strEdit.Substring(7) : string.Empty;
             string[] arrVal = strRange.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             // Anything other than exactly two range values, or an unparsable one, leaves min and
             // max both at 0. BindRCAttribute_vectorParam reads equal bounds as "no slider range".
@@ -1388,7 +1388,7 @@ namespace MovieEditor
                 KAttribute attr = child.Data;
                 // Exact, case-sensitive match on the attribute name. Branches and leaves share one
                 // name space under the same parent.
-                if (attr.Name.CompareTo(strName) == 0)
+                if (attr != null && attr.Name.CompareTo(strName) == 0)
                 {
                     return child;
                 }
