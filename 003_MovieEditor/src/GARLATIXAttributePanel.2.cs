@@ -320,6 +320,10 @@ namespace MovieEditor
             string strFileName = strFilePath.Substring(nIndex1 + 1, nIndex2 - nIndex1 - 1);
 
             // 检查RCDB是否存在
+            if (comboBoxRCEffect.SelectedItem == null)
+            {
+                return;
+            }
             string strEffectName = comboBoxRCEffect.SelectedItem.ToString();
             string strRCDBFilePath = strDir + strEffectName + ".rcdb";
             if (File.Exists(strRCDBFilePath))
