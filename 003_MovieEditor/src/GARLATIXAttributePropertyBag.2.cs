@@ -115,8 +115,12 @@ namespace MovieEditor
                 {
                     colorNew = dlg.colorNew;
                 }
-                // On cancel this still returns the colour that was current when the picker opened,
-                // but any live changes already sent to the scene stay applied.
+                else
+                {
+                    SetRCAttribute(node, colorNew);
+                }
+                // On cancel this returns the colour that was current when the picker opened,
+                // and that colour is sent back to the scene in place of any live changes.
                 return colorNew;
             }
             // Non-colour values are written straight to the scene here, and null is returned on
