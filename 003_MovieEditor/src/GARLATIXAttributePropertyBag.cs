@@ -412,28 +412,28 @@ namespace MovieEditor
             }
             else if (rcUserData.m_rnt == GARLATIXAttributeOperator.GARLATIXNodeType.RNT_Branch)
             {
-                // A branch reads the values of all its parent's children. For any other vector
+                // A branch reads the values of all its own children. For any other vector
                 // type it returns true with fArrResult still null.
                 if (rcUserData.m_rvt == GARLATIXAttributeOperator.GARLATIXValueType.RVT_VECTOR2)
                 {
                     fArrResult = new float[2] {
-                                (float)attrNode.Parent.ChildList[0].Data.Data, 
-                                (float)attrNode.Parent.ChildList[1].Data.Data};
+                                (float)attrNode.ChildList[0].Data.Data, 
+                                (float)attrNode.ChildList[1].Data.Data};
                 }
                 else if (rcUserData.m_rvt == GARLATIXAttributeOperator.GARLATIXValueType.RVT_VECTOR3)
                 {
                     fArrResult = new float[3] {
-                                (float)attrNode.Parent.ChildList[0].Data.Data, 
-                                (float)attrNode.Parent.ChildList[1].Data.Data, 
-                                (float)attrNode.Parent.ChildList[2].Data.Data};
+                                (float)attrNode.ChildList[0].Data.Data, 
+                                (float)attrNode.ChildList[1].Data.Data, 
+                                (float)attrNode.ChildList[2].Data.Data};
                 }
                 else if (rcUserData.m_rvt == GARLATIXAttributeOperator.GARLATIXValueType.RVT_VECTOR4)
                 {
                     fArrResult = new float[4] {
-                                (float)attrNode.Parent.ChildList[0].Data.Data, 
-                                (float)attrNode.Parent.ChildList[1].Data.Data, 
-                                (float)attrNode.Parent.ChildList[2].Data.Data,
-                                (float)attrNode.Parent.ChildList[3].Data.Data};
+                                (float)attrNode.ChildList[0].Data.Data, 
+                                (float)attrNode.ChildList[1].Data.Data, 
+                                (float)attrNode.ChildList[2].Data.Data,
+                                (float)attrNode.ChildList[3].Data.Data};
                 }
                 return true;
             }
