@@ -576,14 +576,13 @@ namespace MovieEditor
                 CommandHelper.SetPostRenderParam(EnumPostRenderParamType.DOF_Far, param);
             }
 
+            m_bDofSetFromControl = true;
+            numericUpDown_DOF_Far.Value = (decimal)slider_DOF_Far.Value;
+            m_bDofSetFromControl = false;
             // Near's maximum is updated before the Dis range because SetDofDisRange reads Near's
             // value, which the new maximum may already have lowered.
             SetDofNearMax();
             SetDofDisRange();
-            
-            m_bDofSetFromControl = true;
-            numericUpDown_DOF_Far.Value = (decimal)slider_DOF_Far.Value;
-            m_bDofSetFromControl = false;
         }
         private void numericUpDown_DOF_Far_ValueChanged(object sender, EventArgs e)
         {
@@ -610,12 +609,11 @@ namespace MovieEditor
                 CommandHelper.SetPostRenderParam(EnumPostRenderParamType.DOF_Near, param);
             }
             
-            // Changing Near moves the lower limit of Dis.
-            SetDofDisRange();
-            
             m_bDofSetFromControl = true;
             numericUpDown_DOF_Near.Value = (decimal)slider_DOF_Near.Value;
             m_bDofSetFromControl = false;
+            // Changing Near moves the lower limit of Dis.
+            SetDofDisRange();
         }
         private void numericUpDown_DOF_Near_ValueChanged(object sender, EventArgs e)
         {
@@ -693,6 +691,7 @@ namespace MovieEditor
                 // Each entry's position is the StarType index exchanged with the engine in both
                 // directions. Reordering or inserting entries changes which star type an index
                 // selects. The items must exist before SelectedIndex is assigned below.
+                comboBoxEx_StarType.Items.Clear();
                 comboBoxEx_StarType.Items.Add("Disable");
                 comboBoxEx_StarType.Items.Add("Camera");
                 comboBoxEx_StarType.Items.Add("Natural");
