@@ -543,15 +543,15 @@ namespace MovieEditor
                 param.nValue = 0;
                 CommandHelper.SetPostRenderParam(EnumPostRenderParamType.DOF_Degree, param);
             }
+            // 工作中可能会自动修改
+            m_bDofSetFromControl = true;
+            numericUpDown_DOF_Far.Value = slider_DOF_Far.Value;
+            m_bDofSetFromControl = false;
             // Near's cap is lowered before the Dis range is taken from Near. Lowering a
             // NumericUpDown's Maximum pulls its Value down with it, and the Dis range must see
             // that reduced value.
             SetDofNearMax();
             SetDofDisRange();
-            // 工作中可能会自动修改
-            m_bDofSetFromControl = true;
-            numericUpDown_DOF_Far.Value = slider_DOF_Far.Value;
-            m_bDofSetFromControl = false;
         }
         private void numericUpDown_DOF_Far_ValueChanged(object sender, EventArgs e)
         {
@@ -575,12 +575,12 @@ namespace MovieEditor
                 param.nValue = 0;
                 CommandHelper.SetPostRenderParam(EnumPostRenderParamType.DOF_Range, param);
             }
-            // Near bounds only the Dis range, so Far's limits are left alone.
-            SetDofDisRange();
             // 工作中可能会自动修改
             m_bDofSetFromControl = true;
             numericUpDown_DOF_Near.Value = slider_DOF_Near.Value;
             m_bDofSetFromControl = false;
+            // Near bounds only the Dis range, so Far's limits are left alone.
+            SetDofDisRange();
         }
         private void numericUpDown_DOF_Near_ValueChanged(object sender, EventArgs e)
         {
@@ -654,6 +654,7 @@ namespace MovieEditor
                 EnableHDR(checkBoxX_HDR.Checked);
                 // Items are listed in star-type order. SelectedIndex is what is read from and
                 // written to HDR_StarType, so the item at position N must match star type N.
+                comboBoxEx_StarType.Items.Clear();
                 comboBoxEx_StarType.Items.Add("Disable");
                 comboBoxEx_StarType.Items.Add("Camera");
                 comboBoxEx_StarType.Items.Add("Natural");
