@@ -202,6 +202,7 @@ namespace MovieEditor
                     // renamed.
                     param.uValue = (uint)textBox_RenameType.Text.Length;
                     param.nValue = nIndex;
+                    param.pointer = pName;
                     CommandHelper.SetPostRenderParam(EnumPostRenderParamType.ColorCurve_Set_StypeName, param);
                     Marshal.FreeHGlobal(pName);
                 }
