@@ -51,8 +51,8 @@ namespace MovieEditor
         {
             GetKeyboardState(keyboard);
 
-            // Only an exact state byte of 1 counts as set.
-            return keyboard[nKey] == 1;
+            // The high bit of the state byte is set while the key is held down.
+            return (keyboard[nKey] & 0x80) != 0;
         }
         
         //获取控制键的状态
@@ -971,9 +971,9 @@ namespace MovieEditor
             CurDirection.x = f3.x;
             CurDirection.y = f3.z;
             CurDirection.z = f3.y;
-            // The length is fixed at 1, so the input must already be unit length. Acos receives
-            // the vertical component directly, and values outside plus or minus 1 give NaN.
-            float fLegth = 1;
+            // The vertical component is divided by the vector's length before Acos, so the input
+            // need not be unit length.
+            float fLegth = (float)dLegth;
 
             float fAlpha = (float)Math.Acos(CurDirection.z / fLegth);
             float fBeta = 0;
