@@ -381,31 +381,38 @@ namespace MovieEditor.History
 				/// </summary>
 				private void DoChangedValueHistory(KHistory history, bool bUndo)
 				{
-						if (history.OperationType != EDIT_OPERATION.CHANGED_VALUE)
-								return;
+						try
+						{
+								if (history.OperationType != EDIT_OPERATION.CHANGED_VALUE)
+										return;
 
-						ValueChangedParam valueParam = history.Value as ValueChangedParam;
-						object objValue = null;
-						if (bUndo)
-						{
-								objValue = valueParam.oldValue;
-						}
-						else
-						{
-								objValue = valueParam.newValue;
-						}
+								ValueChangedParam valueParam = history.Value as ValueChangedParam;
+								object objValue = null;
+								if (bUndo)
+								{
+										objValue = valueParam.oldValue;
+								}
+								else
+								{
+										objValue = valueParam.newValue;
+								}
 
-						if (valueParam.instanceType == EnumInstanceType.EIT_Object)
-						{
-								PlotDataManager.Instance.ChangeObjectValue(this, valueParam.id, valueParam.propertyType, objValue, true, true);
+								if (valueParam.instanceType == EnumInstanceType.EIT_Object)
+								{
+										PlotDataManager.Instance.ChangeObjectValue(this, valueParam.id, valueParam.propertyType, objValue, true, true);
+								}
+								else if (valueParam.instanceType == EnumInstanceType.EIT_Action)
+								{
+										PlotDataManager.Instance.ChangeActionValue(this, valueParam.id, valueParam.propertyType, objValue, true, false, true);
+								}
+								else if (valueParam.instanceType == EnumInstanceType.EIT_Plot)
+								{
+										PlotDataManager.Instance.ChangePlotValue(this, valueParam.propertyType, objValue, true);
+								}
 						}
-						else if (valueParam.instanceType == EnumInstanceType.EIT_Action)
+						catch (System.Exception ex)
 						{
-								PlotDataManager.Instance.ChangeActionValue(this, valueParam.id, valueParam.propertyType, objValue, true, false, true);
-						}
-						else if (valueParam.instanceType == EnumInstanceType.EIT_Plot)
-						{
-								PlotDataManager.Instance.ChangePlotValue(this, valueParam.propertyType, objValue, true);
+								MessageBox.Show("KHistory::DoChangedValueHistory :" + ex.Message);
 						}
 				}
 
@@ -727,56 +734,63 @@ namespace MovieEditor.History
 				/// </summary>
 				private void DoGroupHistory(KHistory history, bool bUndo)
 				{
-						List<KHistory> historys = new List<KHistory>((history.Value as List<KHistory>).ToArray());
-						if (bUndo)
+						try
 						{
-								historys.Reverse();
-						}
-
-						foreach (KHistory childHistory in historys)
-						{
-								// Child steps of the RC_VALUE_CHANGED kind are not handled here,
-								// so they have no effect inside a group.
-								switch (childHistory.OperationType)
+								List<KHistory> historys = new List<KHistory>((history.Value as List<KHistory>).ToArray());
+								if (bUndo)
 								{
-										case EDIT_OPERATION.CHANGED_VALUE:
-												DoChangedValueHistory(childHistory, bUndo);
-												break;
-
-										case EDIT_OPERATION.ADD_ACTION:
-												DoAddActionHistory(childHistory, bUndo);
-												break;
-
-										case EDIT_OPERATION.DEL_ACTION:
-												DoRemoveActionHistory(childHistory, bUndo);
-												break;
-
-										case EDIT_OPERATION.ADD_OBJECT:
-												DoAddObjectHistory(childHistory, bUndo);
-												break;
-
-										case EDIT_OPERATION.DEL_OBJECT:
-												DoRemvoeObjectHistory(childHistory, bUndo);
-												break;
-
-										case EDIT_OPERATION.PACK_OBJECT:
-												DoPackObjectHistory(childHistory, bUndo);
-												break;
-
-										case EDIT_OPERATION.UNPACK_OBJECT:
-												DoUnPackObjectHistory(childHistory, bUndo);
-												break;
-
-										case EDIT_OPERATION.GROUP:
-												DoGroupHistory(childHistory, bUndo);
-												break;
-										case EDIT_OPERATION.PACK_ACTION:
-												DoPackActionHistory(childHistory, bUndo);
-												break;
-										case EDIT_OPERATION.UNPACK_ACTION:
-												DoUnPackActionHistory(childHistory, bUndo);
-												break;
+										historys.Reverse();
 								}
+
+								foreach (KHistory childHistory in historys)
+								{
+										// Child steps of the RC_VALUE_CHANGED kind are not handled here,
+										// so they have no effect inside a group.
+										switch (childHistory.OperationType)
+										{
+												case EDIT_OPERATION.CHANGED_VALUE:
+														DoChangedValueHistory(childHistory, bUndo);
+														break;
+
+												case EDIT_OPERATION.ADD_ACTION:
+														DoAddActionHistory(childHistory, bUndo);
+														break;
+
+												case EDIT_OPERATION.DEL_ACTION:
+														DoRemoveActionHistory(childHistory, bUndo);
+														break;
+
+												case EDIT_OPERATION.ADD_OBJECT:
+														DoAddObjectHistory(childHistory, bUndo);
+														break;
+
+												case EDIT_OPERATION.DEL_OBJECT:
+														DoRemvoeObjectHistory(childHistory, bUndo);
+														break;
+
+												case EDIT_OPERATION.PACK_OBJECT:
+														DoPackObjectHistory(childHistory, bUndo);
+														break;
+
+												case EDIT_OPERATION.UNPACK_OBJECT:
+														DoUnPackObjectHistory(childHistory, bUndo);
+														break;
+
+												case EDIT_OPERATION.GROUP:
+														DoGroupHistory(childHistory, bUndo);
+														break;
+												case EDIT_OPERATION.PACK_ACTION:
+														DoPackActionHistory(childHistory, bUndo);
+														break;
+												case EDIT_OPERATION.UNPACK_ACTION:
+														DoUnPackActionHistory(childHistory, bUndo);
+														break;
+										}
+								}
+						}
+						catch (System.Exception ex)
+						{
+								MessageBox.Show("KHistory::DoGroupHistory :" + ex.Message);
 						}
 				}
 
