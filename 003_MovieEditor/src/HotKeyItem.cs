@@ -156,9 +156,9 @@ namespace MovieEditor
 
             m_nHotKey = m_HotKeyFlag.GetFlag();
             // A nonzero combination that differs from the new key is reset to the new packed value
-            // plus one, which sets the Shift bit on it.
+            // with the Shift bit set on it.
             if (m_nHotKeyCombination > 0 && m_nHotKeyCombination != m_HotKeyFlag.GetFlag())
-                m_nHotKeyCombination = m_HotKeyFlag.GetFlag() + 1;
+                m_nHotKeyCombination = m_HotKeyFlag.GetFlag() | 1;
             m_strDescription = m_HotKeyFlag.GetDescription();
             m_uWindowsKeyCode = m_HotKeyFlag.GetWindowsKeyCode();
         }
