@@ -505,6 +505,7 @@ namespace MovieEditor
             KElement neweElement = PlotDataManager.Instance.AddNewElement(OP, this);
             if (neweElement == null)
             {
+                KHistoryManager.Instance.Enable = bHistoryEnable;
                 return;
             }
             info.uElementId = neweElement.ID;
@@ -886,9 +887,9 @@ namespace MovieEditor
             // The map is rebuilt, so bones whose sub-line no longer exists drop out of the edit
             // data.
             CurMapBoneEditData = mapSliderData;
-            // If no bone is left, the current FK bone is cleared so the indexer below is not
-            // reached with a missing key.
-            if (CurMapBoneEditData.Count == 0)
+            // If the current bone is no longer in the map, the current FK bone is cleared so the
+            // indexer below is not reached with a missing key.
+            if (m_CurrentFKBoneInfo != null && !CurMapBoneEditData.ContainsKey(m_CurrentFKBoneInfo.boneName))
             {
                 m_CurrentFKBoneInfo = null;
             }
