@@ -202,8 +202,8 @@ namespace MovieEditor
             {
                 if(m_SelectedLineIDs.Count==0)
                 {
-                    // Returning here skips EndGroup, which leaves the "Paste" history group open.
-                    // The same happens at the other early return in the loop below.
+                    // The "Paste" history group is closed before returning.
+                    MovieEditor.History.KHistoryManager.Instance.EndGroup();
                     return;
                 }
 
@@ -249,11 +249,11 @@ namespace MovieEditor
                         else
                         {
                             // Without a whole-track match, a key may only be pasted back onto its
-                            // own line, and only if its parent line is selected. Otherwise the
-                            // paste stops at the first key that does not qualify.
+                            // own line, and only if its parent line is selected. Otherwise that
+                            // key is skipped.
                             if (!m_SelectedLineIDs.Contains(copyInfo.ParentLineID))
                             {
-                                return;
+                                continue;
                             }
                             //选中了点
                         }
