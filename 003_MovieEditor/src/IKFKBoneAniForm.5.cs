@@ -1070,6 +1070,7 @@ namespace MovieEditor
             // If the element cannot be created, the bone is never entered in m_mapIkBoneInfo.
             if (nodeElement == null)
             {
+                KHistoryManager.Instance.Enable = isHistoryEnable;
                 return;
             }
 
@@ -1709,7 +1710,7 @@ namespace MovieEditor
                     if (m_MapFkBoneEditData.ContainsKey(boneTimeLine.Name))
                     {
                         float3 rot = m_MapFkBoneEditData[boneTimeLine.Name];
-                        CommandHelper.RotateBone(boneTimeLine.Name, rot.x, rot.y, rot.z);
+                        CommandHelper.RotateBone(boneTimeLine.Name, rot.x * 3.1415926f / 180f, rot.y * 3.1415926f / 180f, rot.z * 3.1415926f / 180f);
                     }
                     else
                     {
