@@ -441,7 +441,7 @@ namespace MovieEditor
             // If the user declines to add the missing bones to FK, the tree selection is left
             // unchanged; when the user agrees, the missing bones are added first so that the
             // lookup below can find their nodes.
-            if (CheckIfBonesAddedToTrack(oParam.listSelectElements))
+            if (CurAdvTree != null && CheckIfBonesAddedToTrack(oParam.listSelectElements))
             {
                 m_SelectedBoneNodeWithTrack = SelectBoneNodesOfTreeFK(oParam.listSelectElements);
                 
@@ -467,7 +467,7 @@ namespace MovieEditor
             List<Node> vNodes = new List<Node>();
             foreach (uint boneID in boneIDs)
             {
-                foreach (Node n in KAdvTreeHelper.GetAdvTreeAllNodes(advTreeFK.Nodes))
+                foreach (Node n in KAdvTreeHelper.GetAdvTreeAllNodes((CurAdvTree ?? advTreeFK).Nodes))
                 {
                     if (n.Tag == null)
                     {
