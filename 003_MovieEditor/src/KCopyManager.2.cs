@@ -52,6 +52,8 @@ namespace MovieEditor
 
         private int m_nOffsetRandom;
         private int m_nRandomAniStartSec;
+        private float m_fJitterX;
+        private float m_fJitterZ;
 
         public static KCopyManager Instance
         {
@@ -761,14 +763,17 @@ namespace MovieEditor
                     if (objParam.listAction[i].actionType == KCommandDefine.EnumActionType.EAT_ActorAnimation)
                     {
                         bFindAnimation = true;
+                        // One animation is drawn per action. Only the resource and text values take it.
+                        string strRawPath = null;
+                        if (m_bEnableRandomAnimation && m_strAnimationList.Count != 0)
+                        {
+                            strRawPath = m_strAnimationList[rng.Next(m_strAnimationList.Count)]; // 随机一段动画
+                        }
+                        string replaceName = Path.GetFileNameWithoutExtension(strRawPath);
                         for (int j = 0; j < objParam.listAction[i].listValue.Count; j++)
                         {
                             if (m_bEnableRandomAnimation && m_strAnimationList.Count != 0)
                             {
-                                // A new animation is drawn for every value in the action, not once
-                                // per action. Only the resource and text values take it.
-                                string strRawPath = m_strAnimationList[rng.Next(m_strAnimationList.Count)]; // 随机一段动画
-                                string replaceName = Path.GetFileNameWithoutExtension(strRawPath);
                                 if (objParam.listAction[i].listValue[j].Type == KProperty.EnumPropertyType.EPT_Action_Animation_AniResource)
                                 {                                    
                                     objParam.listAction[i].listValue[j] = new KValue(EnumPropertyType.EPT_Action_Animation_AniResource, strRawPath);
@@ -837,10 +842,12 @@ namespace MovieEditor
 
                     Vector3 vector = new Vector3(0, 0, 0);
                     // Child offset for cell (row, col) is row × nOffsetX + OffsetX on X, and col ×
-                    // nOffsetZ + OffsetZ on Z. Random jitter is not applied here.
+                    // nOffsetZ + OffsetZ on Z. The cell's random jitter is added as well.
                     vector.X += nOffsetX * row + m_nOffsetX;
                     vector.Y += m_nOffsetY;
                     vector.Z += nOffsetZ * col + m_nOffsetZ;
+                    vector.X += m_fJitterX;
+                    vector.Z += m_fJitterZ;
                     Vector3 finalVector = this.RotateVectorByQuaternion(vector, rootQuaternion);
                     new_trs.TranX += (float)finalVector.X;
                     new_trs.TranY += (float)finalVector.Y;
@@ -1052,12 +1059,16 @@ namespace MovieEditor
                             vector.Y += (double)m_nOffsetY;
                             vector.Z += (double)(nOffsetZ * j + m_nOffsetZ);
 
+                            m_fJitterX = 0f;
+                            m_fJitterZ = 0f;
                             if (m_bEnableRandomPosition)
                             {
                                 // NextDouble() − 0.5 lies in [−0.5, 0.5), so the jitter spans the
                                 // range OffsetRandom. For example, 40 gives ±20.
-                                vector.X += (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
-                                vector.Z += (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
+                                m_fJitterX = (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
+                                m_fJitterZ = (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
+                                vector.X += m_fJitterX;
+                                vector.Z += m_fJitterZ;
                             }
 
                             Vector3 finalVector = this.RotateVectorByQuaternion(vector, quaternion);
