@@ -106,6 +106,10 @@ namespace MovieEditor
         /// </summary>
         private int m_nOffsetRandom;
         /// <summary>
+        /// Random offset of the grid cell being pasted; its children take the same offset.
+        /// </summary>
+        private Vector3 m_vJitter = new Vector3(0, 0, 0);
+        /// <summary>
         /// 生成组
         /// </summary>
         private bool m_bEnableGenerateGroup;
@@ -939,15 +943,20 @@ namespace MovieEditor
                     if (objParam.listAction[i].actionType == EnumActionType.EAT_ActorAnimation)
                     {
                         bRet = true;
+                        string strAnimationFile = null;
+                        string strAnimationName = null;
+                        if (m_bEnableRandomAnimation && m_strAnimationList.Count != 0)
+                        {
+                            strAnimationFile = m_strAnimationList[(rng.Next(m_strAnimationList.Count))];
+                            strAnimationName = System.IO.Path.GetFileNameWithoutExtension(strAnimationFile);
+                        }
                         for (int j = 0; j < objParam.listAction[i].listValue.Count; j++)
                         {
-                            // Picks a new random file for each value of the action, so the
-                            // resource and the label can come from different picks.
+                            // One random file is picked per action, so the resource and the
+                            // label come from the same pick.
                             if (m_bEnableRandomAnimation && m_strAnimationList.Count != 0)
                             {
                                 //设置动作名称
-                                string strAnimationFile = m_strAnimationList[(rng.Next(m_strAnimationList.Count))];
-                                string strAnimationName = System.IO.Path.GetFileNameWithoutExtension(strAnimationFile);
                                 if (objParam.listAction[i].listValue[j].Type == EnumPropertyType.EPT_Action_Animation_AniResource)
                                 {
                                     objParam.listAction[i].listValue[j] = new KValue(EnumPropertyType.EPT_Action_Animation_AniResource, strAnimationFile);
@@ -1017,6 +1026,7 @@ namespace MovieEditor
                     localOffset.X += (nOffsetX * row + m_nOffsetX);
                     localOffset.Y += (m_nOffsetY);
                     localOffset.Z += (nOffsetZ * col + m_nOffsetZ);
+                    localOffset += m_vJitter;
 
                     Vector3 rotatedOffset = RotateVectorByQuaternion(localOffset, rootQ);
 
@@ -1180,13 +1190,15 @@ namespace MovieEditor
                             vector.Y += (double)m_nOffsetY;
                             vector.Z += (double)(nOffsetZ * j + m_nOffsetZ);
 
+                            m_vJitter = new Vector3(0, 0, 0);
                             if (m_bEnableRandomPosition)
                             {
                                 // NextDouble() − 0.5 lies in [−0.5, 0.5), so the jitter spans the
                                 // range OffsetRandom. For example, 40 gives ±20.
-                                vector.X += (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
-                                vector.Z += (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
+                                m_vJitter.X = (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
+                                m_vJitter.Z = (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
                             }
+                            vector += m_vJitter;
 
                             Vector3 finalVector = this.RotateVectorByQuaternion(vector, quaternion);
                             new_trs.TranX += (float)finalVector.X;
@@ -1320,6 +1332,7 @@ namespace MovieEditor
                                 localOffset.Y += nOffsetY * k + m_nOffsetY;
                                 localOffset.Z += nOffsetZ * j + m_nOffsetZ;
 
+                                m_vJitter = new Vector3(0, 0, 0);
                                 if (m_bEnableRandomPosition)    // 随机位置的条件判断
                                 {
                                     //计算随机偏移量
@@ -1328,17 +1341,18 @@ namespace MovieEditor
                                         // NextDouble − 0.5 is in [-0.5, 0.5), so jitter spans one
                                         // OffsetRandom width centred on the cell; e.g. 40 gives
                                         // −20 to +20.
-                                        localOffset.X += (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
+                                        m_vJitter.X = (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
                                     }
                                     if (m_bEnableRandomPositionY)
                                     {
-                                        localOffset.Y += (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
+                                        m_vJitter.Y = (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
                                     }
                                     if (m_bEnableRandomPositionZ)
                                     {
-                                        localOffset.Z += (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
+                                        m_vJitter.Z = (Convert.ToSingle(rng.NextDouble()) - 0.5f) * m_nOffsetRandom;
                                     }
                                 }
+                                localOffset += m_vJitter;
 
                                 Vector3 rotatedOffset = RotateVectorByQuaternion(localOffset, q);
 
