@@ -54,7 +54,7 @@ namespace MovieEditor
         private DevComponents.DotNetBar.LabelX labelX6;
 
         /// <summary>
-        /// Both pickers write this one field, so whichever picker ran last sets it. It stays -1 if
+        /// Only the content picker writes this field. It stays -1 if
         /// no content was ever picked, and the content tab sends -1 in that case.
         /// </summary>
         int m_ContentID = -1;
@@ -170,15 +170,15 @@ namespace MovieEditor
         private void buttonNPCName_Click(object sender, EventArgs e)
         {
             KSelectSubTitleContent selectPanel = new KSelectSubTitleContent(ME_SUBTITLE_TYPE.ME_ST_NPCName);
-            // This shares m_ContentID with the content picker, so picking a name here also changes
-            // the ID that the content tab will send.
+            // The picked name is kept apart from m_ContentID, so the ID that the content tab
+            // sends is not changed here.
             if (selectPanel.ShowDialog(this) == DialogResult.Yes)
             {
-                m_ContentID = selectPanel.m_SelectID;
-                m_ContentString = selectPanel.m_SelectString;
-                // Only the ID is shown here. m_ContentString is kept but never placed in the image
+                int npcID = selectPanel.m_SelectID;
+                string npcString = selectPanel.m_SelectString;
+                // Only the ID is shown here. The name string is never placed in the image
                 // tab's values.
-                textBox_ImageID.Text = m_ContentID.ToString();
+                textBox_ImageID.Text = npcID.ToString();
             }
         }
 
