@@ -113,11 +113,9 @@ namespace MovieEditor
             KSelectSubTitleContent f1 = new KSelectSubTitleContent(ME_SUBTITLE_TYPE.ME_ST_NPCName);
             if (f1.ShowDialog(this) == DialogResult.Yes)
             {
-                // This shares m_ContentID with the content tab, so picking a name here also
-                // changes the ID a later content create would send.
-                m_ContentID = f1.m_SelectID;
-                m_ContentString = f1.m_SelectString;
-                this.textBox_ImageID.Text = m_ContentID.ToString();
+                // Only the image ID box is filled here; the content tab's stored ID and text stay
+                // as they were.
+                this.textBox_ImageID.Text = f1.m_SelectID.ToString();
             }
         }
     }
