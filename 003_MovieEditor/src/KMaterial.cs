@@ -196,7 +196,7 @@ namespace MovieEditor
                 int iNext = content.IndexOf("#");//初始位置
                 string SNext2 = content.Substring(0, iNext);
                 // Skips both "#" and the "<" that opens the first parameter.
-                string SNext = content.Substring(iNext + 2);
+                string SNext = content.Substring(Math.Min(iNext + 2, content.Length));
 
                 iNext = SNext2.IndexOf(",");//结束位置
                 String contString = SNext2.Substring(0, iNext);//得到参数
