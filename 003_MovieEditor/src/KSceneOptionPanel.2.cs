@@ -61,7 +61,7 @@ namespace MovieEditor
             float fViewAngleFactor = 1.0f;
             // Without a scene the factor stays at the default 1.0.
             if(null != m_Scene)
-                fViewAngleFactor = m_Scene.GetViewAngleFactor() * 100.0f;
+                fViewAngleFactor = m_Scene.GetViewAngleFactor();
             int nSlideValue = (int)(fViewAngleFactor * 100.0f);
             // Changing the slider raises its ValueChanged, which writes the text box. The text box
             // handler then returns early because m_bNoNeedToUpdate is still true, so loading does
