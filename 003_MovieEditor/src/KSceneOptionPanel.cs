@@ -353,7 +353,7 @@ namespace MovieEditor
             float view = 1;
             if (m_Scene != null)
             {
-                view = m_Scene.GetViewAngleFactor() * 100;
+                view = m_Scene.GetViewAngleFactor();
             }
             int viewInt = (int)(view * 100);
             // Setting the slider fires its ValueChanged handler, which has no suppress check. The
