@@ -153,6 +153,7 @@ namespace MovieEditor
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
             arg.nActionType = 1049;
+            arg.nTag = (Int32)uLayerID;
 
             // Sized by the element count from 1047. Unlike GetLayerElementIDs, this still calls
             // 1049 when the count is zero.
