@@ -186,7 +186,8 @@ namespace MovieEditor
                 else
                 {
                     // Returning here leaves m_bOpenMscFile unchanged. BeforeLoadEventArgs.Cancel
-                    // is not set in this branch, unlike the kms handler.
+                    // is set in this branch, as in the kms handler.
+                    e.Cancel = true;
                     return;
                 }
             }
@@ -939,11 +940,15 @@ namespace MovieEditor
             BackupKmsFile(m_strSaveFileName);
             if (PlotDataManager.Instance.SaveKmsToXml(m_strSaveFileName))
             {
-                // The recent list is updated only when the XML write reports success. The kmsc
-                // write and the clearing of the dirty flags happen either way.
+                // The recent list is updated only when the XML write reports success. A failed
+                // write returns false and leaves the dirty flags set.
                 UpdateRencentFileList(m_strSaveFileName);
                 WriteRecentFileToReg();
                 InitRecentFiles();
+            }
+            else
+            {
+                return false;
             }
             PlotDataManager.Instance.PlotFile = m_strSaveFileName;
 
@@ -2060,9 +2065,17 @@ namespace MovieEditor
             {
                 m_nSaveIndexRC = 0;
             }
-            if (!Directory.Exists(savePath))
+            try
             {
-                Directory.CreateDirectory(savePath);
+                if (!Directory.Exists(savePath))
+                {
+                    Directory.CreateDirectory(savePath);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("AutoSave RC 出现错误：" + ex.Message);
+                return;
             }
             GARLATIXAttributeOperator.Instance.SaveRcdbFile(targetPath);
 
