@@ -500,9 +500,9 @@ namespace MovieEditor
             string strMtlParam = string.Empty;
             foreach (var strMtlParamLine in MtlParamArray)
             {
-                // Only trailing '\r' characters are removed, so line breaks between entries are
+                // Leading and trailing '\r' and '\n' characters are removed, so line breaks between entries are
                 // allowed. Empty entries, such as the one after a final ';', are skipped.
-                string mtlParamLine = strMtlParamLine.TrimEnd('\r');
+                string mtlParamLine = strMtlParamLine.Trim('\r', '\n');
                 if (mtlParamLine != "")
                 {
                     string[] param = mtlParamLine.Split(',');
