@@ -434,9 +434,9 @@ namespace MovieEditor
 		/// </summary>
 		void OnAfterSubSetCheck(object sender, AdvTreeCellEventArgs e)
 		{
-			if (e.Cell.Tag is TagData)
+			if (e.Cell.Parent.Tag is TagData)
 			{
-				TagData pData = (TagData)e.Cell.Tag;
+				TagData pData = (TagData)e.Cell.Parent.Tag;
 
 				if (pData.PartID >= 0)
 				{
@@ -449,7 +449,7 @@ namespace MovieEditor
 			}
 			else
 			{
-				uint uSubsetID = (uint)e.Cell.Tag;
+				uint uSubsetID = (uint)e.Cell.Parent.Tag;
         CommandHelper.SetSubSetVisible(m_Actor.MovieObject.ID, uSubsetID, e.Cell.Checked);
 			}
 		}
@@ -516,7 +516,7 @@ namespace MovieEditor
     {
       if (e.Button == MouseButtons.Right && e.Node != null)
       {
-				if (e.Node.Tag is TagData)
+				if (e.Node.Tag is TagData || !m_bShowTexture)
 				{
 					return;
 				}
