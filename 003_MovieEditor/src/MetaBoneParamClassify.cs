@@ -1162,7 +1162,7 @@ namespace MovieEditor
             "C_eye_up",
             "C_eye_down",
             "C_eye_left",
-            "C_eye_down",
+            "C_eye_right",
         };
     }
 }
