@@ -386,6 +386,10 @@ namespace MovieEditor
                     return;
                 }
                 KAction action = actionList[actionList.Count - 1] as KAction;
+                if (action == null || action.Type != EnumActionType.EAT_MetaFaceAnimation)
+                {
+                    return;
+                }
                 KElement element = PlotDataManager.Instance.PlotData.GetElementByObjectId(action.ObjectID);
                 this.ClearData();
                 this.InitData(element, action);
@@ -416,6 +420,7 @@ namespace MovieEditor
                 if (this.m_Action != null)
                 {
                     sActionName = m_Action.Text;
+                    m_nEditorActionId = m_Action.ID;
                     this.Text = string.Format("META捏脸动画编辑  -- [{0}] -- ({1})", m_Actor.MovieObject.Text, sActionName);
                 }
                 else
