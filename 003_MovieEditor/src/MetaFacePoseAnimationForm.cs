@@ -137,6 +137,7 @@ namespace MovieEditor
                 if (m_Action != null)
                 {
                     curActionName = m_Action.Text;
+                    m_nEditorActionId = (UInt32)m_Action.ID;
 
                     this.Text = String.Format("META动画编辑  -- [{0}] -- ({1})", m_Actor.MovieObject.Text, curActionName);
                 }
