@@ -175,7 +175,7 @@ namespace MovieEditor.ObjectPack
             // children
             KElement[] pElementList = PlotDataManager.Instance.PlotData.Elements;
             // Starts with both bits set (3) and ANDs in each top-level result, so a bit stays 1
-            // only while every top-level object is unchecked in that column. If there are no
+            // only while every top-level object is checked in that column. If there are no
             // top-level objects, 3 remains.
             int nResult = 3;
             for (int i = 0; i < pElementList.Length; ++i)
@@ -193,8 +193,8 @@ namespace MovieEditor.ObjectPack
                 }
             }
 
-            // Bit 0 set means no top-level object is frozen, and in that case the root's freeze
-            // box is checked. Example: nResult 2 gives freeze checked and hide unchecked.
+            // Bit 0 set means every top-level object is frozen, and in that case the root's freeze
+            // box is checked. Example: nResult 2 gives hide checked and freeze unchecked.
             cell2.Checked = (nResult & 0x01) > 0;
             cell1.Checked = ((nResult >> 1) & 0x01) > 0;
 
@@ -270,10 +270,10 @@ namespace MovieEditor.ObjectPack
                 AddToAdvTree(node, child);
             }
 
-            // Packs this node's "not hidden" and "not frozen" flags into bits 1 and 0. Children's
+            // Packs this node's "hidden" and "frozen" flags into bits 1 and 0. Children's
             // results are ignored, so only the node's own cells count. Example: hidden and not
-            // frozen gives (0 << 1) | 1 = 1.
-            return ((cell1.Checked ? 0 : 1) << 1) | (cell2.Checked ? 0 : 1);
+            // frozen gives (1 << 1) | 0 = 2.
+            return ((cell1.Checked ? 1 : 0) << 1) | (cell2.Checked ? 1 : 0);
         }
 
         private void OnObjectAdded(PlotEventArg e)
@@ -777,14 +777,15 @@ namespace MovieEditor.ObjectPack
         /// <summary>
         /// Removes the data for each selected node in one history group. Nodes are removed from the
         /// tree after the loop, because removing them while iterating SelectedNodes would change
-        /// the collection. A failure ends the loop silently, and earlier removals stay.
+        /// the collection. A failure ends the loop with a message, earlier removals stay, and
+        /// their nodes are still removed from the tree.
         /// </summary>
         private void buttonItem_BatchDelete_Click(object sender, EventArgs e)
         {
             KHistoryManager.Instance.BeginGroup("批量删除");
+            List<Node> beDeletedNode = new List<Node>();
             try
             {
-                List<Node> beDeletedNode = new List<Node>();
                 //删除之前 找出已经被删除的节点 放入list中
                 foreach (Node item in advTree_Element.SelectedNodes)
                 {
@@ -792,14 +793,15 @@ namespace MovieEditor.ObjectPack
                     PlotDataManager.Instance.RemoveElement(deleteElement.ID, this, true);
                     beDeletedNode.Add(item);//将被删除的节点放入list
                 }
-
-                foreach (Node pdeleteNode in beDeletedNode)
-                {
-                    pdeleteNode.Remove();
-                }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("ElementHierarchyPanel::buttonItem_BatchDelete_Click " + ex.Message, "错误");
+            }
+
+            foreach (Node pdeleteNode in beDeletedNode)
+            {
+                pdeleteNode.Remove();
             }
             KHistoryManager.Instance.EndGroup();
         }
