@@ -415,7 +415,16 @@ namespace MovieEditor.ObjectPack
                 }
 
                 //here calculate the result of every frame pack.
-                KTRSValue newChildRTS = childInitValue;
+                KTRSValue newChildRTS = new KTRSValue();
+                newChildRTS.TranX = childInitValue.TranX;
+                newChildRTS.TranY = childInitValue.TranY;
+                newChildRTS.TranZ = childInitValue.TranZ;
+                newChildRTS.RotationX = childInitValue.RotationX;
+                newChildRTS.RotationY = childInitValue.RotationY;
+                newChildRTS.RotationZ = childInitValue.RotationZ;
+                newChildRTS.ScaleX = childInitValue.ScaleX;
+                newChildRTS.ScaleY = childInitValue.ScaleY;
+                newChildRTS.ScaleZ = childInitValue.ScaleZ;
                 if (timelines[0].FrameKeyCount > 0)
                 {
                     newChildRTS.TranX = (float)timelines[0].FrameData[nMinFrame];
