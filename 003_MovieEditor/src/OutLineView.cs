@@ -537,6 +537,8 @@ namespace MovieEditor
                 // enum without the other gives the category nodes the wrong icons and the wrong
                 // case in the handlers that switch on ImageIndex.
                 this.m_OutlineNode[i].ImageIndex = i;
+                if (nodeType == EnumOutlineNodeType.DirectNode)
+                    this.m_OutlineNode[i].ContextMenu = DirectNodeItem;
 
                 this.m_OutlineNode[(int)EnumOutlineNodeType.PlotRoot].Nodes.Add(this.m_OutlineNode[i]);
             }
