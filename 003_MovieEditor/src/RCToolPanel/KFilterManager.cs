@@ -253,6 +253,7 @@ namespace MovieEditor.RCToolPanel
                 // Capture is off exactly when filter 0 is chosen.
                 if(value == 0)
                 {
+                    rcClr.SetPostRenderFilter(value);
                     if(this.IsEnableCapture())
                     {
                         this.EnableCapture(false);
