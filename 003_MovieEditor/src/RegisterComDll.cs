@@ -16,18 +16,27 @@ namespace MovieEditor
         [DllImport("Kernel32.dll")]
         public static extern int FreeLibrary(int handle);
 
-        private static Delegate GetAddress(int dllModule, string functionname, Type t)
+        [DllImport("Kernel32.dll", EntryPoint = "GetProcAddress")]
+        private static extern IntPtr GetProcAddressPtr(IntPtr handle, string funcname);
+
+        [DllImport("Kernel32.dll", EntryPoint = "LoadLibrary")]
+        private static extern IntPtr LoadLibraryPtr(string funcname);
+
+        [DllImport("Kernel32.dll", EntryPoint = "FreeLibrary")]
+        private static extern bool FreeLibraryPtr(IntPtr handle);
+
+        private static Delegate GetAddress(IntPtr dllModule, string functionname, Type t)
         {
-            int address = GetProcAddress(dllModule, functionname);
+            IntPtr address = GetProcAddressPtr(dllModule, functionname);
             // Zero means the export was not found; callers get null instead.
-            if (address == 0)
+            if (address == IntPtr.Zero)
             {
                 return null;
             }
             else
             {
                 return Marshal.GetDelegateForFunctionPointer(
-                    new IntPtr(address), t);
+                    address, t);
             }
         }
         #endregion
@@ -35,10 +44,10 @@ namespace MovieEditor
         public delegate void DllEntryPoint();
         public static bool RegComDll(string strFullFileName)
         {
-            int dllModu = 0;
+            IntPtr dllModu = IntPtr.Zero;
 
             //动态加载类型库
-            dllModu = RegisterComDll.LoadLibrary(strFullFileName);
+            dllModu = RegisterComDll.LoadLibraryPtr(strFullFileName);
             try
             {
                 DllEntryPoint dllRegisterServer =
@@ -54,7 +63,7 @@ namespace MovieEditor
             {
                 // Runs on every path, including a missing export or a throwing DllRegisterServer,
                 // so the library is always released after the call.
-                FreeLibrary(dllModu);
+                FreeLibraryPtr(dllModu);
             }
 
             return true;
