@@ -59,6 +59,8 @@ namespace MovieEditor.ResourceExplorer
             {
                 String modelName= CommandHelper.GetDependModelName(resInfo.Path);
                 resInfo = ResourceHelper.Instance.GetResource(modelName);
+                if (resInfo == null)
+                    return;
             }
             ResourcePack.KResourcePack packforAni = null;
             ResourcePack.KResourcePack facePackForAni = null; 
