@@ -687,6 +687,7 @@ namespace MovieEditor
         /// </summary>
         private void SceneForm_DragEnter(object sender, DragEventArgs e)
         {
+            m_arrDragDataPath = null;
             if (e.Data.GetDataPresent("drag_sign"))
             {
                 String _sign = GetDragStringBySign(e.Data, "drag_sign");
