@@ -195,13 +195,14 @@ namespace MovieEditor
                     return data.nId == nMapId;
                 return data.nId == nMapId && data.strMapPath == strMapPath;
             });
-            // A custom map keeps its previous middle-map data here, since InitMiddleMapData is not
-            // called on this path.
+            // A custom map reads its own middle-map data here, as an official map does above.
             if (diyMapData != null)
             {
                 m_FilePath = diyMapData.strMapPath;
                 m_MapName = diyMapData.strMapName;
                 m_MapId = diyMapData.nId;
+                diyMapData.InitMiddleMapData();
+                m_middleMapData = diyMapData.middleMapData;
                 return;
             }
 
@@ -423,13 +424,9 @@ namespace MovieEditor
                 // again after the constructor has already done it.
                 m_DIYMapList.Clear();
                 DirectoryInfo di = new DirectoryInfo(EditorLayer.SourcesDir + @"Map\");
-                // With no Map folder under the sources folder, this returns early and the data\UGC
-                // maps are skipped too.
-                if (!di.Exists)
-                {
-                    return;
-                }
-                DirectoryInfo[] dirsList = di.GetDirectories();
+                // With no Map folder under the sources folder, no folders are scanned here and the
+                // data\UGC maps are still read below.
+                DirectoryInfo[] dirsList = di.Exists ? di.GetDirectories() : new DirectoryInfo[0];
                 if (dirsList == null)
                 {
                     return;
