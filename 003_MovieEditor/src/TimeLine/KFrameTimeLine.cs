@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 
 namespace MovieEditor.TimeLine
 {
@@ -310,7 +311,7 @@ namespace MovieEditor.TimeLine
                 {
                     continue;
                 }
-                double d = double.Parse(t);
+                double d = double.Parse(t, CultureInfo.InvariantCulture);
                 listCurveValue.Add(d);
             }
 
@@ -341,7 +342,7 @@ namespace MovieEditor.TimeLine
             {
                 foreach (double d in m_FrameData)
                 {
-                    builder.Append(d.ToString("f3"));
+                    builder.Append(d.ToString("f3", CultureInfo.InvariantCulture));
                     builder.Append(",");
                 }
                 //去掉最后一个,，减少数据
