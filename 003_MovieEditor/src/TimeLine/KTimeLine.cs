@@ -474,7 +474,7 @@ namespace MovieEditor.TimeLine
         {
             try
             {
-                // This flag is shared by all channels. It is cleared once any channel has a key
+                // This flag is reset for each channel. It is cleared once that channel has a key
                 // exactly at UsefulRangeMin.
                 bool isLacking = true;
                 int frameNum = m_nUsefulRangeMax - m_nUsefulRangeMin + 1;
@@ -482,6 +482,7 @@ namespace MovieEditor.TimeLine
                 foreach (KFrameTimeLine timeLine in m_TimeLines)
                 {
                     List<KFrameKey> delFrameKey = new List<KFrameKey>();
+                    isLacking = true;
 
                     foreach (KFrameKey frameKey in timeLine.ListFrameKeys)
                     {
@@ -498,10 +499,10 @@ namespace MovieEditor.TimeLine
                             isLacking = false;
                         }
 
-                        // The control-point shift uses the key's frame before it is moved, at ten
+                        // The control-point shift uses the range start, at ten
                         // units per frame, matching the *10 scale used for the control points of
                         // the new frame-0 key below.
-                        float moveNum = frameKey.Frame * 10;
+                        float moveNum = m_nUsefulRangeMin * 10;
                         frameKey.Frame -= m_nUsefulRangeMin;
                         frameKey.ControlPoint1 = new Point(frameKey.ControlPoint1.X - moveNum, frameKey.ControlPoint1.Y);
                         frameKey.ControlPoint2 = new Point(frameKey.ControlPoint2.X - moveNum, frameKey.ControlPoint2.Y);
