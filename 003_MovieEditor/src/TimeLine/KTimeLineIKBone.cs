@@ -100,14 +100,14 @@ namespace MovieEditor.TimeLine
         public void RemoveSubLine( KTimeLineBase timeLine )
         {
             timeLine.Parent = null;
-            // The map lookup is case-sensitive, but the list search below ignores case. A name
-            // differing only in case can therefore leave its list entry or its map entry behind.
+            // The map lookup and the list search below are both case-sensitive, so they drop the
+            // same entry.
             m_mapRootBone.Remove( timeLine.Name );
 
             int loop = 0;
             foreach ( KTimeLineBase tl in m_SubLines )
             {
-                if ( tl.Name.ToLower() == timeLine.Name.ToLower())
+                if ( tl.Name == timeLine.Name )
                 {
                     break;
                 }
