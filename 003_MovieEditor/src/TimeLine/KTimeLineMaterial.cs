@@ -30,7 +30,7 @@ namespace MovieEditor.TimeLine
         /// </summary>
         public void Init( KMaterial mtl )
         {
-            m_Material = mtl;
+            m_Material = mtl ?? new KMaterial();
             if( mtl == null )
             {
                 return;
