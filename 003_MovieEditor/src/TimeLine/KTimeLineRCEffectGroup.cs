@@ -207,9 +207,8 @@ namespace MovieEditor.TimeLine
 
         public override bool Equals(object obj)
         {
-            // Always returns false, so even an instance compared with itself is not equal. Lookups
-            // that rely on Equals will not find these tracks.
-            return false;
+            // An instance is equal only to itself.
+            return ReferenceEquals(this, obj);
         }
 
         /// <summary>
