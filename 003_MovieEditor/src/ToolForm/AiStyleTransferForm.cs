@@ -165,7 +165,14 @@ namespace MovieEditor.ToolForm
             }
             // Process.Start may return null without throwing, for example when an existing process
             // is reused. That case is reported as a failure.
-            m_processServer = Process.Start(pi);
+            try
+            {
+                m_processServer = Process.Start(pi);
+            }
+            catch (Exception)
+            {
+                m_processServer = null;
+            }
 
             if (m_processServer != null)
             {
@@ -215,26 +222,35 @@ namespace MovieEditor.ToolForm
                 return;
             }
 
-            // The flag is reset only after the image loads. An exception before that would leave
-            // every later preview blocked.
+            // The flag is reset once the conversion finishes, whether or not it succeeds.
             m_bInProcess = true;
-            DoScreenShot();
-            string strStyle = comboBoxEx_Style.SelectedItem.ToString();
-            double dBlur = slider_blur.Value;
-
-            await Task.Run(() =>
+            try
             {
-                var proc = ExecAiStyle(strStyle, dBlur, EditorLayer.StartupPath + m_strTempScreenShotPath, EditorLayer.StartupPath + m_strTempOutputPath, m_strTempOutputFile);
-                if (proc != null)
-                {
-                    proc.WaitForExit();
-                }
-            });
+                DoScreenShot();
+                string strStyle = comboBoxEx_Style.SelectedItem.ToString();
+                double dBlur = slider_blur.Value;
 
-            // This runs after the await, back on the UI thread, once the client process has
-            // exited. The file it loads is the one the client was told to write.
-            m_TextureView.LoadTex(EditorLayer.StartupPath + m_strTempOutputPath + m_strTempOutputFile);
-            m_bInProcess = false;
+                await Task.Run(() =>
+                {
+                    var proc = ExecAiStyle(strStyle, dBlur, EditorLayer.StartupPath + m_strTempScreenShotPath, EditorLayer.StartupPath + m_strTempOutputPath, m_strTempOutputFile);
+                    if (proc != null)
+                    {
+                        proc.WaitForExit();
+                    }
+                });
+
+                // This runs after the await, back on the UI thread, once the client process has
+                // exited. The file it loads is the one the client was told to write.
+                m_TextureView.LoadTex(EditorLayer.StartupPath + m_strTempOutputPath + m_strTempOutputFile);
+            }
+            catch (Exception ex)
+            {
+                ToastNotification.Show(this, ex.Message);
+            }
+            finally
+            {
+                m_bInProcess = false;
+            }
         }
 
         private void buttonX_PreView_Click(object sender, EventArgs e)
