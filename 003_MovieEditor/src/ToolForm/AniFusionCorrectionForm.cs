@@ -81,7 +81,10 @@ namespace MovieEditor.ToolForm
             {
                 foreach (string file in Directory.EnumerateFiles(strFolderPath, "*.kms"))
                 {
-                    listKmsFile.Add(file);
+                    if (string.Equals(Path.GetExtension(file), ".kms", StringComparison.OrdinalIgnoreCase))
+                    {
+                        listKmsFile.Add(file);
+                    }
                 }
             }
 
@@ -222,6 +225,7 @@ namespace MovieEditor.ToolForm
         private bool m_bCorrect;
         private int m_nCurKmsFileIndex;
         private int m_nCurKmscFileIndex;
+        private bool m_bInTick;
 
         /// <summary>
         /// The timer is always enabled. While no batch runs, each tick only keeps the progress bar
@@ -229,6 +233,12 @@ namespace MovieEditor.ToolForm
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
+            if (m_bInTick)
+            {
+                return;
+            }
+            m_bInTick = true;
+
             if (m_bCorrect)
             {
                 labelItem_CurFile.Visible = true;
@@ -297,6 +307,8 @@ namespace MovieEditor.ToolForm
                 progressBarItem1.Visible = false;
                 labelItem_CurFile.Visible = false;
             }
+
+            m_bInTick = false;
         }
         #endregion
     }
