@@ -34,6 +34,10 @@ namespace MovieEditor.ToolForm
         {
             List<Process> listProcess = new List<Process>();
             List<string> listActionFile = new List<string>();
+            if (string.IsNullOrEmpty(m_strAtionPath))
+            {
+                return;
+            }
             var listFilePath = Directory.EnumerateFiles(m_strAtionPath, "*.action", SearchOption.AllDirectories);
             foreach (var filePath in listFilePath)
             {
