@@ -184,7 +184,7 @@ namespace MovieEditor.ToolForm
             MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.initRotX {0}", fKyoValue));
             // The slider is whole degrees from -179 to 180, so a typed 45.7 shows as 45 here while
             // the text box keeps 45.70 and the engine gets the exact value.
-            slider_AngleX.Value = (int)fAngleValue;
+            slider_AngleX.Value = Math.Max(slider_AngleX.Minimum, (int)fAngleValue);
             textBoxX_AngleX.Text = fAngleValue.ToString("F2");
             m_bUpdate = false;
         }
@@ -193,7 +193,7 @@ namespace MovieEditor.ToolForm
             m_bUpdate = true;
             float fKyoValue = MovieEditor.Helper.ToRadian(fAngleValue);
             MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.initRotY {0}", fKyoValue));
-            slider_AngleY.Value = (int)fAngleValue;
+            slider_AngleY.Value = Math.Max(slider_AngleY.Minimum, (int)fAngleValue);
             textBoxX_AngleY.Text = fAngleValue.ToString("F2");
             m_bUpdate = false;
         }
@@ -202,7 +202,7 @@ namespace MovieEditor.ToolForm
             m_bUpdate = true;
             float fKyoValue = MovieEditor.Helper.ToRadian(fAngleValue);
             MovieEditor.EngineLayer.atlEditor.ExecMovieCoreCommand(string.Format("destr.set.initRotZ {0}", fKyoValue));
-            slider_AngleZ.Value = (int)fAngleValue;
+            slider_AngleZ.Value = Math.Max(slider_AngleZ.Minimum, (int)fAngleValue);
             textBoxX_AngleZ.Text = fAngleValue.ToString("F2");
             m_bUpdate = false;
         }
@@ -329,7 +329,6 @@ namespace MovieEditor.ToolForm
             float fValue = 0;
             if (float.TryParse(textBoxX_AngleX.Text, out fValue))
             {
-                // A typed -180 passes this check but lies below the slider's minimum of -179.
                 if (float.IsNaN(fValue) || fValue < -180.0f || fValue > 180.0f) return;
                 UpdateInitAngleX(fValue);
             }
