@@ -605,12 +605,13 @@ namespace MovieEditor.ToolForm
         /// </summary>
         private void ClearAllAction()
         {
+            bool bOldEnable = KHistoryManager.Instance.Enable;
             KHistoryManager.Instance.Enable = false;
             ClearFaceAnimation();
             ClearActorAnimation();
             ClearCustomAction();
             ClearCameraAction();
-            KHistoryManager.Instance.Enable = true;
+            KHistoryManager.Instance.Enable = bOldEnable;
         }
 
         private void AddCamera()
