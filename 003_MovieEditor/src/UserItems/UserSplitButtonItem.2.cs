@@ -183,7 +183,12 @@ namespace MovieEditor.UserItems
           {
               this.PopupControl.Hide();
           }
+          foreach (ListViewItem row in this.listView1.Items)
+          {
+              row.BackColor = System.Drawing.Color.Empty;
+          }
           this.m_CurIndex = 0;
+          this.labelItemTile.Text = "历史操作";
       }
       
 
