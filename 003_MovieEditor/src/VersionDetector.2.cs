@@ -45,7 +45,7 @@ namespace MovieEditor
                 version = LoadVersion();//get version from version.cfg
                 
                 // get uuid
-                StringBuilder str = new StringBuilder();
+                StringBuilder str = new StringBuilder(64);
                 get_uuid(str, 64);
                 uuid = str.ToString();
 
