@@ -757,10 +757,10 @@ namespace MovieEditor
                         // in this grid are not applied.
                         return;
                 }
-                // Only ConverToFloatArray can return null. When it does, the rest of this grid is
-                // skipped as well.
+                // Only ConverToFloatArray can return null. When it does, only that row is
+                // skipped.
                 if (null == value)
-                    return;
+                    continue;
 
                 switch (param.nParamType)
                 {
