@@ -119,7 +119,7 @@ namespace MovieEditor
 
             RegistryKey hkml = Registry.LocalMachine;
             RegistryKey software = hkml.OpenSubKey(@"SOFTWARE\JX3Installer");
-            if (null != software)
+            if (null != software && null != software.GetValue("instPath"))
             {
                 object obj = software.GetValue("instPath");
                 string temp1 = obj.ToString();
