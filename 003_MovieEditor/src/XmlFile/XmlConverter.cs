@@ -261,9 +261,12 @@ namespace MovieEditor.XmlFile
             List<ElementData> list = new List<ElementData>();
             foreach (XElement element in xml.Elements(g_Elements))
             {
-                // A failing element comes back as null and is still added to the list here.
+                // A failing element comes back as null and is left out of the list here.
                 ElementData item = _LoadElementData(element);
-                list.Add(item);
+                if (item != null)
+                {
+                    list.Add(item);
+                }
             }
             data.listElementData = list;
             return data;
