@@ -114,8 +114,9 @@ namespace EditorControl {
 			using (Brush brushA = new SolidBrush(Color.FromArgb(255, this.newAlpha, this.newAlpha, this.newAlpha))) {
 				// One grey column per value, so column x lines up with slider position x.
 				for (int i = 0; i < 256; i++) {
-					Brush b = new SolidBrush(Color.FromArgb(255, i, i, i));
-					e.Graphics.FillRectangle(b, i, 0, 1, 16);
+					using (Brush b = new SolidBrush(Color.FromArgb(255, i, i, i))) {
+						e.Graphics.FillRectangle(b, i, 0, 1, 16);
+					}
 				}
 				using (Pen pen_in = new Pen(Color.FromArgb(255, 70, 70, 70))) {
 					using (Pen pen_out = new Pen(Color.FromArgb(255, 34, 34, 34))) {
@@ -160,6 +161,8 @@ namespace EditorControl {
 			e.Graphics.FillPolygon(brushA, self);
 			Pen pen_arrow = new Pen(Color.FromArgb(255, 34, 34, 34));
 			e.Graphics.DrawPolygon(pen_arrow, arrowLine);
+			pen_arrow.Dispose();
+			brushA.Dispose();
 		}
 
 		private void pB_slider_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
