@@ -346,6 +346,18 @@ namespace EditorControl
             this.pB_v.Refresh();
             this.pB_sliderS.Refresh();
             this.pB_sliderV.Refresh();
+            this.pointR.X = (int)((float)this.cR / 255f * (float)this.pB_r.Width);
+            this.pointG.X = (int)((float)this.cG / 255f * (float)this.pB_g.Width);
+            this.pointB.X = (int)((float)this.cB / 255f * (float)this.pB_b.Width);
+            this.pB_sliderR.Location = this.pointR;
+            this.pB_sliderG.Location = this.pointG;
+            this.pB_sliderB.Location = this.pointB;
+            this.pB_r.Refresh();
+            this.pB_g.Refresh();
+            this.pB_b.Refresh();
+            this.pB_sliderR.Refresh();
+            this.pB_sliderG.Refresh();
+            this.pB_sliderB.Refresh();
             this.updateCtrl();
             this.pB_ctrl.Refresh();
             this.bolLocked = false;
