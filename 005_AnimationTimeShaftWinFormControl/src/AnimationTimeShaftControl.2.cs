@@ -1230,24 +1230,20 @@ namespace AnimationTimeShaftWinFormControl
 
         MouseEventArgs MouseButtonEventArgs2MouseEventArgs(System.Windows.Input.MouseButtonEventArgs e)
         {
-            // On a MouseUp the released button already reads Released. The result is therefore
-            // whichever other button is still held, or None when no button is down any more. A
-            // handler of this control's MouseUp cannot learn from these arguments which button was
-            // let go.
+            // The button is taken from ChangedButton, so on a MouseUp it is the button that was
+            // let go, and on a MouseDown the button that was pressed.
             MouseButtons mb = MouseButtons.None;
-            // The button comes from the current state of each button, not from the button that
-            // changed. The chain stops at the first match, so only one button is ever reported, in
-            // the order Left, Middle, Right. With left and right both held the result is Left.
-            // XButton1 and XButton2 are never mapped, so pressing only a side button gives None.
-            if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed)
+            // Only one button is ever reported: Left, Middle or Right.
+            // XButton1 and XButton2 are never mapped, so a side button gives None.
+            if (e.ChangedButton == System.Windows.Input.MouseButton.Left)
             {
                 mb = MouseButtons.Left;
             }
-            else if (e.MiddleButton == System.Windows.Input.MouseButtonState.Pressed)
+            else if (e.ChangedButton == System.Windows.Input.MouseButton.Middle)
             {
                 mb = MouseButtons.Middle;
             }
-            else if (e.RightButton == System.Windows.Input.MouseButtonState.Pressed)
+            else if (e.ChangedButton == System.Windows.Input.MouseButton.Right)
             {
                 mb = MouseButtons.Right;
             }
