@@ -951,8 +951,7 @@ namespace AnimationTimeShaftWinFormControl
         }
 
         /// <summary>
-        /// Uses the same conversion as MouseDown. Because buttons are read from current state, the
-        /// released button is normally missing from these args.
+        /// Uses the same conversion as MouseDown. The released button is reported in these args.
         /// </summary>
         void animationTimeShaftControl_MouseUp(object sender, MouseButtonEventArgs e)
         {
@@ -1608,22 +1607,20 @@ namespace AnimationTimeShaftWinFormControl
         /// </summary>
         System.Windows.Forms.MouseEventArgs MouseButtonEventArgs2MouseEventArgs(MouseButtonEventArgs e)
         {
-            // The buttons are read from their current state, not from the button that caused the
-            // event. On MouseUp the released button already reads as Released. A plain left-click
-            // release therefore reaches the host as None, or as another button that is still held.
+            // The button is taken from the button that caused the event, so on MouseUp the
+            // released button is reported.
             MouseButtons mouseButtons = MouseButtons.None;
-            // Only one button is reported, checked in the order Left, Middle, Right. With left and
-            // right both held, the result is Left. XButton1 and XButton2 are never mapped and
-            // leave the value at None.
-            if (e.LeftButton == MouseButtonState.Pressed)
+            // Only Left, Middle and Right are mapped. XButton1 and XButton2 leave the value at
+            // None.
+            if (e.ChangedButton == MouseButton.Left)
             {
                 mouseButtons = MouseButtons.Left;
             }
-            else if (e.MiddleButton == MouseButtonState.Pressed)
+            else if (e.ChangedButton == MouseButton.Middle)
             {
                 mouseButtons = MouseButtons.Middle;
             }
-            else if (e.RightButton == MouseButtonState.Pressed)
+            else if (e.ChangedButton == MouseButton.Right)
             {
                 mouseButtons = MouseButtons.Right;
             }
