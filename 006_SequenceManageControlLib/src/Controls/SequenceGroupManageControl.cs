@@ -385,10 +385,10 @@ namespace SequenceManageControlLib.Controls
                 }
 
                 Point position = e.GetPosition(this);
-                // A drag begins only while the pointer stays within 5 px of the press point on
-                // both axes.
-                if (Math.Abs(position.X - this._mouseDownPosition.X) < 5 &&
-                    Math.Abs(position.Y - this._mouseDownPosition.Y) < 5)
+                // A drag begins once the pointer moves at least 5 px from the press point on
+                // either axis.
+                if (Math.Abs(position.X - this._mouseDownPosition.X) >= 5 ||
+                    Math.Abs(position.Y - this._mouseDownPosition.Y) >= 5)
                 {
                     //start drag-drop
                     try
