@@ -282,6 +282,7 @@ namespace SequenceManageControlLib.Elements
 
             this.sequenceParameterElementData.Remove(node.ID);
             this.currentSequenceManageControl.RemoveParameter(currentSequenceParameterManageElement.CurrentControl);
+            this.currentSequenceManageControl.UpdateHeaderHeight();
         }
 
         /// <summary>
