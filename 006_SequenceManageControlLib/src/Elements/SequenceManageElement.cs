@@ -172,7 +172,7 @@ namespace SequenceManageControlLib.Elements
             var sequenceParameterManageElement = new SequenceParameterManageElement(this, node);
             SequenceParameterElementDic[node.ID] = sequenceParameterManageElement;
             CurrentSequenceManageControl.AddParameter(sequenceParameterManageElement.CurrentSequenceParameterManageControl);
-            // The header height is recalculated here, but RemoveParameter does not recalculate it.
+            // The header height is recalculated here and in RemoveParameter.
             CurrentSequenceManageControl.UpdateHeaderHeight();
         }
 
@@ -185,6 +185,7 @@ namespace SequenceManageControlLib.Elements
             }
             SequenceParameterElementDic.Remove(node.ID);
             CurrentSequenceManageControl.RemoveParameter(sequenceParameterManageElement.CurrentSequenceParameterManageControl);
+            CurrentSequenceManageControl.UpdateHeaderHeight();
         }
 
         internal SequenceParameterManageElement GetSequenceParameterManageElement(int parameterID)
@@ -228,9 +229,9 @@ namespace SequenceManageControlLib.Elements
 
         internal void UpdateControlVisible()
         {
-            // Visibility comes from CurrentSequenceElement.Visible, not from this element's own
-            // _visible flag. Collapsed removes the row from the layout.
-            CurrentSequenceManageControl.Visibility = CurrentSequenceElement.Visible ? Visibility.Visible : Visibility.Collapsed;
+            // The row is shown only when both CurrentSequenceElement.Visible and this element's own
+            // _visible flag are set. Collapsed removes the row from the layout.
+            CurrentSequenceManageControl.Visibility = CurrentSequenceElement.Visible && _visible ? Visibility.Visible : Visibility.Collapsed;
         }
     }
 }
