@@ -980,10 +980,9 @@ namespace SequenceManageControlLib.Managers
                         this.selectedSequenceGroupManageElementGroup[this.selectedSequenceGroupManageElementGroup.Count - 1] : null;
             }
 
-            // Any selected sequence that is not inside the group being removed is deselected here.
-            // A sequence inside the removed group is left selected.
+            // A selected sequence inside the group being removed is deselected with it.
             if (this.selectedSequenceManageElement != null &&
-                !sequenceGroupManageElement.ContainsSequenceManageElement(this.selectedSequenceManageElement.ID))
+                sequenceGroupManageElement.ContainsSequenceManageElement(this.selectedSequenceManageElement.ID))
             {
                 this.DeselectSelectedSequenceManageElement();
             }
@@ -1021,6 +1020,10 @@ namespace SequenceManageControlLib.Managers
             }
             else
             {
+                if (this.selectedSequenceGroupManageElementGroup.Count > 1)
+                {
+                    this.DeselectSelectedSequenceGroupManageElement();
+                }
                 this.SelectSequenceGroupManageElement(sequenceGroupManageElement, true);
             }
         }
