@@ -1577,10 +1577,10 @@ namespace SequenceManageControlLib.Managers
                 _selectedSequenceGroupManageElement = _selectedSequenceGroupManageElementGroup.Count > 0 ? _selectedSequenceGroupManageElementGroup[_selectedSequenceGroupManageElementGroup.Count - 1] : null;
             }
 
-            //  取消未包含于SequenceGroupManageElement的SequenceManageElement对象的选中状态
+            //  取消包含于该SequenceGroupManageElement的SequenceManageElement对象的选中状态
             foreach (SequenceManageElement sequenceManageElement in _selectedSequenceManageElementGroup.ToArray())
             {
-                if (!sequenceGroupManageElement.ContainsSequenceManageElement(sequenceManageElement.ID))
+                if (sequenceGroupManageElement.ContainsSequenceManageElement(sequenceManageElement.ID))
                 {
                     DeselectSequenceManageElement(sequenceManageElement);
                 }
@@ -1708,6 +1708,10 @@ namespace SequenceManageControlLib.Managers
 			//  否则直接选中
 			else
 			{
+				if (_selectedSequenceGroupManageElementGroup.Count > 1)
+				{
+					DeselectSelectedSequenceGroupManageElement();
+				}
 				SelectSequenceGroupManageElement(sequenceGroupManageElement, true);
 			}
 		}
