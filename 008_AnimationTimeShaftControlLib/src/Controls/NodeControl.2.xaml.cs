@@ -86,6 +86,10 @@ namespace AnimationTimeShaftControlLib.Controls
         /// </summary>
         internal void UpdateControlSize()
         {
+            if (nodeBaseControl == null)
+            {
+                return;
+            }
             nodeBaseControl.Width = nodeCanvas.ActualWidth;
             nodeBaseControl.Height = nodeCanvas.ActualHeight;
         }
