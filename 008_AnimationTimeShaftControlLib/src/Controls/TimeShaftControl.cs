@@ -153,9 +153,8 @@ namespace AnimationTimeShaftControlLib.Controls
             {
                 textX = 0;
             }
-            // Uses Height, not ActualHeight like the marks, so the label lines up with the marks
-            // only when Height is set.
-            double textY = Height - GraphSetting.TimeSectionMarkHeight - GraphSetting.TimeMarkTextSpan - markText.Height;
+            // Uses ActualHeight like the marks, so the label lines up with the marks.
+            double textY = ActualHeight - GraphSetting.TimeSectionMarkHeight - GraphSetting.TimeMarkTextSpan - markText.Height;
             var point = new Point(textX, textY);
             drawingContext.DrawText(markText, point);
         }
@@ -172,10 +171,9 @@ namespace AnimationTimeShaftControlLib.Controls
             {
                 return;
             }
-            // A cursor whose left edge would be off the left side is not drawn at all, rather than
-            // drawn clipped.
+            // A cursor whose centre would be off the left side is not drawn at all.
             double cursorX = timeShaftCursorX - GraphSetting.TimeShaftCursorSize.Width / 2;
-            if (cursorX < 0)
+            if (timeShaftCursorX < 0)
             {
                 return;
             }
@@ -297,6 +295,7 @@ namespace AnimationTimeShaftControlLib.Controls
             // UpdateTimeShaftCursorPosition would skip.
             UpdateTimeShaftCursorVisible(true);
             UpdateTimeShaftCursor(mousePosition);
+            RefreshControl();
             Focus();
             // Capture keeps mouse moves coming while dragging outside the control. It is released
             // on button up.
