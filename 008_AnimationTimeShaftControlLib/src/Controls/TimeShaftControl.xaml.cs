@@ -223,9 +223,9 @@ namespace AnimationTimeShaftControlLib.Controls
                 textX = 0;
             }
 
-            // Uses Height, not ActualHeight, so the labels depend on an explicit Height being set;
+            // Uses ActualHeight so the labels follow the laid-out size;
             // they sit 1 unit above the 10-unit section marks.
-            double textY = this.Height - 10 - 1 - markText.Height;
+            double textY = this.ActualHeight - 10 - 1 - markText.Height;
             Point textPoint = new Point(textX, textY);
 
             drawingContext.DrawText(markText, textPoint);
@@ -250,9 +250,9 @@ namespace AnimationTimeShaftControlLib.Controls
             if (!timeShaftCursorVisible) return;
 
             double left = timeShaftCursorX - GraphSetting.TimeShaftCursorSize.Width / 2;
-            // A cursor whose left edge would fall left of the control, for example when scrolled
+            // A cursor whose centre would fall left of the control, for example when scrolled
             // out of view, is not drawn.
-            if (left < 0) return;
+            if (timeShaftCursorX < 0) return;
 
             double top = this.ActualHeight - GraphSetting.TimeShaftCursorSize.Height;
 
@@ -429,6 +429,7 @@ namespace AnimationTimeShaftControlLib.Controls
             // shows the cursor.
             UpdateTimeShaftCursorVisible(true);
             UpdateTimeShaftCursor(mousePoint);
+            RefreshControl();
 
             // Focus is needed for OnKeyDown to get Escape; capture keeps drag updates coming when
             // the mouse leaves the control.
