@@ -513,16 +513,14 @@ namespace AnimationTimeShaftControlLib.Elements
         }
 
         /// <summary>
-        /// True when the given begin or end equals this clip's begin or end, or lies strictly
-        /// inside it.
+        /// True when the given begin or end equals this clip's begin or end, or when the two
+        /// ranges overlap by more than a shared end frame.
         /// </summary>
         public bool IntersectWith(int currentBeginFrame, int currentEndFrame)
         {
-            if (currentBeginFrame == this.beginFrame || Contains(currentBeginFrame))
+            if (currentBeginFrame == this.beginFrame || currentEndFrame == this.endFrame)
                 return true;
-            if (currentEndFrame == this.endFrame || Contains(currentEndFrame))
-                return true;
-            return false;
+            return currentBeginFrame < this.endFrame && currentEndFrame > this.beginFrame;
         }
 
         /// <summary>
