@@ -160,7 +160,7 @@ namespace AnimationTimeShaftControlLib.Utils
         // Escape non-open type picture source
         public static ImageSource GetImageSource(string imageName)
         {
-            BitmapImage bitmap = new BitmapImage(new Uri(string.Format("pack://application:,,/AnimationTimeShaftControlLib;component/Images/{0}", imageName)));
+            BitmapImage bitmap = new BitmapImage(new Uri(string.Format("pack://application:,,,/AnimationTimeShaftControlLib;component/Images/{0}", imageName)));
             bitmap.Freeze();
 
             return bitmap;
