@@ -168,7 +168,7 @@ namespace AnimationTimeShaftControlLib.Utils
 
         public static ImageSource GetImageSource(string imageName)
         {
-            string resoursePath = string.Format("pack://application:,,/AnimationTimeShaftControlLib;component/Images/{0}", imageName);
+            string resoursePath = string.Format("pack://application:,,,/AnimationTimeShaftControlLib;component/Images/{0}", imageName);
             Uri imageUri = new Uri(resoursePath);
             BitmapImage bitmapImage = new BitmapImage(imageUri);
             bitmapImage.Freeze();
