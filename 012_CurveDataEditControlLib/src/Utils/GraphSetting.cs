@@ -1131,7 +1131,7 @@ namespace CurveDataEditControlLib.Utils
             if (scrollViewerResourceDictionary != null) return;
 
             scrollViewerResourceDictionary = new ResourceDictionary();
-            scrollViewerResourceDictionary.Source = new Uri("pack://application:,,/CurveDataEditControlLib;component/Styles/ScrollBar.xaml");
+            scrollViewerResourceDictionary.Source = new Uri("pack://application:,,,/CurveDataEditControlLib;component/Styles/ScrollBar.xaml");
         }
         /// <summary>
         /// Each key is removed before it is added again, because Add throws ArgumentException when
