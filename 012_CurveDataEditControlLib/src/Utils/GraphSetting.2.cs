@@ -1270,7 +1270,7 @@ namespace CurveDataEditControlLib.Utils
             // A pack URI that names the assembly component. The XAML file must be built into this
             // assembly at that path, or setting Source throws when the dictionary is first
             // requested.
-            scrollViewerResourceDictionary.Source = new Uri("pack://application:,,/CurveDataEditControlLib;component/Styles/ScrollBar.xaml");
+            scrollViewerResourceDictionary.Source = new Uri("pack://application:,,,/CurveDataEditControlLib;component/Styles/ScrollBar.xaml");
         }
     }
 }
