@@ -152,10 +152,12 @@ namespace MovieEditor
             {
                 editElement = PlotDataManager.Instance.GetElement(m_EditElementID);
             
-                // While m_EditElementID is set, the element must still exist, because no null
-                // check is made here.
-                SceneId = editElement.MovieObject.ID;
-                ToRemoveSceneId = editElement.ID;
+                if (editElement != null)
+                {
+                    if (editElement.MovieObject != null)
+                        SceneId = editElement.MovieObject.ID;
+                    ToRemoveSceneId = editElement.ID;
+                }
             }
             
 
