@@ -516,11 +516,10 @@ namespace MovieEditor
                 if (info == null)
                     return false;
 
-                // This host model is not released here, unlike the ones in the other face-model
-                // lookups.
                 KGModelCLR hostModel = new KGModelCLR();
                 hostModel.LoadModel(modelName);
                 hostModel.GetFaceAnimation(info.Suffix, ref aniName);
+                hostModel.ReleaseModel();
                 FaceAniType = info.Name;
             }
 
