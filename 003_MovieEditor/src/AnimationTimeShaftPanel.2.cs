@@ -1913,6 +1913,10 @@ namespace MovieEditor
                 sf.ShowDialog();
 
                 fNewPlaySpeed = sf.Value;
+                if (fNewPlaySpeed <= 0)
+                {
+                    fNewPlaySpeed = fOrigPlaySpeed;
+                }
 
                 // Ratios use fLen as read before the length change below, so they describe the
                 // block before the split. Example: length 100, the origin block keeps 40 frames
