@@ -43,5 +43,22 @@ namespace MovieEditor.Tests.ResourcePack
             Assert.Equal("Root\\run", loaded.GetResourceInfo(7).ShellPath);
             Assert.Equal(ResourceType.ERT_ANI, loaded.GetResourceInfo(7).ResourceType);
         }
+
+        [Fact]
+        public void ReloadedTableForgetsPathsOfTheFormerFile()
+        {
+            string root = TestUtil.NewFolder();
+            string first = Path.Combine(root, "Mdl.rt");
+            string second = Path.Combine(root, "Mdl2.rt");
+            File.WriteAllText(first, "ID\tName\tSourcePath\tShellPath\n3\tHero\tdata\\models\\Hero.mdl\tRoot\\Hero\n");
+            File.WriteAllText(second, "ID\tName\tSourcePath\tShellPath\n4\tLamp\tdata\\models\\Lamp.mdl\tRoot\\Lamp\n");
+
+            KResourceTable table = new KResourceTable(ResourceType.ERT_MDL);
+            table.LoadFromFile(first);
+            table.LoadFromFile(second);
+
+            Assert.Null(table.GetResourceInfo("data\\models\\hero.mdl"));
+            Assert.Equal(4, table.GetResourceInfo("data\\models\\lamp.mdl").ResourceID);
+        }
     }
 }
