@@ -116,5 +116,31 @@ namespace MovieEditor.Tests.Screens
                 views.AddRange(viewsBefore);
             }
         }
+
+        /// <summary>
+        /// The redress tab's custom body button on an actor whose custom body file lies in a subfolder of the working
+        /// folder: the file chosen beside it is kept relative to the working folder, as the button reads it back.
+        /// </summary>
+        [Fact]
+        public void RedressBodyCustom_FileInASubfolderIsKeptRelativeToTheWorkingFolder()
+        {
+            Assert.True(EditorStart.EditorStartTests.Start());
+            string dir = Path.Combine(EditorLayer.WorkingDir, "bodytest_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "new.ini"), "[Body]\n");
+            string folder = Path.GetFileName(dir);
+            MovieEngineCLR.KGMovieActorCLR actor = new MovieEngineCLR.KGMovieActorCLR();
+            ActorEditorCommandHelper.SetObjectProperty(actor, EnumPropertyType.EPT_Object_Actor_BodyDefIni, 0, folder + "\\old.ini");
+
+            using (KPlayerRedressForm form = new KPlayerRedressForm(null))
+            {
+                form.Show();
+                form.OnChangeMovieActor(actor);
+                TestUtil.AnswerFileDialog(Path.Combine(dir, "new.ini"));
+                TestUtil.ClosingMessageBoxes(() => TestUtil.Field<Button>(form, "button_LoadBodyCustom").PerformClick());
+            }
+
+            Assert.Equal(folder + "\\new.ini", ActorEditorCommandHelper.GetObjectProperty(actor, EnumPropertyType.EPT_Object_Actor_BodyDefIni, 0));
+        }
     }
 }
