@@ -62,13 +62,13 @@ namespace MovieEditor
             // green
             this.mnGreenLineIndex = this.curveDataControl.AddLine(true);
             this.curveDataControl.AddLineControler(this.mnGreenLineIndex, 0, 0);
-            this.curveDataControl.AddLineControler(this.mnGreenLineIndex, 255, 200);
+            this.curveDataControl.AddLineControler(this.mnGreenLineIndex, 255, 255);
 
 
             // blue
             this.mnBlueLineIndex = this.curveDataControl.AddLine(true);
             this.curveDataControl.AddLineControler(this.mnBlueLineIndex, 0, 0);
-            this.curveDataControl.AddLineControler(this.mnBlueLineIndex, 255, 150);
+            this.curveDataControl.AddLineControler(this.mnBlueLineIndex, 255, 255);
 
             // Subscribed after the default endpoints are added, so building the form sends nothing
             // to the renderer.
@@ -256,6 +256,7 @@ namespace MovieEditor
             this.mnGreenLineIndex = this.curveDataControl.AddLine(true);
             // blue
             this.mnBlueLineIndex = this.curveDataControl.AddLine(true);
+            this.mbIfRedLineOn = this.mbIfGreenLineOn = this.mbIfBlueLineOn = true;
 
             // nValue carries the preset index for all six queries. Only the pointer changes
             // between calls.
