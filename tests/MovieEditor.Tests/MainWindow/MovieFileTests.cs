@@ -124,5 +124,27 @@ namespace MovieEditor.Tests.MainWindow
                 EditorConfig.Instance.SaveConfig();
             }
         }
+
+        [Fact]
+        public void AutoSave_ToggledInItsDialogThenCancelled_KeepsTheSetting()
+        {
+            Assert.True(EditorStart.EditorStartTests.Start());
+            bool enabled = EditorConfig.Instance.EnableAutoSave;
+            try
+            {
+                TestUtil.WhenShown<AutoSaveForm>(form =>
+                {
+                    TestUtil.Field<CheckBox>(form, "checkBox_EnableAutoSave").Checked = !enabled;
+                    TestUtil.Field<Button>(form, "button_Cancel").PerformClick();
+                });
+                EditorStart.EditorStartTests.Click("buttonItem_AutoSave_Click");
+
+                Assert.Equal(enabled, EditorConfig.Instance.EnableAutoSave);
+            }
+            finally
+            {
+                EditorConfig.Instance.EnableAutoSave = enabled;
+            }
+        }
     }
 }
