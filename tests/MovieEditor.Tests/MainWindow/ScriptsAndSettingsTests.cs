@@ -99,5 +99,27 @@ namespace MovieEditor.Tests.MainWindow
                 EngineLayer.atlEngine.SetEngineOption(oldOption);
             }
         }
+
+        [Fact]
+        public void CommandPanel_OnlyTheEnginePrefixEntered_IsKeptInTheHistory()
+        {
+            Assert.True(Start());
+            typeof(MainForm).GetMethod("ShowCommandPanel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(EditorLayer.MainFrm, null);
+            CommandPanel panel = TestUtil.Field<CommandPanel>(EditorLayer.MainFrm, "m_CommandPanel");
+            try
+            {
+                TextBox input = TestUtil.Field<TextBox>(panel, "textBoxX_CommandInput");
+                input.Text = "/engine";
+                TestUtil.Raise(input, "OnKeyDown", new KeyEventArgs(Keys.Return));
+
+                Assert.Contains("/engine", TestUtil.Field<TextBox>(panel, "textBoxX_CmdHistory").Text);
+                Assert.Equal("", input.Text);
+                Assert.True(panel.TopMost);
+            }
+            finally
+            {
+                panel.Close();
+            }
+        }
     }
 }
