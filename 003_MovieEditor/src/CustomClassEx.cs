@@ -791,7 +791,11 @@ namespace MovieEditor
                     {
                         if (this.Count == 1 || customClassTemp.Count == 1)
                         {
-                            count += customClassTemp.GetRealPropertySize();
+                            for (int j = 0; j < customClassTemp.Count; ++j)
+                            {
+                                if (customClassTemp[j].Visible)
+                                    count++;
+                            }
                             continue;
                         }
                     }
