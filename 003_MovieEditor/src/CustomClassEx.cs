@@ -1705,7 +1705,7 @@ namespace MovieEditor
             string displayValue = string.Empty;
             foreach (string strLine in strLines)
             {
-                string strTemp = strLine.TrimEnd('\r');
+                string strTemp = strLine.Trim('\r', '\n');
                 if (strTemp != "")
                 {
                     string[] strRows = strTemp.Split(',');
