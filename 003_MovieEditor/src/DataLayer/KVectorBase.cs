@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace MovieEditor.DataLayer
@@ -112,7 +113,7 @@ namespace MovieEditor.DataLayer
 
         public override string ToString()
         {
-            return string.Format("{0},{1},{2}", X.ToString("F6"), Y.ToString("F6"), Z.ToString("F6"));
+            return string.Format("{0},{1},{2}", X.ToString("F6", CultureInfo.InvariantCulture), Y.ToString("F6", CultureInfo.InvariantCulture), Z.ToString("F6", CultureInfo.InvariantCulture));
         }
 
 
@@ -176,7 +177,7 @@ namespace MovieEditor.DataLayer
         public override string ToString()
         {
             return string.Format("{0},{1},{2},{3}",
-                    X.ToString("F6"), Y.ToString("F6"), Z.ToString("F6"), W.ToString("F6"));
+                    X.ToString("F6", CultureInfo.InvariantCulture), Y.ToString("F6", CultureInfo.InvariantCulture), Z.ToString("F6", CultureInfo.InvariantCulture), W.ToString("F6", CultureInfo.InvariantCulture));
         }
 
 
