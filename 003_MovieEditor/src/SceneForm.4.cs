@@ -423,7 +423,7 @@ namespace MovieEditor
             List<UInt32> selectIds = new List<UInt32>();
             foreach (DataLayer.KElement element in DataLayer.PlotDataManager.Instance.PlotData.Elements)
             {
-                if (element.MovieObject.Type == eType)
+                if (element.MovieObject != null && element.MovieObject.Type == eType)
                 {
                     selectIds.Add(element.MovieObject.ID);
                 }
