@@ -21,5 +21,17 @@ namespace MovieEditor.Tests.Editor
             Assert.Equal(-30f, loaded.RotationZ);
             Assert.Equal(0.5f, loaded.ScaleZ);
         }
+
+        [Fact]
+        public void Script_CloneKeepsAStringValueWithACommaAndBrackets()
+        {
+            KScript script = new KScript();
+            script.Name = "say";
+            script.AddParam("text", "hello, [world]");
+
+            KScript copy = (KScript)script.Clone();
+
+            Assert.Equal("hello, [world]", copy["text"]);
+        }
     }
 }
