@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using editor::MovieEditor;
 using editor::MovieEditor.DataLayer;
+using editor::MovieEditor.History;
 using editor::MovieEditor.XmlFile;
 using Xunit;
 using EnumObjectType = editor::MovieEditor.EnumObjectType;
@@ -57,6 +58,23 @@ namespace MovieEditor.Tests.Editor
             Assert.Equal(action.Guid, loadedAction.Guid);
             Assert.Equal(12, loadedAction.StartFrame);
             Assert.Equal(42, loadedAction.EndFrame);
+        }
+
+        [Fact]
+        public void History_RemovingAnElementThatIsGone_LeavesTheNextEditItsOwnUndoStep()
+        {
+            Start();
+            PlotDataManager manager = PlotDataManager.Instance;
+            manager.ClearPloatData();
+            KHistoryManager.Instance.Enable = true; // as it stands once a map is loaded
+            KElement actor = NewActor();
+            manager.ChangeObjectValue(null, actor.MovieObject.ID, EnumPropertyType.EPT_Object_Trans, Trs(1f), true);
+
+            manager.RemoveElement(actor.ID + 100, null);
+            manager.ChangeObjectValue(null, actor.MovieObject.ID, EnumPropertyType.EPT_Object_Trans, Trs(2f), true);
+            KHistoryManager.Instance.Undo(1);
+
+            Assert.Equal(Trs(1f).ToString(), actor.MovieObject[EnumPropertyType.EPT_Object_Trans].ToString());
         }
 
         [Fact]
