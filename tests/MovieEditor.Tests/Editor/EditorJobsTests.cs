@@ -123,5 +123,27 @@ namespace MovieEditor.Tests.Editor
                 EditorLayer.m_StartupPath = saved;
             }
         }
+
+        [Fact]
+        public void EditorConfig_ASavedClientObjectOnlyOptionLoadsBack()
+        {
+            string saved = EditorLayer.m_StartupPath;
+            int savedOption = EditorConfig.Instance.ActorCreateOption;
+            try
+            {
+                EditorLayer.m_StartupPath = TestUtil.NewFolder();
+                EditorConfig.Instance.ActorCreateOption = (int)ACTOR_CREATE_OPTION.CLIENT_OBJECT;
+                EditorConfig.Instance.SaveConfig();
+
+                TestUtil.ClosingMessageBoxes(() => EditorConfig.Instance.LoadConfig());
+
+                Assert.Equal((int)ACTOR_CREATE_OPTION.CLIENT_OBJECT, EditorConfig.Instance.ActorCreateOption);
+            }
+            finally
+            {
+                EditorLayer.m_StartupPath = saved;
+                EditorConfig.Instance.ActorCreateOption = savedOption;
+            }
+        }
     }
 }
