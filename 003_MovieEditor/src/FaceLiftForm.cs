@@ -432,6 +432,7 @@ namespace MovieEditor
                 if (this.m_Action != null)
                 {
                     strActionName = this.m_Action.Text;
+                    this.m_nEditorActionId = this.m_Action.ID;
                     this.Text = string.Format("捏脸动画编辑  -- [{0}] -- ({1})", m_Actor.MovieObject.Text, strActionName);
                 }
                 else
@@ -472,6 +473,7 @@ namespace MovieEditor
         {
             this.m_Actor = null;
             this.m_Action = null;
+            this.m_nEditorActionId = 0xffffffff;
 
             for (int i = 0; i < 26; i++)
             {
