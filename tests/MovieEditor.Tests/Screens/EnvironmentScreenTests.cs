@@ -99,5 +99,49 @@ namespace MovieEditor.Tests.Screens
                 Assert.Equal(1, TestUtil.Field<ListBox>(form, "listBox_LensFlare").Items.Count);
             }
         }
+
+        /// <summary>An environment with two far mountain layers that differ in fog blend factor and colour.</summary>
+        private static MovieEngineCLR.KG_EnvironmentCLR TwoFarMountains()
+        {
+            Assert.True(EditorStart.EditorStartTests.Start());
+            MovieEngineCLR.KG_EnvironmentCLR environment = new MovieEngineCLR.KGSceneCLR().GetEnvironment();
+            environment.AddFarMountain(new MovieEngineCLR.EnvFarMountainDescCLR { strTexturePath = @"\data\a.tga", strBlendTexturePath = "", fFogBlendFactor = 0.25f, nColor = unchecked((int)0xFF102030), fArrUp = new float[3] });
+            environment.AddFarMountain(new MovieEngineCLR.EnvFarMountainDescCLR { strTexturePath = @"\data\b.tga", strBlendTexturePath = "", fFogBlendFactor = 0.75f, nColor = unchecked((int)0xFF405060), fArrUp = new float[3] });
+            return environment;
+        }
+
+        [Fact]
+        public void FarMountain_SelectingALayerShowsItsFogBlendFactor()
+        {
+            MovieEngineCLR.KG_EnvironmentCLR environment = TwoFarMountains();
+            using (DynamicFarMountainForm form = new DynamicFarMountainForm(environment))
+            {
+                form.Show();
+                Assert.Equal(0.25m, TestUtil.Field<NumericUpDown>(form, "numericUpDown_SubColor").Value);
+                TestUtil.Field<ListBox>(form, "listBox_FarMountain").SelectedIndex = 1;
+                Assert.Equal(0.75m, TestUtil.Field<NumericUpDown>(form, "numericUpDown_SubColor").Value);
+            }
+        }
+
+        /// <summary>The colour picker is not modal: the user may pick another layer before cancelling it.</summary>
+        [Fact]
+        public void FarMountain_CancellingTheColourPickerAfterPickingAnotherLayerLeavesThatLayersColour()
+        {
+            MovieEngineCLR.KG_EnvironmentCLR environment = TwoFarMountains();
+            using (DynamicFarMountainForm form = new DynamicFarMountainForm(environment))
+            {
+                form.Show();
+                TestUtil.Field<Button>(form, "button_Color").PerformClick();
+                TestUtil.Field<ListBox>(form, "listBox_FarMountain").SelectedIndex = 1;
+                using (global::EditorControl.ColorPickerDialog picker = Application.OpenForms.OfType<global::EditorControl.ColorPickerDialog>().Single())
+                    TestUtil.Field<Button>(picker, "btn_cancel").PerformClick();
+
+                MovieEngineCLR.EnvFarMountainDescCLR layer = new MovieEngineCLR.EnvFarMountainDescCLR();
+                environment.GetFarMountainParameters(ref layer, 1);
+                Assert.Equal(unchecked((int)0xFF405060), layer.nColor);
+                environment.GetFarMountainParameters(ref layer, 0);
+                Assert.Equal(unchecked((int)0xFF102030), layer.nColor);
+            }
+        }
     }
 }
