@@ -52,6 +52,8 @@ namespace MovieEditor
             {
                 string SDependModelName = CommandHelper.GetDependModelName(resourceInfo.Path);
                 resourceInfo = ResourceHelper.Instance.GetResource(SDependModelName);
+                if (resourceInfo == null)
+                    return;
             }
 
             KResourcePack aniPack = null;
