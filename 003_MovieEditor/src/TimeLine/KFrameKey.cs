@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Windows;
 using CurveDataEditControlLib.Utils;
@@ -26,8 +27,8 @@ namespace MovieEditor.TimeLine
         {
             KFrameKey key = new KFrameKey();
 
-            // Parse and ToString use the current culture; a culture with a comma decimal separator
-            // changes the number of fields.
+            // Parse and ToString use the invariant culture, so a comma never appears inside a
+            // number.
             String[] fields = content.Split(new char[] { ',' });
 
             // Returns null for a wrong field count, but a bad number or line type throws instead.
@@ -36,10 +37,10 @@ namespace MovieEditor.TimeLine
                 return null;
             }
 
-            key.Frame = float.Parse(fields[0]);
-            key.Y = Double.Parse(fields[1]);
-            key.m_ControlPoint1 = new Point(float.Parse(fields[2]), float.Parse(fields[3]));
-            key.m_ControlPoint2 = new Point(float.Parse(fields[4]), float.Parse(fields[5]));
+            key.Frame = float.Parse(fields[0], CultureInfo.InvariantCulture);
+            key.Y = Double.Parse(fields[1], CultureInfo.InvariantCulture);
+            key.m_ControlPoint1 = new Point(float.Parse(fields[2], CultureInfo.InvariantCulture), float.Parse(fields[3], CultureInfo.InvariantCulture));
+            key.m_ControlPoint2 = new Point(float.Parse(fields[4], CultureInfo.InvariantCulture), float.Parse(fields[5], CultureInfo.InvariantCulture));
             key.lineType = (LineType)Enum.Parse(typeof(LineType), fields[6]);
 
             if (fields.Length == 8)
@@ -61,17 +62,17 @@ namespace MovieEditor.TimeLine
 
             // Frame keeps 5 decimals and the other numbers 3, so a round trip rounds Y and the
             // control points.
-            builder.Append(m_fFrame.ToString("f5"));
+            builder.Append(m_fFrame.ToString("f5", CultureInfo.InvariantCulture));
             builder.Append(",");
-            builder.Append(m_Y.ToString("f3"));
+            builder.Append(m_Y.ToString("f3", CultureInfo.InvariantCulture));
             builder.Append(",");
-            builder.Append(m_ControlPoint1.X.ToString("f3"));
+            builder.Append(m_ControlPoint1.X.ToString("f3", CultureInfo.InvariantCulture));
             builder.Append(",");
-            builder.Append(m_ControlPoint1.Y.ToString("f3"));
+            builder.Append(m_ControlPoint1.Y.ToString("f3", CultureInfo.InvariantCulture));
             builder.Append(",");
-            builder.Append(m_ControlPoint2.X.ToString("f3"));
+            builder.Append(m_ControlPoint2.X.ToString("f3", CultureInfo.InvariantCulture));
             builder.Append(",");
-            builder.Append(m_ControlPoint2.Y.ToString("f3"));
+            builder.Append(m_ControlPoint2.Y.ToString("f3", CultureInfo.InvariantCulture));
             builder.Append(",");
             builder.Append(m_LineType.ToString());
             builder.Append(",");
