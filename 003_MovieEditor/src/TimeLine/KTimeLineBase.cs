@@ -374,6 +374,7 @@ namespace MovieEditor.TimeLine
 				foreach (KFrameTimeLine kframeTimeLine in this.m_TimeLines)
 				{
 					List<KFrameKey> list = new List<KFrameKey>();
+					flag2 = true;
 					foreach (KFrameKey kframeKey in kframeTimeLine.ListFrameKeys)
 					{
 						// Compares the fractional frame, so a key at 4.7 with minimum 5 is dropped
@@ -382,16 +383,15 @@ namespace MovieEditor.TimeLine
 						{
 							list.Add(kframeKey);
 						}
-						// Any channel having a key at the old minimum clears flag2, which stops
-						// the start key from being added to every channel.
+						// A key at the old minimum clears flag2, which stops the start key from
+						// being added to this channel.
 						if (kframeKey.nFrame == this.m_nUsefulRangeMin)
 						{
 							flag2 = false;
 						}
 						// Control point X appears to be stored at ten units per frame; this offset
-						// uses the whole frame, not the shift, e.g. frame 12 with minimum 10 moves
-						// X by 120.
-						float num2 = kframeKey.Frame * 10f;
+						// uses the shift, e.g. minimum 10 moves X by 100.
+						float num2 = (float)this.m_nUsefulRangeMin * 10f;
 						kframeKey.Frame -= (float)this.m_nUsefulRangeMin;
 						kframeKey.ControlPoint1 = new Point(kframeKey.ControlPoint1.X - (double)num2, kframeKey.ControlPoint1.Y);
 						kframeKey.ControlPoint2 = new Point(kframeKey.ControlPoint2.X - (double)num2, kframeKey.ControlPoint2.Y);
