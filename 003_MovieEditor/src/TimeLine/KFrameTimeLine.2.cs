@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using MovieEditor.DataLayer;
 using MovieEditor.BinaryStream;
 using CurveDataEditControlLib.Utils;
@@ -258,7 +259,7 @@ namespace MovieEditor.TimeLine
 			{
 				if (!(text2 == ""))
 				{
-					double item = double.Parse(text2);
+					double item = double.Parse(text2, CultureInfo.InvariantCulture);
 					list.Add(item);
 				}
 			}
@@ -282,7 +283,7 @@ namespace MovieEditor.TimeLine
 			{
 				foreach (double num in this.m_FrameData)
 				{
-					text = text + num.ToString("f3") + ",";
+					text = text + num.ToString("f3", CultureInfo.InvariantCulture) + ",";
 				}
 				if (text.EndsWith(","))
 				{
