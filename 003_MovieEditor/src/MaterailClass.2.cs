@@ -828,7 +828,7 @@ namespace MovieEditor
             string displayValue = string.Empty;
             foreach (string materialInfo in materialInfos)
             {
-                string key = materialInfo.TrimEnd(new char[] { '\r' });
+                string key = materialInfo.Trim(new char[] { '\r', '\n' });
                 if (key != "")
                 {
                     string[] allInfos = key.Split(new char[] { ',' });
