@@ -93,13 +93,13 @@ namespace MovieEditor.TimeLine
         public void RemoveSubLine(KTimeLineBase timeLine)
         {
             timeLine.Parent = null;
-            // The map removal is case-sensitive, but the list search below ignores case, so the
-            // two can drop different entries.
+            // The map removal and the list search below are both case-sensitive, so they drop the
+            // same entry.
             m_mapRootBone.Remove(timeLine.Name);
             int index = 0;
             foreach (KTimeLineBase tIkTimeline in this.m_SubLines)
             {
-                if (tIkTimeline.Name.ToLower() == timeLine.Name.ToLower())
+                if (tIkTimeline.Name == timeLine.Name)
                 {
                     break;
                     
