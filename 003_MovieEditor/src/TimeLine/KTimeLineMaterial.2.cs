@@ -22,7 +22,7 @@ namespace MovieEditor.TimeLine
         }
         public void Init(KMaterial mtl)
         {
-            m_Material = mtl;
+            m_Material = mtl ?? new KMaterial();
             if (mtl == null)
                 return;
             foreach (KeyValuePair<string,MTL_PARAM> pair in m_Material.Params)
@@ -38,7 +38,7 @@ namespace MovieEditor.TimeLine
               }
             }
             // Name is set only when mtl is non-null; a null mtl returns early, after m_Material
-            // has already been set to null.
+            // has been set to an empty material.
             Name = "Subset" + mtl.ID;
         }
 
