@@ -30,5 +30,24 @@ namespace MovieEditor.Tests.Screens
             rc.GetEffectPropertyF32ByFilter(KFilterManager.PROPERTY_NAME_FIXED_EXPOSURE, ref exposure);
             Assert.Equal(1.5f, (float)exposure);
         }
+
+        [Fact]
+        public void Filter_NoFilterAfterARealOne_ClearsTheMainRenderChainsFilter()
+        {
+            MovieEngineCLR.KGSceneCLR scene = EditorStart.EditorStartTests.LoadScene().Scene;
+            MovieEngineCLR.KGRC_CLR rc = scene.GetMainRC();
+
+            using (FilterForm form = new FilterForm())
+            {
+                form.Show();
+                ComboBox filterType = TestUtil.Field<ComboBox>(form, "comboBoxEx_FilterType");
+                filterType.SelectedIndex = 3;
+                filterType.SelectedIndex = 0;
+                editor::MovieEditor.DataLayer.PlotDataManager.Instance.RemoveView(form);
+            }
+
+            Assert.Equal(0u, rc.GetPostRenderFilter());
+            Assert.False(rc.IsEnableCapture());
+        }
     }
 }
