@@ -27,5 +27,22 @@ namespace MovieEditor.Tests.Screens
 
             Assert.Equal(false, PlotDataManager.Instance.GetObjectValue(element.MovieObject, EnumPropertyType.EPT_Object_Visable));
         }
+
+        [Fact]
+        public void ElementHierarchy_RootBoxesUncheckedWhileAnObjectIsShownAndSelectable()
+        {
+            Assert.True(EditorStart.EditorStartTests.Start());
+            PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_GROUP), null);
+
+            using (ElementHierarchyPanel panel = new ElementHierarchyPanel())
+            {
+                panel.Show();
+                Node root = TestUtil.Field<AdvTree>(panel, "advTree_Element").FindNodeByName("Plot");
+                PlotDataManager.Instance.RemoveView(panel);
+
+                Assert.False(root.Cells[1].Checked);
+                Assert.False(root.Cells[2].Checked);
+            }
+        }
     }
 }
