@@ -1,6 +1,9 @@
 extern alias editor;
 
+using System.Globalization;
+using System.Threading;
 using editor::MovieEditor.DataLayer;
+using editor::MovieEditor.TimeLine;
 using Xunit;
 
 namespace MovieEditor.Tests.Editor
@@ -32,6 +35,26 @@ namespace MovieEditor.Tests.Editor
             KScript copy = (KScript)script.Clone();
 
             Assert.Equal("hello, [world]", copy["text"]);
+        }
+
+        [Fact]
+        public void FrameTimeLine_CloneKeepsItsFrameValuesUnderACommaDecimalCulture()
+        {
+            KFrameTimeLine line = new KFrameTimeLine();
+            line.FrameData = new double[] { 1.5, 2.25, -3 };
+
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                KFrameTimeLine copy = (KFrameTimeLine)line.Clone();
+
+                Assert.Equal(new double[] { 1.5, 2.25, -3 }, copy.FrameData);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
