@@ -253,7 +253,12 @@ namespace MovieEditor.UserItems
             }
             if (this.PopupControl != null)
                 this.PopupControl.Hide();
+            foreach (ListViewItem row in listView1.Items)
+            {
+                row.BackColor = System.Drawing.Color.Empty;
+            }
             m_CurIndex = 0;
+            labelItemTile.Text = "历史操作";
         }
 
 
