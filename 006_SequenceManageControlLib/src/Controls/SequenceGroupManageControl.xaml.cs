@@ -275,9 +275,9 @@ namespace SequenceManageControlLib.Controls
                     return;
                 }
                 var position = e.GetPosition(this);
-                // A drag starts only while the pointer is within 5 units of the mouse-down point
-                // on both axes.
-                if (Math.Abs(position.X - mouseDownPosition.X) < 5 && Math.Abs(position.Y - mouseDownPosition.Y) < 5)
+                // A drag starts once the pointer moves at least 5 units from the mouse-down point
+                // on either axis.
+                if (Math.Abs(position.X - mouseDownPosition.X) >= 5 || Math.Abs(position.Y - mouseDownPosition.Y) >= 5)
                 {
                     try
                     {
