@@ -644,21 +644,17 @@ namespace AnimationTimeShaftControlLib.Elements
         }    // 与指定element冲突
 
         /// <summary>
-        /// Only the two endpoints of the given range are tested. Each counts if it equals the
-        /// matching edge of this clip or lies strictly inside it. Example: this clip 10–20; 20–30
-        /// gives false because the ends only touch, while 15–25 gives true.
+        /// True when an end equals the matching edge of this clip or the two ranges overlap.
+        /// Example: this clip 10–20; 20–30 gives false because the ends only touch, while
+        /// 15–25 and 5–25 give true.
         /// </summary>
         public bool IntersectWith(int currentBeginFrame, int currentEndFrame)
         {
-            if (currentBeginFrame == this.beginFrame || this.Contains(currentBeginFrame))
+            if (currentBeginFrame == this.beginFrame || currentEndFrame == this.endFrame)
             {
                 return true;
             }
-            if (currentEndFrame == this.endFrame || this.Contains(currentEndFrame))
-            {
-                return true;
-            }
-            return false;
+            return currentBeginFrame < this.endFrame && currentEndFrame > this.beginFrame;
         } // 与指定frame冲突
 
         internal bool Contains(int frame)
