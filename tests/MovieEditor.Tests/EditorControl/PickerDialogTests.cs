@@ -36,6 +36,25 @@ namespace MovieEditor.Tests.EditorControl
         }
 
         [Fact]
+        public void ColorPickerOpenedOnAColourPutsTheRgbThumbsOnIt()
+        {
+            // As the property grid opens it: the colour in hand is both the old and the new one.
+            Color orange = Color.FromArgb(255, 255, 128, 0);
+            var dialog = new ColorPickerDialog(orange);
+            dialog.colorNew = orange;
+            dialog.colorOld = orange;
+            dialog.updateValue();
+            dialog.Show();
+
+            int width = Find<PictureBox>(dialog, "pB_r").Width;
+            Assert.Equal(width, Find<PictureBox>(dialog, "pB_sliderR").Left);
+            Assert.Equal((int)(128 / 255f * width), Find<PictureBox>(dialog, "pB_sliderG").Left);
+            Assert.Equal(0, Find<PictureBox>(dialog, "pB_sliderB").Left);
+            Assert.Equal("128", Find<TextBox>(dialog, "input_g").Text);
+            dialog.Close();
+        }
+
+        [Fact]
         public void AlphaPickerTakesTheSliderAndTheFieldAndHandsBackTheAlpha()
         {
             var dialog = new AlphaPickerDialog();
