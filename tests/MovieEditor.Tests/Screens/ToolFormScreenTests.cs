@@ -1,6 +1,7 @@
 extern alias editor;
 
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using editor::MovieEditor;
 using editor::MovieEditor.ToolForm;
@@ -29,6 +30,18 @@ namespace MovieEditor.Tests.Screens
 
             Assert.Equal(0, new FileInfo(groupList).Length);
             Assert.NotEqual(0, EngineLayer.atlEditor.GetActiveMoiveSceneID());
+        }
+        [Fact]
+        public void BatchFixActionOffset_FixBeforeChoosingAFolderLeavesTheFormAsItWas()
+        {
+            Assert.True(EditorStart.EditorStartTests.Start());
+            EditorStart.EditorStartTests.Click("buttonItem_BatchFixActionOffset_Click");
+            using (BatchFixActionOffsetForm form = Application.OpenForms.OfType<BatchFixActionOffsetForm>().Single())
+            {
+                TestUtil.Field<Button>(form, "buttonX_Fix").PerformClick();
+                Assert.Equal("", TestUtil.Field<Control>(form, "textBoxX_filePath").Text);
+                Assert.True(form.Visible);
+            }
         }
     }
 }
