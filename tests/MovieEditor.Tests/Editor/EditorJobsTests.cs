@@ -102,6 +102,23 @@ namespace MovieEditor.Tests.Editor
         }
 
         [Fact]
+        public void XmlConverter_LeavesOutAnElementItCannotReadAndKeepsTheRest()
+        {
+            // The second element's object has lost its ResourceName.
+            string plot =
+                "<PlotData MapId=\"3\" MaxFrame=\"90\" CurElementsId=\"6\">" +
+                "<KPlotProperty />" +
+                "<Elements Id=\"4\"><KObject ObjectType=\"MOT_ACTOR\" Name=\"hero\" ResourceName=\"hero.mdl\"><KProperty /></KObject></Elements>" +
+                "<Elements Id=\"5\"><KObject ObjectType=\"MOT_ACTOR\" Name=\"guard\"><KProperty /></KObject></Elements>" +
+                "</PlotData>";
+
+            PlotSaveData data = null;
+            TestUtil.ClosingMessageBoxes(() => data = XmlConverter.XmlToPlotDataEx(System.Xml.Linq.XElement.Parse(plot)));
+
+            Assert.Equal(4u, data.listElementData.Single().uID);
+        }
+
+        [Fact]
         public void EditorConfig_ReadsTheConfigFileBesideTheProgram()
         {
             string saved = EditorLayer.m_StartupPath;
