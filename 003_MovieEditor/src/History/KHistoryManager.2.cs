@@ -364,35 +364,43 @@ namespace MovieEditor.History
         //<function>
         private void DoChangedValueHistory(KHistory history,bool bUndo)
         {
-            if (history.OperationType != EDIT_OPERATION.CHANGED_VALUE)
+            try
             {
-                return;
-            }
-            ValueChangedParam value = history.Value as ValueChangedParam;
+                if (history.OperationType != EDIT_OPERATION.CHANGED_VALUE)
+                {
+                    return;
+                }
+                ValueChangedParam value = history.Value as ValueChangedParam;
 
-            object objValueTemp = null;
-            // Undo writes back the value from before the change and Redo writes the value from
-            // after it.
-            if (bUndo)
-            {
-                objValueTemp = value.oldValue;
-            }
-            else
-            {
-                objValueTemp = value.newValue;
-            }
+                object objValueTemp = null;
+                // Undo writes back the value from before the change and Redo writes the value from
+                // after it.
+                if (bUndo)
+                {
+                    objValueTemp = value.oldValue;
+                }
+                else
+                {
+                    objValueTemp = value.newValue;
+                }
             
-            if (value.instanceType == EnumInstanceType.EIT_Object)
-            {
-                PlotDataManager.Instance.ChangeObjectValue(this, value.id, value.propertyType, objValueTemp,true);
+                if (value.instanceType == EnumInstanceType.EIT_Object)
+                {
+                    PlotDataManager.Instance.ChangeObjectValue(this, value.id, value.propertyType, objValueTemp,true);
+                }
+                else if (value.instanceType == EnumInstanceType.EIT_Action)
+                {
+                    PlotDataManager.Instance.ChangeActionValue(this, value.id, value.propertyType, objValueTemp, true, false);                
+                }
+                else if(value.instanceType == EnumInstanceType.EIT_Plot)
+                {
+                    PlotDataManager.Instance.ChangePlotValue(this, value.propertyType, objValueTemp, true);
+                }
             }
-            else if (value.instanceType == EnumInstanceType.EIT_Action)
+            catch (Exception ex)
             {
-                PlotDataManager.Instance.ChangeActionValue(this, value.id, value.propertyType, objValueTemp, true, false);                
-            }
-            else if(value.instanceType == EnumInstanceType.EIT_Plot)
-            {
-                PlotDataManager.Instance.ChangePlotValue(this, value.propertyType, objValueTemp, true);
+                string strInfo = "KHistory::DoChangedValueHistory :" + ex.Message;
+                MessageBox.Show(strInfo);
             }
         }
 
@@ -599,45 +607,53 @@ namespace MovieEditor.History
 
         private void DoGroupHistory(KHistory history, bool bUndo)
         {
-            // The group's list is copied before it is reversed, so an undo does not change the
-            // stored order that a later redo depends on.
-            KHistory[] arrayHistory = (history.Value as List<KHistory>).ToArray();
-            List < KHistory > listHistory = new List<KHistory>(arrayHistory);
-            if (bUndo)
+            try
             {
-                // Undo replays the steps of a group in reverse order, so later edits are undone
-                // before the earlier edits they depend on; Redo keeps the recorded order.
-                listHistory.Reverse();
-            }
-            foreach (KHistory Undohistory in listHistory)
-            {
-                switch (Undohistory.OperationType)
+                // The group's list is copied before it is reversed, so an undo does not change the
+                // stored order that a later redo depends on.
+                KHistory[] arrayHistory = (history.Value as List<KHistory>).ToArray();
+                List < KHistory > listHistory = new List<KHistory>(arrayHistory);
+                if (bUndo)
                 {
-                    case EDIT_OPERATION.CHANGED_VALUE:
-                        DoChangedValueHistory(Undohistory, bUndo);
-                        break;
-                    case EDIT_OPERATION.ADD_ACTION:
-                        DoAddActionHistory(Undohistory, bUndo);
-                        break;
-                    case EDIT_OPERATION.DEL_ACTION:
-                        DoRemoveActionHistory(Undohistory, bUndo);
-                        break;
-                    case EDIT_OPERATION.ADD_OBJECT:
-                        DoAddObjectHistory(Undohistory, bUndo);
-                        break;
-                    case EDIT_OPERATION.DEL_OBJECT:
-                        DoRemvoeObjectHistory(Undohistory, bUndo);
-                        break;
-                    case EDIT_OPERATION.PACK_OBJECT:
-                        DoPackObjectHistory(Undohistory, bUndo);
-                        break;
-                    case EDIT_OPERATION.UNPACK_OBJECT:
-                        DoUnPackObjectHistory(Undohistory, bUndo);
-                        break;
-                    case EDIT_OPERATION.GROUP:
-                        DoGroupHistory(Undohistory, bUndo);
-                        break;
+                    // Undo replays the steps of a group in reverse order, so later edits are undone
+                    // before the earlier edits they depend on; Redo keeps the recorded order.
+                    listHistory.Reverse();
                 }
+                foreach (KHistory Undohistory in listHistory)
+                {
+                    switch (Undohistory.OperationType)
+                    {
+                        case EDIT_OPERATION.CHANGED_VALUE:
+                            DoChangedValueHistory(Undohistory, bUndo);
+                            break;
+                        case EDIT_OPERATION.ADD_ACTION:
+                            DoAddActionHistory(Undohistory, bUndo);
+                            break;
+                        case EDIT_OPERATION.DEL_ACTION:
+                            DoRemoveActionHistory(Undohistory, bUndo);
+                            break;
+                        case EDIT_OPERATION.ADD_OBJECT:
+                            DoAddObjectHistory(Undohistory, bUndo);
+                            break;
+                        case EDIT_OPERATION.DEL_OBJECT:
+                            DoRemvoeObjectHistory(Undohistory, bUndo);
+                            break;
+                        case EDIT_OPERATION.PACK_OBJECT:
+                            DoPackObjectHistory(Undohistory, bUndo);
+                            break;
+                        case EDIT_OPERATION.UNPACK_OBJECT:
+                            DoUnPackObjectHistory(Undohistory, bUndo);
+                            break;
+                        case EDIT_OPERATION.GROUP:
+                            DoGroupHistory(Undohistory, bUndo);
+                            break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                string strInfo = "KHistory::DoGroupHistory :" + ex.Message;
+                MessageBox.Show(strInfo);
             }
         }
 
