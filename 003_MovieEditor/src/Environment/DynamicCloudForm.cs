@@ -48,6 +48,8 @@ namespace MovieEditor.Environment
         private bool m_bIsChangingSelectedIndex                     = false;
         private bool m_bIsColorPickerDialogBeingShowed              = false;
         private bool m_bIsResourceBrowserBeingShowed                = false;
+        private int m_nResourceBrowserIndex                         = -1;   //!< layer the open texture browser edits
+        private int m_nColorPickerIndex                             = -1;   //!< layer the open colour picker edits
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ListBox listBox_Cloud;
@@ -782,6 +784,7 @@ namespace MovieEditor.Environment
             if (m_bIsResourceBrowserBeingShowed)
                 return;
             m_bIsResourceBrowserBeingShowed = true;
+            m_nResourceBrowserIndex = nIndex;
 
             EDITOR_CLOUD_PARAM param = GetEditorCloudParameter(nIndex);
 
@@ -822,10 +825,10 @@ namespace MovieEditor.Environment
         /// </summary>
         private void AfterSelectChangeEvent_ColorMapPath(object sender, ResourceSelectChangeEventArgs e)
         {
-            int nIndex = listBox_Cloud.SelectedIndex;
+            int nIndex = m_nResourceBrowserIndex;
 
-            // Non-resource values and the case with no selected layer are ignored.
-            if (e.NewValue == null || nIndex < 0)
+            // Non-resource values and a layer removed since the browser opened are ignored.
+            if (e.NewValue == null || nIndex >= m_editorCloudParamList.Count)
                 return;
 
             KResourceInfo resInfo = e.NewValue as KResourceInfo;
@@ -842,8 +845,8 @@ namespace MovieEditor.Environment
         /// </summary>
         private void FormClosing_ColorMapPath(object sender, FormClosingEventArgs e)
         {
-            int nIndex = listBox_Cloud.SelectedIndex;
-            if (nIndex < 0)
+            int nIndex = m_nResourceBrowserIndex;
+            if (nIndex >= m_editorCloudParamList.Count)
                 return;
 
             TextureBrowser textureBrowser = sender as TextureBrowser;
@@ -865,7 +868,8 @@ namespace MovieEditor.Environment
             // that path changes.
             parameter.GetNameFromPath();
             listBox_Cloud.Items[nIndex] = parameter.strName;
-            textBoxX_CloudTex.Text = parameter.colorMapPath;
+            if (nIndex == listBox_Cloud.SelectedIndex)
+                textBoxX_CloudTex.Text = parameter.colorMapPath;
 
             // This releases the lock taken when the browser was opened, so another browser can be
             // opened.
@@ -882,6 +886,7 @@ namespace MovieEditor.Environment
             if (m_bIsResourceBrowserBeingShowed)
                 return;
             m_bIsResourceBrowserBeingShowed = true;
+            m_nResourceBrowserIndex = nIndex;
 
             EDITOR_CLOUD_PARAM param = GetEditorCloudParameter(nIndex);
 
@@ -912,9 +917,9 @@ namespace MovieEditor.Environment
 
         private void AfterSelectChangeEvent_BlendColorMapPath(object sender, ResourceSelectChangeEventArgs e)
         {
-            int nIndex = listBox_Cloud.SelectedIndex;
+            int nIndex = m_nResourceBrowserIndex;
 
-            if (e.NewValue == null || nIndex < 0)
+            if (e.NewValue == null || nIndex >= m_editorCloudParamList.Count)
                 return;
 
             KResourceInfo resInfo = e.NewValue as KResourceInfo;
@@ -926,8 +931,8 @@ namespace MovieEditor.Environment
 
         private void FormClosing_BlendColorMapPath(object sender, FormClosingEventArgs e)
         {
-            int nIndex = listBox_Cloud.SelectedIndex;
-            if (nIndex < 0)
+            int nIndex = m_nResourceBrowserIndex;
+            if (nIndex >= m_editorCloudParamList.Count)
                 return;
 
             TextureBrowser textureBrowser = sender as TextureBrowser;
@@ -947,7 +952,8 @@ namespace MovieEditor.Environment
             {
                 parameter.blendColorMapPath = textureBrowser.OldResourceInfo.Path;
             }
-            textBoxX_BlendTexPath.Text = parameter.blendColorMapPath;
+            if (nIndex == listBox_Cloud.SelectedIndex)
+                textBoxX_BlendTexPath.Text = parameter.blendColorMapPath;
             SetCloudByParameter((uint)nIndex, parameter);
             SetEditorCloudParameter(nIndex, parameter);
 
@@ -980,6 +986,7 @@ namespace MovieEditor.Environment
             if (m_bIsResourceBrowserBeingShowed)
                 return;
             m_bIsResourceBrowserBeingShowed = true;
+            m_nResourceBrowserIndex = nIndex;
 
             EDITOR_CLOUD_PARAM param = GetEditorCloudParameter(nIndex);
 
@@ -1010,9 +1017,9 @@ namespace MovieEditor.Environment
 
         private void AfterSelectChangeEvent_MaskMapPath(object sender, ResourceSelectChangeEventArgs e)
         {
-            int nIndex = listBox_Cloud.SelectedIndex;
+            int nIndex = m_nResourceBrowserIndex;
 
-            if (e.NewValue == null || nIndex < 0)
+            if (e.NewValue == null || nIndex >= m_editorCloudParamList.Count)
                 return;
 
             KResourceInfo resInfo = e.NewValue as KResourceInfo;
@@ -1024,8 +1031,8 @@ namespace MovieEditor.Environment
 
         private void FormClosing_MaskMapPath(object sender, FormClosingEventArgs e)
         {
-            int nIndex = listBox_Cloud.SelectedIndex;
-            if (nIndex < 0)
+            int nIndex = m_nResourceBrowserIndex;
+            if (nIndex >= m_editorCloudParamList.Count)
                 return;
 
             TextureBrowser textureBrowser = sender as TextureBrowser;
@@ -1043,7 +1050,8 @@ namespace MovieEditor.Environment
             {
                 parameter.maskMapPath = textureBrowser.OldResourceInfo.Path;
             }
-            textBoxX_MaskTexPath.Text = parameter.maskMapPath;
+            if (nIndex == listBox_Cloud.SelectedIndex)
+                textBoxX_MaskTexPath.Text = parameter.maskMapPath;
             SetCloudByParameter((uint)nIndex, parameter);
             SetEditorCloudParameter(nIndex, parameter);
 
@@ -1209,6 +1217,7 @@ namespace MovieEditor.Environment
             if (m_bIsColorPickerDialogBeingShowed)
                 return;
             m_bIsColorPickerDialogBeingShowed = true;
+            m_nColorPickerIndex = listBox_Cloud.SelectedIndex;
 
             ColorPickerDialog colorPickerDialog = new ColorPickerDialog();
             colorPickerDialog.Text = colorPickerDialog.Text + @"--" + labelX_DiffuseColor.Text;
@@ -1228,8 +1237,8 @@ namespace MovieEditor.Environment
         /// </summary>
         private void AfterChangeEvent_MainColor(object sender, ColorChangeEventArgs e)
         {
-            int nIndex = listBox_Cloud.SelectedIndex;
-            if (nIndex < 0)
+            int nIndex = m_nColorPickerIndex;
+            if (nIndex >= m_editorCloudParamList.Count)
                 return;
 
             EDITOR_CLOUD_PARAM parameter = GetEditorCloudParameter(nIndex);
@@ -1242,8 +1251,8 @@ namespace MovieEditor.Environment
 
         private void FormClosing_MainColor(object sender, FormClosingEventArgs e)
         {
-            int nIndex = listBox_Cloud.SelectedIndex;
-            if (nIndex < 0)
+            int nIndex = m_nColorPickerIndex;
+            if (nIndex >= m_editorCloudParamList.Count)
                 return;
 
             // Any exception while committing is swallowed. In that case the picker flag stays set.
@@ -1252,23 +1261,26 @@ namespace MovieEditor.Environment
                 ColorPickerDialog colorPickerDialog = sender as ColorPickerDialog;
 
                 EDITOR_CLOUD_PARAM parameter = GetEditorCloudParameter(nIndex);
+                Color color;
 
-                // The button face holds the committed colour: the new colour on OK, otherwise the
-                // one from when the picker opened. The engine and the list are then set from it.
+                // The committed colour is the new colour on OK, otherwise the one from when the
+                // picker opened. The engine, the list and, for the shown layer, the button take it.
                 if (colorPickerDialog.DialogResult == DialogResult.OK)
                 {
-                    button_DiffuseColor.BackColor = colorPickerDialog.colorNew;
+                    color = colorPickerDialog.colorNew;
 
                 }
                 else
                 {
-                    button_DiffuseColor.BackColor = colorPickerDialog.colorOld;
+                    color = colorPickerDialog.colorOld;
                 }
-                int nNewColor = button_DiffuseColor.BackColor.ToArgb();
+                if (nIndex == listBox_Cloud.SelectedIndex)
+                    button_DiffuseColor.BackColor = color;
+                int nNewColor = color.ToArgb();
                 parameter.diffuseColor = KEnvTypeUtil.Int2Color(nNewColor);
 
                 SetEditorCloudParameter(nIndex, parameter);
-                SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, parameter);
+                SetCloudByParameter((uint)nIndex, parameter);
 
                 m_bIsColorPickerDialogBeingShowed = false;
             }
@@ -1286,6 +1298,7 @@ namespace MovieEditor.Environment
             if (m_bIsColorPickerDialogBeingShowed)
                 return;
             m_bIsColorPickerDialogBeingShowed = true;
+            m_nColorPickerIndex = listBox_Cloud.SelectedIndex;
 
             ColorPickerDialog colorPickerDialog = new ColorPickerDialog();
             colorPickerDialog.Text = colorPickerDialog.Text + @"--" + labelX_AmbientColor.Text;
@@ -1302,8 +1315,8 @@ namespace MovieEditor.Environment
         /// </summary>
         private void AfterChangeEvent_SubColor(object sender, ColorChangeEventArgs e)
         {
-            int nIndex = listBox_Cloud.SelectedIndex;
-            if (nIndex < 0)
+            int nIndex = m_nColorPickerIndex;
+            if (nIndex >= m_editorCloudParamList.Count)
                 return;
 
             EDITOR_CLOUD_PARAM parameter = GetEditorCloudParameter(nIndex);
@@ -1316,28 +1329,31 @@ namespace MovieEditor.Environment
 
         private void FormClosing_SubColor(object sender, FormClosingEventArgs e)
         {
-            int nIndex = listBox_Cloud.SelectedIndex;
-            if (nIndex < 0)
+            int nIndex = m_nColorPickerIndex;
+            if (nIndex >= m_editorCloudParamList.Count)
                 return;
 
             try
             {
                 ColorPickerDialog colorPickerDialog = sender as ColorPickerDialog;
                 EDITOR_CLOUD_PARAM parameter = GetEditorCloudParameter(nIndex);
+                Color color;
                 if (colorPickerDialog.DialogResult == DialogResult.OK)
                 {
-                    button_AmbientColor.BackColor = colorPickerDialog.colorNew;
+                    color = colorPickerDialog.colorNew;
                 }
                 else
                 {
-                    button_AmbientColor.BackColor = colorPickerDialog.colorOld;
+                    color = colorPickerDialog.colorOld;
                 }
 
-                int nNewColor = button_AmbientColor.BackColor.ToArgb();
+                if (nIndex == listBox_Cloud.SelectedIndex)
+                    button_AmbientColor.BackColor = color;
+                int nNewColor = color.ToArgb();
                 parameter.ambientColor = KEnvTypeUtil.Int2Color(nNewColor);
 
                 SetEditorCloudParameter(nIndex, parameter);
-                SetCloudByParameter((uint)listBox_Cloud.SelectedIndex, parameter);
+                SetCloudByParameter((uint)nIndex, parameter);
 
                 m_bIsColorPickerDialogBeingShowed = false;
             }
