@@ -1417,12 +1417,12 @@ namespace MovieEditor.Environment
             openFileDialog.FilterIndex = 2;
             openFileDialog.RestoreDirectory = true;
 
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == DialogResult.OK && openFileDialog.FileName.StartsWith(EditorLayer.WorkingDir, StringComparison.OrdinalIgnoreCase))
             {
                 // The working directory prefix is cut off to get a path relative to it. Example:
                 // with a working dir of C:\w and file C:\w\data\a.dds the stored path is
-                // \data\a.dds. This assumes the file lies under the working directory, since
-                // Substring uses the prefix length.
+                // \data\a.dds. A file outside the working directory has no such prefix and is
+                // not used.
                 parameter.colorMapPath = openFileDialog.FileName.Substring(EditorLayer.WorkingDir.Length, openFileDialog.FileName.Length - EditorLayer.WorkingDir.Length);
                 SetEditorCloudParameter(nIndex, parameter);
                 SetCloudByParameter((uint)nIndex, parameter);
@@ -1454,7 +1454,7 @@ namespace MovieEditor.Environment
             openFileDialog.FilterIndex = 2;
             openFileDialog.RestoreDirectory = true;
 
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == DialogResult.OK && openFileDialog.FileName.StartsWith(EditorLayer.WorkingDir, StringComparison.OrdinalIgnoreCase))
             {
                 // Stored relative to the working directory, in the same way as the colour map.
                 parameter.blendColorMapPath = openFileDialog.FileName.Substring(EditorLayer.WorkingDir.Length, openFileDialog.FileName.Length - EditorLayer.WorkingDir.Length);
@@ -1483,7 +1483,7 @@ namespace MovieEditor.Environment
             openFileDialog.FilterIndex = 2;
             openFileDialog.RestoreDirectory = true;
 
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == DialogResult.OK && openFileDialog.FileName.StartsWith(EditorLayer.WorkingDir, StringComparison.OrdinalIgnoreCase))
             {
                 // Stored relative to the working directory, in the same way as the colour map.
                 parameter.maskMapPath = openFileDialog.FileName.Substring(EditorLayer.WorkingDir.Length, openFileDialog.FileName.Length - EditorLayer.WorkingDir.Length);
