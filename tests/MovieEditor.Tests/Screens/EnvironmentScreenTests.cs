@@ -143,5 +143,32 @@ namespace MovieEditor.Tests.Screens
                 Assert.Equal(unchecked((int)0xFF102030), layer.nColor);
             }
         }
+
+        /// <summary>
+        /// The cloud panel refreshed from the engine after layers were removed elsewhere while a higher layer was
+        /// selected: it lists the layers left and selects the last of them.
+        /// </summary>
+        [Fact]
+        public void Cloud_RefreshAfterLayersRemovedElsewhereSelectsTheLastLayerLeft()
+        {
+            Assert.True(EditorStart.EditorStartTests.Start());
+            MovieEngineCLR.KG_EnvironmentCLR environment = new MovieEngineCLR.KGSceneCLR().GetEnvironment();
+            foreach (string texture in new[] { "a", "b", "c" })
+                environment.AddCloud(new MovieEngineCLR.EnvCloudDescCLR { strColorMapPath = @"data\cloud\" + texture + ".dds", strMaskMapPath = "", strBlendColorMapPath = "" });
+
+            using (DynamicCloudForm form = new DynamicCloudForm(environment))
+            {
+                form.Show();
+                ListBox list = TestUtil.Field<ListBox>(form, "listBox_Cloud");
+                list.SelectedIndex = 2;
+                environment.DeleteCloud(2u);
+                environment.DeleteCloud(1u);
+
+                form.ReFreshView();
+                Assert.Equal(1, list.Items.Count);
+                Assert.Equal(0, list.SelectedIndex);
+                KEnvironmentManager.Instance.RemoveEnvironmentView(form);
+            }
+        }
     }
 }
