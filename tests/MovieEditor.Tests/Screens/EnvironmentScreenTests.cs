@@ -170,5 +170,36 @@ namespace MovieEditor.Tests.Screens
                 KEnvironmentManager.Instance.RemoveEnvironmentView(form);
             }
         }
+
+        /// <summary>
+        /// The cloud panel's texture browser opened on one layer, another layer selected, then the browser cancelled:
+        /// the first layer gets its old path back and the other layer keeps its own.
+        /// </summary>
+        [Fact]
+        public void Cloud_TextureBrowserCancelledAfterSelectingAnotherLayerLeavesThatLayer()
+        {
+            Assert.True(EditorStart.EditorStartTests.Start());
+            global::ResourcePack.ResourceHelper.Instance.LoadFromFile(EditorLayer.StartupPath + @"\ResourcePack");
+            MovieEngineCLR.KG_EnvironmentCLR environment = new MovieEngineCLR.KGSceneCLR().GetEnvironment();
+            foreach (string texture in new[] { "a", "b" })
+                environment.AddCloud(new MovieEngineCLR.EnvCloudDescCLR { strColorMapPath = @"data\cloud\" + texture + ".dds", strMaskMapPath = "", strBlendColorMapPath = "" });
+
+            using (DynamicCloudForm form = new DynamicCloudForm(environment))
+            {
+                form.Show();
+                ListBox list = TestUtil.Field<ListBox>(form, "listBox_Cloud");
+                list.SelectedIndex = 0;
+                TestUtil.Field<Button>(form, "button_CloudTexPath").PerformClick();
+                list.SelectedIndex = 1;
+                Application.OpenForms.OfType<editor::MovieEditor.ResourceExplorer.TextureBrowser>().Single().Close();
+
+                MovieEngineCLR.EnvCloudDescCLR first = new MovieEngineCLR.EnvCloudDescCLR(), second = new MovieEngineCLR.EnvCloudDescCLR();
+                environment.GetCloudParameters(ref first, 0u);
+                environment.GetCloudParameters(ref second, 1u);
+                Assert.Equal(@"data\cloud\a.dds", first.strColorMapPath);
+                Assert.Equal(@"data\cloud\b.dds", second.strColorMapPath);
+                KEnvironmentManager.Instance.RemoveEnvironmentView(form);
+            }
+        }
     }
 }
