@@ -311,13 +311,12 @@ namespace MovieEditor
 
 		/// <summary>
 		/// Fills the shared 256-byte buffer for this thread's keyboard state; nKey is a virtual-key
-		/// code from 0 to 255. A value of exactly 1 means the toggle bit is set and the key is not
-		/// held, such as Caps Lock on but released.
+		/// code from 0 to 255. The high bit of a key's byte is set while the key is held down.
 		/// </summary>
 		public static bool KeyBoardStat(int nKey)
 		{
 			Helper.GetKeyboardState(Helper.keyboard);
-			return Helper.keyboard[nKey] == 1;
+			return (Helper.keyboard[nKey] & 0x80) != 0;
 		}
 
 		public static bool IsCtrlPressed()
@@ -834,11 +833,11 @@ namespace MovieEditor
 
 		/// <summary>
 		/// Splits a direction into heading and altitude in radians, with y as up. Altitude is acos
-		/// of the raw y component, so f3 must be unit length; a larger y gives NaN.
+		/// of the y component over the vector's length.
 		/// </summary>
 		public static void MT_VecToAngle(float3 f3, out float fHeadingAngle, out float fAltitudeAngle)
 		{
-			Math.Sqrt((double)(f3.x * f3.x + f3.y * f3.y + f3.z * f3.z));
+			double dLength = Math.Sqrt((double)(f3.x * f3.x + f3.y * f3.y + f3.z * f3.z));
 			// Straight up or down has no heading, so it is pinned to 0 and altitude is +π/2 or
 			// -π/2. A zero vector also lands here and gets -π/2.
 			if (0f == f3.x && 0f == f3.z)
@@ -861,7 +860,7 @@ namespace MovieEditor
 				tempVec.z = f3.y;
 				// num is the angle from straight up, and altitude is π/2 minus it: y = 1 gives 0,
 				// so altitude is π/2.
-				float num = (float)Math.Acos((double)(tempVec.z / 1f));
+				float num = (float)Math.Acos((double)tempVec.z / dLength);
 				float num2 = 0f;
 				if (0f != tempVec.x)
 				{
