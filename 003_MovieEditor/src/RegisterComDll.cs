@@ -8,26 +8,17 @@ namespace MovieEditor
     {
         #region 动态链接库基本函数
         [DllImport("Kernel32.dll")]
-        public static extern int GetProcAddress(int handle, string funcname);
+        public static extern IntPtr GetProcAddress(IntPtr handle, string funcname);
 
         [DllImport("Kernel32.dll")]
-        public static extern int LoadLibrary(string funcname);
+        public static extern IntPtr LoadLibrary(string funcname);
 
         [DllImport("Kernel32.dll")]
-        public static extern int FreeLibrary(int handle);
-
-        [DllImport("Kernel32.dll", EntryPoint = "GetProcAddress")]
-        private static extern IntPtr GetProcAddressPtr(IntPtr handle, string funcname);
-
-        [DllImport("Kernel32.dll", EntryPoint = "LoadLibrary")]
-        private static extern IntPtr LoadLibraryPtr(string funcname);
-
-        [DllImport("Kernel32.dll", EntryPoint = "FreeLibrary")]
-        private static extern bool FreeLibraryPtr(IntPtr handle);
+        public static extern int FreeLibrary(IntPtr handle);
 
         private static Delegate GetAddress(IntPtr dllModule, string functionname, Type t)
         {
-            IntPtr address = GetProcAddressPtr(dllModule, functionname);
+            IntPtr address = GetProcAddress(dllModule, functionname);
             // Zero means the export was not found; callers get null instead.
             if (address == IntPtr.Zero)
             {
@@ -47,7 +38,7 @@ namespace MovieEditor
             IntPtr dllModu = IntPtr.Zero;
 
             //动态加载类型库
-            dllModu = RegisterComDll.LoadLibraryPtr(strFullFileName);
+            dllModu = RegisterComDll.LoadLibrary(strFullFileName);
             try
             {
                 DllEntryPoint dllRegisterServer =
@@ -63,7 +54,7 @@ namespace MovieEditor
             {
                 // Runs on every path, including a missing export or a throwing DllRegisterServer,
                 // so the library is always released after the call.
-                FreeLibraryPtr(dllModu);
+                FreeLibrary(dllModu);
             }
 
             return true;
