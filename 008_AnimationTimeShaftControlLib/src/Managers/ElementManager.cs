@@ -227,14 +227,17 @@ namespace AnimationTimeShaftControlLib.Managers
         // Get the element's render data content and brush
         public static FormattedText GetElementFormattedText(string content, Brush textBrush)
         {
-            if (nodeTextFormattedTextDic.ContainsKey(content))
+            if (textBrush == GraphSetting.ElementTextBrush && nodeTextFormattedTextDic.ContainsKey(content))
             {
                 return nodeTextFormattedTextDic[content];
             }
 
             FormattedText formattedText = new FormattedText(content, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, GraphSetting.TextTypeFace, 10, textBrush);
 
-            nodeTextFormattedTextDic[content] = formattedText;
+            if (textBrush == GraphSetting.ElementTextBrush)
+            {
+                nodeTextFormattedTextDic[content] = formattedText;
+            }
             return formattedText;
         }
 
