@@ -3472,6 +3472,10 @@ namespace AnimationTimeShaftControlLib.Managers
                 case OperateMode.None:
                     ValidateCurrentNodeOperation();
                     break;
+                case OperateMode.CopyNode:
+                    CheckAndCopyNode(lastMousePosition);
+                    ClearNodePreviewControlGroup();
+                    break;
             }
 
             if (selectedNodeElementGroup.Count > 0)
