@@ -3662,11 +3662,18 @@ namespace AnimationTimeShaftControlLib.Managers
 				return;
 			}
 			bool scrolled = AutoHorizontalScrollAndResize(moveOffset.X);
+			if (!scrolled)
+			{
+				return;
+			}
 			// Dragged elements travel with the scroll, so they stay under the mouse.
 			switch (CurrentOperateMode)
 			{
 				case OperateMode.None:
-					MoveSelectedNodeElement(moveOffset.X);
+					if (currentAdjustMode == AdjustMode.None || currentAdjustMode == AdjustMode.Move)
+					{
+						MoveSelectedNodeElement(moveOffset.X);
+					}
 					break;
 				case OperateMode.CopyNode:
 					MoveNodePreviewControl(moveOffset.X);
