@@ -326,8 +326,8 @@ namespace AnimationTimeShaftControlLib.Utils
         private static double GetBezierT(double b, double c, double d)
         {
             double temp = Math.Pow(Math.Pow(c, 2) - 4 * b * d, 0.5);
-            double t1 = -(c + temp / 2 * b);
-            double t2 = -(c - temp / 2 * b);
+            double t1 = (-c + temp) / (2 * b);
+            double t2 = (-c - temp) / (2 * b);
             if (CheckBezierTValid(t1))
             {
                 return t1;
@@ -348,6 +348,11 @@ namespace AnimationTimeShaftControlLib.Utils
             return false;
         }
 
+        private static double CubeRoot(double v)
+        {
+            return Math.Sign(v) * Math.Pow(Math.Abs(v), 1.0 / 3);
+        }
+
         /// <summary>
         /// 计算每个节点的关于x坐标的bezier曲线上的点t(-x1-t)^3 + 3(x2-t)(-x1-t)^2 + 3(x3-t)^2(x1-t) + (x4-t)^3 = 0
         /// </summary>
@@ -365,7 +370,7 @@ namespace AnimationTimeShaftControlLib.Utils
             double c2 = c / a;
             double d2 = d / a;
             double q = c2 - Math.Pow(b2, 2) / 3;
-            double r = d2 - 2 * Math.Pow(b2, 3) / 27 - b2 * c2 / 3;
+            double r = d2 + 2 * Math.Pow(b2, 3) / 27 - b2 * c2 / 3;
             double x1_ = 1;
             double x12 = 1 + b2 / 3;
             double x13 = Math.Pow(x1_, 3);
@@ -374,15 +379,16 @@ namespace AnimationTimeShaftControlLib.Utils
             double q_3 = q / 3;
             double r_2 = r / 2;
             double sqrt = Math.Sqrt(Math.Pow(r_2, 2) + Math.Pow(q_3, 3));
-            double t = Math.Pow(-r_2 + sqrt, 1 / 3) + Math.Pow(-r_2 - sqrt, 1 / 3);
+            double t = CubeRoot(-r_2 + sqrt) + CubeRoot(-r_2 - sqrt);
             double t3 = Math.Pow(t, 3);
             t -= b2 / 3;
             //判断是否可行
             if (CheckBezierTValid(x1, x2, x3, x4, x, t))
             {
                 PrintMessage("t valid!");
+                return t;
             }
-            return t;
+            return -1;
         }
 
         private static bool CheckBezierTValid(double x1, double x2, double x3, double x4, double x, double t)
