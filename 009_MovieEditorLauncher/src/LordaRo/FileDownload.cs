@@ -73,15 +73,24 @@ namespace LordaRo
                     DateTime fileTime;
                     long fileSize = GetFileSizeAndTime(downloadingFile, out fileTime);
                     DateTime httpFileTime;
-                    long httpFileSize = GetHttpFileSizeAndTime(downloadUrl, out httpFileTime);
+                    long httpFileSize = 0;
+                    try
+                    {
+                        httpFileSize = GetHttpFileSizeAndTime(downloadUrl, out httpFileTime);
+                    }
+                    catch (Exception e)
+                    {
+                        httpFileTime = DateTime.MinValue;
+                        _downloadError = e;
+                    }
                     // A server copy newer than the partial file discards it. Otherwise equal sizes
                     // mean it is already complete, a larger remote size resumes, and a smaller one
                     // discards it.
-                    if (httpFileTime > fileTime)
+                    if (_downloadError == null && httpFileTime > fileTime)
                     {
                         File.Delete(downloadingFile);
                     }
-                    else
+                    else if (_downloadError == null)
                     {
                         if (httpFileSize == fileSize)
                         {
@@ -100,14 +109,14 @@ namespace LordaRo
                     }
                 }
 
-                if (!_hasDownloadCompleted)
+                if (!_hasDownloadCompleted && _downloadError == null)
                 {
                     HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(downloadUrl);
                     request.Method = "GET";
                     request.Timeout = 10000;
                     if (resumeSize > 0)
                         request.AddRange(resumeSize);
-                    request.BeginGetResponse(getRespondAsyncResult =>
+                    IAsyncResult getRespondResult = request.BeginGetResponse(getRespondAsyncResult =>
                     {
                         WebResponse respond = null;
                         Stream respondStream = null;
@@ -130,6 +139,11 @@ namespace LordaRo
                                 FileMode.OpenOrCreate,
                                 FileAccess.ReadWrite,
                                 FileShare.Read);
+                            if (resumeSize > 0 && ((HttpWebResponse)respond).StatusCode != HttpStatusCode.PartialContent)
+                            {
+                                fileStream.SetLength(0);
+                                resumeSize = 0;
+                            }
                             // Resumed bytes must follow the data already on disk.
                             fileStream.Seek(0, SeekOrigin.End);
                             byte[] buffer = new byte[1024 * 4];
@@ -171,6 +185,12 @@ namespace LordaRo
                             _downloadError = e;
                         }
                     }, null);
+                    ThreadPool.RegisterWaitForSingleObject(getRespondResult.AsyncWaitHandle,
+                        (state, timedOut) =>
+                        {
+                            if (timedOut)
+                                request.Abort();
+                        }, null, request.Timeout, true);
 
                     // The download thread stays in this loop, raising DownloadingEvent on every
                     // pass, until a callback sets completion or an error.
