@@ -76,7 +76,7 @@ namespace LordaRo
                 _downloadError = null;
 
                 // 当前正在下载的文件大小
-                int resumeSize = 0;
+                long resumeSize = 0;
 
                 // 获取下载中文件的大小
                 if (File.Exists(downloadingFile))
@@ -88,13 +88,25 @@ namespace LordaRo
                     long downloadingFileSize = GetFileSizeAndTime(downloadingFile, out downloadingFileTime);
 
                     // 服务器上文件的大小和最后修改时间
-                    DateTime serverFileTime;
-                    // This is a synchronous HEAD request; if it throws, the exception is not
-                    // caught here and ends the thread without raising DownloadFinishEvent.
-                    long serverFileSize = GetHttpFileSizeAndTime(downloadUrl, out serverFileTime);
+                    DateTime serverFileTime = DateTime.MinValue;
+                    long serverFileSize = 0;
+                    // This is a synchronous HEAD request; if it throws, the exception is recorded
+                    // as this attempt's error and the attempt is retried.
+                    try
+                    {
+                        serverFileSize = GetHttpFileSizeAndTime(downloadUrl, out serverFileTime);
+                    }
+                    catch (Exception ex)
+                    {
+                        _downloadError = ex;
+                    }
 
+                    if (_downloadError != null)
+                    {
+                        // 获取服务器文件信息失败，本次不下载
+                    }
                     // 本地文件，服务器文件时间均没有变化，可以进行续传
-                    if (serverFileTime > downloadingFileTime)
+                    else if (serverFileTime > downloadingFileTime)
                     {
                         // 远程服务器文件已经修改，重新开始下载
                         File.Delete(downloadingFile);
@@ -107,7 +119,7 @@ namespace LordaRo
                     else if (serverFileSize > downloadingFileSize)
                     {
                         // 从上次下载的位置下载文件
-                        resumeSize = (int)downloadingFileSize;
+                        resumeSize = downloadingFileSize;
                     }
                     else
                     {
@@ -117,7 +129,7 @@ namespace LordaRo
                 }
 
                 // 没有下载完成
-                if (!_hasDownloadCompleted)
+                if (!_hasDownloadCompleted && _downloadError == null)
                 {
                     // 进行下载
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(downloadUrl);
@@ -128,7 +140,7 @@ namespace LordaRo
                         // Asks the server for the bytes from resumeSize onward. The progress math
                         // below assumes the server honours this, because ContentLength then counts
                         // only the remaining bytes.
-                        request.AddRange((int)resumeSize);
+                        request.AddRange(resumeSize);
                     }
                     // Reads are chained asynchronously; this thread polls the two volatile flags
                     // rather than waiting on a handle.
@@ -155,7 +167,7 @@ namespace LordaRo
                             // ContentLength is only the remainder, so progress can go past 1.0;
                             // for example, resuming at 600 of 1000 bytes gives a ContentLength of
                             // 400, and the first 100 new bytes report 700/400 = 1.75.
-                            int totalReadBytes = resumeSize;
+                            long totalReadBytes = resumeSize;
                             AsyncCallback readAsyncCallback = null;
                             readAsyncCallback = readAsyncResult =>
                             {
@@ -209,10 +221,24 @@ namespace LordaRo
                     // A busy-wait with no sleep: it raises DownloadingEvent continuously on this
                     // thread until a flag changes, so handlers must marshal to the UI thread
                     // themselves.
+                    float lastProgress = _downloadProgress;
+                    int lastProgressTick = Environment.TickCount;
                     while (!_hasDownloadCompleted && _downloadError == null)
                     {
                         if (DownloadingEvent != null)
                             DownloadingEvent(_downloadProgress);
+
+                        if (_downloadProgress != lastProgress)
+                        {
+                            lastProgress = _downloadProgress;
+                            lastProgressTick = Environment.TickCount;
+                        }
+                        else if (Environment.TickCount - lastProgressTick > request.Timeout)
+                        {
+                            // 超时没有进度，中止请求，由回调报告错误
+                            request.Abort();
+                            lastProgressTick = Environment.TickCount;
+                        }
                     }
                 }
 
