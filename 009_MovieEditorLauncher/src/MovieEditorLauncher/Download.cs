@@ -132,13 +132,21 @@ namespace MovieEditorLauncher
         private void DecompressionFile()
         {
             ProcessStartInfo psi = new ProcessStartInfo();
-            psi.UseShellExecute = false;
+            psi.UseShellExecute = true;
             psi.FileName = System.Windows.Forms.Application.StartupPath + "\\Uncompress.exe";
             psi.Arguments = m_fileName;
             psi.Verb = "runas";
             if (System.IO.File.Exists(psi.FileName))
             {
-                Process.Start(psi);
+                try
+                {
+                    Process.Start(psi);
+                }
+                catch (Win32Exception)
+                {
+                    // The elevation prompt was declined; the extractor did not start.
+                    return;
+                }
                 System.Windows.Forms.Application.Exit();
             }
             else
