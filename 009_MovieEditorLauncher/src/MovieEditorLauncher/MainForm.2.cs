@@ -76,7 +76,15 @@ namespace MovieEditorLauncher
 
             if (System.IO.File.Exists(info.FileName))
             {
-                System.Diagnostics.Process.Start(info);
+                try
+                {
+                    System.Diagnostics.Process.Start(info);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // The start did not happen, e.g. the elevation prompt was declined; keep the launcher open.
+                    return;
+                }
             }
             else
             {
@@ -118,7 +126,14 @@ namespace MovieEditorLauncher
 
             if (System.IO.File.Exists(info.FileName))
             {
-                System.Diagnostics.Process.Start(info);
+                try
+                {
+                    System.Diagnostics.Process.Start(info);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    return;
+                }
             }
             else
             {
@@ -148,7 +163,14 @@ namespace MovieEditorLauncher
 
             if (System.IO.File.Exists(info.FileName))
             {
-                System.Diagnostics.Process.Start(info);
+                try
+                {
+                    System.Diagnostics.Process.Start(info);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    return;
+                }
             }
             else
             {
