@@ -76,7 +76,7 @@ namespace WelraNex
             //sign md5
             string sign = GetSign("login", String.Join("&", PostData.ToArray()));
             PostData.Add("sign=" + sign);
-            string outPostData = String.Join("&", PostData.ToArray());
+            string outPostData = EncodeForm(PostData);
             QueryDownloadClient.UploadStringCompleted += new UploadStringCompletedEventHandler(
                 (sender, e) =>
                 {
@@ -115,7 +115,7 @@ namespace WelraNex
             //sign md5
             string sign = GetSign("loginByToken", String.Join("&", PostData.ToArray()));
             PostData.Add("sign=" + sign);
-            string outPostData = String.Join("&", PostData.ToArray());
+            string outPostData = EncodeForm(PostData);
             QueryDownloadClient.UploadStringCompleted += new UploadStringCompletedEventHandler(
                 (sender, e) =>
                 {
@@ -134,6 +134,16 @@ namespace WelraNex
             QueryDownloadClient.UploadStringAsync(QueryTarget, Method, outPostData);
         }
 
+
+        private static string EncodeForm(ArrayList fields)
+        {
+            return String.Join("&", fields.ToArray().Select(f =>
+            {
+                string p = (string)f;
+                int i = p.IndexOf('=');
+                return p.Substring(0, i + 1) + Uri.EscapeDataString(p.Substring(i + 1));
+            }));
+        }
 
         private string GetSign(string action, string s)
         {
