@@ -203,6 +203,8 @@ namespace VerticalSlider
 
             handle_hover_color = Color.DodgerBlue;
             ring_hover_color = Color.LightSkyBlue;
+            handle_color = con_handle.BackColor;
+            ring_color = circle_scale.ForeColor;
         }
 
         protected virtual void OnHandleMouseMove(EventArgs e)
