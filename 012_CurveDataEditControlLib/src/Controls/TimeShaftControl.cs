@@ -472,6 +472,11 @@ namespace CurveDataEditControlLib.Controls
 
                 KeyFrameElement keyFrameElement = keyFrameElementData[i];
                 keyFrameElement.MoveTo(x, keyFrameLogicalX);
+                // MoveTo shows the element again; hidden keyframes stay hidden.
+                if (!keyFrameElementVisible)
+                {
+                    keyFrameElement.KeyFrameControl.Visibility = Visibility.Collapsed;
+                }
 
                 //恢复选中状态
                 if (logicalXGroup.Contains(keyFrameElement.LogicalX))
