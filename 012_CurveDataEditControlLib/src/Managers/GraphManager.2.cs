@@ -1541,12 +1541,14 @@ namespace CurveDataEditControlLib.Managers
             this.canvasOriginSize = (Size)managerData["canvasOriginSize"];
             var scale = (double)managerData["canvasXScale"];
             this.xValueQuotiety = (double)managerData["xValueQuotiety"];
+            this.canvasXScale = scale;
             // The scale is applied with a logical offset of 0. The saved width, height and scroll
             // offsets below then override the layout, and they do nothing when autoResize is off.
             UpdateCanvasXScale(scale, 0);
 
             scale = (double)managerData["canvasYScale"];
             this.yValueQuotiety = (double)managerData["yValueQuotiety"];
+            this.canvasYScale = scale;
             UpdateCanvasYScale(scale, 0);
 
             this.curveEditCanvas.Width = (double)managerData["canvasWidth"];
