@@ -311,6 +311,7 @@ namespace SceneControler
             if (DialogResult.OK == bulidDlg.ShowDialog(mainWindow))
             {
                 CloseScene();
+                m_strSaveFileName = string.Empty;
                 CreateScene(bulidDlg.MapSize);
             }
         }
