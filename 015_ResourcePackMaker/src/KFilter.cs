@@ -244,11 +244,11 @@ namespace ResourcePackMaker
         /// </summary>
         private void InitFilterTable()
         {
-            m_FilterRoot = new KFilterItem("Root");
+            m_FilterRoot = new KFilterItem("Root", true);
             m_currPack = m_FilterRoot;
             m_strCurrShellPath = "Root";
-            // Has no effect because Root has no parent; Root is visible from the constructor
-            // anyway.
+            // Root is built as a pack and so starts hidden; having no parent, this marks it
+            // visible.
             m_currPack.SetVisible(true);
 
             IEnumerable<XElement> floders = m_xFile.Elements("Item");
@@ -324,9 +324,9 @@ namespace ResourcePackMaker
             {
                 return m_currPack;
             }
-            // A plain prefix test: going from "Root\\A" to "Root\\AB" counts as descending, and
-            // the substring below then takes "B" after skipping one character.
-            if (strShellPath.IndexOf(m_strCurrShellPath) == 0)
+            // Descends only when the current path followed by a separator prefixes the target;
+            // the substring below skips that separator.
+            if (strShellPath.IndexOf(m_strCurrShellPath + "\\") == 0)
             {
                 string strExpand = strShellPath.Substring(
                     m_strCurrShellPath.Length + 1,
@@ -343,7 +343,7 @@ namespace ResourcePackMaker
             }
             else if (m_strCurrShellPath.IndexOf(strShellPath) == 0)
             {
-                // Climbs until the path is no longer than the target, then re-resolves from there
+                // Climbs until the path is no longer than the target, then re-resolves from Root
                 // if the climb landed on a different branch.
                 while (m_strCurrShellPath.Length > strShellPath.Length)
                 {
@@ -351,6 +351,8 @@ namespace ResourcePackMaker
                 }
                 if (m_strCurrShellPath != strShellPath)
                 {
+                    m_currPack = m_FilterRoot;
+                    m_strCurrShellPath = strShellPath;
                     SearchShellPath(strShellPath);
                 }
             }
