@@ -121,16 +121,19 @@ namespace TerrainTool
                     // views to this tab's panels removes them from the previously shown tab.
                     panelGrassModel.Controls.Add(m_ModelView);
                     panelGrassTex.Controls.Add(m_TexView);
+                    advTreeModelList_AfterNodeSelect(advTreeGrassModelList, null);
                     break;
                 case "石头":
                     m_CurrentType = PlantType.STONE;
                     panelStoneModel.Controls.Add(m_ModelView);
                     panelStoneTex.Controls.Add(m_TexView);
+                    advTreeModelList_AfterNodeSelect(advTreeStoneModelList, null);
                     break;
                 case "灌木":
                     m_CurrentType = PlantType.FRUTEX;
                     panelFrutexModel.Controls.Add(m_ModelView);
                     panelFrutexTex.Controls.Add(m_TexView);
+                    advTreeModelList_AfterNodeSelect(advTreeFrutexModelList, null);
                     break;
                 default:
                     break;
@@ -285,6 +288,7 @@ namespace TerrainTool
 
             m_selectedTexturePath = tb.SelectResourceInfo.Path;
             InitGrassTextureSelector();
+            KDataLayer.Instance.Scene.SetTextureStride(m_TexView.StrideX, m_TexView.StrideY, (int)m_CurrentType);
 
             // The texture is stored for the current plant type only after the view and strides
             // have been reloaded.
