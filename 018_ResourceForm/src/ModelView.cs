@@ -216,7 +216,7 @@ namespace ResourceForm
             // passes 1.
             if (m.Msg == 0x20A)
             {
-                int iWheel = m.WParam.ToInt32();
+                int iWheel = unchecked((int)m.WParam.ToInt64());
                 if (iWheel < 0)
                 {
                     m_ModelEditor.ExecAction((int)KGE3DEditorAction.EEA_Camera_Zoom, 1, 0, 1);
