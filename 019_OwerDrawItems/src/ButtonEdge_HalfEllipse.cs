@@ -38,8 +38,8 @@ namespace OwerDrawItems
                     endAngle = 180f;
                     xOriginal = rect.X + rect.Width / 2.0f;
                     // Work is done with y pointing up and negated when points are built, so the
-                    // centre sits at -(Y - Height) = Height - Y.
-                    yOriginal = rect.Y - rect.Height;
+                    // centre sits at -(-Y - Height) = Y + Height.
+                    yOriginal = -rect.Y - rect.Height;
                     xRadius = rect.Width/2.0f;
                     yRadius = rect.Height;
                     break;
@@ -47,7 +47,7 @@ namespace OwerDrawItems
                     startAngle = 180f;
                     endAngle = 360f;
                     xOriginal = rect.X + rect.Width / 2.0f;
-                    yOriginal = rect.Y;
+                    yOriginal = -rect.Y;
                     xRadius = rect.Width/2.0f;
                     yRadius = rect.Height;
                     break;
@@ -55,7 +55,7 @@ namespace OwerDrawItems
                     startAngle = 90f;
                     endAngle = 270f;
                     xOriginal = rect.X + rect.Width ;
-                    yOriginal = rect.Y- rect.Height / 2.0f;
+                    yOriginal = -rect.Y- rect.Height / 2.0f;
                     xRadius = rect.Width;
                     yRadius = rect.Height / 2.0f;
                     break;
@@ -63,7 +63,7 @@ namespace OwerDrawItems
                     startAngle = 270f;
                     endAngle = 270f + 180f;
                     xOriginal = rect.X;
-                    yOriginal = rect.Y-rect.Height / 2.0f;
+                    yOriginal = -rect.Y-rect.Height / 2.0f;
                     xRadius = rect.Width;
                     yRadius = rect.Height / 2.0f;
                     break;
@@ -72,7 +72,7 @@ namespace OwerDrawItems
                     startAngle = 0f;
                     endAngle = 180f;
                     xOriginal = rect.X + rect.Width / 2.0f;
-                    yOriginal = rect.Y - rect.Height;
+                    yOriginal = -rect.Y - rect.Height;
                     xRadius = rect.Width / 2.0f;
                     yRadius = rect.Height;
                     break;
