@@ -4,6 +4,7 @@ using System.Collections;
 using System.Text;
 using System.Drawing;
 using System.IO;
+using System.Globalization;
 
 namespace OwerDrawItems
 {
@@ -213,6 +214,7 @@ namespace OwerDrawItems
             bs.BrushColor_MoveOn = fs.cfg.brushcolor_moveon;
             bs.BrushColor_Selected = fs.cfg.brushcolor_selected;
             fs.style = bs;
+            m_tableStyleCfg[name] = fs;
             return bs;
         }
 
@@ -232,12 +234,12 @@ namespace OwerDrawItems
                 // decimals, right-aligned to width 2, so 1.5 prints as "1.50".
                 string buff = string.Format(
 @"new StyleCfg( ""{0}"", {1,2:f}f,
-    new int[]{{ {2}, {3}，{4}, {5}, }},
-    new int[]{{ {6}, {7}，{8}, {9}, }},
-    new int[]{{ {10}, {11}，{12}, {13}, }},
-    new int[]{{ {14}, {15}，{16}, {17}, }},
-    new int[]{{ {18}, {19}，{20}, {21}, }},
-    new int[]{{ {22}, {23}，{24}, {25} }}),
+    new int[]{{ {2}, {3}, {4}, {5}, }},
+    new int[]{{ {6}, {7}, {8}, {9}, }},
+    new int[]{{ {10}, {11}, {12}, {13}, }},
+    new int[]{{ {14}, {15}, {16}, {17}, }},
+    new int[]{{ {18}, {19}, {20}, {21}, }},
+    new int[]{{ {22}, {23}, {24}, {25} }}),
 
 ", scfg.name, scfg.penwidth, scfg.pencolor_waiting.A, scfg.pencolor_waiting.R, scfg.pencolor_waiting.G, scfg.pencolor_waiting.B,
    scfg.pencolor_moveon.A, scfg.pencolor_moveon.R, scfg.pencolor_moveon.G, scfg.pencolor_moveon.B,
@@ -285,7 +287,7 @@ cfg.bindstr );
             foreach( DictionaryEntry he in m_tableStyleCfg )
             {
                 StyleCfg scfg = ( ( ForStyle )he.Value ).cfg;
-                string buff = string.Format( @"{0}, {1,2:f}
+                string buff = string.Format( CultureInfo.InvariantCulture, @"{0}, {1,2:f}
 {2}, {3}, {4}, {5}
 {6}, {7}, {8}, {9}
 {10}, {11}, {12}, {13}
@@ -315,7 +317,7 @@ scfg.brushcolor_selected.A, scfg.brushcolor_selected.R, scfg.brushcolor_selected
             foreach( DictionaryEntry he in m_tableButtonCfg )
             {
                 ButtonCfg cfg = ( ButtonCfg )he.Value;
-                string buff = string.Format(
+                string buff = string.Format( CultureInfo.InvariantCulture,
 @"{0},			{1},			{2},			{3},		{4, 3 :f},	{5, 3 :f},	{6, 3 :f},	{7, 3 :f},		{8}
 ",
 cfg.name,
@@ -408,8 +410,8 @@ cfg.bindstr );
 
         /// <summary>
         /// Expects the ButtonCfgsToStringForFile layout. A file with fewer lines than the count
-        /// makes ReadLine return null and Split throw. Numbers are parsed with the current culture,
-        /// which matches how they were formatted on the same machine.
+        /// makes ReadLine return null and Split throw. Numbers are parsed with the invariant culture,
+        /// which matches how they are formatted.
         /// </summary>
         public bool LoadButtonCfgsFromFile( string fileName )
         {
@@ -423,10 +425,10 @@ cfg.bindstr );
 
                     ButtonCfg bcfg = new ButtonCfg( szslbuff[0], szslbuff[1], ( GraphicType )Enum.Parse( typeof( GraphicType ), szslbuff[2] ),
                         ( GraphicDirection )Enum.Parse( typeof( GraphicDirection ), szslbuff[3] ),
-                        float.Parse( szslbuff[4] ),
-                        float.Parse( szslbuff[5] ),
-                        float.Parse( szslbuff[6] ),
-                        float.Parse( szslbuff[7] ),
+                        float.Parse( szslbuff[4], CultureInfo.InvariantCulture ),
+                        float.Parse( szslbuff[5], CultureInfo.InvariantCulture ),
+                        float.Parse( szslbuff[6], CultureInfo.InvariantCulture ),
+                        float.Parse( szslbuff[7], CultureInfo.InvariantCulture ),
                         szslbuff[8] );
                     AddButtonCfg( bcfg );
                 }
@@ -450,10 +452,10 @@ cfg.bindstr );
 
                     ButtonCfg bcfg = new ButtonCfg( szslbuff[0], szslbuff[1], ( GraphicType )Enum.Parse( typeof( GraphicType ), szslbuff[2] ),
                         ( GraphicDirection )Enum.Parse( typeof( GraphicDirection ), szslbuff[3] ),
-                        float.Parse( szslbuff[4] ),
-                        float.Parse( szslbuff[5] ),
-                        float.Parse( szslbuff[6] ),
-                        float.Parse( szslbuff[7] ),
+                        float.Parse( szslbuff[4], CultureInfo.InvariantCulture ),
+                        float.Parse( szslbuff[5], CultureInfo.InvariantCulture ),
+                        float.Parse( szslbuff[6], CultureInfo.InvariantCulture ),
+                        float.Parse( szslbuff[7], CultureInfo.InvariantCulture ),
                         szslbuff[8] );
                     AddButtonCfg( bcfg );
                     panelAddTo.AddButton( GetButtonElement( bcfg.name ) );
@@ -487,7 +489,7 @@ cfg.bindstr );
 
                     szslbuff = szbuff0.Split( new char[]{' ', ','}, StringSplitOptions.RemoveEmptyEntries );
                     string szName = szslbuff[0];
-                    float fPenWidth = float.Parse( szslbuff[1] );
+                    float fPenWidth = float.Parse( szslbuff[1], CultureInfo.InvariantCulture );
 
                     szslbuff = szPenColor0.Split( new char[]{' ', ','}, StringSplitOptions.RemoveEmptyEntries );
                     int[] intpenwaiting = new int[]{int.Parse( szslbuff[0] ), int.Parse( szslbuff[1] ),
@@ -540,7 +542,7 @@ cfg.bindstr );
 
                     szslbuff = szbuff0.Split( new char[]{' ', ','}, StringSplitOptions.RemoveEmptyEntries );
                     string szName = szslbuff[0];
-                    float fPenWidth = float.Parse( szslbuff[1] );
+                    float fPenWidth = float.Parse( szslbuff[1], CultureInfo.InvariantCulture );
 
                     szslbuff = szPenColor0.Split( new char[]{' ', ','}, StringSplitOptions.RemoveEmptyEntries );
                     int[] intpenwaiting = new int[]{int.Parse( szslbuff[0] ), int.Parse( szslbuff[1] ),
