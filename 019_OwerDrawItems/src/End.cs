@@ -267,16 +267,15 @@ namespace OwerDrawItems
             {
                 eachStyleCfg = ((ForStyle)each.Value).cfg;
                 // {1,2:f} writes the width with two decimals, padded to at least two characters,
-                // so 1.5 becomes "1.50f". The separator between the second and third colour values
-                // is a full-width comma, not an ASCII one.
+                // so 1.5 becomes "1.50f". Every separator between colour values is an ASCII comma.
                 eachCode = string.Format(
                     "new StyleCfg( \"{0}\", {1,2:f}f,\r\n" +
-                    "    new int[]{{ {2}, {3}，{4}, {5}, }},\r\n" +
-                    "    new int[]{{ {6}, {7}，{8}, {9}, }},\r\n" +
-                    "    new int[]{{ {10}, {11}，{12}, {13}, }},\r\n" +
-                    "    new int[]{{ {14}, {15}，{16}, {17}, }},\r\n" +
-                    "    new int[]{{ {18}, {19}，{20}, {21}, }},\r\n" +
-                    "    new int[]{{ {22}, {23}，{24}, {25} }}),\r\n\r\n"
+                    "    new int[]{{ {2}, {3}, {4}, {5}, }},\r\n" +
+                    "    new int[]{{ {6}, {7}, {8}, {9}, }},\r\n" +
+                    "    new int[]{{ {10}, {11}, {12}, {13}, }},\r\n" +
+                    "    new int[]{{ {14}, {15}, {16}, {17}, }},\r\n" +
+                    "    new int[]{{ {18}, {19}, {20}, {21}, }},\r\n" +
+                    "    new int[]{{ {22}, {23}, {24}, {25} }}),\r\n\r\n"
                     ,
                     eachStyleCfg.name,
                     eachStyleCfg.penwidth,
@@ -349,7 +348,7 @@ namespace OwerDrawItems
                 // for each of the six colours. The loaders read it back by splitting on spaces and
                 // commas, so a name that contains either character will not survive the round
                 // trip.
-                eachCode = string.Format(
+                eachCode = string.Format(System.Globalization.CultureInfo.InvariantCulture,
                     "{0}, {1,2:f}\r\n" +
                     "{2}, {3}, {4}, {5}\r\n" +
                     "{6}, {7}, {8}, {9}\r\n" +
@@ -401,7 +400,7 @@ namespace OwerDrawItems
                 // One line per button, with fields separated by tabs and commas. The loader also
                 // splits on spaces, so a name, style name or bound string that holds a space, tab
                 // or comma shifts every field after it.
-                eachCode = string.Format(
+                eachCode = string.Format(System.Globalization.CultureInfo.InvariantCulture,
                     "{0},\t\t\t{1}, \t\t\t{2}, \t\t\t{3}, \t\t{4, 3 :f},\t{5, 3 :f},\t{6, 3 :f},\t{7, 3 :f},\t\t{8}\r\n"
                     ,
                     eachCfg.name, 
@@ -503,7 +502,7 @@ namespace OwerDrawItems
                 ButtonCfg cfg = new ButtonCfg(parameterStrs[0], parameterStrs[1],
                         (GraphicType)Enum.Parse(typeof(GraphicType), parameterStrs[2]),
                         (GraphicDirection)Enum.Parse(typeof(GraphicDirection), parameterStrs[3]),
-                        float.Parse(parameterStrs[4]), float.Parse(parameterStrs[5]), float.Parse(parameterStrs[6]), float.Parse(parameterStrs[7]),
+                        float.Parse(parameterStrs[4], System.Globalization.CultureInfo.InvariantCulture), float.Parse(parameterStrs[5], System.Globalization.CultureInfo.InvariantCulture), float.Parse(parameterStrs[6], System.Globalization.CultureInfo.InvariantCulture), float.Parse(parameterStrs[7], System.Globalization.CultureInfo.InvariantCulture),
                         parameterStrs[8]);
                 AddButtonCfg(cfg);
             }
@@ -526,7 +525,7 @@ namespace OwerDrawItems
                 ButtonCfg cfg = new ButtonCfg(parameterStrs[0], parameterStrs[1],
                     (GraphicType)Enum.Parse(typeof(GraphicType), parameterStrs[2]),
                     (GraphicDirection)Enum.Parse(typeof(GraphicDirection), parameterStrs[3]),
-                    float.Parse(parameterStrs[4]), float.Parse(parameterStrs[5]), float.Parse(parameterStrs[6]), float.Parse(parameterStrs[7]),
+                    float.Parse(parameterStrs[4], System.Globalization.CultureInfo.InvariantCulture), float.Parse(parameterStrs[5], System.Globalization.CultureInfo.InvariantCulture), float.Parse(parameterStrs[6], System.Globalization.CultureInfo.InvariantCulture), float.Parse(parameterStrs[7], System.Globalization.CultureInfo.InvariantCulture),
                     parameterStrs[8]);
                 AddButtonCfg(cfg);
                 // A config without a name is not added to the table, so GetButtonElement then
@@ -569,9 +568,9 @@ namespace OwerDrawItems
                 int[] arg_5 = { int.Parse(parameterStrs2[0]), int.Parse(parameterStrs2[1]), int.Parse(parameterStrs2[2]), int.Parse(parameterStrs2[3]) };
                 parameterStrs2 = lineContent_7.Split(new char[] { ' ', ',' }, System.StringSplitOptions.RemoveEmptyEntries);
                 int[] arg_6 = { int.Parse(parameterStrs2[0]), int.Parse(parameterStrs2[1]), int.Parse(parameterStrs2[2]), int.Parse(parameterStrs2[3]) };
-                // float.Parse uses the current culture, so a file whose decimal separator differs
-                // from that culture's reads the width wrongly or throws.
-                StyleCfg cfg = new StyleCfg(parameterStrs1[0], float.Parse(parameterStrs1[1]), arg_1, arg_2, arg_3, arg_4, arg_5, arg_6);
+                // float.Parse uses the invariant culture, matching how StyleCfgsToStringForFile
+                // writes the width.
+                StyleCfg cfg = new StyleCfg(parameterStrs1[0], float.Parse(parameterStrs1[1], System.Globalization.CultureInfo.InvariantCulture), arg_1, arg_2, arg_3, arg_4, arg_5, arg_6);
                 AddStyleCfg(cfg);
             }
             file.Close();
@@ -607,7 +606,7 @@ namespace OwerDrawItems
                 int[] arg_5 = { int.Parse(parameterStrs2[0]), int.Parse(parameterStrs2[1]), int.Parse(parameterStrs2[2]), int.Parse(parameterStrs2[3]) };
                 parameterStrs2 = lineContent_7.Split(new char[] { ' ', ',' }, System.StringSplitOptions.RemoveEmptyEntries);
                 int[] arg_6 = { int.Parse(parameterStrs2[0]), int.Parse(parameterStrs2[1]), int.Parse(parameterStrs2[2]), int.Parse(parameterStrs2[3]) };
-                StyleCfg cfg = new StyleCfg(parameterStrs1[0], float.Parse(parameterStrs1[1]), arg_1, arg_2, arg_3, arg_4, arg_5, arg_6);
+                StyleCfg cfg = new StyleCfg(parameterStrs1[0], float.Parse(parameterStrs1[1], System.Globalization.CultureInfo.InvariantCulture), arg_1, arg_2, arg_3, arg_4, arg_5, arg_6);
                 AddStyleCfg(cfg);
                 names[i] = cfg.name;
             }
