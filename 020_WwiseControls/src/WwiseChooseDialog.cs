@@ -97,6 +97,7 @@ namespace WwiseControls
         {
             XmlDocument document = new XmlDocument();
             document.Load(path);
+            m_BankList.Clear();
             foreach (XmlNode soundBank in document.DocumentElement.SelectNodes("SoundBanks/SoundBank"))
             {
                 string bankname = soundBank.SelectSingleNode("ShortName").InnerText;
@@ -219,9 +220,8 @@ namespace WwiseControls
         }
         void CreateTree()
         {
-            // Clearing the nodes first lets Refresh rebuild the tree from scratch. Note that
-            // m_BankList is not cleared between reloads, so earlier banks stay because of the
-            // ContainsKey check.
+            // Clearing the nodes first lets Refresh rebuild the tree from scratch. m_BankList is
+            // reset by ReadSoundbanksInfo on each reload once the file has loaded.
             while (treeView_Wwise.Nodes.Count != 0)
             {
                 treeView_Wwise.Nodes.RemoveAt(0);
