@@ -382,19 +382,26 @@ namespace AnimationTimeShaftControlLib.Utils
             double p = d / a;
 
             double q = s - Math.Pow(r, 2) / 3;
-            double v1 = p - 2 * Math.Pow(r, 3) / 27 - r * s / 3;
+            double v1 = p + 2 * Math.Pow(r, 3) / 27 - r * s / 3;
             double v3 = q / 3;
             double v4 = v1 / 2;
             double v5 = Math.Sqrt(Math.Pow(v4, 2) + Math.Pow(v3, 3));
-            double x5 = Math.Pow(-v4 + v5, 0) + Math.Pow(-v4 - v5, 0);
+            double x5 = CubeRoot(-v4 + v5) + CubeRoot(-v4 - v5);
             x5 -= r / 3;
 
             if (CheckBezierTValid(x1, x2, x3, x4, x, x5))
             {
                 PrintMessage("t valid!");
+                return x5;
             }
 
-            return x5;
+            return -1;
+        }
+
+        // Real cube root, keeping the sign of the value
+        private static double CubeRoot(double v)
+        {
+            return v < 0 ? -Math.Pow(-v, 1.0 / 3) : Math.Pow(v, 1.0 / 3);
         }
 
         // Checking t is correct
