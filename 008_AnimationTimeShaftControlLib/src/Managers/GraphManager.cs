@@ -3271,6 +3271,10 @@ namespace AnimationTimeShaftControlLib.Managers
 					CheckAndInvokeAfterFrameControlerMoved();
 					ValidateCurrentNodeOperation();
 					break;
+				case OperateMode.CopyNode:
+					CheckAndCopyNode(lastMousePosition);
+					ClearNodePreviewControlGroup();
+					break;
 				default:
 					break;
 			}
