@@ -3909,11 +3909,18 @@ namespace AnimationTimeShaftControlLib.Managers
             // Scroll first, then move the dragged nodes or previews by the same offset so they
             // stay under the pointer while the view slides.
             bool doScroll = AutoHorizontalScrollAndResize(offset.X);
+            if (!doScroll)
+            {
+                return;
+            }
 
             switch (currentOperateMode)
             {
                 case OperateMode.None:
-                    MoveSelectedNodeElement(offset.X);
+                    if (currentAdjustMode == AdjustMode.None || currentAdjustMode == AdjustMode.Move)
+                    {
+                        MoveSelectedNodeElement(offset.X);
+                    }
                     break;
                 case OperateMode.CopyNode:
                     MoveNodePreviewControl(offset.X);
