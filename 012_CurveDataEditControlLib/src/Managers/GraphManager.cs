@@ -1051,6 +1051,7 @@ namespace CurveDataEditControlLib.Managers
                 xValueQuotiety = (int)obj;
             }
            
+            canvasXScale = xScale;
             UpdateCanvasXScale(xScale, 0);
 
             double yScale = (double)managerData["canvasYScale"];
@@ -1064,6 +1065,7 @@ namespace CurveDataEditControlLib.Managers
             {
                 yValueQuotiety = (int)obj;
             }
+            canvasYScale = yScale;
             UpdateCanvasYScale(yScale, 0);
 
             loadedCanvasWidth = (double)managerData["canvasWidth"];
