@@ -39,6 +39,8 @@ namespace MovieEditorControllers {
             resetRingSize();
             handle_hover_color = Color.DodgerBlue;
             ring_hover_color = Color.LightSkyBlue;
+            handle_color = con_handle.BackColor;
+            ring_color = circle_scale.ForeColor;
             // Called again after the colors are set, which only recentres the handle and ring and
             // refreshes the labels.
             this.resetLocation();
