@@ -55,5 +55,22 @@ namespace MovieEditor.Tests.Controllers
             TestUtil.Raise(handle, "OnMouseMove", Mouse(MouseButtons.Left, 5, 5000));
             Assert.Equal(-127, slider.HandleLocation);
         }
+
+        // Made in code, with no base colours set: after a hover the handle and ring get their own colours back.
+        [Fact]
+        public void HoverThenLeaveRestoresBaseColours()
+        {
+            foreach (Control control in new Control[] { new VerticalSlider.VerticalSlider(), new BoxControl2D() })
+            {
+                Control handle = control.Controls.Find("con_handle", true)[0];
+                Control ring = control.Controls.Find("circle_scale", true)[0];
+                TestUtil.Raise(handle, "OnMouseHover", EventArgs.Empty);
+                TestUtil.Raise(handle, "OnMouseLeave", EventArgs.Empty);
+                TestUtil.Raise(ring, "OnMouseHover", EventArgs.Empty);
+                TestUtil.Raise(ring, "OnMouseLeave", EventArgs.Empty);
+                Assert.Equal(System.Drawing.Color.LightSkyBlue, handle.BackColor);
+                Assert.Equal(System.Drawing.Color.DodgerBlue, ring.ForeColor);
+            }
+        }
     }
 }
