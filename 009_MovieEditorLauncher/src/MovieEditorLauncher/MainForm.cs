@@ -227,7 +227,14 @@ namespace MovieEditorLauncher
                 processStartInfo.Verb = "runas";
             if (System.IO.File.Exists(processStartInfo.FileName))
             {
-                Process.Start(processStartInfo);
+                try
+                {
+                    Process.Start(processStartInfo);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    return;
+                }
             }
             else
             {
@@ -254,7 +261,14 @@ namespace MovieEditorLauncher
                 processStartInfo.Verb = "runas";
             if (System.IO.File.Exists(processStartInfo.FileName))
             {
-                Process.Start(processStartInfo);
+                try
+                {
+                    Process.Start(processStartInfo);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    return;
+                }
             }
             else
             {
