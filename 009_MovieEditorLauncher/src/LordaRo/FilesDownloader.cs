@@ -157,6 +157,11 @@ namespace LordaRo
 
                             // 打开本地文件流
                             fileStream = File.Open(downloadingFile, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read);
+                            if (resumeSize > 0 && ((HttpWebResponse)respond).StatusCode != HttpStatusCode.PartialContent)
+                            {
+                                fileStream.SetLength(0);
+                                resumeSize = 0;
+                            }
                             // Appends to whatever is already on disk, which matches resumeSize
                             // because the file was either deleted or measured just above.
                             fileStream.Seek(0, SeekOrigin.End);
