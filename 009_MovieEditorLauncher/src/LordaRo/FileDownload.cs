@@ -67,7 +67,7 @@ namespace LordaRo
             int errorCount = 0;
             while (true)
             {
-                int resumeSize = 0;
+                long resumeSize = 0;
                 if (File.Exists(downloadingFile))
                 {
                     DateTime fileTime;
@@ -100,7 +100,7 @@ namespace LordaRo
                         {
                             // Example: 3,000 bytes kept locally of 10,000 remote means the request
                             // asks for bytes from 3000 onward.
-                            resumeSize = (int)fileSize;
+                            resumeSize = fileSize;
                         }
                         else
                         {
@@ -147,7 +147,7 @@ namespace LordaRo
                             // Resumed bytes must follow the data already on disk.
                             fileStream.Seek(0, SeekOrigin.End);
                             byte[] buffer = new byte[1024 * 4];
-                            int totalReadBytes = resumeSize;
+                            long totalReadBytes = resumeSize;
                             AsyncCallback readAsyncCallback = null;
                             readAsyncCallback = readAsyncResult =>
                             {
