@@ -194,10 +194,23 @@ namespace LordaRo
 
                     // The download thread stays in this loop, raising DownloadingEvent on every
                     // pass, until a callback sets completion or an error.
+                    float lastProgress = _downloadProgress;
+                    int lastProgressTick = Environment.TickCount;
                     while (!_hasDownloadCompleted && _downloadError == null)
                     {
                         if (DownloadingEvent != null)
                             DownloadingEvent(_downloadProgress);
+                        // A transfer that makes no progress for the timeout is aborted; its read reports the error.
+                        if (_downloadProgress != lastProgress)
+                        {
+                            lastProgress = _downloadProgress;
+                            lastProgressTick = Environment.TickCount;
+                        }
+                        else if (Environment.TickCount - lastProgressTick > request.Timeout)
+                        {
+                            request.Abort();
+                            lastProgressTick = Environment.TickCount;
+                        }
                     }
                 }
 
