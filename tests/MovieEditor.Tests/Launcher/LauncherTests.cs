@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using LordaRo;
 using MovieEditorLauncher;
+using WelraNex;
 using Xunit;
 
 namespace MovieEditor.Tests.Launcher
@@ -136,6 +137,17 @@ namespace MovieEditor.Tests.Launcher
             Assert.True(done.WaitOne(30000));
             Assert.Equal(DownloadType.completed, result);
             Assert.Equal(File.ReadAllBytes(Path.Combine(m_dir, "files", "MovieEditor.rar")), File.ReadAllBytes(downloader.downloadedFile));
+        }
+
+        [Fact]
+        public void SignInSendsANameWithAPlusAsItIs()
+        {
+            SynchronizationContext.SetSynchronizationContext(null);
+            File.AppendAllText(Path.Combine(m_dir, "accounts.txt"), "demo+1 demo123\n");
+            LoginResponse response = null;
+            new CyvoraClient().QueryLogin(r => response = r, "demo+1", "demo123", "0");
+            Assert.True(SpinWait.SpinUntil(() => response != null, 20000));
+            Assert.Equal(1, response.code);
         }
     }
 }
