@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using LordaRo;
@@ -148,6 +150,108 @@ namespace MovieEditor.Tests.Launcher
             new CyvoraClient().QueryLogin(r => response = r, "demo+1", "demo123", "0");
             Assert.True(SpinWait.SpinUntil(() => response != null, 20000));
             Assert.Equal(1, response.code);
+        }
+
+        FilesDownloader NewDownloader(string url, string file, Action<DownloadType> finished)
+        {
+            var downloader = new FilesDownloader();
+            downloader.downloadUrl = url;
+            downloader.downloadedFile = file;
+            downloader.DownloadFinishEvent += (sender, e) => finished(e.downloadType);
+            return downloader;
+        }
+
+        // A server of the test's own, for answers the stand-in does not give.
+        static HttpListener Serve(int port, Action<HttpListenerContext> answer)
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        ThreadPool.QueueUserWorkItem(_ => { try { answer(context); context.Response.Close(); } catch (Exception) { } });
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        [Fact]
+        public void DownloadWithAPartialFileReportsAnErrorWhenTheServerIsDown()
+        {
+            string file = Path.Combine(m_dir, "got", VersionDetector.DownloadFileName);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file + ".Downloading", "xxxx");
+            m_server.Stop();
+            var done = new ManualResetEvent(false);
+            DownloadType result = DownloadType.completed;
+            NewDownloader(VersionDetector.DownloadUrl, file, type => { result = type; done.Set(); }).StartDownload();
+            Assert.True(done.WaitOne(30000));
+            Assert.Equal(DownloadType.error, result);
+        }
+
+        [Fact]
+        public void DownloadResumedFromAServerThatSendsTheWholeFileKeepsItWhole()
+        {
+            byte[] data = Enumerable.Range(0, 20000).Select(i => (byte)i).ToArray();
+            string file = Path.Combine(m_dir, "got", "MovieEditor.rar");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllBytes(file + ".Downloading", data.Take(5000).ToArray());
+            int port = TestUtil.FreePort();
+            // answers HEAD and GET alike: the whole file, whatever the range asked
+            HttpListener listener = Serve(port, c =>
+            {
+                c.Response.AddHeader("Last-Modified", DateTime.UtcNow.AddDays(-1).ToString("r"));
+                c.Response.ContentLength64 = data.Length;
+                if (c.Request.HttpMethod == "GET")
+                    c.Response.OutputStream.Write(data, 0, data.Length);
+            });
+            try
+            {
+                var done = new ManualResetEvent(false);
+                DownloadType result = DownloadType.error;
+                NewDownloader("http://127.0.0.1:" + port + "/MovieEditor.rar", file, type => { result = type; done.Set(); }).StartDownload();
+                Assert.True(done.WaitOne(30000));
+                Assert.Equal(DownloadType.completed, result);
+                Assert.Equal(data, File.ReadAllBytes(file));
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        [Fact]
+        public void DownloadRetriesWhenTheServerStopsSendingMidway()
+        {
+            var release = new ManualResetEvent(false);
+            int port = TestUtil.FreePort();
+            HttpListener listener = Serve(port, c =>
+            {
+                c.Response.ContentLength64 = 20000;
+                c.Response.OutputStream.Write(new byte[100], 0, 100);
+                c.Response.OutputStream.Flush();
+                release.WaitOne();
+            });
+            try
+            {
+                bool retried = false;
+                var downloader = NewDownloader("http://127.0.0.1:" + port + "/MovieEditor.rar", Path.Combine(m_dir, "got", "MovieEditor.rar"), type => { });
+                downloader.DownloadingEvent += p => { if (p < 0) retried = true; };
+                downloader.StartDownload();
+                Assert.True(SpinWait.SpinUntil(() => retried, 30000));
+            }
+            finally
+            {
+                listener.Close();
+                release.Set();
+            }
         }
     }
 }
