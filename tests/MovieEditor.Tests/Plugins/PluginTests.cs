@@ -93,6 +93,58 @@ namespace MovieEditor.Tests.Plugins
         }
 
         [Fact]
+        public void SceneControlerAsksANameForANewMapRatherThanSavingOverTheOpenedOne()
+        {
+            string tab = Application.StartupPath + "\\ResourcePack\\MapList.tab";
+            string source = Application.StartupPath + "\\source";
+            string oldMap = source + "\\Map\\old\\old.map";
+            string shippedTab = File.Exists(tab) ? File.ReadAllText(tab) : null;
+            bool bNewSource = !Directory.Exists(source);
+            Directory.CreateDirectory(Path.GetDirectoryName(tab));
+            Directory.CreateDirectory(Path.GetDirectoryName(oldMap));
+            File.WriteAllText(tab, "ID\tName\tResourcePath\tUnderEditorTool\n7\told\tsource\\Map\\old\\old.map\t1\n");
+            File.WriteAllText(oldMap, "Size\t128\n");
+            try
+            {
+                TestApp app = new TestApp(typeof(SceneControler.MapList));
+                TestUtil.WhenShown<SceneControler.MapList>(dlg =>
+                {
+                    AdvTree tree = TestUtil.Field<AdvTree>(dlg, "advTree1");
+                    tree.SelectedNode = tree.Nodes[0];
+                    TestUtil.Field<Button>(dlg, "buttonX_Load").PerformClick();
+                });
+                app.Send(EnumViewEvent.OPEN_MAP);
+                TestUtil.WhenShown<SceneControler.BulidTerrain>(dlg =>
+                {
+                    TestUtil.Field<ComboBox>(dlg, "comboBoxEx1").SelectedIndex = 1;
+                    TestUtil.Field<Button>(dlg, "buttonOk").PerformClick();
+                });
+                app.Send(EnumViewEvent.NEW_MAP);
+
+                // A plain save of the new map asks for its name, as it has none yet.
+                TestUtil.WhenShown<SceneControler.SaveForm>(dlg =>
+                {
+                    TestUtil.Field<TextBox>(dlg, "textBoxX_Name").Text = "fresh";
+                    TestUtil.Field<Button>(dlg, "buttonX_OK").PerformClick();
+                });
+                app.Send(EnumViewEvent.SAVE_MAP);
+                Assert.Equal("Size\t128", File.ReadAllLines(oldMap)[0]);
+                Assert.Equal("Size\t256", File.ReadAllLines(source + "\\Map\\fresh\\fresh.map")[0]);
+                app.Main.Close();
+            }
+            finally
+            {
+                if (shippedTab != null)
+                    File.WriteAllText(tab, shippedTab);
+                else
+                    File.Delete(tab);
+                foreach (string dir in bNewSource ? new[] { source } : new[] { source + "\\Map\\old", source + "\\Map\\fresh" })
+                    if (Directory.Exists(dir))
+                        Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void TerrainToolShowsItsFormWithTheScenesTexturesAndRefillsThemWhenTheDataChanges()
         {
             KGSceneCLR scene = new KGSceneCLR();
