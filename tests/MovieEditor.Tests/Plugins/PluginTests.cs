@@ -190,6 +190,65 @@ namespace MovieEditor.Tests.Plugins
             app.Main.Close();
         }
 
+        [Fact]
+        public void TerrainToolsPlantSendsTheBrowsedTexturesGridAndTheShownTabsModels()
+        {
+            Screens.ActorScreenTests.LoadResourcePacks("官方资源\\地形物件模型\\草模型\\Reed", "官方资源\\地形物件模型\\石头模型\\Rock",
+                "官方资源\\地形物件模型\\石头模型\\Slab", "官方资源\\地形物件模型\\灌木模型\\Bush", "官方资源\\纹理\\GrassTexture\\grass");
+            KResourcePack grass = ResourceHelper.Instance.GetResourcePackbyShellPath("Root\\官方资源\\纹理\\GrassTexture\\grass");
+            grass.ResourceType = ResourceType.ERT_TEXTURE;
+            ResourceHelper.Instance.GetReourceTable(ResourceType.ERT_TEXTURE).AddResouce(new KResourceInfo
+                { ResourceID = grass.ResourceID, ResourceType = ResourceType.ERT_TEXTURE, Name = "grass", Path = "plantgrid\\grass.tga" });
+            foreach (string model in new[] { "草模型\\Reed", "石头模型\\Rock", "石头模型\\Slab" })
+            {
+                KResourcePack pack = ResourceHelper.Instance.GetResourcePackbyShellPath("Root\\官方资源\\地形物件模型\\" + model);
+                ResourceHelper.Instance.GetReourceTable(ResourceType.ERT_MDL).AddResouce(new KResourceInfo
+                    { ResourceID = pack.ResourceID, ResourceType = ResourceType.ERT_MDL, Name = pack.PackName, Path = "data\\" + pack.PackName + ".mdl" });
+            }
+            string grid = Application.StartupPath + "\\plantgrid";
+            Directory.CreateDirectory(grid);
+            File.WriteAllText(grid + "\\grass.ini", "[Texture]\nStrideX=4\nStrideY=2\n");
+            KGSceneCLR scene = new KGSceneCLR();
+            KDataLayer.Instance.Scene = scene;
+            TestApp app = new TestApp(typeof(TerrainTool.TerrainForm));
+            app.Send(EnumViewEvent.ShowFrm);
+            TerrainTool.TerrainForm form = app.Tools.OfType<TerrainTool.TerrainForm>().Single();
+            TestUtil.Field<Button>(form, "buttonPlant").PerformClick();
+            try
+            {
+                using (TerrainTool.TerrainObject plant = TestUtil.Field<TerrainTool.TerrainObject>(form, "m_TerrainObject"))
+                {
+                    // A grass sheet of 4 by 2 sub-images is chosen: the engine cuts it so.
+                    TestUtil.WhenShown<TextureBrowser>(dlg =>
+                    {
+                        TestUtil.Field<ListBox>(dlg, "m_List").SelectedIndex = 0;
+                        dlg.Controls.OfType<Button>().Single().PerformClick();
+                    });
+                    TestUtil.Field<Button>(plant, "buttonTextureBrowse").PerformClick();
+                    Assert.Equal(new[] { 4, 2 }, TestUtil.Field<Dictionary<int, int[]>>(scene, "m_Strides")[0]);
+
+                    // Reed on the grass tab, Rock then Slab on the stone tab; back on the grass tab, Reed is what is planted.
+                    KGTerrainToolCLR tool = TestUtil.Field<KGTerrainToolCLR>(plant, "m_TerrainTool");
+                    AdvTree grassList = TestUtil.Field<AdvTree>(plant, "advTreeGrassModelList");
+                    AdvTree stoneList = TestUtil.Field<AdvTree>(plant, "advTreeStoneModelList");
+                    DevComponents.DotNetBar.TabControl tabs = TestUtil.Field<DevComponents.DotNetBar.TabControl>(plant, "tabControl1");
+                    grassList.SelectedNode = grassList.FindNodeByText("Reed");
+                    tabs.SelectedTab = TestUtil.Field<DevComponents.DotNetBar.TabItem>(plant, "tabItem2");
+                    stoneList.SelectedNode = stoneList.FindNodeByText("Rock");
+                    stoneList.SelectedNode = stoneList.FindNodeByText("Slab");
+                    Assert.Equal(new[] { 1 }, TestUtil.Field<int[]>(tool, "m_PatternList"));
+                    tabs.SelectedTab = TestUtil.Field<DevComponents.DotNetBar.TabItem>(plant, "tabItem1");
+                    Assert.Equal(new[] { 0 }, TestUtil.Field<int[]>(tool, "m_PatternList"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(grid, true);
+                app.Send(EnumViewEvent.RemoveFrm);
+                app.Main.Close();
+            }
+        }
+
         class ResReceiver : ResourceForm.IResReceiver
         {
             public List<string> Paths = new List<string>();
