@@ -34,6 +34,45 @@ namespace MovieEditor.Tests.PackMaker
             Assert.NotNull(loaded.ExpandShellPath("Root\\官方资源\\模型\\sub").SearchItemByRelPath("data\\model\\sub\\d.mesh"));
         }
 
+        static KFilter.KFilterItem Pack(KFilter filter, params string[] names)
+        {
+            KFilter.KFilterItem pack = filter.GetRoot();
+            foreach (string name in names)
+                pack = pack == null ? null : pack.SearchItem(name);
+            return pack;
+        }
+
+        [Fact]
+        public void FilterOfItemsUnderRootKeepsThemWhenSaved()
+        {
+            string file = Path.Combine(TestUtil.NewFolder(), "Filter.xml");
+            File.WriteAllText(file, "<Root><Item PackName=\"a.mesh\" RelPath=\"data\\a.mesh\" ShellPath=\"Root\" /></Root>");
+            KFilter filter = new KFilter();
+            filter.Init(file);
+            filter.SaveToFile();
+
+            KFilter loaded = new KFilter();
+            loaded.Init(file);
+            Assert.NotNull(loaded.GetRoot().SearchItemByRelPath("data\\a.mesh"));
+        }
+
+        [Fact]
+        public void FilterPutsItemsOfPacksWhoseNamesStartAlikeEachInItsOwnPack()
+        {
+            string file = Path.Combine(TestUtil.NewFolder(), "Filter.xml");
+            File.WriteAllText(file, "<Root>" +
+                "<Item PackName=\"c.mesh\" RelPath=\"data\\c.mesh\" ShellPath=\"Root\\官方资源\\模型2\\sub\" />" +
+                "<Item PackName=\"a.mesh\" RelPath=\"data\\a.mesh\" ShellPath=\"Root\\官方资源\\模型\" />" +
+                "<Item PackName=\"b.mesh\" RelPath=\"data\\b.mesh\" ShellPath=\"Root\\官方资源\\模型2\" /></Root>");
+            KFilter filter = new KFilter();
+            filter.Init(file);
+
+            Assert.Equal(new[] { "模型2", "模型" }, Pack(filter, "官方资源").Items.Select(i => i.strName));
+            Assert.NotNull(Pack(filter, "官方资源", "模型", "a.mesh"));
+            Assert.NotNull(Pack(filter, "官方资源", "模型2", "b.mesh"));
+            Assert.NotNull(Pack(filter, "官方资源", "模型2", "sub", "c.mesh"));
+        }
+
         [Fact]
         public void MakeResourcePackExportsMatchingKeywordAndTypeLessFilteredOnes()
         {
