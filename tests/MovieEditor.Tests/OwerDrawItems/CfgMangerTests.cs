@@ -1,5 +1,7 @@
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using OwerDrawItems;
 using Xunit;
@@ -38,6 +40,37 @@ namespace MovieEditor.Tests.OwerDrawItems
             Assert.Equal(0.3f, button.rect.Width, 3);
             Assert.Equal("waist", button.bindstr);
             Assert.Equal(Color.FromArgb(255, 10, 200, 10), loaded.GetStyleCfg("Body").brushcolor_moveon);
+        }
+
+        [Fact]
+        public void ConfigurationsSavedUnderACommaDecimalCultureLoadBack()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                ConfigurationsSavedToFileLoadBack();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void RefreshedStyleRecoloursButtonsAlreadyMade()
+        {
+            CfgManger cfg = MakeCfg();
+            OwnerDrawButton button = cfg.GetButtonElement("bip01 spine1").button;
+            button.Size = new Size(40, 40);
+            cfg.GetStyleCfg("Body").brushcolor_waiting = Color.FromArgb(255, 10, 10, 200);
+            cfg.RefreshStyle("Body");
+
+            using (Bitmap bmp = new Bitmap(40, 40))
+            {
+                button.DrawToBitmap(bmp, new Rectangle(0, 0, 40, 40));
+                Assert.Equal(Color.FromArgb(255, 10, 10, 200).ToArgb(), bmp.GetPixel(20, 30).ToArgb());
+            }
         }
 
         [Fact]
