@@ -3927,13 +3927,9 @@ namespace AnimationTimeShaftControlLib.Managers
                     break;
             }
 
-            // The mouse anchor shifts by the scroll offset only if the view really moved. At the
-            // left edge, where the offset clamps to 0, the anchor stays put so later drag deltas
-            // are not skewed.
-            if (doScroll)
-            {
-                UpdateLastMousePosition(offset);
-            }
+            // The mouse anchor shifts by the scroll offset. At the left edge, where the offset
+            // clamps to 0, the return above leaves it put so later drag deltas are not skewed.
+            UpdateLastMousePosition(offset);
         }
 
         /// <summary>

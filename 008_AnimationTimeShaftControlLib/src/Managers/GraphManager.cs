@@ -3685,10 +3685,7 @@ namespace AnimationTimeShaftControlLib.Managers
 				default:
 					break;
 			}
-			if (scrolled)
-			{
-				UpdateLastMousePosition(moveOffset);
-			}
+			UpdateLastMousePosition(moveOffset);
 		}
 
 		void AutoScrollAndResizeCanvas(Vector moveOffset)

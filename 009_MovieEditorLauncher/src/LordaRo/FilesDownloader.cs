@@ -137,9 +137,8 @@ namespace LordaRo
                     request.Timeout = 10000;
                     if (resumeSize > 0)
                     {
-                        // Asks the server for the bytes from resumeSize onward. The progress math
-                        // below assumes the server honours this, because ContentLength then counts
-                        // only the remaining bytes.
+                        // Asks the server for the bytes from resumeSize onward. A server that
+                        // ignores it sends the whole file, and the partial data is dropped below.
                         request.AddRange(resumeSize);
                     }
                     // Reads are chained asynchronously; this thread polls the two volatile flags
