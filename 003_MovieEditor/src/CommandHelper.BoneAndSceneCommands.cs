@@ -11,20 +11,20 @@ namespace MovieEditor
         // Methods
         public static void AddIKBoneNodeToActorBone(uint nNodeId, string boneName, int boneIndex)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x1f;
-            arg2.nInstanceType = 0;
-            arg2.nInstanceID = nNodeId;
-            arg2.nPropertyID = (uint) boneIndex;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x1f;
+            arg.nInstanceType = 0;
+            arg.nInstanceID = nNodeId;
+            arg.nPropertyID = (uint) boneIndex;
             // 0x208 bytes is 260 two-byte characters for the bone name. The bone index goes in
             // nPropertyID, and the node goes in nInstanceID.
             AtlDataHelper helper = new AtlDataHelper(0x208);
             helper.CopyFrom(boneName);
-            arg2.nBufferLength = helper.Length;
-            arg2.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
             
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             // The buffer is freed only after OnAction returns, so the engine can read the name
             // during the call. An exception thrown by the call would skip this free.
             helper.FreeHGlobal();
@@ -32,27 +32,27 @@ namespace MovieEditor
 
         public static void AlwaysEnableBoneTransform(bool bEnable)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x2a;
-            arg2.nInstanceType = 0;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x2a;
+            arg.nInstanceType = 0;
             // The engine takes booleans as 1 or 0 in nTag. The same convention is used by the
             // other toggle commands here.
-            arg2.nTag = bEnable ? 1 : 0;
+            arg.nTag = bEnable ? 1 : 0;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void ChangeAllPlayerBody(int uBodyType)
         {
             // The current selectable flag goes to the engine as 1 or 0 with every body change.
-            int num = m_bModelSelectable ? 1 : 0;
-            EngineLayer.atlEditor.ChangeAllPlayerBodyType(uBodyType, num);
+            int nSelectable = m_bModelSelectable ? 1 : 0;
+            EngineLayer.atlEditor.ChangeAllPlayerBodyType(uBodyType, nSelectable);
         }
 
         public static void ChangePlayerBody(uint uElementId, int uBodyType)
         {
-            int num = m_bModelSelectable ? 1 : 0;
-            EngineLayer.atlEditor.ChangePlayerBodyType((int) uElementId, uBodyType, num);
+            int nSelectable = m_bModelSelectable ? 1 : 0;
+            EngineLayer.atlEditor.ChangePlayerBodyType((int) uElementId, uBodyType, nSelectable);
         }
 
         public static void ChangePlayerBodyByObjectID(uint uObjectId, int uBodyType)
@@ -67,21 +67,21 @@ namespace MovieEditor
 
         public static void ClearActorBoneIKFK(bool bFK)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x27;
-            arg2.nInstanceType = 0;
-            arg2.nTag = bFK ? 1 : 0;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x27;
+            arg.nInstanceType = 0;
+            arg.nTag = bFK ? 1 : 0;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void ClearActorBonePostTransform()
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x29;
-            arg2.nInstanceType = 0;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x29;
+            arg.nInstanceType = 0;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void ConversionOldData(string strOldFile, string strNewFile, int nStartFrame, int nEndFrame)
@@ -91,96 +91,96 @@ namespace MovieEditor
 
         public static void DisableBoneCover(int nBoneID)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x2c;
-            arg2.nInstanceType = 0;
-            arg2.nTag = nBoneID;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x2c;
+            arg.nInstanceType = 0;
+            arg.nTag = nBoneID;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void DoPackAction(uint uObjectID, uint uActionGroupID, List<uint> listActionID)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            int num;
-            arg2.nActionType = 0x53;
-            arg2.nInstanceID = uObjectID;
-            arg2.nPropertyID = (uint) listActionID.Count;
-            arg2.nTag = (int) uActionGroupID;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            int i;
+            arg.nActionType = 0x53;
+            arg.nInstanceID = uObjectID;
+            arg.nPropertyID = (uint) listActionID.Count;
+            arg.nTag = (int) uActionGroupID;
             // Each action ID takes 4 bytes. For 5 IDs the buffer is 20 bytes, and nPropertyID
             // carries the count 5.
             AtlDataHelper helper = new AtlDataHelper(4 * listActionID.Count);
-            int[] nAayyay = new int[listActionID.Count];
-            for (num = 0; num < listActionID.Count; num++)
+            int[] nActionIDs = new int[listActionID.Count];
+            for (i = 0; i < listActionID.Count; i++)
             {
                 // The uint IDs are cast to int so that CopyFrom can take an int array. Values
                 // above int.MaxValue keep their bit pattern and become negative here.
-                nAayyay[num] = (int) listActionID[num];
+                nActionIDs[i] = (int) listActionID[i];
             }
-            helper.CopyFrom(nAayyay, listActionID.Count);
-            arg2.nBufferLength = helper.Length;
-            arg2.pbyBuffer = helper.Ptr;
+            helper.CopyFrom(nActionIDs, listActionID.Count);
+            arg.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
         }
 
         public static void DoPackObject(uint uObjectID, uint ParentObjectID)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x55;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x55;
             // For object packing, the parent goes in nInstanceID and the child in nTag. Swapping
             // them would pack the wrong way round.
-            arg2.nInstanceID = ParentObjectID;
-            arg2.nTag = (int) uObjectID;
+            arg.nInstanceID = ParentObjectID;
+            arg.nTag = (int) uObjectID;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void DoUnPackAction(uint uObjectID, uint uActionGroupID, List<uint> listActionID)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            int num;
-            arg2.nActionType = 0x54;
-            arg2.nInstanceID = uObjectID;
-            arg2.nPropertyID = (uint) listActionID.Count;
-            arg2.nTag = (int) uActionGroupID;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            int i;
+            arg.nActionType = 0x54;
+            arg.nInstanceID = uObjectID;
+            arg.nPropertyID = (uint) listActionID.Count;
+            arg.nTag = (int) uActionGroupID;
             // Same buffer shape as DoPackAction: 4 bytes per action ID, with the count in
             // nPropertyID and the group in nTag.
             AtlDataHelper helper = new AtlDataHelper(4 * listActionID.Count);
-            int[] nAayyay = new int[listActionID.Count];
-            for (num = 0; num < listActionID.Count; num++)
+            int[] nActionIDs = new int[listActionID.Count];
+            for (i = 0; i < listActionID.Count; i++)
             {
-                nAayyay[num] = (int) listActionID[num];
+                nActionIDs[i] = (int) listActionID[i];
             }
-            helper.CopyFrom(nAayyay, listActionID.Count);
-            arg2.nBufferLength = helper.Length;
-            arg2.pbyBuffer = helper.Ptr;
+            helper.CopyFrom(nActionIDs, listActionID.Count);
+            arg.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
         }
 
         public static void DoUnPackObject(uint uObjectId, uint ParentObjectID)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x56;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x56;
             // Same field roles as DoPackObject: the parent goes in nInstanceID and the object
             // being unpacked goes in nTag.
-            arg2.nInstanceID = ParentObjectID;
-            arg2.nTag = (int) uObjectId;
+            arg.nInstanceID = ParentObjectID;
+            arg.nTag = (int) uObjectId;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void EnableBoneCover(int nBoneID)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x2b;
-            arg2.nInstanceType = 0;
-            arg2.nTag = nBoneID;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x2b;
+            arg.nInstanceType = 0;
+            arg.nTag = nBoneID;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void EnableDynamicWeather(bool bEnable)
@@ -190,12 +190,12 @@ namespace MovieEditor
 
         public static void EnableFKToActorBone(bool bEnable)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x26;
-            arg2.nInstanceType = 0;
-            arg2.nTag = bEnable ? 1 : 0;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x26;
+            arg.nInstanceType = 0;
+            arg.nTag = bEnable ? 1 : 0;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void EnablePostRender(EnumPostRender ePostRender, bool bEnable)
@@ -205,32 +205,32 @@ namespace MovieEditor
 
         public static void EnablePostTransformToActorBone(bool bEnable)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 40;
-            arg2.nInstanceType = 0;
-            arg2.nTag = bEnable ? 1 : 0;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 40;
+            arg.nInstanceType = 0;
+            arg.nTag = bEnable ? 1 : 0;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void EnableScreenRefLine(bool bEnable, EnumRefLineType lineType)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x3ed;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x3ed;
             // For this command, the line type goes in nInstanceType and the on/off flag in
             // nPropertyType, not in nTag.
-            arg2.nInstanceType = (int) lineType;
-            arg2.nPropertyType = bEnable ? 1 : 0;
+            arg.nInstanceType = (int) lineType;
+            arg.nPropertyType = bEnable ? 1 : 0;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void EndSeekPlot_Trans()
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 60;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 60;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void ExportCameraTrack(string strFileName, int nCameraTrackId, int nCameraCLKId, int nConsultID)
@@ -243,11 +243,11 @@ namespace MovieEditor
             // An empty list sends no command and allocates nothing.
             if (listAinName.Count != 0)
             {
-                KMovieCommandArg arg2 = new KMovieCommandArg();
-                arg2.nActionType = 30;
-                arg2.nInstanceType = 0;
-                arg2.nInstanceID = uObjId;
-                arg2.nTag = listAinName.Count;
+                KMovieCommandArg arg = new KMovieCommandArg();
+                arg.nActionType = 30;
+                arg.nInstanceType = 0;
+                arg.nInstanceID = uObjId;
+                arg.nTag = listAinName.Count;
                 // Room is reserved for 260 two-byte characters per animation name. For 3 names
                 // that is 3 * 2 * 260 = 1560 bytes. The names are written back to back, and nTag
                 // carries how many there are.
@@ -257,77 +257,77 @@ namespace MovieEditor
                 {
                     helper.CopyFrom(str);
                 }
-                arg2.pbyBuffer = helper.Ptr;
+                arg.pbyBuffer = helper.Ptr;
                 // The full reserved size is passed as the length, not the bytes actually written.
                 // The engine is therefore given fixed 520-byte slots to walk through.
-                arg2.nBufferLength = nUtf8CharSize;
+                arg.nBufferLength = nUtf8CharSize;
                 InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-                new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+                new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
                 helper.FreeHGlobal();
             }
         }
 
         public static int GetAnimationNumFrame(string szAniName)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x48;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x48;
             AtlDataHelper helper = new AtlDataHelper(0x208);
             helper.CopyFrom(szAniName);
-            arg2.nBufferLength = helper.Length;
-            arg2.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             // The frame count comes back in nTag. It is read before the buffer is freed, though it
             // does not live in that buffer.
-            int nTag = arg2.nTag;
+            int nTag = arg.nTag;
             helper.FreeHGlobal();
             return nTag;
         }
 
         public static int GetAnimationFrameLength(string szAniName)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x49;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x49;
             AtlDataHelper helper = new AtlDataHelper(0x208);
             helper.CopyFrom(szAniName);
-            arg2.nBufferLength = helper.Length;
-            arg2.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
-            int nTag = arg2.nTag;
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
+            int nTag = arg.nTag;
             helper.FreeHGlobal();
             return nTag;
         }
 
         public static int GetAnimationLength(string szAniName)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x4a;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x4a;
             AtlDataHelper helper = new AtlDataHelper(0x208);
             helper.CopyFrom(szAniName);
-            arg2.nBufferLength = helper.Length;
-            arg2.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
             // The result is taken from nTag after the call. The input name buffer has already been
             // freed by then, which does not affect this value.
-            return arg2.nTag;
+            return arg.nTag;
         }
 
         public static float3 GetActorBoneRelativePos(uint uObjId)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x22;
-            arg2.nInstanceType = 0;
-            arg2.nInstanceID = uObjId;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x22;
+            arg.nInstanceType = 0;
+            arg.nInstanceID = uObjId;
             // The buffer is sized to one float3. The engine fills it in, and it is copied out
             // before being freed.
             AtlDataHelper helper = new AtlDataHelper(Marshal.SizeOf(typeof(float3)));
-            arg2.nBufferLength = helper.Length;
-            arg2.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             float3 pOut = new float3();
             // The copy must come before FreeHGlobal, because pOut is read from unmanaged memory.
             helper.CopyTo(out pOut);
@@ -337,17 +337,17 @@ namespace MovieEditor
 
         public static float3 GetActorBoneRotation(int nBoneID)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x2d;
-            arg2.nInstanceType = 0;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x2d;
+            arg.nInstanceType = 0;
             // The bone is picked by nTag here, while GetActorBoneRelativePos uses nInstanceID to
             // pick the object.
-            arg2.nTag = nBoneID;
+            arg.nTag = nBoneID;
             AtlDataHelper helper = new AtlDataHelper(Marshal.SizeOf(typeof(float3)));
-            arg2.nBufferLength = helper.Length;
-            arg2.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             float3 pOut = new float3();
             helper.CopyTo(out pOut);
             helper.FreeHGlobal();
@@ -356,24 +356,24 @@ namespace MovieEditor
 
         public static string GetDependModelName(string strActorFileName)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 80;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 80;
             string pOut = "";
             AtlDataHelper helper = new AtlDataHelper(0x208);
             helper.CopyFrom(strActorFileName);
-            arg2.pbyBuffer = helper.Ptr;
-            arg2.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             // After the call, the engine's pbyBuffer and nBufferLength are read back as the
             // result. The string is taken from whatever they hold now, not from the request
             // buffer.
-            AtlDataHelper helper2 = new AtlDataHelper(arg2.pbyBuffer, arg2.nBufferLength);
-            helper2.CopyTo(out pOut);
+            AtlDataHelper resultHelper = new AtlDataHelper(arg.pbyBuffer, arg.nBufferLength);
+            resultHelper.CopyTo(out pOut);
             // Both helpers are freed after the string has been copied out. Freeing earlier would
             // leave pOut reading released memory.
             helper.FreeHGlobal();
-            helper2.FreeHGlobal();
+            resultHelper.FreeHGlobal();
             return pOut;
         }
 
@@ -436,22 +436,22 @@ namespace MovieEditor
 
         public static string[] GetPartResource(int nMovieActorID, EnumPartType _PartType)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x3e8;
-            arg2.nInstanceType = 0;
-            arg2.nInstanceID = (uint) nMovieActorID;
-            arg2.nPropertyType = 40;
-            arg2.nPropertyID = (uint) _PartType;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x3e8;
+            arg.nInstanceType = 0;
+            arg.nInstanceID = (uint) nMovieActorID;
+            arg.nPropertyType = 40;
+            arg.nPropertyID = (uint) _PartType;
             // 0x410 is two 0x208 slots, one for each of the two strings copied out below.
             int nNumBytes = 0x410;
             AtlDataHelper helper = new AtlDataHelper(nNumBytes);
-            arg2.pbyBuffer = helper.Ptr;
-            arg2.nBufferLength = nNumBytes;
+            arg.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = nNumBytes;
             string[] sourceString = new string[2];
             // Part queries go through OnDataAction, not OnAction. nPropertyType 40 asks for the
             // resources and 0x29 for the model name.
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnDataAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             // Exactly two strings are read back, so the array always has length 2.
             helper.CopyTo(sourceString, 2);
             helper.FreeHGlobal();
@@ -460,18 +460,18 @@ namespace MovieEditor
 
         public static string GetPartModelName(int nMovieActorID, EnumPartType ePartType)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x3e8;
-            arg2.nInstanceType = 0;
-            arg2.nInstanceID = (uint) nMovieActorID;
-            arg2.nPropertyType = 0x29;
-            arg2.nPropertyID = (uint) ePartType;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x3e8;
+            arg.nInstanceType = 0;
+            arg.nInstanceID = (uint) nMovieActorID;
+            arg.nPropertyType = 0x29;
+            arg.nPropertyID = (uint) ePartType;
             int numBytes = 0x208;
             AtlDataHelper helper = new AtlDataHelper(numBytes);
-            arg2.pbyBuffer = helper.Ptr;
-            arg2.nBufferLength = numBytes;
+            arg.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = numBytes;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnDataAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             string sourceString = string.Empty;
             helper.CopyTo(out sourceString);
             helper.FreeHGlobal();
@@ -486,16 +486,16 @@ namespace MovieEditor
 
         public static int GetSFXLength(string szSFXName)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x4b;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x4b;
             AtlDataHelper helper = new AtlDataHelper(0x208);
             helper.CopyFrom(szSFXName);
-            arg2.nBufferLength = helper.Length;
-            arg2.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
-            return arg2.nTag;
+            return arg.nTag;
         }
 
         public static bool IsEnableDynamicWeather()
@@ -509,30 +509,30 @@ namespace MovieEditor
 
         public static bool IsVaildBoneBound(uint uObjId)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x1d;
-            arg2.nInstanceType = 0;
-            arg2.nInstanceID = uObjId;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x1d;
+            arg.nInstanceType = 0;
+            arg.nInstanceID = uObjId;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             // Any nonzero nTag the engine returns counts as a valid bound.
-            return (arg2.nTag != 0);
+            return (arg.nTag != 0);
         }
 
         public static void OpenRecDir()
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x51;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x51;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void PostScaleBones(List<int> selectedBoneIDs, float fScaleX, float fScaleY, float fScaleZ)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x33;
-            arg2.nInstanceType = 0;
-            arg2.nTag = selectedBoneIDs.Count;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x33;
+            arg.nInstanceType = 0;
+            arg.nTag = selectedBoneIDs.Count;
             // Buffer layout: Count bone IDs as 4-byte ints, then the three scale floats. For 2
             // bones that is 2*4 + 3*4 = 20 bytes, and the engine reads Count from nTag to find
             // where the floats begin.
@@ -546,42 +546,42 @@ namespace MovieEditor
             helper.CopyFrom(fScaleX);
             helper.CopyFrom(fScaleY);
             helper.CopyFrom(fScaleZ);
-            arg2.pbyBuffer = helper.Ptr;
-            arg2.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
         }
 
         public static void RemoveActionRunTime(int nActionID)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x4f;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x4f;
             // nInstanceType 2 marks the ID as an action. The bone and camera commands use 0.
-            arg2.nInstanceType = 2;
-            arg2.nInstanceID = (uint) nActionID;
+            arg.nInstanceType = 2;
+            arg.nInstanceID = (uint) nActionID;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void RemoveIKBoneNodeFormActorBone(string boneName)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x20;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x20;
             AtlDataHelper helper = new AtlDataHelper(0x208);
             helper.CopyFrom(boneName);
-            arg2.nBufferLength = helper.Length;
-            arg2.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
         }
 
         public static void RotateBone(string boneName, float rotateRadianX, float rotateRadianY, float rotateRadianZ)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x30;
-            arg2.nInstanceType = 0;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x30;
+            arg.nInstanceType = 0;
             // The three floats come first and the name follows them, so the buffer holds 3*4 +
             // 0x208 = 532 bytes. The engine relies on this order, unlike the bone-list commands,
             // where the IDs come first.
@@ -592,19 +592,19 @@ namespace MovieEditor
             // The name is written after the floats and so sits at offset 12. Swapping the order
             // would shift every field the engine reads.
             helper.CopyFrom(boneName);
-            arg2.pbyBuffer = helper.Ptr;
-            arg2.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
         }
 
         public static void RotateBones(List<int> selectedBoneIDs, float rotateRadianX, float rotateRadianY, float rotateRadianZ)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x31;
-            arg2.nInstanceType = 0;
-            arg2.nTag = selectedBoneIDs.Count;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x31;
+            arg.nInstanceType = 0;
+            arg.nTag = selectedBoneIDs.Count;
             // Same layout as ScaleBones: N int bone IDs followed by the X, Y, Z radians. With 3
             // bones that is 3*4 + 12 = 24 bytes.
             AtlDataHelper helper = new AtlDataHelper((selectedBoneIDs.Count * Marshal.SizeOf(typeof(int))) + (3 * Marshal.SizeOf(typeof(float))));
@@ -615,37 +615,37 @@ namespace MovieEditor
             helper.CopyFrom(rotateRadianX);
             helper.CopyFrom(rotateRadianY);
             helper.CopyFrom(rotateRadianZ);
-            arg2.pbyBuffer = helper.Ptr;
-            arg2.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
         }
 
         public static void SaveActionFile(string strFileName, int nActionID)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x3ec;
-            arg2.nInstanceID = 0;
-            arg2.nInstanceType = 3;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x3ec;
+            arg.nInstanceID = 0;
+            arg.nInstanceType = 3;
             // 0x20C is 0x208 for the file name plus 4 bytes for the action ID that is written
             // after it.
             AtlDataHelper helper = new AtlDataHelper(0x20c);
             helper.CopyFrom(strFileName);
             helper.CopyFrom(nActionID);
-            arg2.pbyBuffer = helper.Ptr;
-            arg2.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
         }
 
         public static void ScaleBones(List<int> selectedBoneIDs, float fScaleX, float fScaleY, float fScaleZ)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 50;
-            arg2.nInstanceType = 0;
-            arg2.nTag = selectedBoneIDs.Count;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 50;
+            arg.nInstanceType = 0;
+            arg.nTag = selectedBoneIDs.Count;
             AtlDataHelper helper = new AtlDataHelper((selectedBoneIDs.Count * Marshal.SizeOf(typeof(int))) + (3 * Marshal.SizeOf(typeof(float))));
             foreach (int n in selectedBoneIDs)
             {
@@ -654,10 +654,10 @@ namespace MovieEditor
             helper.CopyFrom(fScaleX);
             helper.CopyFrom(fScaleY);
             helper.CopyFrom(fScaleZ);
-            arg2.pbyBuffer = helper.Ptr;
-            arg2.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
         }
 
@@ -667,28 +667,28 @@ namespace MovieEditor
         /// </summary>
         public static void SeekPlot_Trans(int nFrame)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x3b;
-            arg2.nTag = nFrame;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x3b;
+            arg.nTag = nFrame;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void SetActiveCamera(uint uObjId)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x4d;
-            arg2.nInstanceType = 0;
-            arg2.nInstanceID = uObjId;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x4d;
+            arg.nInstanceType = 0;
+            arg.nInstanceID = uObjId;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void SetActorBoneSelectedIDs(List<int> listSelectedBoneIDs)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x24;
-            arg2.nTag = listSelectedBoneIDs.Count;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x24;
+            arg.nTag = listSelectedBoneIDs.Count;
             // Each selected bone ID takes 4 bytes, so 3 IDs make 12 bytes. An empty list still
             // sends the command with a zero-length buffer.
             int nUtf8CharSize = listSelectedBoneIDs.Count * Marshal.SizeOf(typeof(int));
@@ -697,20 +697,20 @@ namespace MovieEditor
             {
                 helper.CopyFrom(n);
             }
-            arg2.pbyBuffer = helper.Ptr;
-            arg2.nBufferLength = nUtf8CharSize;
+            arg.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = nUtf8CharSize;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
         }
 
         public static void SetActorBonesVisible(int bVisible)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x25;
-            arg2.nTag = bVisible;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x25;
+            arg.nTag = bVisible;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void SetDynamicWeatherParameters(float fDensity, float fSpeed, float fLength, float fWidth, float fAlpha, float fWind, float fBrightNess, float fSplashAlpha, float fSplashScale, float fWindScale, float fWaterWaveIntensity, float fRainRippleIntensity)
@@ -729,12 +729,12 @@ namespace MovieEditor
 
         public static void SetIKBoneNodeRootName(int nBondId, int nRootBondId)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x21;
-            arg2.nPropertyID = (uint) nBondId;
-            arg2.nTag = nRootBondId;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x21;
+            arg.nPropertyID = (uint) nBondId;
+            arg.nTag = nRootBondId;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void SetPostRenderParam(EnumPostRenderParamType paramType, KPostRenderParam uValue)
@@ -761,30 +761,30 @@ namespace MovieEditor
 
         public static void StartSeekPlot_Trans()
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x3a;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x3a;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void SynchronizeCamera(uint uObjId, long nOutoutWndID)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x4c;
-            arg2.nInstanceType = 0;
-            arg2.nInstanceID = uObjId;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x4c;
+            arg.nInstanceType = 0;
+            arg.nInstanceID = uObjId;
             // The long window ID is cast to uint. Handles above 32 bits are truncated.
-            arg2.nPropertyID = (uint) nOutoutWndID;
+            arg.nPropertyID = (uint) nOutoutWndID;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
         }
 
         public static void TranslateBones(List<int> selectedBoneIDs, float fTranslationX, float fTranslationY, float fTranslationZ)
         {
-            KMovieCommandArg arg2 = new KMovieCommandArg();
-            arg2.nActionType = 0x34;
-            arg2.nInstanceType = 0;
-            arg2.nTag = selectedBoneIDs.Count;
+            KMovieCommandArg arg = new KMovieCommandArg();
+            arg.nActionType = 0x34;
+            arg.nInstanceType = 0;
+            arg.nTag = selectedBoneIDs.Count;
             // Same layout as the other bone commands: N int IDs, then the X, Y, Z translation.
             // With 1 bone that is 4 + 12 = 16 bytes.
             AtlDataHelper helper = new AtlDataHelper((selectedBoneIDs.Count * Marshal.SizeOf(typeof(int))) + (3 * Marshal.SizeOf(typeof(float))));
@@ -795,10 +795,10 @@ namespace MovieEditor
             helper.CopyFrom(fTranslationX);
             helper.CopyFrom(fTranslationY);
             helper.CopyFrom(fTranslationZ);
-            arg2.pbyBuffer = helper.Ptr;
-            arg2.nBufferLength = helper.Length;
+            arg.pbyBuffer = helper.Ptr;
+            arg.nBufferLength = helper.Length;
             InteractiveHelper<KMovieCommandArg>.delegateZeroParam dele = new InteractiveHelper<KMovieCommandArg>.delegateZeroParam(EngineLayer.atlEditor.OnAction);
-            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg2, dele);
+            new InteractiveHelper<KMovieCommandArg>().OnAction(ref arg, dele);
             helper.FreeHGlobal();
         }
 

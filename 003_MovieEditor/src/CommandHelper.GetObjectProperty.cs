@@ -227,11 +227,11 @@ namespace MovieEditor
                 object nestedNum = GetObjectProperty(ObjectID, EnumPropertyType.EPT_MovieActor_BindInfoNum, 0);
                 if (nestedNum == null)
                     return null;
-                int num = (int)nestedNum;
+                int nBindCount = (int)nestedNum;
                 // The 4 bytes are the int count the engine writes before the records. Each record
                 // takes KBindObjInfo.Size() bytes. For example, with 2 bindings the length is 4 +
                 // 2 * Size().
-                nLen = 4 + num * KBindObjInfo.Size();
+                nLen = 4 + nBindCount * KBindObjInfo.Size();
             }
             else if (EnumPropertyType.EPT_MovieActor_BoneChildren == propertyType
                 || EnumPropertyType.EPT_MovieActor_BipBoneChildren == propertyType)
@@ -245,17 +245,17 @@ namespace MovieEditor
                 object nestedNum = GetObjectProperty(ObjectID, EnumPropertyType.EPT_MovieActor_BaseBoneNum, 0);
                 if (nestedNum == null)
                     return null;
-                int num = (int)nestedNum;
+                int nBoneCount = (int)nestedNum;
                 // Each base bone entry is a 4-byte int. For example, 10 base bones need 40 bytes.
-                nLen = 4 * num;
+                nLen = 4 * nBoneCount;
             }
             else if (EnumPropertyType.EPT_MovieActor_BipBaseBones == propertyType)
             {
                 object nestedNum = GetObjectProperty(ObjectID, EnumPropertyType.EPT_MovieActor_BipBaseBoneNum, 0);
                 if (nestedNum == null)
                     return null;
-                int num = (int)nestedNum;
-                nLen = 4 * num;
+                int nBoneCount = (int)nestedNum;
+                nLen = 4 * nBoneCount;
             }
             else if (EnumPropertyType.EPT_Object_Actor_FaceParams == propertyType)
             {
@@ -508,10 +508,10 @@ namespace MovieEditor
                 // The number of sockets is recovered from the buffer length. For example, 1560 /
                 // 520 gives 3. This only works if the length here is the one built from 520-byte
                 // slots.
-                int num = dataHelper.Length / 520;
+                int nSocketCount = dataHelper.Length / 520;
 
-                string[] val = new string[num];
-                dataHelper.CopyTo(val, num);
+                string[] val = new string[nSocketCount];
+                dataHelper.CopyTo(val, nSocketCount);
                 propertyValue = val;
             }
             else if (EnumPropertyType.EPT_MovieActor_PartMesh == propertyType
@@ -541,16 +541,16 @@ namespace MovieEditor
             {
                 List<KBindObjInfo> val = new List<KBindObjInfo>();
 
-                int num = 0;   // 绑定资源个数
+                int nBindCount = 0;   // 绑定资源个数
                 // A leading int holds the number of bindings. After it come that many records,
                 // which successive CopyTo calls read in order.
-                dataHelper.CopyTo(out num);
+                dataHelper.CopyTo(out nBindCount);
 
                 // This array is reused for every vector field of every record, so each value is
                 // copied out before the next read overwrites it.
                 float[] tmpVec3 = new float[3];
 
-                for (int i = 0; i < num; ++i)
+                for (int i = 0; i < nBindCount; ++i)
                 {
                     KBindObjInfo objInfo = new KBindObjInfo();
                     string str = "";

@@ -877,16 +877,16 @@ namespace MovieEditor
         /// </summary>
         public static RTS_Movie GetAbsoluteRTS(RTS_Movie parentRTS, RTS_Movie childRTS)
         {
-            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(parentRTS));
-            Marshal.StructureToPtr(parentRTS, ptr, false);
+            IntPtr parentPtr = Marshal.AllocHGlobal(Marshal.SizeOf(parentRTS));
+            Marshal.StructureToPtr(parentRTS, parentPtr, false);
 
-            IntPtr ptr2 = Marshal.AllocHGlobal(Marshal.SizeOf(childRTS));
-            Marshal.StructureToPtr(childRTS, ptr2, false);
+            IntPtr childPtr = Marshal.AllocHGlobal(Marshal.SizeOf(childRTS));
+            Marshal.StructureToPtr(childRTS, childPtr, false);
 
             InteractiveHelper<RTS_Movie> helper = new InteractiveHelper<RTS_Movie>();
-            RTS_Movie outValue = helper.GetProperty(ptr, ptr2, EngineLayer.atlEditor.GetAbsoluteRTS);
-            Marshal.FreeHGlobal(ptr);
-            Marshal.FreeHGlobal(ptr2);
+            RTS_Movie outValue = helper.GetProperty(parentPtr, childPtr, EngineLayer.atlEditor.GetAbsoluteRTS);
+            Marshal.FreeHGlobal(parentPtr);
+            Marshal.FreeHGlobal(childPtr);
             return outValue;
         }
 
@@ -896,16 +896,16 @@ namespace MovieEditor
         /// </summary>
         public static RTS_Movie GetRelativeRTS(RTS_Movie parentRTS, RTS_Movie currentRTS)
         {
-            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(parentRTS));
-            Marshal.StructureToPtr(parentRTS, ptr, false);
+            IntPtr parentPtr = Marshal.AllocHGlobal(Marshal.SizeOf(parentRTS));
+            Marshal.StructureToPtr(parentRTS, parentPtr, false);
 
-            IntPtr ptr2 = Marshal.AllocHGlobal(Marshal.SizeOf(currentRTS));
-            Marshal.StructureToPtr(currentRTS, ptr2, false);
+            IntPtr currentPtr = Marshal.AllocHGlobal(Marshal.SizeOf(currentRTS));
+            Marshal.StructureToPtr(currentRTS, currentPtr, false);
 
             InteractiveHelper<RTS_Movie> helper = new InteractiveHelper<RTS_Movie>();
-            RTS_Movie outValue = helper.GetProperty(ptr, ptr2, EngineLayer.atlEditor.GetRelativeRTS);
-            Marshal.FreeHGlobal(ptr);
-            Marshal.FreeHGlobal(ptr2);
+            RTS_Movie outValue = helper.GetProperty(parentPtr, currentPtr, EngineLayer.atlEditor.GetRelativeRTS);
+            Marshal.FreeHGlobal(parentPtr);
+            Marshal.FreeHGlobal(currentPtr);
             return outValue;
         }
 

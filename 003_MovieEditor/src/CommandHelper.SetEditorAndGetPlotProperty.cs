@@ -137,7 +137,7 @@ namespace MovieEditor
 
             // A property not listed above leaves nBufferLength at 0. The second switch then copies
             // nothing, and the command is still sent with a zero-length buffer.
-            AtlDataHelper AtlDataHelper1 = new AtlDataHelper(nBufferLength);
+            AtlDataHelper dataHelper = new AtlDataHelper(nBufferLength);
             switch (propertyType)
             {
                 case EnumPropertyType.EPT_Editor_PlaySpeed:
@@ -155,13 +155,13 @@ namespace MovieEditor
                         // Only a boxed float is accepted here. For example, passing 1.5 (a double)
                         // instead of 1.5f throws.
                         float I = (float)Value;
-                        AtlDataHelper1.CopyFrom(I);
+                        dataHelper.CopyFrom(I);
                     }
                     break;
                 case EnumPropertyType.EPT_Editor_CameraPosLookAtRoll:
                     {
                         float[] fFloatParam = (float[])Value;
-                        AtlDataHelper1.CopyFrom(fFloatParam, 7);
+                        dataHelper.CopyFrom(fFloatParam, 7);
                     }
                     break;
                 case EnumPropertyType.EPT_Editor_CameraSpeed:
@@ -189,7 +189,7 @@ namespace MovieEditor
                 case EnumPropertyType.EPT_Editor_BackGroundColor:
                     {
                         int RawValue = (int)Value;
-                        AtlDataHelper1.CopyFrom(RawValue);
+                        dataHelper.CopyFrom(RawValue);
                     }
                     break;
 
@@ -254,7 +254,7 @@ namespace MovieEditor
                         // Bools go over as an int, 1 or 0, so they fill the 4-byte slot sized
                         // above.
                         int CRawValue = (bool)Value ? 1 : 0;
-                        AtlDataHelper1.CopyFrom(CRawValue);
+                        dataHelper.CopyFrom(CRawValue);
                     }
                     break;
                 case EnumPropertyType.EPT_Editor_MovieRec_OutputDirectory:
@@ -263,7 +263,7 @@ namespace MovieEditor
                 case EnumPropertyType.EPT_Editor_MovieRec_OutputFilename:
                     {
                         string S = (string)Value;
-                        AtlDataHelper1.CopyFrom(S);
+                        dataHelper.CopyFrom(S);
                     }
                     break;
             }
@@ -277,17 +277,17 @@ namespace MovieEditor
             CmdArg.nPropertyType = (int)propertyType;
             // The command holds only a pointer into the native buffer, so the buffer must stay
             // allocated until OnAction returns.
-            CmdArg.pbyBuffer = AtlDataHelper1.Ptr;
-            CmdArg.nBufferLength = AtlDataHelper1.Length;
+            CmdArg.pbyBuffer = dataHelper.Ptr;
+            CmdArg.nBufferLength = dataHelper.Length;
 
-            InteractiveHelper<KMovieCommandArg> InteractiveHelper1 = new InteractiveHelper<KMovieCommandArg>();
+            InteractiveHelper<KMovieCommandArg> interHelper = new InteractiveHelper<KMovieCommandArg>();
             // The argument is passed by ref into the engine's data action. The buffer is freed
             // only after this call.
-            InteractiveHelper1.OnAction(ref CmdArg, EngineLayer.atlEditor.OnDataAction);
+            interHelper.OnAction(ref CmdArg, EngineLayer.atlEditor.OnDataAction);
 
             // This is the only release of the native buffer. If a cast above throws, this line is
             // never reached.
-            AtlDataHelper1.FreeHGlobal();
+            dataHelper.FreeHGlobal();
         }
         #endregion
         #region Plot
@@ -338,7 +338,7 @@ namespace MovieEditor
             }
             // The buffer starts empty. The engine fills it during OnAction, so its contents are
             // only read after that call.
-            AtlDataHelper AtlDataHelper1 = new AtlDataHelper(nBufferLength);
+            AtlDataHelper dataHelper = new AtlDataHelper(nBufferLength);
             KMovieCommandArg CmdArg;
             CmdArg = new KMovieCommandArg();
 
@@ -347,11 +347,11 @@ namespace MovieEditor
             CmdArg.nActionType = 1000;
             CmdArg.nInstanceType = 2;
             CmdArg.nPropertyType = (int)propertyType;
-            CmdArg.pbyBuffer = AtlDataHelper1.Ptr;
-            CmdArg.nBufferLength = AtlDataHelper1.Length;
+            CmdArg.pbyBuffer = dataHelper.Ptr;
+            CmdArg.nBufferLength = dataHelper.Length;
 
-            InteractiveHelper<KMovieCommandArg> InteractiveHelper1 = new InteractiveHelper<KMovieCommandArg>();
-            InteractiveHelper1.OnAction(ref CmdArg, EngineLayer.atlEditor.OnDataAction);
+            InteractiveHelper<KMovieCommandArg> interHelper = new InteractiveHelper<KMovieCommandArg>();
+            interHelper.OnAction(ref CmdArg, EngineLayer.atlEditor.OnDataAction);
             // The reads must come before FreeHGlobal below, because they copy out of the native
             // buffer.
             switch (propertyType)
@@ -361,7 +361,7 @@ namespace MovieEditor
                         // The 30 is overwritten by the out parameter of CopyTo. The value returned
                         // is whatever the engine wrote.
                         float Val = 30;
-                        AtlDataHelper1.CopyTo(out Val);
+                        dataHelper.CopyTo(out Val);
                         RVal = Val;
                     }
                     break;
@@ -373,7 +373,7 @@ namespace MovieEditor
                 case EnumPropertyType.EPT_Plot_RenderUI:
                     {
                         int RawValue = 0;
-                        AtlDataHelper1.CopyTo(out RawValue);
+                        dataHelper.CopyTo(out RawValue);
                         // Any nonzero value counts as true, not just 1.
                         RVal = RawValue == 0 ? false : true;
                     }
@@ -387,7 +387,7 @@ namespace MovieEditor
                         // String.Empty is replaced by the out parameter. The result is whatever
                         // CopyTo reads from the 520-byte buffer.
                         string Val = String.Empty;
-                        AtlDataHelper1.CopyTo(out Val);
+                        dataHelper.CopyTo(out Val);
                         RVal = Val;
                     }
                     break;
@@ -396,7 +396,7 @@ namespace MovieEditor
                 case EnumPropertyType.EPT_Plot_ActiveCameraID:
                     {
                         int RawValue = 0;
-                        AtlDataHelper1.CopyTo(out RawValue);
+                        dataHelper.CopyTo(out RawValue);
                         RVal = RawValue;
                     }
                     break;
@@ -407,7 +407,7 @@ namespace MovieEditor
 
             // The buffer is freed after every value has been copied out into managed objects, so
             // the returned object does not refer to native memory.
-            AtlDataHelper1.FreeHGlobal();
+            dataHelper.FreeHGlobal();
             return RVal;
         }
         #endregion
