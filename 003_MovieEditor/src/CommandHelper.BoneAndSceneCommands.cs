@@ -251,7 +251,7 @@ namespace MovieEditor
                 // Room is reserved for 260 two-byte characters per animation name. For 3 names
                 // that is 3 * 2 * 260 = 1560 bytes. The names are written back to back, and nTag
                 // carries how many there are.
-                int nUtf8CharSize = listAinName.Count * 2 * 260;
+                int nUtf8CharSize = listAinName.Count * 2 * EnumBufferDefine.ENUM_MAX_PATH_SIZE;
                 AtlDataHelper helper = new AtlDataHelper(nUtf8CharSize);
                 foreach (string str in listAinName)
                 {

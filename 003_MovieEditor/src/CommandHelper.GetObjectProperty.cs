@@ -70,7 +70,7 @@ namespace MovieEditor
                 // and the engine reports the byte length it needs in nTag.
                 KMovieCommandArg arg = new KMovieCommandArg();
                 arg.nActionType = (int)CMODelegator.KProp_ActionType.EProp_ActionType_GET;
-                arg.nInstanceType = 0;
+                arg.nInstanceType = (int)EnumInstanceType.EIT_Object;
                 arg.nInstanceID = ObjectID;
                 arg.nPropertyType = (int)EnumPropertyType.EPT_Data_Track_KeyPoint;
 
@@ -303,7 +303,7 @@ namespace MovieEditor
             // Stage two sends the actual GET request with a buffer of the size worked out above.
             KMovieCommandArg argIn = new KMovieCommandArg();
             argIn.nActionType = (int)CMODelegator.KProp_ActionType.EProp_ActionType_GET;
-            argIn.nInstanceType = 0;
+            argIn.nInstanceType = (int)EnumInstanceType.EIT_Object;
             argIn.nInstanceID = ObjectID;
             argIn.nPropertyType = (int)propertyType;
             argIn.nPropertyID = nPropertyID;

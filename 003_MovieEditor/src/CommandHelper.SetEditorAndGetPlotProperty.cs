@@ -273,7 +273,7 @@ namespace MovieEditor
             // Setting uses action type 1001 with instance type 3. GetPlotProperty uses 1000 with
             // instance type 2. The engine tells commands apart by these pairs.
             CmdArg.nActionType = 1001;
-            CmdArg.nInstanceType = 3;
+            CmdArg.nInstanceType = (int)EnumInstanceType.EIT_Editor;
             CmdArg.nPropertyType = (int)propertyType;
             // The command holds only a pointer into the native buffer, so the buffer must stay
             // allocated until OnAction returns.
@@ -345,7 +345,7 @@ namespace MovieEditor
             // Action type 1000 with instance type 2 marks this as a read of a plot property. The
             // setter uses 1001 with instance type 3.
             CmdArg.nActionType = 1000;
-            CmdArg.nInstanceType = 2;
+            CmdArg.nInstanceType = (int)EnumInstanceType.EIT_Plot;
             CmdArg.nPropertyType = (int)propertyType;
             CmdArg.pbyBuffer = dataHelper.Ptr;
             CmdArg.nBufferLength = dataHelper.Length;
