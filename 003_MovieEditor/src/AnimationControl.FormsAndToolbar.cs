@@ -995,8 +995,7 @@ namespace MovieEditor
             // spotlight files are written without a prompt.
             if (File.Exists(strTargetSceneEnvFile) || File.Exists(strTargetActorEnvFile))
             {
-                bool bRet = (MessageBox.Show(strPrefix + "Files already exist\n Do you want to cover it?" , "Warning", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes);
-                if (!bRet)
+                if (MessageBox.Show(strPrefix + "Files already exist\n Do you want to cover it?" , "Warning", MessageBoxButtons.YesNo) != System.Windows.Forms.DialogResult.Yes)
                 {
                     return;
                 }

@@ -227,7 +227,7 @@ namespace MovieEditor
             ptrArg.pbyBuffer = helper.Ptr;
             // The length sent must equal the size passed to the helper, so the engine knows how
             // many bytes it may write through pbyBuffer.
-            ptrArg.nBufferLength = (int)bufferLength;
+            ptrArg.nBufferLength = bufferLength;
 
             InteractiveHelper<KMovieCommandArg>  instHelper = new InteractiveHelper<KMovieCommandArg>();
             // Sends the command synchronously. The buffer is read only after this returns, so it

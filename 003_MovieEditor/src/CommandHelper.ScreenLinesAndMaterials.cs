@@ -73,7 +73,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg = new KMovieCommandArg();
             arg.nActionType = (int)EnumMovieCmd.SET_REF_LINE_GRID_LINES_SIZE;
-            arg.nTag = (int)nRow;
+            arg.nTag = nRow;
             arg.nDataType = nCol;
 
             InteractiveHelper<KMovieCommandArg> helper = new InteractiveHelper<KMovieCommandArg>();
@@ -156,7 +156,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg = new KMovieCommandArg();
             arg.nActionType = (int)EnumMovieCmd.SET_REF_LINE_RATIO_RECT_SIZE;
-            arg.nTag = (int)nPCT;
+            arg.nTag = nPCT;
 
             InteractiveHelper<KMovieCommandArg> helper = new InteractiveHelper<KMovieCommandArg>();
             helper.OnAction(ref arg, EngineLayer.atlEditor.OnAction);
@@ -262,7 +262,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg = new KMovieCommandArg();
             arg.nActionType = (int)EnumMovieCmd.SET_REF_LINE_RATIO_2D_RECT_SIZE;
-            arg.nTag = (int)nPCT;
+            arg.nTag = nPCT;
 
             InteractiveHelper<KMovieCommandArg> helper = new InteractiveHelper<KMovieCommandArg>();
             helper.OnAction(ref arg, EngineLayer.atlEditor.OnAction);
