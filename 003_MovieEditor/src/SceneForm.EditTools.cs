@@ -80,8 +80,8 @@ namespace MovieEditor
                 case Keys.Escape:
                     {
                         //退出全屏编辑
-                        PlotEventArg e3 = new PlotEventArg(ViewEventId.ExitFullScreen, null);
-                        PlotDataManager.Instance.UpdateAllView(null, e3);
+                        PlotEventArg eventArg = new PlotEventArg(ViewEventId.ExitFullScreen, null);
+                        PlotDataManager.Instance.UpdateAllView(null, eventArg);
                     }
                     break;
             }
@@ -579,11 +579,11 @@ namespace MovieEditor
         private string GetDragStringBySign(IDataObject data, string strSign)
         {
             string retString = String.Empty;
-            using (MemoryStream _ms1 = (MemoryStream)data.GetData(strSign))
+            using (MemoryStream stream = (MemoryStream)data.GetData(strSign))
             {
-                using (StreamReader _sr1 = new StreamReader(_ms1, Encoding.Default))
+                using (StreamReader reader = new StreamReader(stream, Encoding.Default))
                 {
-                    retString = _sr1.ReadToEnd();
+                    retString = reader.ReadToEnd();
                     retString = retString.Trim();
                     retString = retString.TrimEnd(new char[] { '\0' });
                 }
@@ -599,24 +599,24 @@ namespace MovieEditor
         /// </summary>
         private QDragData GetQDragDataBySign(IDataObject data, string strSign)
         {
-            using (MemoryStream _ms1 = (MemoryStream)data.GetData(strSign))
+            using (MemoryStream stream = (MemoryStream)data.GetData(strSign))
             {
-                byte[] nlen = new byte[4];
+                byte[] intBytes = new byte[4];
                 byte[] filePath = new byte[260];
                 QDragData retData = new QDragData();
-                _ms1.Read(nlen, 0, 4);
-                retData.eAssertType = BitConverter.ToInt32(nlen, 0);
-                _ms1.Read(filePath, 0, 260);
+                stream.Read(intBytes, 0, 4);
+                retData.eAssertType = BitConverter.ToInt32(intBytes, 0);
+                stream.Read(filePath, 0, 260);
                 // The whole 260-byte buffer is decoded and the trailing NUL padding is removed
                 // afterwards. A path that fills all 260 bytes keeps its full length.
                 retData.strPath = Encoding.Default.GetString(filePath, 0, filePath.Length);
                 retData.strPath = retData.strPath.TrimEnd(new char[] { '\0' });
                 //读取多个拖动
                 int len = 0;
-                _ms1.Read(nlen, 0, 4);
-                len = BitConverter.ToInt32(nlen, 0);
+                stream.Read(intBytes, 0, 4);
+                len = BitConverter.ToInt32(intBytes, 0);
                 byte[] buf = new byte[len];
-                _ms1.Read(buf, 0, len);
+                stream.Read(buf, 0, len);
                 string str = Encoding.Default.GetString(buf, 0, buf.Length);
                 // Paths are split on the two-character sequence "\n\r", in that order, and empty
                 // pieces are dropped. A length of zero gives an empty array, which DragEnter
@@ -690,24 +690,24 @@ namespace MovieEditor
             m_arrDragDataPath = null;
             if (e.Data.GetDataPresent("drag_sign"))
             {
-                String _sign = GetDragStringBySign(e.Data, "drag_sign");
-                QDragData _drag = GetQDragDataBySign(e.Data, "drag_sign_data");
+                String sign = GetDragStringBySign(e.Data, "drag_sign");
+                QDragData dragData = GetQDragDataBySign(e.Data, "drag_sign_data");
                 // Only the array of extra paths is checked for length here. A single-item drag is
                 // read from strPath, not from arrPath.
-                if (_drag.arrPath.Length > 1)
+                if (dragData.arrPath.Length > 1)
                 {
-                    if (_sign == "drag_sign_rmb_ThumbIcon")
+                    if (sign == "drag_sign_rmb_ThumbIcon")
                     {
                         //同时拖动了多个文件
-                        m_arrDragDataPath = _drag.arrPath;
+                        m_arrDragDataPath = dragData.arrPath;
                         e.Effect = DragDropEffects.Move;
                     }
                 }
                 else
                 {
-                    String strExtLow = Path.GetExtension(_drag.strPath);
+                    String strExtLow = Path.GetExtension(dragData.strPath);
                     strExtLow = strExtLow.ToLower();
-                    if (_sign == "drag_sign_rmb_ThumbIcon"
+                    if (sign == "drag_sign_rmb_ThumbIcon"
                         && IsValidExtName(strExtLow))
                     {
                         // These three extensions are placed as scene nodes. Every other accepted
@@ -717,7 +717,7 @@ namespace MovieEditor
                         else
                             m_DragObjectType = EnumObjectType.MOT_ACTOR;
 
-                        m_strDragDataPath = _drag.strPath;
+                        m_strDragDataPath = dragData.strPath;
                         e.Effect = DragDropEffects.Move;
                     }
 
@@ -857,11 +857,11 @@ namespace MovieEditor
 
         private void slider_gizmoScaling_ValueChanged(object sender, EventArgs e)
         {
-            int fScaling = slider_gizmoScaling.Value;
+            int nScaling = slider_gizmoScaling.Value;
             KGGizmoAxisOperator_CLR gizmo = m_Scene.GetGizmoAxisOperator();
             if (gizmo != null)
             {
-                gizmo.SetGizmoScaling(fScaling);
+                gizmo.SetGizmoScaling(nScaling);
             }
         }
         /// <summary>

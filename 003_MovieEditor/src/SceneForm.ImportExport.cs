@@ -23,30 +23,30 @@ namespace MovieEditor
     {
         void SetBOOLPorpryByString(JToken com, DataLayer.KObject obj, string strPropertyName, EnumPropertyType ePropertyType)
         {
-            string strColor = com[strPropertyName]?.ToString();
-            if (strColor != null)
+            string strValue = com[strPropertyName]?.ToString();
+            if (strValue != null)
             {
                 // The field holds an integer flag, and any non-zero value means true. A value that
                 // is not an integer, such as "true" or "1.0", makes Int32.Parse throw, and the
                 // clipboard handler catches that as an unsupported format.
-                Int32 iIsDynamic = Int32.Parse(strColor);
-                DataLayer.PlotDataManager.Instance.ChangeObjectValue(this, obj, ePropertyType, iIsDynamic != 0 ? true : false, true, true);
+                Int32 nValue = Int32.Parse(strValue);
+                DataLayer.PlotDataManager.Instance.ChangeObjectValue(this, obj, ePropertyType, nValue != 0 ? true : false, true, true);
             }
         }
 
         void SetColorPorpryByString(JToken com, DataLayer.KObject obj, string strPropertyName, EnumPropertyType ePropertyType)
         {
-            JToken comDirectionalLightDiffuse = com[strPropertyName];
-            if (comDirectionalLightDiffuse != null)
+            JToken comColor = com[strPropertyName];
+            if (comColor != null)
             {
                 // Each channel is read as a 0..1 float and scaled to 0..255; for example 0.5
                 // becomes 127.5, and the int cast truncates it to 127. The array must hold at
                 // least four entries in the order r, g, b, a. A channel above 1 gives a value over
                 // 255, and Color.FromArgb throws on that.
-                float r = float.Parse(comDirectionalLightDiffuse[0].ToString()) * 255;
-                float g = float.Parse(comDirectionalLightDiffuse[1].ToString()) * 255;
-                float b = float.Parse(comDirectionalLightDiffuse[2].ToString()) * 255;
-                float a = float.Parse(comDirectionalLightDiffuse[3].ToString()) * 255;
+                float r = float.Parse(comColor[0].ToString()) * 255;
+                float g = float.Parse(comColor[1].ToString()) * 255;
+                float b = float.Parse(comColor[2].ToString()) * 255;
+                float a = float.Parse(comColor[3].ToString()) * 255;
                 Color objColor = Color.FromArgb((int)a, (int)r, (int)g, (int)b);
                 DataLayer.PlotDataManager.Instance.ChangeObjectValue(this, obj, ePropertyType, objColor, true, true);
             }
@@ -150,24 +150,24 @@ namespace MovieEditor
                         // refers to after placement, so this order has to stay.
                         PlacementHelper.LoadPointLightInHand();
                         PlacementHelper.PlaceObjByHand(trsValue);
-                        DataLayer.KElement Element0 = DataLayer.PlotDataManager.Instance.GetElement(PlacementHelper.s_uElementID);
-                        if (Element0 != null)
+                        DataLayer.KElement element = DataLayer.PlotDataManager.Instance.GetElement(PlacementHelper.s_uElementID);
+                        if (element != null)
                         {
                             // Each setter skips a key that is missing from the component, so an
                             // absent field leaves that property at the light's default.
-                            SetColorPorpryByString(comPointLight, Element0.MovieObject, "pointLightDiffuse", EnumPropertyType.EPT_PointLight_Color);
-                            SetFloatPorpryByString(comPointLight, Element0.MovieObject, "pointLightIntensity", EnumPropertyType.EPT_Light_Intensity);
-                            SetFloatPorpryByString(comPointLight, Element0.MovieObject, "pointLightRadius", EnumPropertyType.EPT_PointLight_Radius);
+                            SetColorPorpryByString(comPointLight, element.MovieObject, "pointLightDiffuse", EnumPropertyType.EPT_PointLight_Color);
+                            SetFloatPorpryByString(comPointLight, element.MovieObject, "pointLightIntensity", EnumPropertyType.EPT_Light_Intensity);
+                            SetFloatPorpryByString(comPointLight, element.MovieObject, "pointLightRadius", EnumPropertyType.EPT_PointLight_Radius);
                             //感觉这个参数跟Pointlight的内半径对应
-                            SetFloatPorpryByString(comPointLight, Element0.MovieObject, "PLInnerRadius", EnumPropertyType.EPT_PointLight_InnerRadius);
+                            SetFloatPorpryByString(comPointLight, element.MovieObject, "PLInnerRadius", EnumPropertyType.EPT_PointLight_InnerRadius);
 
-                            SetFloatPorpryByString(comPointLight, Element0.MovieObject, "PLIntensityAtten", EnumPropertyType.EPT_Light_IntensityAtten);
-                            SetBOOLPorpryByString(comPointLight, Element0.MovieObject, "PLDynamicShadow", EnumPropertyType.EPT_Light_IsDynamic);
-                            SetBOOLPorpryByString(comPointLight, Element0.MovieObject, "PLCastShadow", EnumPropertyType.EPT_Light_CastShadow);
-                            SetFloatPorpryByString(comPointLight, Element0.MovieObject, "PLStrength", EnumPropertyType.EPT_Light_Strength);
-                            SetFloatPorpryByString(comPointLight, Element0.MovieObject, "PLNearPlane", EnumPropertyType.EPT_Light_NearPlane);
-                            SetFloatPorpryByString(comPointLight, Element0.MovieObject, "PLDepthBias", EnumPropertyType.EPT_Light_DepthBias);
-                            SetTextureSize(comPointLight, Element0.MovieObject);
+                            SetFloatPorpryByString(comPointLight, element.MovieObject, "PLIntensityAtten", EnumPropertyType.EPT_Light_IntensityAtten);
+                            SetBOOLPorpryByString(comPointLight, element.MovieObject, "PLDynamicShadow", EnumPropertyType.EPT_Light_IsDynamic);
+                            SetBOOLPorpryByString(comPointLight, element.MovieObject, "PLCastShadow", EnumPropertyType.EPT_Light_CastShadow);
+                            SetFloatPorpryByString(comPointLight, element.MovieObject, "PLStrength", EnumPropertyType.EPT_Light_Strength);
+                            SetFloatPorpryByString(comPointLight, element.MovieObject, "PLNearPlane", EnumPropertyType.EPT_Light_NearPlane);
+                            SetFloatPorpryByString(comPointLight, element.MovieObject, "PLDepthBias", EnumPropertyType.EPT_Light_DepthBias);
+                            SetTextureSize(comPointLight, element.MovieObject);
                         }
                     }
                     break;
@@ -176,27 +176,27 @@ namespace MovieEditor
                         JToken comDirectionalLight = obj["comDirectionalLight"];
                         PlacementHelper.LoadDirectionLightInHand();
                         PlacementHelper.PlaceObjByHand(trsValue);
-                        DataLayer.KElement Element0 = DataLayer.PlotDataManager.Instance.GetElement(PlacementHelper.s_uElementID);
-                        if (Element0 != null)
+                        DataLayer.KElement element = DataLayer.PlotDataManager.Instance.GetElement(PlacementHelper.s_uElementID);
+                        if (element != null)
                         {
                             // The directional and spot lights reuse the point light color and
                             // radius property types for their diffuse color and outer radius.
-                            SetColorPorpryByString(comDirectionalLight, Element0.MovieObject, "dirLightDiffuse", EnumPropertyType.EPT_PointLight_Color);
-                            SetFloatPorpryByString(comDirectionalLight, Element0.MovieObject, "dirLightIntensity", EnumPropertyType.EPT_Light_Intensity);
+                            SetColorPorpryByString(comDirectionalLight, element.MovieObject, "dirLightDiffuse", EnumPropertyType.EPT_PointLight_Color);
+                            SetFloatPorpryByString(comDirectionalLight, element.MovieObject, "dirLightIntensity", EnumPropertyType.EPT_Light_Intensity);
                             //OuterLength
-                            SetFloatPorpryByString(comDirectionalLight, Element0.MovieObject, "dirLightOuterLength", EnumPropertyType.EPT_Light_Length);
+                            SetFloatPorpryByString(comDirectionalLight, element.MovieObject, "dirLightOuterLength", EnumPropertyType.EPT_Light_Length);
 
-                            SetFloatPorpryByString(comDirectionalLight, Element0.MovieObject, "dirLightOuterRadius", EnumPropertyType.EPT_PointLight_Radius);
+                            SetFloatPorpryByString(comDirectionalLight, element.MovieObject, "dirLightOuterRadius", EnumPropertyType.EPT_PointLight_Radius);
                             //一个对应AxialAttenuationStart，一个对应RadialAttenuationStart
-                            SetFloatPorpryByString(comDirectionalLight, Element0.MovieObject, "dirLightInnerLength", EnumPropertyType.EPT_Light_AxialAttenuationStart);
-                            SetFloatPorpryByString(comDirectionalLight, Element0.MovieObject, "dirLightInnerRadius", EnumPropertyType.EPT_Light_RadialAttenuationStart);
+                            SetFloatPorpryByString(comDirectionalLight, element.MovieObject, "dirLightInnerLength", EnumPropertyType.EPT_Light_AxialAttenuationStart);
+                            SetFloatPorpryByString(comDirectionalLight, element.MovieObject, "dirLightInnerRadius", EnumPropertyType.EPT_Light_RadialAttenuationStart);
 
-                            SetBOOLPorpryByString(comDirectionalLight, Element0.MovieObject, "DLDynamicShadow", EnumPropertyType.EPT_Light_IsDynamic);
-                            SetBOOLPorpryByString(comDirectionalLight, Element0.MovieObject, "DLCastShadow", EnumPropertyType.EPT_Light_CastShadow);
-                            SetFloatPorpryByString(comDirectionalLight, Element0.MovieObject, "DLStrength", EnumPropertyType.EPT_Light_Strength);
-                            SetFloatPorpryByString(comDirectionalLight, Element0.MovieObject, "DLNearPlane", EnumPropertyType.EPT_Light_NearPlane);
-                            SetFloatPorpryByString(comDirectionalLight, Element0.MovieObject, "DLDepthBias", EnumPropertyType.EPT_Light_DepthBias);
-                            SetTextureSize(comDirectionalLight, Element0.MovieObject);
+                            SetBOOLPorpryByString(comDirectionalLight, element.MovieObject, "DLDynamicShadow", EnumPropertyType.EPT_Light_IsDynamic);
+                            SetBOOLPorpryByString(comDirectionalLight, element.MovieObject, "DLCastShadow", EnumPropertyType.EPT_Light_CastShadow);
+                            SetFloatPorpryByString(comDirectionalLight, element.MovieObject, "DLStrength", EnumPropertyType.EPT_Light_Strength);
+                            SetFloatPorpryByString(comDirectionalLight, element.MovieObject, "DLNearPlane", EnumPropertyType.EPT_Light_NearPlane);
+                            SetFloatPorpryByString(comDirectionalLight, element.MovieObject, "DLDepthBias", EnumPropertyType.EPT_Light_DepthBias);
+                            SetTextureSize(comDirectionalLight, element.MovieObject);
                         }
                     }
                     break;
@@ -205,19 +205,19 @@ namespace MovieEditor
                         JToken comSpotLight = obj["comSpotLight"];
                         PlacementHelper.LoadSpotLightInHand();
                         PlacementHelper.PlaceObjByHand(trsValue);
-                        DataLayer.KElement Element0 = DataLayer.PlotDataManager.Instance.GetElement(PlacementHelper.s_uElementID);
-                        if (Element0 != null)
+                        DataLayer.KElement element = DataLayer.PlotDataManager.Instance.GetElement(PlacementHelper.s_uElementID);
+                        if (element != null)
                         {
-                            SetColorPorpryByString(comSpotLight, Element0.MovieObject, "spotLightDiffuse", EnumPropertyType.EPT_PointLight_Color);
-                            SetFloatPorpryByString(comSpotLight, Element0.MovieObject, "spotLightDiffuseIntensity", EnumPropertyType.EPT_Light_Intensity);
-                            SetFloatPorpryByString(comSpotLight, Element0.MovieObject, "spotLightAngle", EnumPropertyType.EPT_Light_Culloff);
-                            SetFloatPorpryByString(comSpotLight, Element0.MovieObject, "spotLightRange", EnumPropertyType.EPT_Light_Length);
-                            SetBOOLPorpryByString(comSpotLight, Element0.MovieObject, "SLDynamicShadow", EnumPropertyType.EPT_Light_IsDynamic);
-                            SetBOOLPorpryByString(comSpotLight, Element0.MovieObject, "SLCastShadow", EnumPropertyType.EPT_Light_CastShadow);
-                            SetFloatPorpryByString(comSpotLight, Element0.MovieObject, "SLStrength", EnumPropertyType.EPT_Light_Strength);
-                            SetFloatPorpryByString(comSpotLight, Element0.MovieObject, "SLNearPlane", EnumPropertyType.EPT_Light_NearPlane);
-                            SetFloatPorpryByString(comSpotLight, Element0.MovieObject, "SLDepthBias", EnumPropertyType.EPT_Light_DepthBias);
-                            SetTextureSize(comSpotLight, Element0.MovieObject);
+                            SetColorPorpryByString(comSpotLight, element.MovieObject, "spotLightDiffuse", EnumPropertyType.EPT_PointLight_Color);
+                            SetFloatPorpryByString(comSpotLight, element.MovieObject, "spotLightDiffuseIntensity", EnumPropertyType.EPT_Light_Intensity);
+                            SetFloatPorpryByString(comSpotLight, element.MovieObject, "spotLightAngle", EnumPropertyType.EPT_Light_Culloff);
+                            SetFloatPorpryByString(comSpotLight, element.MovieObject, "spotLightRange", EnumPropertyType.EPT_Light_Length);
+                            SetBOOLPorpryByString(comSpotLight, element.MovieObject, "SLDynamicShadow", EnumPropertyType.EPT_Light_IsDynamic);
+                            SetBOOLPorpryByString(comSpotLight, element.MovieObject, "SLCastShadow", EnumPropertyType.EPT_Light_CastShadow);
+                            SetFloatPorpryByString(comSpotLight, element.MovieObject, "SLStrength", EnumPropertyType.EPT_Light_Strength);
+                            SetFloatPorpryByString(comSpotLight, element.MovieObject, "SLNearPlane", EnumPropertyType.EPT_Light_NearPlane);
+                            SetFloatPorpryByString(comSpotLight, element.MovieObject, "SLDepthBias", EnumPropertyType.EPT_Light_DepthBias);
+                            SetTextureSize(comSpotLight, element.MovieObject);
                         }
                     }
                     break;
@@ -273,8 +273,8 @@ namespace MovieEditor
                 // fails partway through.
                 KHistoryManager.Instance.BeginGroup("从剪切板导入");
                 // Parse the JSON text
-                String strPath = System.Windows.Forms.Clipboard.GetText();
-                JToken jtRoot = JObject.Parse(strPath);
+                String strJson = System.Windows.Forms.Clipboard.GetText();
+                JToken jtRoot = JObject.Parse(strJson);
                 JToken jtObjects = jtRoot["worldObjects"];
                 IEnumerable<JToken> jtObjectsList = jtObjects.Children();
                 // Each entry under worldObjects is treated as a property whose first child is the
@@ -612,7 +612,7 @@ namespace MovieEditor
         {
             if (m_listSelectedElements.Count > 0)
             {
-                DataLayer.KElement mKMovieElement = DataLayer.PlotDataManager.Instance.GetElement(m_listSelectedElements[0]);
+                DataLayer.KElement movieEle = DataLayer.PlotDataManager.Instance.GetElement(m_listSelectedElements[0]);
 
                 #region save scenenode
 
@@ -625,13 +625,13 @@ namespace MovieEditor
                 {
                     saveFileDialog1.InitialDirectory = String.Empty;
                 }
-                saveFileDialog1.FileName = mKMovieElement.MovieObject.Text + ".scenenode";
+                saveFileDialog1.FileName = movieEle.MovieObject.Text + ".scenenode";
                 saveFileDialog1.RestoreDirectory = true;
                 saveFileDialog1.Title = "Save SceneNode";
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
                     string strSceneNodePath = saveFileDialog1.FileName;
-                    CommandHelper.ExportSceneNode(mKMovieElement, strSceneNodePath, true);
+                    CommandHelper.ExportSceneNode(movieEle, strSceneNodePath, true);
 
                     #endregion
                 }
