@@ -310,9 +310,9 @@ namespace MovieEditor
                 EnableColorGrade(checkBoxX_ColorGrade.Checked);
 
 
-                doubleInput_CG_Brightness.Value = (decimal)(float)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.ColorGrade_Brightness).fValue;
-                doubleInput_CG_Contrast.Value = (decimal)(float)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.ColorGrade_Contrast).fValue;
-                doubleInput_CG_Saturation.Value = (decimal)(float)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.ColorGrade_Saturation).fValue;
+                doubleInput_CG_Brightness.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.ColorGrade_Brightness).fValue;
+                doubleInput_CG_Contrast.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.ColorGrade_Contrast).fValue;
+                doubleInput_CG_Saturation.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.ColorGrade_Saturation).fValue;
             }
             catch (Exception ex)
             {

@@ -423,9 +423,6 @@ namespace MovieEditor
                 }
 
                 m_bDofToEngine = true;
-                bool bTemp = m_bEnableToEngine;
-                m_bEnableToEngine = false;
-                m_bEnableToEngine = bTemp;
             }
             catch
             {

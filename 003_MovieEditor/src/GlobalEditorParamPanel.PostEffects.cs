@@ -459,7 +459,7 @@ namespace MovieEditor
 
                 // The mapping is inverted: engine 0 means the box is checked, and any other value
                 // leaves it unchecked. Line 476 writes the same mapping back.
-                checkBoxX_DOF_UseParam.Checked = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.DOF_UseCameraParam).nValue == 0 ? true : false;
+                checkBoxX_DOF_UseParam.Checked = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.DOF_UseCameraParam).nValue == 0;
                 // This must run after UseParam is set, because the value controls' Enabled state
                 // is read from UseParam.Checked.
                 EnableDOF(checkBoxX_DOF.Checked);
@@ -545,7 +545,7 @@ namespace MovieEditor
             // The flag makes numericUpDown_DOF_Dis_ValueChanged return, so this copy does not
             // bounce back to the slider.
             m_bDofSetFromControl = true;
-            numericUpDown_DOF_Dis.Value = (decimal)slider_DOF_Dis.Value;
+            numericUpDown_DOF_Dis.Value = slider_DOF_Dis.Value;
             m_bDofSetFromControl = false;
         }
         private void numericUpDown_DOF_Dis_ValueChanged(object sender, EventArgs e)
@@ -577,7 +577,7 @@ namespace MovieEditor
             }
 
             m_bDofSetFromControl = true;
-            numericUpDown_DOF_Far.Value = (decimal)slider_DOF_Far.Value;
+            numericUpDown_DOF_Far.Value = slider_DOF_Far.Value;
             m_bDofSetFromControl = false;
             // Near's maximum is updated before the Dis range because SetDofDisRange reads Near's
             // value, which the new maximum may already have lowered.
@@ -610,7 +610,7 @@ namespace MovieEditor
             }
             
             m_bDofSetFromControl = true;
-            numericUpDown_DOF_Near.Value = (decimal)slider_DOF_Near.Value;
+            numericUpDown_DOF_Near.Value = slider_DOF_Near.Value;
             m_bDofSetFromControl = false;
             // Changing Near moves the lower limit of Dis.
             SetDofDisRange();
@@ -715,7 +715,7 @@ namespace MovieEditor
                 doubleInput_BloomScale.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_BloomScale).fValue;
                 doubleInput_StarScale.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_StarScale).fValue;
                 // Only exactly 1 checks the box; any other value leaves it unchecked.
-                checkBoxX_BlueShift.Checked = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_EnableBlueShift).nValue == 1 ? true : false;
+                checkBoxX_BlueShift.Checked = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_EnableBlueShift).nValue == 1;
                 doubleInput_HDRScale.Value = (decimal)CommandHelper.GetPostRenderParam(EnumPostRenderParamType.HDR_Scale).fValue;
             }
             catch (Exception ex)

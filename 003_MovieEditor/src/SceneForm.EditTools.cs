@@ -175,7 +175,6 @@ namespace MovieEditor
                 foreach (uint uiID in listSelectedElements)
                 {
                     KElement ele = PlotDataManager.Instance.GetElement(uiID);
-                    KObject object1 = ele.MovieObject;
                     // If the element has a parent, only that element is detached from it. If it
                     // has no parent but is a group, the group is dissolved, and the group element
                     // itself is removed only when the unpack succeeds.

@@ -30,7 +30,7 @@ namespace MovieEditor
                 // is not an integer, such as "true" or "1.0", makes Int32.Parse throw, and the
                 // clipboard handler catches that as an unsupported format.
                 Int32 nValue = Int32.Parse(strValue);
-                DataLayer.PlotDataManager.Instance.ChangeObjectValue(this, obj, ePropertyType, nValue != 0 ? true : false, true, true);
+                DataLayer.PlotDataManager.Instance.ChangeObjectValue(this, obj, ePropertyType, nValue != 0, true, true);
             }
         }
 

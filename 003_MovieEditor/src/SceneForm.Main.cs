@@ -358,7 +358,7 @@ namespace MovieEditor
                     PlotDataManager.Instance.ClearPloatData();
 					m_Scene.ReleaseScene();
 					m_Scene = null;
-                    PlotDataManager.Instance.RemoveView(this as IView);
+                    PlotDataManager.Instance.RemoveView(this);
 
                     // 以下数据会在SceneEdtor中释放引擎，所以需要在释放引擎之后赋空值
                     EngineLayer.environment = null;
