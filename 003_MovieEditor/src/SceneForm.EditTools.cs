@@ -24,13 +24,13 @@ namespace MovieEditor
         private void buttonItemM1_Click(object sender, EventArgs e)
         {
             if (m_listSelectedElements.Count != 1) return;
-            ChangePlayerBody(m_listSelectedElements[0], 5);
+            ChangePlayerBody(m_listSelectedElements[0], (int)NPCTYPE.NPC_M1);
         }
 
         private void buttonItemF1_Click(object sender, EventArgs e)
         {
             if (m_listSelectedElements.Count != 1) return;
-            ChangePlayerBody(m_listSelectedElements[0], 6);
+            ChangePlayerBody(m_listSelectedElements[0], (int)NPCTYPE.NPC_F1);
         }
 
         /// <summary>
@@ -362,22 +362,22 @@ namespace MovieEditor
 
         private void buttonItemChangeToM1_Click(object sender, EventArgs e)
         {
-            ChangeAllPlayerBody(5);
+            ChangeAllPlayerBody((int)NPCTYPE.NPC_M1);
         }
 
         private void buttonItemChangeToM2_Click(object sender, EventArgs e)
         {
-            ChangeAllPlayerBody(1);
+            ChangeAllPlayerBody((int)NPCTYPE.NPC_M2);
         }
 
         private void buttonItemChangeToF1_Click(object sender, EventArgs e)
         {
-            ChangeAllPlayerBody(6);
+            ChangeAllPlayerBody((int)NPCTYPE.NPC_F1);
         }
 
         private void buttonItemChangeToF2_Click(object sender, EventArgs e)
         {
-            ChangeAllPlayerBody(2);
+            ChangeAllPlayerBody((int)NPCTYPE.NPC_F2);
         }
 
         /// <summary>
@@ -794,7 +794,7 @@ namespace MovieEditor
                     // Ticks are 100 ns units, so dividing by 10,000,000 gives seconds. The toast
                     // closes only when more than 10 seconds have passed since m_nLastTick.
                     // m_nLastTick is reset only at this close.
-                    if ((DateTime.Now.Ticks - m_nLastTick) / 10000000 > 10)
+                    if ((DateTime.Now.Ticks - m_nLastTick) / TimeSpan.TicksPerSecond > 10)
                     {
                         DevComponents.DotNetBar.ToastNotification.Close(this, m_ToastID);
                         m_ToastID = IntPtr.Zero;

@@ -929,14 +929,14 @@ namespace MovieEditor
 
             // Body type 1 is applied here and 2 in the next handler. Both need exactly one
             // selected element.
-            ChangePlayerBody(m_listSelectedElements[0], 1);
+            ChangePlayerBody(m_listSelectedElements[0], (int)NPCTYPE.NPC_M2);
         }
 
         private void buttonItemF2_Click(object sender, EventArgs e)
         {
             if (m_listSelectedElements.Count != 1)
                 return;
-            ChangePlayerBody(m_listSelectedElements[0], 2);
+            ChangePlayerBody(m_listSelectedElements[0], (int)NPCTYPE.NPC_F2);
         }
     }
 }

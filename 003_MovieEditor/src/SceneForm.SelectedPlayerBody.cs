@@ -30,22 +30,22 @@ namespace MovieEditor
         private void buttonItem_ChangeSelectedToM1_Click(object sender, EventArgs e)
         {
             // The menu order does not follow the numeric codes: M1 uses 5, M2 1, F1 6, F2 2.
-            ChangeSelectedPlayerBody(5);
+            ChangeSelectedPlayerBody((int)NPCTYPE.NPC_M1);
         }
 
         private void buttonItem_ChangeSelectedToM2_Click(object sender, EventArgs e)
         {
-            ChangeSelectedPlayerBody(1);
+            ChangeSelectedPlayerBody((int)NPCTYPE.NPC_M2);
         }
 
         private void buttonItem_ChangeSelectedToF1_Click(object sender, EventArgs e)
         {
-            ChangeSelectedPlayerBody(6);
+            ChangeSelectedPlayerBody((int)NPCTYPE.NPC_F1);
         }
 
         private void buttonItem_ChangeSelectedToF2_Click(object sender, EventArgs e)
         {
-            ChangeSelectedPlayerBody(2);
+            ChangeSelectedPlayerBody((int)NPCTYPE.NPC_F2);
         }
 
         private void buttonItemPlayer_Click(object sender, EventArgs e)
