@@ -458,7 +458,7 @@ namespace MovieEditor
                 checkBoxX_DOF.Checked = option.bDOF;
 
                 // The mapping is inverted: engine 0 means the box is checked, and any other value
-                // leaves it unchecked. Line 476 writes the same mapping back.
+                // leaves it unchecked. The UseParam handler below writes the same mapping back.
                 checkBoxX_DOF_UseParam.Checked = CommandHelper.GetPostRenderParam(EnumPostRenderParamType.DOF_UseCameraParam).nValue == 0;
                 // This must run after UseParam is set, because the value controls' Enabled state
                 // is read from UseParam.Checked.
@@ -515,7 +515,7 @@ namespace MovieEditor
             if (!m_bEnableToEngine)
                 return;
             KPostRenderParam param = new KPostRenderParam();
-            // Checked is sent as 0 and unchecked as 1, matching the read at line 440.
+            // Checked is sent as 0 and unchecked as 1, matching the read in RefreshDOFParam.
             param.nValue = checkBoxX_DOF_UseParam.Checked ? 0 : 1;
             CommandHelper.SetPostRenderParam(EnumPostRenderParamType.DOF_UseCameraParam, param);
             EnableDOF(checkBoxX_DOF.Checked);
