@@ -367,12 +367,12 @@ namespace EditorControl
         /// </summary>
         private string toHexString(int i)
         {
-            string text = System.Convert.ToString(i, 16);
-            if (text.Length < 2)
+            string hex = System.Convert.ToString(i, 16);
+            if (hex.Length < 2)
             {
-                text = "0" + text;
+                hex = "0" + hex;
             }
-            return text;
+            return hex;
         }
         /// <summary>
         /// Value of one hex digit, 0 to 15, or -1 for anything else; parse failures are swallowed
@@ -380,19 +380,19 @@ namespace EditorControl
         /// </summary>
         private int toHex(char c)
         {
-            int num = -1;
+            int value = -1;
             try
             {
-                num = int.Parse(c.ToString(), System.Globalization.NumberStyles.AllowHexSpecifier);
+                value = int.Parse(c.ToString(), System.Globalization.NumberStyles.AllowHexSpecifier);
             }
             catch
             {
             }
-            if (num >= 16 || num < 0)
+            if (value >= 16 || value < 0)
             {
-                num = -1;
+                value = -1;
             }
-            return num;
+            return value;
         }
         /// <summary>
         /// Returns normalized text and never throws. Length outside 1 to 3 or unparsable text gives
@@ -407,16 +407,16 @@ namespace EditorControl
             string result;
             try
             {
-                int num = System.Convert.ToInt32(x);
-                if (num < 0)
+                int value = System.Convert.ToInt32(x);
+                if (value < 0)
                 {
-                    num = 0;
+                    value = 0;
                 }
-                if (num > 255)
+                if (value > 255)
                 {
-                    num = 255;
+                    value = 255;
                 }
-                result = num.ToString();
+                result = value.ToString();
             }
             catch
             {
@@ -436,16 +436,16 @@ namespace EditorControl
             string result;
             try
             {
-                int num = System.Convert.ToInt32(x);
-                if (num < 0)
+                int value = System.Convert.ToInt32(x);
+                if (value < 0)
                 {
-                    num = 0;
+                    value = 0;
                 }
-                if (num > 360)
+                if (value > 360)
                 {
-                    num = 360;
+                    value = 360;
                 }
-                result = num.ToString();
+                result = value.ToString();
             }
             catch
             {
@@ -465,16 +465,16 @@ namespace EditorControl
             string result;
             try
             {
-                int num = System.Convert.ToInt32(x);
-                if (num < 0)
+                int value = System.Convert.ToInt32(x);
+                if (value < 0)
                 {
-                    num = 0;
+                    value = 0;
                 }
-                if (num > 100)
+                if (value > 100)
                 {
-                    num = 100;
+                    value = 100;
                 }
-                result = num.ToString();
+                result = value.ToString();
             }
             catch
             {
@@ -484,29 +484,29 @@ namespace EditorControl
         }
         private void limitMousePosition(int x, int y)
         {
-            double num = (double)(x - this.ctrlWidth / 2);
-            double num2 = (double)(y - this.ctrlWidth / 2);
+            double dx = (double)(x - this.ctrlWidth / 2);
+            double dy = (double)(y - this.ctrlWidth / 2);
             // Offsets are measured from the wheel centre (ctrlWidth / 2 = 108). The angle is found
             // first in one quadrant from the absolute offsets, and each branch below maps it onto
             // 0 to 2π by the signs. Screen y grows downward, so the angle runs clockwise from the
             // right-hand side, the same convention updateCtrl uses to place the marker.
-            double num3 = System.Math.Atan2(System.Math.Abs(num2), System.Math.Abs(num));
-            double d;
-            double num4 = System.Math.Sqrt(System.Math.Pow(num, 2.0) + System.Math.Pow(num2, 2.0));
-            // A point straight right of centre (num > 0, num2 == 0) takes the else branch and gets
-            // d = 2π, so cH becomes 360, which updateRGB folds back to 0. The exact centre falls
-            // to the last branch with d = π, giving H 180 and S 0.
-            if (num > 0.0)
+            double quadrantAngle = System.Math.Atan2(System.Math.Abs(dy), System.Math.Abs(dx));
+            double angle;
+            double distance = System.Math.Sqrt(System.Math.Pow(dx, 2.0) + System.Math.Pow(dy, 2.0));
+            // A point straight right of centre (dx > 0, dy == 0) takes the else branch and gets
+            // angle = 2π, so cH becomes 360, which updateRGB folds back to 0. The exact centre falls
+            // to the last branch with angle = π, giving H 180 and S 0.
+            if (dx > 0.0)
             {
-                if (num2 > 0.0)
+                if (dy > 0.0)
                 {
-                    d = num3;
+                    angle = quadrantAngle;
                     // Outside the radius the marker is pinned to the rim at the same angle, and
                     // saturation below is fixed at 100.
-                    if (num4 > (double)this.ctrlRadius)
+                    if (distance > (double)this.ctrlRadius)
                     {
-                        this.mouseX = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Cos(num3));
-                        this.mouseY = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Sin(num3));
+                        this.mouseX = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Cos(quadrantAngle));
+                        this.mouseY = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Sin(quadrantAngle));
                     }
                     else
                     {
@@ -516,11 +516,11 @@ namespace EditorControl
                 }
                 else
                 {
-                    d = 6.2831853071795862 - num3;
-                    if (num4 > (double)this.ctrlRadius)
+                    angle = 6.2831853071795862 - quadrantAngle;
+                    if (distance > (double)this.ctrlRadius)
                     {
-                        this.mouseX = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Cos(num3));
-                        this.mouseY = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Sin(num3));
+                        this.mouseX = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Cos(quadrantAngle));
+                        this.mouseY = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Sin(quadrantAngle));
                     }
                     else
                     {
@@ -529,13 +529,13 @@ namespace EditorControl
                     }
                 }
             }
-            else if (num2 > 0.0)
+            else if (dy > 0.0)
             {
-                d = 3.1415926535897931 - num3;
-                if (num4 > (double)this.ctrlRadius)
+                angle = System.Math.PI - quadrantAngle;
+                if (distance > (double)this.ctrlRadius)
                 {
-                    this.mouseX = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Cos(num3));
-                    this.mouseY = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Sin(num3));
+                    this.mouseX = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Cos(quadrantAngle));
+                    this.mouseY = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Sin(quadrantAngle));
                 }
                 else
                 {
@@ -545,11 +545,11 @@ namespace EditorControl
             }
             else
             {
-                d = 3.1415926535897931 + num3;
-                if (num4 > (double)this.ctrlRadius)
+                angle = System.Math.PI + quadrantAngle;
+                if (distance > (double)this.ctrlRadius)
                 {
-                    this.mouseX = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Cos(num3));
-                    this.mouseY = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Sin(num3));
+                    this.mouseX = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Cos(quadrantAngle));
+                    this.mouseY = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Sin(quadrantAngle));
                 }
                 else
                 {
@@ -564,8 +564,8 @@ namespace EditorControl
             // Hue is truncated, not rounded. Example: a press at (158, 158) is 50 right and 50
             // down, distance about 70.7 at π/4, so H = 45 and S = Floor(70.7) = 70. Value is left
             // unchanged.
-            this.cH = (int)(d * 180.0 / 3.1415926535897931);
-            this.cS = ((num4 > (double)this.ctrlRadius) ? 100 : ((int)System.Math.Floor(100.0 * (num4 / (double)this.ctrlRadius))));
+            this.cH = (int)(angle * 180.0 / System.Math.PI);
+            this.cS = ((distance > (double)this.ctrlRadius) ? 100 : ((int)System.Math.Floor(100.0 * (distance / (double)this.ctrlRadius))));
             this.input_h.Text = this.cH.ToString();
             this.input_s.Text = this.cS.ToString();
             this.pointS.Y = (int)((float)this.cS / 100f * (float)this.pB_s.Height);
@@ -613,53 +613,54 @@ namespace EditorControl
             {
                 this.cH = 0;
             }
-            // num2 is the 60° sector 0 to 5 and num3 the position inside it. num4 is the full
-            // level, num5 the floor level, num6 falls across the sector and num7 rises.
-            float num = (float)this.cH / 60f;
-            int num2 = (int)System.Math.Floor((double)num);
-            float num3 = num - (float)num2;
-            int num4 = (int)System.Math.Floor((double)((float)this.cV / 100f * 255f + 0.5f));
-            int num5 = (int)System.Math.Floor((double)((float)this.cV / 100f * 255f * (1f - (float)this.cS / 100f) + 0.5f));
-            int num6 = (int)System.Math.Floor((double)((float)this.cV / 100f * 255f * (1f - (float)this.cS / 100f * num3) + 0.5f));
-            int num7 = (int)System.Math.Floor((double)((float)this.cV / 100f * 255f * (1f - (1f - num3) * (float)this.cS / 100f) + 0.5f));
+            // sector is the 60° sector 0 to 5 and fraction the position inside it. fullLevel is the
+            // full level, floorLevel the floor level, fallingLevel falls across the sector and
+            // risingLevel rises.
+            float sectorPosition = (float)this.cH / 60f;
+            int sector = (int)System.Math.Floor((double)sectorPosition);
+            float fraction = sectorPosition - (float)sector;
+            int fullLevel = (int)System.Math.Floor((double)((float)this.cV / 100f * 255f + 0.5f));
+            int floorLevel = (int)System.Math.Floor((double)((float)this.cV / 100f * 255f * (1f - (float)this.cS / 100f) + 0.5f));
+            int fallingLevel = (int)System.Math.Floor((double)((float)this.cV / 100f * 255f * (1f - (float)this.cS / 100f * fraction) + 0.5f));
+            int risingLevel = (int)System.Math.Floor((double)((float)this.cV / 100f * 255f * (1f - (1f - fraction) * (float)this.cS / 100f) + 0.5f));
             // Zero saturation is grey whatever the hue, so all three channels take the value
             // level.
             if (this.cS == 0)
             {
-                this.cR = (this.cG = (this.cB = num4));
+                this.cR = (this.cG = (this.cB = fullLevel));
                 return;
             }
-            switch (num2)
+            switch (sector)
             {
                 case 0:
-                    this.cR = num4;
-                    this.cG = num7;
-                    this.cB = num5;
+                    this.cR = fullLevel;
+                    this.cG = risingLevel;
+                    this.cB = floorLevel;
                     return;
                 case 1:
-                    this.cR = num6;
-                    this.cG = num4;
-                    this.cB = num5;
+                    this.cR = fallingLevel;
+                    this.cG = fullLevel;
+                    this.cB = floorLevel;
                     return;
                 case 2:
-                    this.cR = num5;
-                    this.cG = num4;
-                    this.cB = num7;
+                    this.cR = floorLevel;
+                    this.cG = fullLevel;
+                    this.cB = risingLevel;
                     return;
                 case 3:
-                    this.cR = num5;
-                    this.cG = num6;
-                    this.cB = num4;
+                    this.cR = floorLevel;
+                    this.cG = fallingLevel;
+                    this.cB = fullLevel;
                     return;
                 case 4:
-                    this.cR = num7;
-                    this.cG = num5;
-                    this.cB = num4;
+                    this.cR = risingLevel;
+                    this.cG = floorLevel;
+                    this.cB = fullLevel;
                     return;
                 default:
-                    this.cR = num4;
-                    this.cG = num5;
-                    this.cB = num6;
+                    this.cR = fullLevel;
+                    this.cG = floorLevel;
+                    this.cB = fallingLevel;
                     return;
             }
         }
@@ -721,10 +722,10 @@ namespace EditorControl
         {
             // ctrlRadius × cS is integer arithmetic before the float division. Example: cS 50
             // gives 5000 / 100f = 50.
-            double d = (double)(this.ctrlRadius * this.cS / 100f);
-            double d2 = (double)this.cH * 3.1415926535897931 / 180.0;
-            this.mouseX = this.ctrlWidth / 2 + (int)(d * System.Math.Cos(d2));
-            this.mouseY = this.ctrlWidth / 2 + (int)(d * System.Math.Sin(d2));
+            double radius = (double)(this.ctrlRadius * this.cS / 100f);
+            double angle = (double)this.cH * System.Math.PI / 180.0;
+            this.mouseX = this.ctrlWidth / 2 + (int)(radius * System.Math.Cos(angle));
+            this.mouseY = this.ctrlWidth / 2 + (int)(radius * System.Math.Sin(angle));
         }
         /// <summary>
         /// Applies an R value. While the lock is set (another update is running), only the text is
@@ -1012,10 +1013,10 @@ namespace EditorControl
         /// </summary>
         private void pB_s_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            int num = this.cS;
-            int num2 = this.cR;
-            int num3 = this.cG;
-            int num4 = this.cB;
+            int savedS = this.cS;
+            int savedR = this.cR;
+            int savedG = this.cG;
+            int savedB = this.cB;
             this.cS = 100;
             this.updateRGB();
             try
@@ -1032,10 +1033,10 @@ namespace EditorControl
             }
             finally
             {
-                this.cS = num;
-                this.cR = num2;
-                this.cG = num3;
-                this.cB = num4;
+                this.cS = savedS;
+                this.cR = savedR;
+                this.cG = savedG;
+                this.cB = savedB;
             }
         }
         /// <summary>
@@ -1054,15 +1055,15 @@ namespace EditorControl
         {
             System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, (int)this.cNew.R, (int)this.cNew.G, (int)this.cNew.B));
             e.Graphics.FillRectangle(brush, 0, 0, this.pB_new.Width, this.pB_new.Height);
-            System.Drawing.SolidBrush brush2 = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, 34, 34, 34));
-            e.Graphics.FillRectangle(brush2, 0, 0, this.pB_new.Width, 1);
+            System.Drawing.SolidBrush topEdgeBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, 34, 34, 34));
+            e.Graphics.FillRectangle(topEdgeBrush, 0, 0, this.pB_new.Width, 1);
         }
         private void pB_newA_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
             System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb((int)this.cNew.A, (int)this.cNew.R, (int)this.cNew.G, (int)this.cNew.B));
             e.Graphics.FillRectangle(brush, 0, 0, this.pB_newA.Width, this.pB_newA.Height);
-            System.Drawing.SolidBrush brush2 = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, 34, 34, 34));
-            e.Graphics.FillRectangle(brush2, 0, 0, this.pB_newA.Width, 1);
+            System.Drawing.SolidBrush topEdgeBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, 34, 34, 34));
+            e.Graphics.FillRectangle(topEdgeBrush, 0, 0, this.pB_newA.Width, 1);
         }
         private void pB_old_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
@@ -1082,15 +1083,15 @@ namespace EditorControl
         private void pB_ctrl_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
             System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb((int)System.Math.Floor((double)((1f - (float)this.cV / 100f) * 255f)), this.cR, this.cG, this.cB));
-            System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(30, 0, 0, 0), 4f);
-            System.Drawing.Pen pen2 = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 22, 22, 22), 1f);
-            System.Drawing.Pen pen3 = new System.Drawing.Pen(System.Drawing.Color.FromArgb(60, 0, 0, 0), 1f);
+            System.Drawing.Pen shadowPen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(30, 0, 0, 0), 4f);
+            System.Drawing.Pen outerRingPen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 22, 22, 22), 1f);
+            System.Drawing.Pen innerRingPen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(60, 0, 0, 0), 1f);
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             e.Graphics.FillEllipse(brush, (this.ctrlWidth - this.coverWidth) / 2 + 4, (this.ctrlWidth - this.coverWidth) / 2 + 4, this.coverWidth - 8, this.coverWidth - 8);
             // Three rings of 10, 6 and 4 pixels centred on mouseX, mouseY mark the picked point.
-            e.Graphics.DrawEllipse(pen, this.mouseX - 5, this.mouseY - 5, 10, 10);
-            e.Graphics.DrawEllipse(pen2, this.mouseX - 3, this.mouseY - 3, 6, 6);
-            e.Graphics.DrawEllipse(pen3, this.mouseX - 2, this.mouseY - 2, 4, 4);
+            e.Graphics.DrawEllipse(shadowPen, this.mouseX - 5, this.mouseY - 5, 10, 10);
+            e.Graphics.DrawEllipse(outerRingPen, this.mouseX - 3, this.mouseY - 3, 6, 6);
+            e.Graphics.DrawEllipse(innerRingPen, this.mouseX - 2, this.mouseY - 2, 4, 4);
         }
         /// <summary>
         /// Starts a drag; MouseMove acts only while bolMouseDown is set.
@@ -1177,28 +1178,28 @@ namespace EditorControl
                 this.input_x.Text = this.toHexString(this.cR) + this.toHexString(this.cG) + this.toHexString(this.cB);
                 return;
             }
-            string text = this.input_x.Text;
-            if (text.Length < 1 || text.Length > 6)
+            string hex = this.input_x.Text;
+            if (hex.Length < 1 || hex.Length > 6)
             {
                 this.input_x.Text = this.toHexString(this.cR) + this.toHexString(this.cG) + this.toHexString(this.cB);
                 return;
             }
-            if (text.Length == 6)
+            if (hex.Length == 6)
             {
-                char c = text.ToCharArray()[0];
-                char c2 = text.ToCharArray()[1];
-                char c3 = text.ToCharArray()[2];
-                char c4 = text.ToCharArray()[3];
-                char c5 = text.ToCharArray()[4];
-                char c6 = text.ToCharArray()[5];
+                char rHigh = hex.ToCharArray()[0];
+                char rLow = hex.ToCharArray()[1];
+                char gHigh = hex.ToCharArray()[2];
+                char gLow = hex.ToCharArray()[3];
+                char bHigh = hex.ToCharArray()[4];
+                char bLow = hex.ToCharArray()[5];
                 // Any non-hex character rejects the whole entry, and the field is reset from cR,
                 // cG, cB.
-                if (this.toHex(c) != -1 && this.toHex(c2) != -1 && this.toHex(c3) != -1 && this.toHex(c4) != -1 && this.toHex(c5) != -1 && this.toHex(c6) != -1)
+                if (this.toHex(rHigh) != -1 && this.toHex(rLow) != -1 && this.toHex(gHigh) != -1 && this.toHex(gLow) != -1 && this.toHex(bHigh) != -1 && this.toHex(bLow) != -1)
                 {
                     // Example: "ff8000" gives R 255, G 128, B 0. Either letter case parses.
-                    this.cR = this.toHex(c) * 16 + this.toHex(c2);
-                    this.cG = this.toHex(c3) * 16 + this.toHex(c4);
-                    this.cB = this.toHex(c5) * 16 + this.toHex(c6);
+                    this.cR = this.toHex(rHigh) * 16 + this.toHex(rLow);
+                    this.cG = this.toHex(gHigh) * 16 + this.toHex(gLow);
+                    this.cB = this.toHex(bHigh) * 16 + this.toHex(bLow);
                     // The lock is taken only after cR, cG, cB are set, so the locked R, G, B
                     // handlers write these new values into their fields. Alpha is kept.
                     this.bolLocked = true;
@@ -1307,25 +1308,25 @@ namespace EditorControl
                 point2,
                 point3
             };
-            System.Drawing.Point[] points2 = new System.Drawing.Point[4]
+            System.Drawing.Point[] outline = new System.Drawing.Point[4]
             {
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point()
             };
-            points2[0].Y = point.Y;
-            points2[1].Y = point2.Y;
-            points2[2].Y = point3.Y;
-            points2[3].Y = point.Y;
-            points2[0].X = point.X - 1;
-            points2[1].X = point2.X - 1;
-            points2[2].X = point3.X - 1;
-            points2[3].X = point.X - 1;
+            outline[0].Y = point.Y;
+            outline[1].Y = point2.Y;
+            outline[2].Y = point3.Y;
+            outline[3].Y = point.Y;
+            outline[0].X = point.X - 1;
+            outline[1].X = point2.X - 1;
+            outline[2].X = point3.X - 1;
+            outline[3].X = point.X - 1;
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             e.Graphics.FillPolygon(brush, points);
             System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 34, 34, 34));
-            e.Graphics.DrawPolygon(pen, points2);
+            e.Graphics.DrawPolygon(pen, outline);
         }
         /// <summary>
         /// The V thumb points right; its outline uses the same points as the fill.
@@ -1342,25 +1343,25 @@ namespace EditorControl
                 point2,
                 point3
             };
-            System.Drawing.Point[] points2 = new System.Drawing.Point[4]
+            System.Drawing.Point[] outline = new System.Drawing.Point[4]
             {
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point()
             };
-            points2[0].Y = point.Y;
-            points2[1].Y = point2.Y;
-            points2[2].Y = point3.Y;
-            points2[3].Y = point.Y;
-            points2[0].X = point.X;
-            points2[1].X = point2.X;
-            points2[2].X = point3.X;
-            points2[3].X = point.X;
+            outline[0].Y = point.Y;
+            outline[1].Y = point2.Y;
+            outline[2].Y = point3.Y;
+            outline[3].Y = point.Y;
+            outline[0].X = point.X;
+            outline[1].X = point2.X;
+            outline[2].X = point3.X;
+            outline[3].X = point.X;
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             e.Graphics.FillPolygon(brush, points);
             System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 34, 34, 34));
-            e.Graphics.DrawPolygon(pen, points2);
+            e.Graphics.DrawPolygon(pen, outline);
         }
         /// <summary>
         /// The click Y inside the 214-pixel strip is used directly as the thumb offset.
@@ -1487,25 +1488,25 @@ namespace EditorControl
                 point2,
                 point3
             };
-            System.Drawing.Point[] points2 = new System.Drawing.Point[4]
+            System.Drawing.Point[] outline = new System.Drawing.Point[4]
             {
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point()
             };
-            points2[0].X = point.X;
-            points2[1].X = point2.X;
-            points2[2].X = point3.X;
-            points2[3].X = point.X;
-            points2[0].Y = point.Y - 1;
-            points2[1].Y = point2.Y - 1;
-            points2[2].Y = point3.Y - 1;
-            points2[3].Y = point.Y - 1;
+            outline[0].X = point.X;
+            outline[1].X = point2.X;
+            outline[2].X = point3.X;
+            outline[3].X = point.X;
+            outline[0].Y = point.Y - 1;
+            outline[1].Y = point2.Y - 1;
+            outline[2].Y = point3.Y - 1;
+            outline[3].Y = point.Y - 1;
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             e.Graphics.FillPolygon(brush, points);
             System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 34, 34, 34));
-            e.Graphics.DrawPolygon(pen, points2);
+            e.Graphics.DrawPolygon(pen, outline);
         }
         private void pB_sliderG_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
@@ -1519,25 +1520,25 @@ namespace EditorControl
                 point2,
                 point3
             };
-            System.Drawing.Point[] points2 = new System.Drawing.Point[4]
+            System.Drawing.Point[] outline = new System.Drawing.Point[4]
             {
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point()
             };
-            points2[0].X = point.X;
-            points2[1].X = point2.X;
-            points2[2].X = point3.X;
-            points2[3].X = point.X;
-            points2[0].Y = point.Y - 1;
-            points2[1].Y = point2.Y - 1;
-            points2[2].Y = point3.Y - 1;
-            points2[3].Y = point.Y - 1;
+            outline[0].X = point.X;
+            outline[1].X = point2.X;
+            outline[2].X = point3.X;
+            outline[3].X = point.X;
+            outline[0].Y = point.Y - 1;
+            outline[1].Y = point2.Y - 1;
+            outline[2].Y = point3.Y - 1;
+            outline[3].Y = point.Y - 1;
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             e.Graphics.FillPolygon(brush, points);
             System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 34, 34, 34));
-            e.Graphics.DrawPolygon(pen, points2);
+            e.Graphics.DrawPolygon(pen, outline);
         }
         private void pB_sliderB_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
@@ -1551,25 +1552,25 @@ namespace EditorControl
                 point2,
                 point3
             };
-            System.Drawing.Point[] points2 = new System.Drawing.Point[4]
+            System.Drawing.Point[] outline = new System.Drawing.Point[4]
             {
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point()
             };
-            points2[0].X = point.X;
-            points2[1].X = point2.X;
-            points2[2].X = point3.X;
-            points2[3].X = point.X;
-            points2[0].Y = point.Y - 1;
-            points2[1].Y = point2.Y - 1;
-            points2[2].Y = point3.Y - 1;
-            points2[3].Y = point.Y - 1;
+            outline[0].X = point.X;
+            outline[1].X = point2.X;
+            outline[2].X = point3.X;
+            outline[3].X = point.X;
+            outline[0].Y = point.Y - 1;
+            outline[1].Y = point2.Y - 1;
+            outline[2].Y = point3.Y - 1;
+            outline[3].Y = point.Y - 1;
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             e.Graphics.FillPolygon(brush, points);
             System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 34, 34, 34));
-            e.Graphics.DrawPolygon(pen, points2);
+            e.Graphics.DrawPolygon(pen, outline);
         }
         private void pB_sliderA_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
@@ -1584,25 +1585,25 @@ namespace EditorControl
                 point2,
                 point3
             };
-            System.Drawing.Point[] points2 = new System.Drawing.Point[4]
+            System.Drawing.Point[] outline = new System.Drawing.Point[4]
             {
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point(),
                 new System.Drawing.Point()
             };
-            points2[0].X = point.X;
-            points2[1].X = point2.X;
-            points2[2].X = point3.X;
-            points2[3].X = point.X;
-            points2[0].Y = point.Y - 1;
-            points2[1].Y = point2.Y - 1;
-            points2[2].Y = point3.Y - 1;
-            points2[3].Y = point.Y - 1;
+            outline[0].X = point.X;
+            outline[1].X = point2.X;
+            outline[2].X = point3.X;
+            outline[3].X = point.X;
+            outline[0].Y = point.Y - 1;
+            outline[1].Y = point2.Y - 1;
+            outline[2].Y = point3.Y - 1;
+            outline[3].Y = point.Y - 1;
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             e.Graphics.FillPolygon(brush, points);
             System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 34, 34, 34));
-            e.Graphics.DrawPolygon(pen, points2);
+            e.Graphics.DrawPolygon(pen, outline);
         }
         /// <summary>
         /// R = 255 × X / 152, truncated, so X 76 gives 127. Writing input_r.Text with the lock
