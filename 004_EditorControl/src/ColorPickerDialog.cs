@@ -317,10 +317,10 @@ namespace EditorControl
             // The stored components are set before any text is written. A locked handler writes
             // its stored number back, and input_a_TextChanged, which has no lock check, rebuilds
             // cNew from cA, cR, cG and cB. Stale numbers here would therefore overwrite cNew.
-            this.cA = (int)this.cNew.A;
-            this.cR = (int)this.cNew.R;
-            this.cG = (int)this.cNew.G;
-            this.cB = (int)this.cNew.B;
+            this.cA = this.cNew.A;
+            this.cR = this.cNew.R;
+            this.cG = this.cNew.G;
+            this.cB = this.cNew.B;
             this.pB_new.Refresh();
             this.pB_newA.Refresh();
             this.pB_old.Refresh();
@@ -1053,26 +1053,26 @@ namespace EditorControl
         }
         private void pB_new_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, (int)this.cNew.R, (int)this.cNew.G, (int)this.cNew.B));
+            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, this.cNew.R, this.cNew.G, this.cNew.B));
             e.Graphics.FillRectangle(brush, 0, 0, this.pB_new.Width, this.pB_new.Height);
             System.Drawing.SolidBrush topEdgeBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, 34, 34, 34));
             e.Graphics.FillRectangle(topEdgeBrush, 0, 0, this.pB_new.Width, 1);
         }
         private void pB_newA_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb((int)this.cNew.A, (int)this.cNew.R, (int)this.cNew.G, (int)this.cNew.B));
+            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(this.cNew.A, this.cNew.R, this.cNew.G, this.cNew.B));
             e.Graphics.FillRectangle(brush, 0, 0, this.pB_newA.Width, this.pB_newA.Height);
             System.Drawing.SolidBrush topEdgeBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, 34, 34, 34));
             e.Graphics.FillRectangle(topEdgeBrush, 0, 0, this.pB_newA.Width, 1);
         }
         private void pB_old_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, (int)this.cOld.R, (int)this.cOld.G, (int)this.cOld.B));
+            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, this.cOld.R, this.cOld.G, this.cOld.B));
             e.Graphics.FillRectangle(brush, 0, 0, 60, 32);
         }
         private void pB_oldA_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb((int)this.cOld.A, (int)this.cOld.R, (int)this.cOld.G, (int)this.cOld.B));
+            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(this.cOld.A, this.cOld.R, this.cOld.G, this.cOld.B));
             e.Graphics.FillRectangle(brush, 0, 0, 60, 32);
         }
         /// <summary>
@@ -1298,7 +1298,7 @@ namespace EditorControl
         /// </summary>
         private void pB_sliderS_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, (int)this.cNew.R, (int)this.cNew.G, (int)this.cNew.B));
+            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, this.cNew.R, this.cNew.G, this.cNew.B));
             System.Drawing.Point point = new System.Drawing.Point(0, this.pB_sliderS.Height / 2);
             System.Drawing.Point point2 = new System.Drawing.Point(this.pB_sliderS.Width, 0);
             System.Drawing.Point point3 = new System.Drawing.Point(this.pB_sliderS.Width, this.pB_sliderS.Height);
@@ -1333,7 +1333,7 @@ namespace EditorControl
         /// </summary>
         private void pB_sliderV_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, (int)this.cNew.R, (int)this.cNew.G, (int)this.cNew.B));
+            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, this.cNew.R, this.cNew.G, this.cNew.B));
             System.Drawing.Point point = new System.Drawing.Point(0, 0);
             System.Drawing.Point point2 = new System.Drawing.Point(0, this.pB_sliderV.Height);
             System.Drawing.Point point3 = new System.Drawing.Point(this.pB_sliderV.Width, this.pB_sliderV.Height / 2);
@@ -1478,7 +1478,7 @@ namespace EditorControl
         /// </summary>
         private void pB_sliderR_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, (int)this.cNew.R, (int)this.cNew.G, (int)this.cNew.B));
+            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, this.cNew.R, this.cNew.G, this.cNew.B));
             System.Drawing.Point point = new System.Drawing.Point(0, this.pB_sliderV.Height);
             System.Drawing.Point point2 = new System.Drawing.Point(this.pB_sliderV.Width / 2, 0);
             System.Drawing.Point point3 = new System.Drawing.Point(this.pB_sliderV.Width, this.pB_sliderV.Height);
@@ -1510,7 +1510,7 @@ namespace EditorControl
         }
         private void pB_sliderG_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, (int)this.cNew.R, (int)this.cNew.G, (int)this.cNew.B));
+            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, this.cNew.R, this.cNew.G, this.cNew.B));
             System.Drawing.Point point = new System.Drawing.Point(0, this.pB_sliderV.Height);
             System.Drawing.Point point2 = new System.Drawing.Point(this.pB_sliderV.Width / 2, 0);
             System.Drawing.Point point3 = new System.Drawing.Point(this.pB_sliderV.Width, this.pB_sliderV.Height);
@@ -1542,7 +1542,7 @@ namespace EditorControl
         }
         private void pB_sliderB_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, (int)this.cNew.R, (int)this.cNew.G, (int)this.cNew.B));
+            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, this.cNew.R, this.cNew.G, this.cNew.B));
             System.Drawing.Point point = new System.Drawing.Point(0, this.pB_sliderV.Height);
             System.Drawing.Point point2 = new System.Drawing.Point(this.pB_sliderV.Width / 2, 0);
             System.Drawing.Point point3 = new System.Drawing.Point(this.pB_sliderV.Width, this.pB_sliderV.Height);
@@ -1575,7 +1575,7 @@ namespace EditorControl
         private void pB_sliderA_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
             // The alpha thumb is white at the current alpha.
-            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb((int)this.cNew.A, 255, 255, 255));
+            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(this.cNew.A, 255, 255, 255));
             System.Drawing.Point point = new System.Drawing.Point(0, this.pB_sliderV.Height);
             System.Drawing.Point point2 = new System.Drawing.Point(this.pB_sliderV.Width / 2, 0);
             System.Drawing.Point point3 = new System.Drawing.Point(this.pB_sliderV.Width, this.pB_sliderV.Height);
