@@ -253,12 +253,12 @@ namespace SceneControler
         }
 
         //判断是否是子串
-        private bool IsSubString(string text, string CurString)
+        private bool IsSubString(string searchText, string CurString)
         {
             bool bFind = false;
             // String.IndexOf(string) is case- and culture-sensitive, so "map" does not match
             // "Map".
-            int nIndex = CurString.IndexOf(text);
+            int nIndex = CurString.IndexOf(searchText);
             if (nIndex != -1)
             {
                 bFind = true;
@@ -266,12 +266,12 @@ namespace SceneControler
             return bFind;
         }
 
-        private void SearchResource(string text, List<MapData> listMap)
+        private void SearchResource(string searchText, List<MapData> listMap)
         {
             // Only official maps are filtered, and results keep table order.
             foreach (MapData MapData in m_MapList)
             {
-                if (IsSubString(text, MapData.strMapName))
+                if (IsSubString(searchText, MapData.strMapName))
                 {
                     listMap.Add(MapData);
                 }

@@ -326,12 +326,12 @@ namespace ResourcePackMaker
             this.FillFilterAdvTree();
         }
 
-        bool IsSubString(string text, string CurString)
+        bool IsSubString(string searchText, string CurString)
         {
             bool bRet = false;
             // The match is culture-aware and ignores case. An empty search text would match every
             // name, but callers handle empty text before calling this.
-            if(-1 != CurString.IndexOf(text, StringComparison.CurrentCultureIgnoreCase))
+            if(-1 != CurString.IndexOf(searchText, StringComparison.CurrentCultureIgnoreCase))
             {
                 bRet = true;
             }
@@ -342,7 +342,7 @@ namespace ResourcePackMaker
         /// by name, must pass the HD setting, must not already be in the filter, and are collected
         /// into one flat list.
         /// </summary>
-        private void SearchResource(string text, bool bHDResourceOnly, KResourcePack Pack, List<KResourcePack> listPack)
+        private void SearchResource(string searchText, bool bHDResourceOnly, KResourcePack Pack, List<KResourcePack> listPack)
         {
             if(null == Pack)
             {
@@ -352,10 +352,10 @@ namespace ResourcePackMaker
             {
                 if(item.ResourceType == ResourceType.ERT_Folder)
                 {
-                    SearchResource(text, bHDResourceOnly, item, listPack);
+                    SearchResource(searchText, bHDResourceOnly, item, listPack);
                     continue;
                 }
-                if (this.IsSubString(text, item.PackName))
+                if (this.IsSubString(searchText, item.PackName))
                 {
                     if (bHDResourceOnly)
                     {
@@ -378,7 +378,7 @@ namespace ResourcePackMaker
         /// Packs are walked recursively. Unlike ExpandFilterNode, this search does not skip items
         /// whose bVisible is false.
         /// </summary>
-        private void SearchResource(string text, bool bHDResourceOnly, KFilter.KFilterItem Pack, List<KFilter.KFilterItem> listPack)
+        private void SearchResource(string searchText, bool bHDResourceOnly, KFilter.KFilterItem Pack, List<KFilter.KFilterItem> listPack)
         {
             if (null == Pack)
             {
@@ -388,10 +388,10 @@ namespace ResourcePackMaker
             {
                 if (item.bIsPack)
                 {
-                    SearchResource(text, bHDResourceOnly, item, listPack);
+                    SearchResource(searchText, bHDResourceOnly, item, listPack);
                     continue;
                 }
-                if (this.IsSubString(text, item.strName))
+                if (this.IsSubString(searchText, item.strName))
                 {
                     if (bHDResourceOnly)
                     {
@@ -407,10 +407,10 @@ namespace ResourcePackMaker
 
         private void textBoxX_outputList_TextChanged(object sender, EventArgs e)
         {
-            string text = this.textBoxX_outputList.Text;
+            string searchText = this.textBoxX_outputList.Text;
             // Empty text restores the collapsed root, and the HD setting then applies as nodes are
             // expanded.
-            if(text == "")
+            if(searchText == "")
             {
                 this.FillOutputAdvTree();
                 return;
@@ -418,7 +418,7 @@ namespace ResourcePackMaker
 
             
             List<KResourcePack> listPack = new List<KResourcePack>();
-            SearchResource(text, checkBox_ShowOutputHDSourceOnly.Checked, m_OffPack, listPack);
+            SearchResource(searchText, checkBox_ShowOutputHDSourceOnly.Checked, m_OffPack, listPack);
             this.FillOutputAdvTree(listPack);
         }
 
@@ -428,8 +428,8 @@ namespace ResourcePackMaker
         /// </summary>
         private void checkBox_ShowOutputHDSourceOnly_CheckedChanged(object sender, EventArgs e)
         {
-            string text = this.textBoxX_outputList.Text;
-            if (text == "")
+            string searchText = this.textBoxX_outputList.Text;
+            if (searchText == "")
             {
                 this.FillOutputAdvTree();
                 return;
@@ -437,14 +437,14 @@ namespace ResourcePackMaker
 
 
             List<KResourcePack> listPack = new List<KResourcePack>();
-            SearchResource(text, checkBox_ShowOutputHDSourceOnly.Checked, m_OffPack, listPack);
+            SearchResource(searchText, checkBox_ShowOutputHDSourceOnly.Checked, m_OffPack, listPack);
             this.FillOutputAdvTree(listPack);
         }
 
         private void textBoxX_filterList_TextChanged(object sender, EventArgs e)
         {
-            string text = this.textBoxX_filterList.Text;
-            if (text == "")
+            string searchText = this.textBoxX_filterList.Text;
+            if (searchText == "")
             {
                 this.FillFilterAdvTree();
                 return;
@@ -452,14 +452,14 @@ namespace ResourcePackMaker
 
 
             List<KFilter.KFilterItem> listPack = new List<KFilter.KFilterItem>();
-            SearchResource(text, checkBox_ShowFilterHDResourceOnly.Checked, m_filterPack, listPack);
+            SearchResource(searchText, checkBox_ShowFilterHDResourceOnly.Checked, m_filterPack, listPack);
             this.FillFilterAdvTree(listPack);
         }
 
         private void checkBox_ShowFilterHDResourceOnly_CheckedChanged(object sender, EventArgs e)
         {
-            string text = this.textBoxX_filterList.Text;
-            if (text == "")
+            string searchText = this.textBoxX_filterList.Text;
+            if (searchText == "")
             {
                 this.FillFilterAdvTree();
                 return;
@@ -467,7 +467,7 @@ namespace ResourcePackMaker
 
 
             List<KFilter.KFilterItem> listPack = new List<KFilter.KFilterItem>();
-            SearchResource(text, checkBox_ShowFilterHDResourceOnly.Checked, m_filterPack, listPack);
+            SearchResource(searchText, checkBox_ShowFilterHDResourceOnly.Checked, m_filterPack, listPack);
             this.FillFilterAdvTree(listPack);
         }
 

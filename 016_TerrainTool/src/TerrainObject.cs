@@ -209,8 +209,8 @@ namespace TerrainTool
         void InitGrassTextureSelector()
         {
             string imgPath, iniPath;
-            bool flag = KCommonData.EngineLayer.Baselib.IsPakV3Used();
-            if (flag)
+            bool pakMode = KCommonData.EngineLayer.Baselib.IsPakV3Used();
+            if (pakMode)
             {
                 imgPath = System.IO.Path.ChangeExtension(m_selectedTexturePath, "tga");
                 iniPath = System.IO.Path.ChangeExtension(m_selectedTexturePath, "ini");
@@ -240,7 +240,7 @@ namespace TerrainTool
                 System.IO.File.Delete(fileName);
             }
             
-            if (flag)
+            if (pakMode)
             {
                 // The ini beside the texture is copied out of the pack the same way, and iniPath
                 // is redirected to the local copy so the reads and the final delete below use it.
@@ -267,7 +267,7 @@ namespace TerrainTool
 
             ResourcePack.FileHelper.ReadIniFile("Texture", "StrideY", "", str, MAX_PATH, iniPath);
             m_TexView.StrideY = Convert.ToInt32(str.ToString());
-            if (flag)
+            if (pakMode)
             {
                 System.IO.File.Delete(iniPath);
             }
@@ -388,12 +388,12 @@ namespace TerrainTool
             {
                 foreach (ResourcePack.KResourcePack rp in grassModels.Nodes.Values)
                 {
-                    DevComponents.AdvTree.Node item1 = new DevComponents.AdvTree.Node();
-                    item1.FullRowBackground = true;
-                    item1.Text = rp.PackName;
-                    item1.Name = rp.PackName;
-                    item1.Tag = rp;
-                    advTreeGrassModelList.Nodes.Add(item1);
+                    DevComponents.AdvTree.Node node = new DevComponents.AdvTree.Node();
+                    node.FullRowBackground = true;
+                    node.Text = rp.PackName;
+                    node.Name = rp.PackName;
+                    node.Tag = rp;
+                    advTreeGrassModelList.Nodes.Add(node);
                 }
             }
             else
@@ -406,12 +406,12 @@ namespace TerrainTool
             {
                 foreach (ResourcePack.KResourcePack rp in stoneModels.Nodes.Values)
                 {
-                    DevComponents.AdvTree.Node item1 = new DevComponents.AdvTree.Node();
-                    item1.FullRowBackground = true;
-                    item1.Text = rp.PackName;
-                    item1.Name = rp.PackName;
-                    item1.Tag = rp;
-                    advTreeStoneModelList.Nodes.Add(item1);
+                    DevComponents.AdvTree.Node node = new DevComponents.AdvTree.Node();
+                    node.FullRowBackground = true;
+                    node.Text = rp.PackName;
+                    node.Name = rp.PackName;
+                    node.Tag = rp;
+                    advTreeStoneModelList.Nodes.Add(node);
                 }
             }
             else
@@ -424,12 +424,12 @@ namespace TerrainTool
             {
                 foreach (ResourcePack.KResourcePack rp in frutexModels.Nodes.Values)
                 {
-                    DevComponents.AdvTree.Node item1 = new DevComponents.AdvTree.Node();
-                    item1.FullRowBackground = true;
-                    item1.Text = rp.PackName;
-                    item1.Name = rp.PackName;
-                    item1.Tag = rp;
-                    advTreeFrutexModelList.Nodes.Add(item1);
+                    DevComponents.AdvTree.Node node = new DevComponents.AdvTree.Node();
+                    node.FullRowBackground = true;
+                    node.Text = rp.PackName;
+                    node.Name = rp.PackName;
+                    node.Tag = rp;
+                    advTreeFrutexModelList.Nodes.Add(node);
                 }
             }
             else

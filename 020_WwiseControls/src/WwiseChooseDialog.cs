@@ -282,13 +282,13 @@ namespace WwiseControls
         {
             // Nodes are matched by text under the same parent, so equal paths share nodes and only
             // the leaves differ. The path must have at least nlevel + 1 parts, or indexing throws.
-            string text = objectpathlist[nlevel];
+            string levelName = objectpathlist[nlevel];
             TreeNode childern = new TreeNode();
             //查询当前父结点是否已经存在该子结点,存在则选择
             int i = 0;
             for (; i < parent.Nodes.Count; i++)
             {
-                if (parent.Nodes[i].Text == text)
+                if (parent.Nodes[i].Text == levelName)
                 {
                     childern = parent.Nodes[i];
                     break;
@@ -299,7 +299,7 @@ namespace WwiseControls
             {
                 childern = new TreeNode();
                 parent.Nodes.Add(childern);
-                childern.Text = text;
+                childern.Text = levelName;
             }
             //当前标签不是最后一个
             if (nlevel!= objectpathlist.Length -1)//不未最后一个

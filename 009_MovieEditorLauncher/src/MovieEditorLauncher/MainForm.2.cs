@@ -55,8 +55,8 @@ namespace MovieEditorLauncher
         /// </summary>
         private void button_StartMovieEditor_Click(object sender, EventArgs e)
         {
-            bool bFlag = HelperFunction.IsConfigClientPathValid();
-            if(!bFlag)
+            bool bClientPathValid = HelperFunction.IsConfigClientPathValid();
+            if(!bClientPathValid)
             {
                 MessageBox.Show("游戏客户端目录设置不正,请重新设置");
                 button_SetClientPath_Click(sender, e);
@@ -108,8 +108,8 @@ namespace MovieEditorLauncher
 
         private void buttonMapEditor_Click(object sender, EventArgs e)
         {
-            bool bFlag = HelperFunction.IsConfigClientPathValid();
-            if (!bFlag)
+            bool bClientPathValid = HelperFunction.IsConfigClientPathValid();
+            if (!bClientPathValid)
             {
                 MessageBox.Show("游戏客户端目录设置不正,请重新设置");
                 button_SetClientPath_Click(sender, e);
@@ -145,8 +145,8 @@ namespace MovieEditorLauncher
 
         private void button_StartMovieEditor64_Click(object sender, EventArgs e)
         {
-            bool bFlag = HelperFunction.IsConfigClientPathValid();
-            if (!bFlag)
+            bool bClientPathValid = HelperFunction.IsConfigClientPathValid();
+            if (!bClientPathValid)
             {
                 MessageBox.Show("游戏客户端目录设置不正,请重新设置");
                 button_SetClientPath_Click(sender, e);
