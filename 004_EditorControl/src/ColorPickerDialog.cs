@@ -338,17 +338,17 @@ namespace EditorControl
             this.input_v.Text = this.cV.ToString();
             // Thumb offsets map 0 to 100 onto the strip height. Example: S 50 on the 214-pixel
             // pB_s gives Y 107.
-            this.pointS.Y = (int)((float)this.cS / 100f * (float)this.pB_s.Height);
-            this.pointV.Y = (int)((float)this.cV / 100f * (float)this.pB_v.Height);
+            this.pointS.Y = (int)(this.cS / 100f * this.pB_s.Height);
+            this.pointV.Y = (int)(this.cV / 100f * this.pB_v.Height);
             this.pB_sliderS.Location = this.pointS;
             this.pB_sliderV.Location = this.pointV;
             this.pB_s.Refresh();
             this.pB_v.Refresh();
             this.pB_sliderS.Refresh();
             this.pB_sliderV.Refresh();
-            this.pointR.X = (int)((float)this.cR / 255f * (float)this.pB_r.Width);
-            this.pointG.X = (int)((float)this.cG / 255f * (float)this.pB_g.Width);
-            this.pointB.X = (int)((float)this.cB / 255f * (float)this.pB_b.Width);
+            this.pointR.X = (int)(this.cR / 255f * this.pB_r.Width);
+            this.pointG.X = (int)(this.cG / 255f * this.pB_g.Width);
+            this.pointB.X = (int)(this.cB / 255f * this.pB_b.Width);
             this.pB_sliderR.Location = this.pointR;
             this.pB_sliderG.Location = this.pointG;
             this.pB_sliderB.Location = this.pointB;
@@ -484,8 +484,8 @@ namespace EditorControl
         }
         private void limitMousePosition(int x, int y)
         {
-            double dx = (double)(x - this.ctrlWidth / 2);
-            double dy = (double)(y - this.ctrlWidth / 2);
+            double dx = x - this.ctrlWidth / 2;
+            double dy = y - this.ctrlWidth / 2;
             // Offsets are measured from the wheel centre (ctrlWidth / 2 = 108). The angle is found
             // first in one quadrant from the absolute offsets, and each branch below maps it onto
             // 0 to 2π by the signs. Screen y grows downward, so the angle runs clockwise from the
@@ -503,10 +503,10 @@ namespace EditorControl
                     angle = quadrantAngle;
                     // Outside the radius the marker is pinned to the rim at the same angle, and
                     // saturation below is fixed at 100.
-                    if (distance > (double)this.ctrlRadius)
+                    if (distance > this.ctrlRadius)
                     {
-                        this.mouseX = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Cos(quadrantAngle));
-                        this.mouseY = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Sin(quadrantAngle));
+                        this.mouseX = (int)(this.ctrlWidth / 2.0 + this.ctrlRadius * System.Math.Cos(quadrantAngle));
+                        this.mouseY = (int)(this.ctrlWidth / 2.0 + this.ctrlRadius * System.Math.Sin(quadrantAngle));
                     }
                     else
                     {
@@ -517,10 +517,10 @@ namespace EditorControl
                 else
                 {
                     angle = 6.2831853071795862 - quadrantAngle;
-                    if (distance > (double)this.ctrlRadius)
+                    if (distance > this.ctrlRadius)
                     {
-                        this.mouseX = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Cos(quadrantAngle));
-                        this.mouseY = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Sin(quadrantAngle));
+                        this.mouseX = (int)(this.ctrlWidth / 2.0 + this.ctrlRadius * System.Math.Cos(quadrantAngle));
+                        this.mouseY = (int)(this.ctrlWidth / 2.0 - this.ctrlRadius * System.Math.Sin(quadrantAngle));
                     }
                     else
                     {
@@ -532,10 +532,10 @@ namespace EditorControl
             else if (dy > 0.0)
             {
                 angle = System.Math.PI - quadrantAngle;
-                if (distance > (double)this.ctrlRadius)
+                if (distance > this.ctrlRadius)
                 {
-                    this.mouseX = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Cos(quadrantAngle));
-                    this.mouseY = (int)((double)this.ctrlWidth / 2.0 + (double)this.ctrlRadius * System.Math.Sin(quadrantAngle));
+                    this.mouseX = (int)(this.ctrlWidth / 2.0 - this.ctrlRadius * System.Math.Cos(quadrantAngle));
+                    this.mouseY = (int)(this.ctrlWidth / 2.0 + this.ctrlRadius * System.Math.Sin(quadrantAngle));
                 }
                 else
                 {
@@ -546,10 +546,10 @@ namespace EditorControl
             else
             {
                 angle = System.Math.PI + quadrantAngle;
-                if (distance > (double)this.ctrlRadius)
+                if (distance > this.ctrlRadius)
                 {
-                    this.mouseX = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Cos(quadrantAngle));
-                    this.mouseY = (int)((double)this.ctrlWidth / 2.0 - (double)this.ctrlRadius * System.Math.Sin(quadrantAngle));
+                    this.mouseX = (int)(this.ctrlWidth / 2.0 - this.ctrlRadius * System.Math.Cos(quadrantAngle));
+                    this.mouseY = (int)(this.ctrlWidth / 2.0 - this.ctrlRadius * System.Math.Sin(quadrantAngle));
                 }
                 else
                 {
@@ -565,10 +565,10 @@ namespace EditorControl
             // down, distance about 70.7 at π/4, so H = 45 and S = Floor(70.7) = 70. Value is left
             // unchanged.
             this.cH = (int)(angle * 180.0 / System.Math.PI);
-            this.cS = ((distance > (double)this.ctrlRadius) ? 100 : ((int)System.Math.Floor(100.0 * (distance / (double)this.ctrlRadius))));
+            this.cS = ((distance > this.ctrlRadius) ? 100 : ((int)System.Math.Floor(100.0 * (distance / this.ctrlRadius))));
             this.input_h.Text = this.cH.ToString();
             this.input_s.Text = this.cS.ToString();
-            this.pointS.Y = (int)((float)this.cS / 100f * (float)this.pB_s.Height);
+            this.pointS.Y = (int)(this.cS / 100f * this.pB_s.Height);
             this.pB_sliderS.Location = this.pointS;
             // updateRGB needs the cH and cS set above plus the current cV. The colour is built and
             // reported only after it.
@@ -587,9 +587,9 @@ namespace EditorControl
             this.pB_r.Refresh();
             this.pB_g.Refresh();
             this.pB_b.Refresh();
-            this.pointR.X = (int)((float)this.cR / 255f * (float)this.pB_r.Width);
-            this.pointG.X = (int)((float)this.cG / 255f * (float)this.pB_g.Width);
-            this.pointB.X = (int)((float)this.cB / 255f * (float)this.pB_b.Width);
+            this.pointR.X = (int)(this.cR / 255f * this.pB_r.Width);
+            this.pointG.X = (int)(this.cG / 255f * this.pB_g.Width);
+            this.pointB.X = (int)(this.cB / 255f * this.pB_b.Width);
             this.pB_sliderR.Location = this.pointR;
             this.pB_sliderG.Location = this.pointG;
             this.pB_sliderB.Location = this.pointB;
@@ -760,9 +760,9 @@ namespace EditorControl
             this.pB_r.Refresh();
             this.pB_g.Refresh();
             this.pB_b.Refresh();
-            this.pointS.Y = (int)((float)this.cS / 100f * (float)this.pB_s.Height);
-            this.pointV.Y = (int)((float)this.cV / 100f * (float)this.pB_v.Height);
-            this.pointR.X = (int)((float)this.cR / 255f * (float)this.pB_r.Width);
+            this.pointS.Y = (int)(this.cS / 100f * this.pB_s.Height);
+            this.pointV.Y = (int)(this.cV / 100f * this.pB_v.Height);
+            this.pointR.X = (int)(this.cR / 255f * this.pB_r.Width);
             this.pB_sliderS.Location = this.pointS;
             this.pB_sliderV.Location = this.pointV;
             this.pB_sliderR.Location = this.pointR;
@@ -801,9 +801,9 @@ namespace EditorControl
             this.pB_r.Refresh();
             this.pB_g.Refresh();
             this.pB_b.Refresh();
-            this.pointS.Y = (int)((float)this.cS / 100f * (float)this.pB_s.Height);
-            this.pointV.Y = (int)((float)this.cV / 100f * (float)this.pB_v.Height);
-            this.pointG.X = (int)((float)this.cG / 255f * (float)this.pB_g.Width);
+            this.pointS.Y = (int)(this.cS / 100f * this.pB_s.Height);
+            this.pointV.Y = (int)(this.cV / 100f * this.pB_v.Height);
+            this.pointG.X = (int)(this.cG / 255f * this.pB_g.Width);
             this.pB_sliderS.Location = this.pointS;
             this.pB_sliderV.Location = this.pointV;
             this.pB_sliderG.Location = this.pointG;
@@ -842,9 +842,9 @@ namespace EditorControl
             this.pB_r.Refresh();
             this.pB_g.Refresh();
             this.pB_b.Refresh();
-            this.pointS.Y = (int)((float)this.cS / 100f * (float)this.pB_s.Height);
-            this.pointV.Y = (int)((float)this.cV / 100f * (float)this.pB_v.Height);
-            this.pointB.X = (int)((float)this.cB / 255f * (float)this.pB_b.Width);
+            this.pointS.Y = (int)(this.cS / 100f * this.pB_s.Height);
+            this.pointV.Y = (int)(this.cV / 100f * this.pB_v.Height);
+            this.pointB.X = (int)(this.cB / 255f * this.pB_b.Width);
             this.pB_sliderS.Location = this.pointS;
             this.pB_sliderV.Location = this.pointV;
             this.pB_sliderB.Location = this.pointB;
@@ -868,7 +868,7 @@ namespace EditorControl
             this.input_a.Text = this.limitRGBInput(this.input_a.Text);
             this.cA = System.Convert.ToInt32(this.input_a.Text);
             this.cNew = System.Drawing.Color.FromArgb(this.cA, this.cR, this.cG, this.cB);
-            this.pointA.X = (int)((float)this.cA / 255f * (float)this.pB_a.Width);
+            this.pointA.X = (int)(this.cA / 255f * this.pB_a.Width);
             this.pB_sliderA.Location = this.pointA;
             this.pB_sliderA.Refresh();
             this.pB_newA.Refresh();
@@ -903,9 +903,9 @@ namespace EditorControl
             this.input_g.Text = this.cG.ToString();
             this.input_b.Text = this.cB.ToString();
             this.input_x.Text = this.toHexString(this.cR) + this.toHexString(this.cG) + this.toHexString(this.cB);
-            this.pointR.X = (int)((float)this.cR / 255f * (float)this.pB_r.Width);
-            this.pointG.X = (int)((float)this.cG / 255f * (float)this.pB_g.Width);
-            this.pointB.X = (int)((float)this.cB / 255f * (float)this.pB_b.Width);
+            this.pointR.X = (int)(this.cR / 255f * this.pB_r.Width);
+            this.pointG.X = (int)(this.cG / 255f * this.pB_g.Width);
+            this.pointB.X = (int)(this.cB / 255f * this.pB_b.Width);
             this.pB_sliderR.Location = this.pointR;
             this.pB_sliderG.Location = this.pointG;
             this.pB_sliderB.Location = this.pointB;
@@ -932,7 +932,7 @@ namespace EditorControl
             // Clamped to 0 to 100; blank or non-numeric text becomes "0".
             this.input_s.Text = this.limitSVInput(this.input_s.Text);
             this.cS = System.Convert.ToInt32(this.input_s.Text);
-            this.pointS.Y = (int)((float)this.cS / 100f * (float)this.pB_s.Height);
+            this.pointS.Y = (int)(this.cS / 100f * this.pB_s.Height);
             this.pB_sliderS.Location = this.pointS;
             this.updateCtrl();
             this.updateRGB();
@@ -948,9 +948,9 @@ namespace EditorControl
             this.input_g.Text = this.cG.ToString();
             this.input_b.Text = this.cB.ToString();
             this.input_x.Text = this.toHexString(this.cR) + this.toHexString(this.cG) + this.toHexString(this.cB);
-            this.pointR.X = (int)((float)this.cR / 255f * (float)this.pB_r.Width);
-            this.pointG.X = (int)((float)this.cG / 255f * (float)this.pB_g.Width);
-            this.pointB.X = (int)((float)this.cB / 255f * (float)this.pB_b.Width);
+            this.pointR.X = (int)(this.cR / 255f * this.pB_r.Width);
+            this.pointG.X = (int)(this.cG / 255f * this.pB_g.Width);
+            this.pointB.X = (int)(this.cB / 255f * this.pB_b.Width);
             this.pB_sliderR.Location = this.pointR;
             this.pB_sliderG.Location = this.pointG;
             this.pB_sliderB.Location = this.pointB;
@@ -975,7 +975,7 @@ namespace EditorControl
             this.bolLocked = true;
             this.input_v.Text = this.limitSVInput(this.input_v.Text);
             this.cV = System.Convert.ToInt32(this.input_v.Text);
-            this.pointV.Y = (int)((float)this.cV / 100f * (float)this.pB_v.Height);
+            this.pointV.Y = (int)(this.cV / 100f * this.pB_v.Height);
             this.pB_sliderV.Location = this.pointV;
             this.updateCtrl();
             this.updateRGB();
@@ -991,9 +991,9 @@ namespace EditorControl
             this.input_g.Text = this.cG.ToString();
             this.input_b.Text = this.cB.ToString();
             this.input_x.Text = this.toHexString(this.cR) + this.toHexString(this.cG) + this.toHexString(this.cB);
-            this.pointR.X = (int)((float)this.cR / 255f * (float)this.pB_r.Width);
-            this.pointG.X = (int)((float)this.cG / 255f * (float)this.pB_g.Width);
-            this.pointB.X = (int)((float)this.cB / 255f * (float)this.pB_b.Width);
+            this.pointR.X = (int)(this.cR / 255f * this.pB_r.Width);
+            this.pointG.X = (int)(this.cG / 255f * this.pB_g.Width);
+            this.pointB.X = (int)(this.cB / 255f * this.pB_b.Width);
             this.pB_sliderR.Location = this.pointR;
             this.pB_sliderG.Location = this.pointG;
             this.pB_sliderB.Location = this.pointB;
@@ -1214,8 +1214,8 @@ namespace EditorControl
                     this.pB_ctrl.Refresh();
                     this.pB_s.Refresh();
                     this.pB_v.Refresh();
-                    this.pointS.Y = (int)((float)this.cS / 100f * (float)this.pB_s.Height);
-                    this.pointV.Y = (int)((float)this.cV / 100f * (float)this.pB_v.Height);
+                    this.pointS.Y = (int)(this.cS / 100f * this.pB_s.Height);
+                    this.pointV.Y = (int)(this.cV / 100f * this.pB_v.Height);
                     this.pB_sliderS.Location = this.pointS;
                     this.pB_sliderV.Location = this.pointV;
                     this.pB_sliderV.Refresh();
