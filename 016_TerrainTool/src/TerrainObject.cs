@@ -760,8 +760,7 @@ namespace TerrainTool
             {
                 return;
             }
-            // 1 matches (int)PlantType.STONE, and 2 below matches FRUTEX.
-            m_TerrainTool.SetPaintPlantType(1);
+            m_TerrainTool.SetPaintPlantType((int)PlantType.STONE);
             KDataLayer.Instance.Scene.AddTerrainObject();
             m_CurrentOperation = OperationType.Other;
         }
@@ -771,7 +770,7 @@ namespace TerrainTool
         /// </summary>
         private void buttonXDeleteStone_Click(object sender, EventArgs e)
         {
-            m_TerrainTool.SetPaintPlantType(1);
+            m_TerrainTool.SetPaintPlantType((int)PlantType.STONE);
             KDataLayer.Instance.Scene.RemoveTerrainObject();
             m_CurrentOperation = OperationType.Other;
         }
@@ -782,7 +781,7 @@ namespace TerrainTool
             {
                 return;
             }
-            m_TerrainTool.SetPaintPlantType(2);
+            m_TerrainTool.SetPaintPlantType((int)PlantType.FRUTEX);
             KDataLayer.Instance.Scene.AddTerrainObject();
             m_CurrentOperation = OperationType.Other;
 
@@ -790,7 +789,7 @@ namespace TerrainTool
 
         private void buttonXDeleteFrutex_Click(object sender, EventArgs e)
         {
-            m_TerrainTool.SetPaintPlantType(2);
+            m_TerrainTool.SetPaintPlantType((int)PlantType.FRUTEX);
             KDataLayer.Instance.Scene.RemoveTerrainObject();
             m_CurrentOperation = OperationType.Other;
         }
