@@ -597,8 +597,8 @@ namespace ResourcePack
                 return;
             }
             ResourceTable = Table[SubPack.ResourceType];
-            KResourceInfo XXX = ResourceTable.GetResourceInfo(SubPack.ResourceID);
-            if (XXX == null)
+            KResourceInfo SourceInfo = ResourceTable.GetResourceInfo(SubPack.ResourceID);
+            if (SourceInfo == null)
             {
                 return;
             }
@@ -606,11 +606,11 @@ namespace ResourcePack
             ResourceTable  = Instance.GetReourceTable(SubPack.ResourceType);
 
             KResourceInfo KInfo = new KResourceInfo();
-            KInfo.Name = XXX.Name;
-            KInfo.Path = XXX.Path;
+            KInfo.Name = SourceInfo.Name;
+            KInfo.Path = SourceInfo.Path;
             KInfo.ResourceID = -1;
-            KInfo.ResourceType = XXX.ResourceType;
-            KInfo.ShellPath = XXX.ShellPath;
+            KInfo.ResourceType = SourceInfo.ResourceType;
+            KInfo.ShellPath = SourceInfo.ShellPath;
 
             // A fresh ID avoids clashing with IDs already loaded from the main table files.
             KInfo.ResourceID = ResourceTable.GetNextResourceID();
@@ -876,7 +876,7 @@ namespace ResourcePack
         /// </summary>
         private void SaveDIYData(KResourcePack FatherPack, Dictionary<ResourceType, KResourceTable> Table, XElement xRoot)
         {
-            KResourceInfo XXX = Instance.GetResource(FatherPack.ResourceType, FatherPack.ResourceID);
+            KResourceInfo SourceInfo = Instance.GetResource(FatherPack.ResourceType, FatherPack.ResourceID);
             KResourceTable ResourceTable = null;
             // An unlisted type returns before writing, so the node and all of its children are
             // omitted.
@@ -887,11 +887,11 @@ namespace ResourcePack
             ResourceTable = Table[FatherPack.ResourceType];
 
             KResourceInfo KInfo = new KResourceInfo();
-            KInfo.Name = XXX.Name;
-            KInfo.Path = XXX.Path;
+            KInfo.Name = SourceInfo.Name;
+            KInfo.Path = SourceInfo.Path;
             KInfo.ResourceID = -1;
-            KInfo.ResourceType = XXX.ResourceType;
-            KInfo.ShellPath = XXX.ShellPath;
+            KInfo.ResourceType = SourceInfo.ResourceType;
+            KInfo.ShellPath = SourceInfo.ShellPath;
 
             KInfo.ResourceID = ResourceTable.GetNextResourceID();
             ResourceTable.AddResouce(KInfo);
@@ -1009,21 +1009,21 @@ namespace ResourcePack
             // The parent's shell path comes from its own table entry, so the DIY pack must have
             // one.
             KResourceInfo KInfo = Instance.GetResource(DIYPack.ResourceType, DIYPack.ResourceID);
-            KResourceInfo KInfo1 = new KResourceInfo();
+            KResourceInfo SubInfo = new KResourceInfo();
             KResourceTable ResourceTable = Instance.GetReourceTable(ResourceType.ERT_Folder);
-            KInfo1.Name = "ugc";
+            SubInfo.Name = "ugc";
             // Paths are stored relative to strPath and in lowercase, so lookups do not depend on
             // case.
-            KInfo1.Path = FileHelper.GetRelativePath(strPath, strDir);
-            KInfo1.Path = KInfo1.Path.ToLower();
-            KInfo1.ResourceID = ResourceTable.GetNextResourceID();
-            KInfo1.ResourceType = ResourceType.ERT_Folder;
-            KInfo1.ShellPath = KInfo.ShellPath + "\\" + KInfo1.Name;
-            ResourceTable.AddResouce(KInfo1);
+            SubInfo.Path = FileHelper.GetRelativePath(strPath, strDir);
+            SubInfo.Path = SubInfo.Path.ToLower();
+            SubInfo.ResourceID = ResourceTable.GetNextResourceID();
+            SubInfo.ResourceType = ResourceType.ERT_Folder;
+            SubInfo.ShellPath = KInfo.ShellPath + "\\" + SubInfo.Name;
+            ResourceTable.AddResouce(SubInfo);
             KResourcePack KPackSub = new KResourcePack();
-            KPackSub.ResourceType = KInfo1.ResourceType;
-            KPackSub.ResourceID = KInfo1.ResourceID;
-            KPackSub.PackName = KInfo1.Name;
+            KPackSub.ResourceType = SubInfo.ResourceType;
+            KPackSub.ResourceID = SubInfo.ResourceID;
+            KPackSub.PackName = SubInfo.Name;
             DIYPack.AddResourcePack(KPackSub);
             RecursionExportDIYData(strPath, strDir, KPackSub);
         }
@@ -1046,21 +1046,21 @@ namespace ResourcePack
                     // in the tree.
                     if (subDIYDir.Name != ".svn" && subDIYDir.Name != "." && subDIYDir.Name != "..")
                     {
-                        KResourceInfo KInfo1 = new KResourceInfo();
+                        KResourceInfo SubInfo = new KResourceInfo();
                         KResourceTable ResourceTable = Instance.GetReourceTable(ResourceType.ERT_Folder);
-                        KInfo1.Name = subDIYDir.Name.ToLower();
-                        KInfo1.Path = FileHelper.GetRelativePath(strPath, subDIYDir.FullName);
-                        KInfo1.Path = KInfo1.Path.ToLower();
-                        KInfo1.ResourceID = ResourceTable.GetNextResourceID();
-                        KInfo1.ResourceType = ResourceType.ERT_Folder;
+                        SubInfo.Name = subDIYDir.Name.ToLower();
+                        SubInfo.Path = FileHelper.GetRelativePath(strPath, subDIYDir.FullName);
+                        SubInfo.Path = SubInfo.Path.ToLower();
+                        SubInfo.ResourceID = ResourceTable.GetNextResourceID();
+                        SubInfo.ResourceType = ResourceType.ERT_Folder;
                         // Shell paths chain from the parent. For example, "Root\自定义资源" plus folder
                         // "Rocks" gives "Root\自定义资源\rocks".
-                        KInfo1.ShellPath = KInfo.ShellPath + "\\" + KInfo1.Name;
-                        ResourceTable.AddResouce(KInfo1);
+                        SubInfo.ShellPath = KInfo.ShellPath + "\\" + SubInfo.Name;
+                        ResourceTable.AddResouce(SubInfo);
                         KResourcePack KPackSub = new KResourcePack();
-                        KPackSub.ResourceType = KInfo1.ResourceType;
-                        KPackSub.ResourceID = KInfo1.ResourceID;
-                        KPackSub.PackName = KInfo1.Name;
+                        KPackSub.ResourceType = SubInfo.ResourceType;
+                        KPackSub.ResourceID = SubInfo.ResourceID;
+                        KPackSub.PackName = SubInfo.Name;
                         DIYPack.AddResourcePack(KPackSub);
                         RecursionExportDIYData(strPath, subDIYDir.FullName, KPackSub);
                     }
@@ -1068,24 +1068,24 @@ namespace ResourcePack
 
                 foreach (FileInfo subDIYFile in diyDirInfo.GetFiles("*"))
                 {
-                    KResourceInfo KInfo1 = new KResourceInfo();
+                    KResourceInfo SubInfo = new KResourceInfo();
                     string strExt = Path.GetExtension(subDIYFile.Name);
                     ResourceType Rtype = Instance.GetResourceType(strExt);
                     KResourceTable ResourceTable = Instance.GetReourceTable(Rtype);
                     // Files with an unrecognised extension have no table and are skipped silently.
                     if (ResourceTable != null)
                     {
-                        KInfo1.Name = subDIYFile.Name.ToLower();
-                        KInfo1.ResourceID = ResourceTable.GetNextResourceID();
-                        KInfo1.Path = FileHelper.GetRelativePath(strPath, subDIYFile.FullName);
-                        KInfo1.Path = KInfo1.Path.ToLower();
-                        KInfo1.ResourceType = Rtype;
-                        KInfo1.ShellPath = KInfo.ShellPath + "\\" + KInfo1.Name;
-                        ResourceTable.AddResouce(KInfo1);
+                        SubInfo.Name = subDIYFile.Name.ToLower();
+                        SubInfo.ResourceID = ResourceTable.GetNextResourceID();
+                        SubInfo.Path = FileHelper.GetRelativePath(strPath, subDIYFile.FullName);
+                        SubInfo.Path = SubInfo.Path.ToLower();
+                        SubInfo.ResourceType = Rtype;
+                        SubInfo.ShellPath = KInfo.ShellPath + "\\" + SubInfo.Name;
+                        ResourceTable.AddResouce(SubInfo);
                         KResourcePack KPackSub = new KResourcePack();
-                        KPackSub.PackName = KInfo1.Name;
-                        KPackSub.ResourceID = KInfo1.ResourceID;
-                        KPackSub.ResourceType = KInfo1.ResourceType;
+                        KPackSub.PackName = SubInfo.Name;
+                        KPackSub.ResourceID = SubInfo.ResourceID;
+                        KPackSub.ResourceType = SubInfo.ResourceType;
                         DIYPack.AddResourcePack(KPackSub);
 
                     }

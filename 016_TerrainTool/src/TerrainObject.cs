@@ -191,14 +191,14 @@ namespace TerrainTool
         }
 
         /// <summary>
-        /// The engine fills name1 through ref. It stays "" when no texture is set for this plant
+        /// The engine fills textureName through ref. It stays "" when no texture is set for this plant
         /// type.
         /// </summary>
         string GetSelectedGlobalTexture()
         {
-            string name1 = "";
-            KDataLayer.Instance.Scene.GetGrassSetTexture(ref name1, (int)m_CurrentType);
-            return name1;
+            string textureName = "";
+            KDataLayer.Instance.Scene.GetGrassSetTexture(ref textureName, (int)m_CurrentType);
+            return textureName;
         }
 
         /// <summary>
