@@ -53,7 +53,6 @@ namespace DevComponents.AdvTree
         public TreeDragDropEventArgs(eTreeAction action, Node node, Node oldParentNode, Node newParentNode) : base(action, node) { OldParentNode = oldParentNode; NewParentNode = newParentNode; }
         public Node OldParentNode { get; }
         public Node NewParentNode { get; set; }
-        public bool IsCopy { get; set; }
     }
 
     public partial class CellEditEventArgs : EventArgs
@@ -71,10 +70,7 @@ namespace DevComponents.AdvTree
         public NodeConnector() { }
         public Color LineColor { get; set; }
         public int LineWidth { get; set; } = 1;
-        public eNodeConnectorLineStyle LineStyle { get; set; }
     }
-
-    public enum eNodeConnectorLineStyle { Solid, Dot }
 
     /// <summary>A column of the tree; its width places the cells of that index.</summary>
     public partial class ColumnHeader : Component
@@ -86,8 +82,6 @@ namespace DevComponents.AdvTree
         public ColumnWidth Width { get; } = new ColumnWidth();
         public bool Visible { get; set; } = true;
         public bool Editable { get; set; } = true;
-        public string DataFieldName { get; set; }
-        public eSortOrder SortDirection { get; set; }
     }
 
     [TypeConverter(typeof(ExpandableObjectConverter))]
@@ -294,7 +288,6 @@ namespace DevComponents.AdvTree
         public bool DragDropEnabled { get; set; } = true;
         public eCheckBoxStyle CheckBoxStyle { get; set; }
         public ElementStyle Style { get; set; }
-        public ElementStyle StyleSelected { get; set; }
         public event EventHandler NodeClick;
 
         /// <summary>The menu a right click on the node pops up: a ButtonItem's sub-items or a ContextMenuStrip.</summary>
@@ -385,10 +378,8 @@ namespace DevComponents.AdvTree
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public ElementStyle NodeStyle { get; set; }
         public ElementStyle NodeStyleSelected { get; set; }
-        public ElementStyle CellStyleDefault { get; set; }
         public ElementStyleCollection Styles { get; } = new ElementStyleCollection();
         public NodeConnector NodesConnector { get; set; }
-        public NodeConnector SelectionBoxStyleConnector { get; set; }
         public string LicenseKey { get; set; }
         public bool AllowUserToResizeColumns { get; set; }
         public bool DoubleClickTogglesNode { get; set; } = true;
@@ -401,10 +392,7 @@ namespace DevComponents.AdvTree
         public bool SelectionBox { get; set; } = true;
         public eSelectionStyle SelectionBoxStyle { get; set; }
         public bool CellEdit { get { return LabelEdit; } set { LabelEdit = value; } }
-        public bool ColumnsVisible { get; set; } = true;
-        public bool GridColumnLines { get; set; }
         public bool GridRowLines { get; set; }
-        public bool ExpandWidth { get; set; }
         public bool SelectionPerCell { get; set; }
         public event EventHandler SelectedIndexChanged;
 
@@ -427,7 +415,6 @@ namespace DevComponents.AdvTree
 
         public Node FindNodeByName(string name) { return Find(Nodes, n => n.Name == name); }
         public Node FindNodeByText(string text) { return Find(Nodes, n => n.Text == text); }
-        public Node FindNodeByDataKey(object key) { return Find(Nodes, n => Equals(n.DataKey, key)); }
 
         private static Node Find(NodeCollection list, Predicate<Node> match)
         {

@@ -65,7 +65,6 @@ namespace DevComponents.DotNetBar
     {
         public DockSite() { }
         public DocumentDockContainer DocumentDockContainer { get; set; }
-        public bool NeedsLayout { get; set; }
         internal ColorScheme GlobalColorScheme { get; set; }
 
         protected override void OnControlAdded(ControlEventArgs e)
@@ -136,12 +135,6 @@ namespace DevComponents.DotNetBar
         {
             get { return selected; }
             set { selected = value; ShowSelected(); }
-        }
-
-        public int SelectedDockTab
-        {
-            get { return selected == null ? -1 : DockItems().IndexOf(selected); }
-            set { List<DockContainerItem> d = DockItems(); if (value >= 0 && value < d.Count) SelectedDockContainerItem = d[value]; }
         }
 
         public void BeginInit() { initializing = true; }
@@ -230,20 +223,5 @@ namespace DevComponents.DotNetBar
         public bool IsMaximized { get; set; }
         public bool Stretch { get; set; }
         public ImageList Images { get; set; }
-
-        private readonly Dictionary<Control, BaseItem> menus = new Dictionary<Control, BaseItem>();
-
-        /// <summary>Pops the item's sub-items up when the control is right-clicked.</summary>
-        public void SetContextMenuEx(Control control, BaseItem item)
-        {
-            if (!menus.ContainsKey(control))
-                control.MouseUp += (s, e) =>
-                {
-                    BaseItem menu;
-                    if (e.Button == MouseButtons.Right && menus.TryGetValue(control, out menu) && menu is ButtonItem b) b.PopupMenu(control.PointToScreen(e.Location));
-                };
-            menus[control] = item;
-        }
-        public BaseItem GetContextMenuEx(Control control) { BaseItem item; return menus.TryGetValue(control, out item) ? item : null; }
     }
 }

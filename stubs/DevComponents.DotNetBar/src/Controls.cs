@@ -19,7 +19,6 @@ namespace DevComponents.DotNetBar
         public eBorderType BorderType { get; set; }
         public bool WordWrap { get; set; }
         public StringAlignment TextLineAlignment { get; set; }
-        public Color PaddingColor { get; set; }
         public StringAlignment TextAlignment
         {
             get { return TextAlign == ContentAlignment.MiddleCenter ? StringAlignment.Center : TextAlign == ContentAlignment.MiddleRight ? StringAlignment.Far : StringAlignment.Near; }
@@ -107,14 +106,11 @@ namespace DevComponents.DotNetBar
             Controls.Add(titleBar);
         }
         public ItemStyle TitleStyle { get; } = new ItemStyle();
-        public ItemStyle TitleStyleMouseOver { get; } = new ItemStyle();
-        public ItemStyle TitleStyleMouseDown { get; } = new ItemStyle();
         public string TitleText { get { return titleBar.Text; } set { titleBar.Text = value; } }
         public int TitleHeight { get { return titleBar.Height; } set { titleBar.Height = value; } }
         public bool ExpandButtonVisible { get; set; } = true;
         public bool ExpandOnTitleClick { get; set; }
         public bool HideControlsWhenCollapsed { get; set; }
-        public eCollapseDirection CollapseDirection { get; set; }
         public event ExpandChangeEventHandler ExpandedChanged;
         public event ExpandChangeEventHandler ExpandedChanging;
 
@@ -143,7 +139,6 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    public enum eCollapseDirection { BottomToTop, TopToBottom, LeftToRight, RightToLeft }
     public enum eEventSource { Code, Mouse, Keyboard }
 
     public delegate void ExpandChangeEventHandler(object sender, ExpandedChangeEventArgs e);

@@ -115,7 +115,6 @@ namespace DevComponents.DotNetBar.Controls
         public Color CanvasColor { get; set; }
         public Color DisabledBackColor { get; set; }
         public bool DrawTitleBox { get; set; } = true;
-        public bool IsShadowEnabled { get; set; }
     }
 
     /// <summary>Shows its image.</summary>
@@ -123,17 +122,13 @@ namespace DevComponents.DotNetBar.Controls
     {
         public ReflectionImage() { SizeMode = PictureBoxSizeMode.Zoom; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-        public bool ReflectionEnabled { get; set; } = true;
     }
 
     public partial class ProgressBarX : ProgressBar
     {
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-        public eProgressItemType ProgressType { get; set; }
         public bool TextVisible { get; set; }
     }
-
-    public enum eProgressItemType { Standard, Marquee }
 
     /// <summary>Shows its symbol text; clicks come from the label.</summary>
     public partial class SymbolBox : Label

@@ -46,7 +46,6 @@ namespace DevComponents.Editors
         public bool ShowUpDown { get; set; }
         public Color FocusHighlightColor { get; set; }
         public bool FocusHighlightEnabled { get; set; }
-        public bool AllowEmptyState { get; set; }
         public string WatermarkText { get; set; }
     }
 

@@ -42,7 +42,6 @@ namespace DevComponents.AdvTree
     public enum eExpandButtonType { Rectangle, Ellipse, Triangle, Image }
     public enum eSelectionStyle { HighlightCells, FullRowSelect, NodeMarker }
     public enum eMultiSelectRule { SameParent, AnyNode }
-    public enum eSortOrder { None, Ascending, Descending }
 }
 namespace DevComponents.DotNetBar.Rendering
 {

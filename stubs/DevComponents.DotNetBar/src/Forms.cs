@@ -9,8 +9,6 @@ namespace DevComponents.DotNetBar
     {
         public bool EnableGlass { get; set; }
         public bool RenderFormIcon { get; set; } = true;
-        public bool RenderFormText { get; set; } = true;
-        public bool CloseBoxVisible { get; set; } = true;
         public string TitleText { get; set; }
     }
 

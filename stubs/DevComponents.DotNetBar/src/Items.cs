@@ -247,7 +247,6 @@ namespace DevComponents.DotNetBar
         public eButtonStyle ButtonStyle { get; set; }
         public eButtonColor ColorTable { get; set; }
         public eHotTrackingStyle HotTrackingStyle { get; set; }
-        public eShortcut[] Shortcuts { get; set; }
         public string HotKey { get; set; }
         public int SubItemsExpandWidth { get; set; }
         public int PulseSpeed { get; set; }
@@ -257,7 +256,6 @@ namespace DevComponents.DotNetBar
         public float SymbolSize { get; set; }
         public eMenuVisibility MenuVisibility { get; set; }
         public bool RecentlyUsed { get; set; }
-        public bool FixedSize { get; set; }
         public event EventHandler CheckedChanged;
         public event DotNetBarManager.PopupOpenEventHandler PopupOpen;
         public event EventHandler PopupShowing;
@@ -308,8 +306,6 @@ namespace DevComponents.DotNetBar
         }
         public void PopupMenu(int x, int y) { PopupMenu(new Point(x, y)); }
         public void Popup(Point screenLocation) { PopupMenu(screenLocation); }
-
-        public void ClosePopup() { popup?.Close(); }
 
         protected internal override void UpdateView(ToolStripItem view)
         {
@@ -471,7 +467,6 @@ namespace DevComponents.DotNetBar
         public object SelectedItem { get { return comboBox.SelectedItem; } set { comboBox.SelectedItem = value; } }
         public int DropDownHeight { get { return comboBox.DropDownHeight; } set { comboBox.DropDownHeight = value; } }
         public int ItemHeight { get { return comboBox.ItemHeight; } set { comboBox.ItemHeight = value; } }
-        public int ComboWidth { get { return comboBox.Width; } set { comboBox.Width = value; } }
         public ComboBoxStyle DropDownStyle { get { return comboBox.DropDownStyle; } set { comboBox.DropDownStyle = value; } }
         public event EventHandler SelectedIndexChanged;
 
@@ -527,7 +522,6 @@ namespace DevComponents.DotNetBar
     {
         public bool EnableGalleryPopup { get; set; }
         public bool PopupUsesStandardScrollbars { get; set; }
-        public Size DefaultSize { get; set; }
     }
 
     public partial class ProgressBarItem : BaseItem

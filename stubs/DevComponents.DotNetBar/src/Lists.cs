@@ -13,7 +13,6 @@ namespace DevComponents.DotNetBar.Controls
         public ListViewEx() { }
         public ElementStyle Border { get; } = new ElementStyle();
         public Color DisabledBackColor { get; set; }
-        public bool FullRowSelectEx { get; set; }
         // .NET's Clear empties a virtual list (which holds no items of its own) without complaint; Mono's throws.
         public new void Clear() { if (VirtualMode) Columns.Clear(); else base.Clear(); }
     }
@@ -22,7 +21,6 @@ namespace DevComponents.DotNetBar.Controls
     {
         public DataGridViewX() { }
         public bool HighlightSelectedColumnHeaders { get; set; }
-        public bool SelectAllSignVisible { get; set; }
         public bool PaintEnhancedSelection { get; set; }
     }
 }

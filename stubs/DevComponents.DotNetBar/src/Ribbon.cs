@@ -147,7 +147,6 @@ namespace DevComponents.DotNetBar
         public ColorPickerDropDown(string name, string text) : base(name, text) { }
         public event EventHandler SelectedColorChanged;
         public event ColorPreviewEventHandler ColorPreview;
-        public bool DisplayMoreColors { get; set; } = true;
         public Rectangle SelectedColorImageRectangle { get; set; }
 
         public Color SelectedColor
@@ -221,8 +220,6 @@ namespace DevComponents.DotNetBar
         public SwitchButtonItem(string name, string text) : base(name, text) { }
         public string OnText { get; set; } = "ON";
         public string OffText { get; set; } = "OFF";
-        public int ButtonWidth { get; set; }
-        public int ButtonHeight { get; set; }
         public event EventHandler ValueChanged;
 
         public bool Value

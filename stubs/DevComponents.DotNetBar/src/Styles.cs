@@ -41,7 +41,6 @@ namespace DevComponents.DotNetBar
         public eCornerType CornerType { get; set; }
         public int CornerDiameter { get; set; }
         public Color BorderColor { get; set; }
-        public Color BorderColor2 { get; set; }
         public eColorSchemePart BorderColorSchemePart { get; set; }
         public int BorderGradientAngle { get; set; }
         public eStyleBorderType Border { get; set; }

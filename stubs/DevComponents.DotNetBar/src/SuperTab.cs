@@ -19,8 +19,6 @@ namespace DevComponents.DotNetBar.Rendering
     public partial class SuperTabPanelItemColorTable
     {
         public SuperTabLinearGradientColorTable Background { get; set; }
-        public Color OuterBorder { get; set; }
-        public Color InnerBorder { get; set; }
     }
 
     public partial class SuperTabPanelColorTable

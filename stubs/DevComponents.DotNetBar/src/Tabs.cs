@@ -77,7 +77,6 @@ namespace DevComponents.DotNetBar
         public bool AutoSelectAttachedControl { get; set; } = true;
         public bool CanReorderTabs { get; set; }
         public bool CloseButtonVisible { get; set; }
-        public bool CloseButtonOnTabsVisible { get; set; }
         public eTabStripStyle Style { get; set; }
         public eTabLayoutType TabLayoutType { get; set; }
         public eTabCloseButtonPosition CloseButtonPosition { get; set; }
@@ -208,7 +207,6 @@ namespace DevComponents.DotNetBar
         public TabsCollection Tabs { get { return strip.Tabs; } }
         public TabItem SelectedTab { get { return strip.SelectedTab; } set { strip.SelectedTab = value; } }
         public int SelectedTabIndex { get { return strip.SelectedTabIndex; } set { strip.SelectedTabIndex = value; } }
-        public TabControlPanel SelectedPanel { get { return SelectedTab?.AttachedControl as TabControlPanel; } }
         public bool CanReorderTabs { get { return strip.CanReorderTabs; } set { strip.CanReorderTabs = value; } }
         public bool CloseButtonVisible { get { return strip.CloseButtonVisible; } set { strip.CloseButtonVisible = value; } }
         public eTabCloseButtonPosition CloseButtonPosition { get { return strip.CloseButtonPosition; } set { strip.CloseButtonPosition = value; } }
@@ -219,7 +217,6 @@ namespace DevComponents.DotNetBar
         public ImageList ImageList { get { return strip.ImageList; } set { strip.ImageList = value; } }
         public bool ShowFocusRectangle { get; set; }
         public Size FixedTabSize { get { return strip.FixedTabSize; } set { strip.FixedTabSize = value; } }
-        public eTabStripAlignment TabAlignment { get; set; }
         public event TabStrip.SelectedTabChangedEventHandler SelectedTabChanged;
         public event TabStrip.SelectedTabChangingEventHandler SelectedTabChanging;
 
@@ -231,5 +228,4 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    public enum eTabStripAlignment { Top, Bottom, Left, Right }
 }
