@@ -510,22 +510,22 @@ namespace MovieEditor
 
                             // The grid shows the animation name for the stored ID; the ID itself
                             // is picked through the custom editor.
-                            int value2 = (value == null ? 0 : (int)value);
-                            string aniName = EditorConfig.Instance.GetAnimationName(value2);
+                            int nValue = (value == null ? 0 : (int)value);
+                            string aniName = EditorConfig.Instance.GetAnimationName(nValue);
                             newProperty = AddCustomProperty(strPropId, nPropType, strPropName, aniName, bPropReadOly, bPropVisible, (vType), (strCategory));
                         }
                         break;
                     case EnumPropertyType.EPT_Action_PlayerFaceAnimation_AniID:
                         {
-                            int value2 = (value == null ? 0 : (int)value);
-                            String strName = EditorConfig.Instance.GetPlayerFaceAnimationName(value2);
+                            int nValue = (value == null ? 0 : (int)value);
+                            String strName = EditorConfig.Instance.GetPlayerFaceAnimationName(nValue);
                             newProperty = AddCustomProperty(strPropId, nPropType, strPropName, strName, bPropReadOly, bPropVisible, vType, strCategory);
                         }
                         break;
                     case EnumPropertyType.EPT_Action_FaceMotionType:
                         {
-                            int value2 = (value == null ? 0 : (int)value);
-                            String strName = EditorConfig.Instance.GetFaceAniType(value2);
+                            int nValue = (value == null ? 0 : (int)value);
+                            String strName = EditorConfig.Instance.GetFaceAniType(nValue);
                             newProperty = AddCustomProperty(strPropId, nPropType, strPropName, strName, bPropReadOly, bPropVisible, vType, strCategory);
                         }
                         break;
@@ -662,9 +662,9 @@ namespace MovieEditor
 
                             // Bind types 0, 1 and 2 show as origin, bone and socket. Any other
                             // value shows an empty name.
-                            int value2 = (value == null ? 0 : (int)value);
+                            int nValue = (value == null ? 0 : (int)value);
                             string aniName = string.Empty;
-                            switch ((int)value2)
+                            switch ((int)nValue)
                             {
                                 case 0:
                                     aniName = "原点";

@@ -2250,15 +2250,15 @@ namespace MovieEditor
                     key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(s_strRegistryKey);
                 }
                 object objNum = key.GetValue("RecentFileNum");
-                int num = 0;
+                int fileCount = 0;
                 if (objNum != null)
                 {
                     // RecentFileNum must be stored as a DWORD, because the unboxing cast to int
                     // throws on any other type.
-                    num = (int)objNum;
+                    fileCount = (int)objNum;
                 }
 
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < fileCount; i++)
                 {
                     string filename = (string)key.GetValue(string.Format("RecentFile{0}", i));
                     m_strRecentFiles.Add(filename);
@@ -2280,9 +2280,9 @@ namespace MovieEditor
             try
             {
                 Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(s_strRegistryKey);
-                int num = m_strRecentFiles.Count;
-                key.SetValue("RecentFileNum", num);
-                for (int i = 0; i < num; i++)
+                int fileCount = m_strRecentFiles.Count;
+                key.SetValue("RecentFileNum", fileCount);
+                for (int i = 0; i < fileCount; i++)
                 {
                     key.SetValue(string.Format("RecentFile{0}", i), m_strRecentFiles[i]);
                 }

@@ -97,10 +97,10 @@ namespace MovieEditor
                 if (null != software)
                 {
                     object obj = software.GetValue("installPath");
-                    string temp1 = obj.ToString();
+                    string installPath = obj.ToString();
                     // The last character is dropped whatever it is: "D:\Game\" becomes "D:\Game".
-                    string temp2 = temp1.Substring(0, temp1.Length - 1);
-                    AddClientInfo(temp2);
+                    string clientPath = installPath.Substring(0, installPath.Length - 1);
+                    AddClientInfo(clientPath);
                 }
             }
             catch
@@ -122,12 +122,12 @@ namespace MovieEditor
             if (null != software && null != software.GetValue("instPath"))
             {
                 object obj = software.GetValue("instPath");
-                string temp1 = obj.ToString();
+                string installPath = obj.ToString();
                 // Unlike the keys above, instPath is used whole and a fixed subfolder is appended.
-                string temp2 = temp1.Substring(0, temp1.Length);
-                temp2 += "\\Game\\JX3\\bin\\zhcn_hd";
+                string clientPath = installPath.Substring(0, installPath.Length);
+                clientPath += "\\Game\\JX3\\bin\\zhcn_hd";
 
-                AddClientInfo(temp2);
+                AddClientInfo(clientPath);
             }
         }
 

@@ -447,8 +447,8 @@ namespace MovieEditor.TimeLine
             bool result = myself == other;
             if (obj is KTimeLineBase)
             {
-                KTimeLineBase obj2 = (obj as KTimeLineBase);
-                bool rangeCondition = ((UsefulRangeMin == obj2.UsefulRangeMin) && (UsefulRangeMax == obj2.UsefulRangeMax)) && (LineID == obj2.LineID);
+                KTimeLineBase otherLine = (obj as KTimeLineBase);
+                bool rangeCondition = ((UsefulRangeMin == otherLine.UsefulRangeMin) && (UsefulRangeMax == otherLine.UsefulRangeMax)) && (LineID == otherLine.LineID);
                 result &= rangeCondition;
             }
                 

@@ -346,14 +346,14 @@ namespace MovieEditor.TimeLine
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			bool flag = this.ToString() == obj.ToString();
-			KTimeLineBase ktimeLineBase = obj as KTimeLineBase;
-			if (ktimeLineBase != null)
+			bool equal = this.ToString() == obj.ToString();
+			KTimeLineBase otherLine = obj as KTimeLineBase;
+			if (otherLine != null)
 			{
-				bool flag2 = this.UsefulRangeMin == ktimeLineBase.UsefulRangeMin && this.UsefulRangeMax == ktimeLineBase.UsefulRangeMax;
-				flag = flag && flag2;
+				bool sameRange = this.UsefulRangeMin == otherLine.UsefulRangeMin && this.UsefulRangeMax == otherLine.UsefulRangeMax;
+				equal = equal && sameRange;
 			}
-			return flag;
+			return equal;
 		}
 
 		public override int GetHashCode()

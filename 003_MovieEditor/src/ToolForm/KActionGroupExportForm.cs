@@ -354,14 +354,14 @@ namespace MovieEditor.ToolForm
             // The same path may be added more than once, and each copy becomes its own entry.
             for (int i = 0; i < fileNames.Length; i++)
             {
-                string text = fileNames[i];
+                string fileName = fileNames[i];
                 KActionGroupExportForm.KMani kMani = new KActionGroupExportForm.KMani();
-                kMani.ManiName = text;
+                kMani.ManiName = fileName;
                 kMani.StartFrame = 0;
                 kMani.Action = null;
                 Node node = new Node();
                 node.Text = kMani.ManiName;
-                node.Name = text;
+                node.Name = fileName;
                 node.FullRowBackground = true;
                 node.Tag = kMani;
                 this.advTree_ManiList.Nodes.Add(node);
@@ -491,21 +491,21 @@ namespace MovieEditor.ToolForm
             }
             atlDataHelper.CopyFrom(nValue);
             atlDataHelper.CopyFrom(this.ManiList.Count);
-            foreach (KActionGroupExportForm.KMani current in this.ManiList)
+            foreach (KActionGroupExportForm.KMani mani in this.ManiList)
             {
-                atlDataHelper.CopyFrom(current.ManiName);
-                atlDataHelper.CopyFrom(current.StartFrame);
-                atlDataHelper.CopyFrom(current.LocalSpace ? 1 : 0);
+                atlDataHelper.CopyFrom(mani.ManiName);
+                atlDataHelper.CopyFrom(mani.StartFrame);
+                atlDataHelper.CopyFrom(mani.LocalSpace ? 1 : 0);
             }
             atlDataHelper.CopyFrom(this.ActionList.Count);
-            foreach (KActionGroupExportForm.KMani current2 in this.ActionList)
+            foreach (KActionGroupExportForm.KMani actionEntry in this.ActionList)
             {
                 // Every entry in ActionList is created with a non-null Action by
                 // FillPlotActionList. Mani entries keep Action null, so they must stay out of this
                 // list.
-                atlDataHelper.CopyFrom((int)current2.Action.ID);
-                atlDataHelper.CopyFrom(current2.StartFrame);
-                atlDataHelper.CopyFrom(current2.LocalSpace ? 1 : 0);
+                atlDataHelper.CopyFrom((int)actionEntry.Action.ID);
+                atlDataHelper.CopyFrom(actionEntry.StartFrame);
+                atlDataHelper.CopyFrom(actionEntry.LocalSpace ? 1 : 0);
             }
             KMovieCommandArg data = default(KMovieCommandArg);
             data.nActionType  = 82;

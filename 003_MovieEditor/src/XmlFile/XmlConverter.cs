@@ -24,12 +24,12 @@ namespace MovieEditor.XmlFile
         public static XElement PlotPropertyToXml(KPlotProperty PlotProperty)
         {
             XElement element = new XElement(g_PlotProperty);
-            foreach (KValue value2 in PlotProperty.Values)
+            foreach (KValue value in PlotProperty.Values)
             {
                 // Each property becomes an attribute named after its enum member.
                 // SetAttributeValue replaces an earlier value of the same type, so duplicates keep
                 // the last one.
-                element.SetAttributeValue(value2.Type.ToString(), value2.Value.ToString());
+                element.SetAttributeValue(value.Type.ToString(), value.Value.ToString());
             }
             return element;
         }
@@ -49,8 +49,8 @@ namespace MovieEditor.XmlFile
                     string caption = string.Format("ElementID = {0},{1},Action ID={2},Type = {3} ,{4}", new object[] { element.ID, element.MovieObject.Name, action.ID, action.Type, action.Name });
                     MessageBox.Show(message, caption);
                 }
-                XElement element3 = KActionToXml(action);
-                content.Add(element3);
+                XElement actionElement = KActionToXml(action);
+                content.Add(actionElement);
             }
             return content;
         }
@@ -59,13 +59,13 @@ namespace MovieEditor.XmlFile
         {
             XElement content = new XElement(g_Object, new object[] { new XAttribute(g_ObjType, obj.Type), new XAttribute(g_Name, obj.Name), new XAttribute(g_ResourceName, obj.ResourceName), new XAttribute(g_TagName, obj.TagName) });
             XElement element = new XElement(g_Property);
-            foreach (KValue value2 in obj.Values)
+            foreach (KValue value in obj.Values)
             {
                 // The local transform is never written, so it is missing from every saved object
                 // property list.
-                if (value2.Type != EnumPropertyType.EPT_Object_LocalTrans)
+                if (value.Type != EnumPropertyType.EPT_Object_LocalTrans)
                 {
-                    element.SetAttributeValue(value2.Type.ToString(), value2.Value.ToString());
+                    element.SetAttributeValue(value.Type.ToString(), value.Value.ToString());
                 }
             }
             content.Add(element);
@@ -76,9 +76,9 @@ namespace MovieEditor.XmlFile
         {
             XElement content = new XElement(g_Action, new object[] { new XAttribute(g_ActionType, action.Type), new XAttribute(g_Name, action.Name), new XAttribute(g_ActionGuid, action.Guid), new XAttribute(g_ParentActionGuid, action.ParentGuid) });
             XElement element = new XElement(g_Property);
-            foreach (KValue value2 in action.Values)
+            foreach (KValue value in action.Values)
             {
-                element.SetAttributeValue(value2.Type.ToString(), value2.Value.ToString());
+                element.SetAttributeValue(value.Type.ToString(), value.Value.ToString());
             }
             content.Add(element);
             return content;
@@ -90,11 +90,11 @@ namespace MovieEditor.XmlFile
             int count = listElementId.Count;
             if (count > 0)
             {
-                foreach (uint num2 in listElementId)
+                foreach (uint elementId in listElementId)
                 {
                     // This writes comma-separated ids, for example 3, 7, 12 becomes "3,7,12". The
                     // trailing comma is trimmed below.
-                    paramStr = paramStr + num2.ToString();
+                    paramStr = paramStr + elementId.ToString();
                     paramStr = paramStr + ",";
                 }
                 if (paramStr.EndsWith(","))
@@ -119,9 +119,9 @@ namespace MovieEditor.XmlFile
                 {
                     return list;
                 }
-                foreach (string str2 in str.Split(new char[] { ',' }))
+                foreach (string idText in str.Split(new char[] { ',' }))
                 {
-                    uint item = uint.Parse(str2);
+                    uint item = uint.Parse(idText);
                     list.Add(item);
                 }
                 return list;
@@ -143,20 +143,20 @@ namespace MovieEditor.XmlFile
             try
             {
                 XElement element = xml.Element(g_EditorData);
-                string str = element.Attribute(g_CameraPos).Value;
-                string str2 = element.Attribute(g_CameraLookAt).Value;
-                string str3 = element.Attribute(g_CameraRoll).Value;
+                string strPos = element.Attribute(g_CameraPos).Value;
+                string strLookAt = element.Attribute(g_CameraLookAt).Value;
+                string strRoll = element.Attribute(g_CameraRoll).Value;
                 // If any of the three camera values is empty, editData is left unchanged and the
                 // method still returns true.
-                if ((!(str == string.Empty) && !(str2 == string.Empty)) && (!(str3 == string.Empty)))
+                if ((!(strPos == string.Empty) && !(strLookAt == string.Empty)) && (!(strRoll == string.Empty)))
                 {
-                    float3 _float = EditorData.Parsefloat3(str);
-                    float3 _float2 = EditorData.Parsefloat3(str2);
+                    float3 cameraPos = EditorData.Parsefloat3(strPos);
+                    float3 cameraLookAt = EditorData.Parsefloat3(strLookAt);
                     // float.Parse uses the current culture, so the text must match the separator
                     // that the writer's culture produced.
-                    editData.m_CameraRoll = float.Parse(str3);
-                    editData.CameraPos = _float;
-                    editData.CameraLookAt = _float2;
+                    editData.m_CameraRoll = float.Parse(strRoll);
+                    editData.CameraPos = cameraPos;
+                    editData.CameraLookAt = cameraLookAt;
                 }
             }
             catch (Exception exception)
@@ -172,9 +172,9 @@ namespace MovieEditor.XmlFile
             XElement content = new XElement(g_AllLayerInfo, new XAttribute(g_LayerCount, lstLayerInfo.Count));
             foreach (LayerInfo info in lstLayerInfo)
             {
-                XElement element2 = new XElement(g_LayerInfo, new object[] { new XAttribute(g_LayerID, info.uLayerID), new XAttribute(g_LayerName, info.strLayerName) });
+                XElement layerElement = new XElement(g_LayerInfo, new object[] { new XAttribute(g_LayerID, info.uLayerID), new XAttribute(g_LayerName, info.strLayerName) });
                 string value = string.Empty;
-                foreach (uint num in info.lstElementID)
+                foreach (uint elementId in info.lstElementID)
                 {
                     // Commas go between entries only, for example [4, 9] becomes "4,9". An empty
                     // layer writes an empty string.
@@ -182,10 +182,10 @@ namespace MovieEditor.XmlFile
                     {
                         value = value + ",";
                     }
-                    value = value + num.ToString();
+                    value = value + elementId.ToString();
                 }
-                element2.SetAttributeValue(g_LayerElements, value);
-                content.Add(element2);
+                layerElement.SetAttributeValue(g_LayerElements, value);
+                content.Add(layerElement);
             }
             return content;
         }
@@ -201,12 +201,12 @@ namespace MovieEditor.XmlFile
                 {
                     return false;
                 }
-                foreach (XElement element2 in element.Elements(g_LayerInfo))
+                foreach (XElement layerElement in element.Elements(g_LayerInfo))
                 {
-                    uint layerId = uint.Parse(element2.Attribute(g_LayerID).Value);
-                    string strName = element2.Attribute(g_LayerName).Value;
+                    uint layerId = uint.Parse(layerElement.Attribute(g_LayerID).Value);
+                    string strName = layerElement.Attribute(g_LayerName).Value;
                     LayerInfo item = new LayerInfo(layerId, strName);
-                    string[] strArray = element2.Attribute(g_LayerElements).Value.Split(new char[] { ',' });
+                    string[] strArray = layerElement.Attribute(g_LayerElements).Value.Split(new char[] { ',' });
                     for (int i = 0; i < strArray.Length; i++)
                     {
                         // Empty tokens are skipped so an empty LayerElements value, which splits
@@ -242,20 +242,20 @@ namespace MovieEditor.XmlFile
                 nMapId = int.Parse(xml.Attribute(g_MapID).Value),
                 nCurElementID = uint.Parse(xml.Attribute(g_CurElementsId).Value)
             };
-            XAttribute attribute = xml.Attribute(g_MapPath);
-            if (attribute != null)
+            XAttribute mapPathAttribute = xml.Attribute(g_MapPath);
+            if (mapPathAttribute != null)
             {
-                data.strMapPath = attribute.Value;
+                data.strMapPath = mapPathAttribute.Value;
             }
-            XAttribute attribute2 = xml.Attribute(g_Version);
-            if (attribute2 != null)
+            XAttribute versionAttribute = xml.Attribute(g_Version);
+            if (versionAttribute != null)
             {
-                data.strVersion = attribute2.Value;
+                data.strVersion = versionAttribute.Value;
             }
-            XAttribute attribute3 = xml.Attribute(g_FrameRate);
-            if (attribute3 != null)
+            XAttribute frameRateAttribute = xml.Attribute(g_FrameRate);
+            if (frameRateAttribute != null)
             {
-                data.fFrameRate = float.Parse(attribute3.Value);
+                data.fFrameRate = float.Parse(frameRateAttribute.Value);
             }
             data.listProperty = _LoadPlotProperty(xml);
             List<ElementData> list = new List<ElementData>();
@@ -276,36 +276,36 @@ namespace MovieEditor.XmlFile
         {
             XElement content = new XElement("PlotData", new object[] { new XAttribute(g_MapID, plotData.nMapId), new XAttribute(g_MapPath, plotData.strMapPath), new XAttribute(g_MaxFrame, plotData.nMaxFrame), new XAttribute(g_Version, plotData.strVersion), new XAttribute(g_CurElementsId, plotData.nCurElementID), new XAttribute(g_FrameRate, plotData.fFrameRate) });
             XElement element = new XElement(g_PlotProperty);
-            foreach (KValue value2 in plotData.listProperty)
+            foreach (KValue value in plotData.listProperty)
             {
-                element.SetAttributeValue(value2.Type.ToString(), value2.Value.ToString());
+                element.SetAttributeValue(value.Type.ToString(), value.Value.ToString());
             }
             content.Add(element);
             foreach (ElementData data in plotData.listElementData)
             {
-                XElement element3 = new XElement(g_Elements, new object[] { new XAttribute(g_ID, data.uID), new XAttribute(g_ParentID, data.uParentID) });
+                XElement elementNode = new XElement(g_Elements, new object[] { new XAttribute(g_ID, data.uID), new XAttribute(g_ParentID, data.uParentID) });
                 // This writer emits no TagName and no action guids, so these are lost on a round
                 // trip through PlotSaveData.
-                XElement element4 = new XElement(g_Object, new object[] { new XAttribute(g_ObjType, data.objParam.obectType), new XAttribute(g_Name, data.objParam.strName), new XAttribute(g_ResourceName, data.objParam.resourceName) });
-                XElement element5 = new XElement(g_Property);
-                foreach (KValue value3 in data.objParam.listValue)
+                XElement objectNode = new XElement(g_Object, new object[] { new XAttribute(g_ObjType, data.objParam.obectType), new XAttribute(g_Name, data.objParam.strName), new XAttribute(g_ResourceName, data.objParam.resourceName) });
+                XElement objectPropertyNode = new XElement(g_Property);
+                foreach (KValue value in data.objParam.listValue)
                 {
-                    element5.SetAttributeValue(value3.Type.ToString(), value3.Value.ToString());
+                    objectPropertyNode.SetAttributeValue(value.Type.ToString(), value.Value.ToString());
                 }
-                element4.Add(element5);
-                element3.Add(element4);
+                objectNode.Add(objectPropertyNode);
+                elementNode.Add(objectNode);
                 foreach (ActionParam param in data.listActionParam)
                 {
-                    XElement element6 = new XElement(g_Action, new object[] { new XAttribute(g_ActionType, param.actionType), new XAttribute(g_Name, param.strName) });
-                    XElement element7 = new XElement(g_Property);
-                    foreach (KValue value4 in param.listValue)
+                    XElement actionNode = new XElement(g_Action, new object[] { new XAttribute(g_ActionType, param.actionType), new XAttribute(g_Name, param.strName) });
+                    XElement actionPropertyNode = new XElement(g_Property);
+                    foreach (KValue value in param.listValue)
                     {
-                        element7.SetAttributeValue(value4.Type.ToString(), value4.Value.ToString());
+                        actionPropertyNode.SetAttributeValue(value.Type.ToString(), value.Value.ToString());
                     }
-                    element6.Add(element7);
-                    element3.Add(element6);
+                    actionNode.Add(actionPropertyNode);
+                    elementNode.Add(actionNode);
                 }
-                content.Add(element3);
+                content.Add(elementNode);
             }
             return content;
         }
@@ -343,8 +343,8 @@ namespace MovieEditor.XmlFile
                         if (Enum.IsDefined(enumType, name))
                         {
                             EnumPropertyType emType = (EnumPropertyType) Enum.Parse(enumType, name);
-                            object obj3 = KParser.Instance.ToValue(emType, attribute.Value);
-                            list.Add(new KValue(emType, obj3));
+                            object propertyValue = KParser.Instance.ToValue(emType, attribute.Value);
+                            list.Add(new KValue(emType, propertyValue));
                         }
                     }
                     catch (Exception exception)
@@ -361,13 +361,13 @@ namespace MovieEditor.XmlFile
             try
             {
                 ElementData data = new ElementData();
-                uint result = uint.Parse(xml.Attribute(g_ID).Value);
+                uint elementId = uint.Parse(xml.Attribute(g_ID).Value);
                 // uint.MaxValue stands for "no parent" when the ParentID attribute is absent.
-                uint maxValue = uint.MaxValue;
+                uint parentId = uint.MaxValue;
                 XAttribute attribute = xml.Attribute(g_ParentID);
                 if (attribute != null)
                 {
-                    maxValue = uint.Parse(attribute.Value);
+                    parentId = uint.Parse(attribute.Value);
                 }
                 ObjectParam param = _LoadObjectParam(xml.Element(g_Object));
                 List<ActionParam> list = new List<ActionParam>();
@@ -379,8 +379,8 @@ namespace MovieEditor.XmlFile
                         list.Add(item);
                     }
                 }
-                data.uID = result;
-                data.uParentID = maxValue;
+                data.uID = elementId;
+                data.uParentID = parentId;
                 data.objParam = param;
                 data.listActionParam = list;
                 return data;
@@ -412,8 +412,8 @@ namespace MovieEditor.XmlFile
                 if (Enum.IsDefined(enumType, name))
                 {
                     EnumPropertyType emType = (EnumPropertyType) Enum.Parse(enumType, name);
-                    object obj3 = KParser.Instance.ToValue(emType, attribute.Value);
-                    item.Add(new KValue(emType, obj3));
+                    object propertyValue = KParser.Instance.ToValue(emType, attribute.Value);
+                    item.Add(new KValue(emType, propertyValue));
                 }
             }
             // The object's ResourceName attribute is copied into the property list only when no
@@ -433,7 +433,7 @@ namespace MovieEditor.XmlFile
             {
                 emType = (EnumActionType) Enum.Parse(typeof(EnumActionType), xmlElement.Attribute(g_ActionType).Value);
                 string strName = xmlElement.Attribute(g_Name).Value;
-                Guid empty = Guid.Empty;
+                Guid actionGuid = Guid.Empty;
                 Guid parentGuid = Guid.Empty;
                 XAttribute attribute = null;
                 // Files without action guids load with Guid.Empty for both the action and its
@@ -441,7 +441,7 @@ namespace MovieEditor.XmlFile
                 attribute = xmlElement.Attribute(g_ActionGuid);
                 if (attribute != null)
                 {
-                    empty = Guid.Parse(attribute.Value);
+                    actionGuid = Guid.Parse(attribute.Value);
                 }
                 attribute = null;
                 attribute = xmlElement.Attribute(g_ParentActionGuid);
@@ -450,21 +450,21 @@ namespace MovieEditor.XmlFile
                     parentGuid = Guid.Parse(attribute.Value);
                 }
                 List<KValue> item = new List<KValue>();
-                foreach (XAttribute attribute2 in xmlElement.Element(g_Property).Attributes())
+                foreach (XAttribute propertyAttribute in xmlElement.Element(g_Property).Attributes())
                 {
                     Type enumType = typeof(EnumPropertyType);
-                    string name = attribute2.Name.ToString();
+                    string name = propertyAttribute.Name.ToString();
                     if (Enum.IsDefined(enumType, name))
                     {
                         KValue kValue = new KValue();
                         kValue.Type = (EnumPropertyType) Enum.Parse(enumType, name);
-                        kValue.Value = KParser.Instance.ToValue(kValue.Type, attribute2.Value);
+                        kValue.Value = KParser.Instance.ToValue(kValue.Type, propertyAttribute.Value);
                         item.Add(kValue);
                     }
                 }
                 // Ids are set to uint.MaxValue because the loaded action is not yet bound to an
                 // element. The preview flag is always false on load.
-                return new ActionParam(uint.MaxValue, uint.MaxValue, emType, false, item, empty, parentGuid) { strName = strName };
+                return new ActionParam(uint.MaxValue, uint.MaxValue, emType, false, item, actionGuid, parentGuid) { strName = strName };
             }
             catch (Exception exception)
             {
@@ -479,9 +479,9 @@ namespace MovieEditor.XmlFile
         {
             XElement content = KElementToXml(element);
             xmlGroup.Add(content);
-            foreach (uint num in element.ChildIDs)
+            foreach (uint childId in element.ChildIDs)
             {
-                KElement target = plotData.GetElement(num);
+                KElement target = plotData.GetElement(childId);
                 if (target != null)
                 {
                     // A child that has children of its own is written by recursing, which adds
@@ -495,8 +495,8 @@ namespace MovieEditor.XmlFile
                     {
                         // A leaf child is written directly. Children whose ID the plot data cannot
                         // resolve are skipped without notice.
-                        XElement element3 = KElementToXml(target);
-                        xmlGroup.Add(element3);
+                        XElement childElement = KElementToXml(target);
+                        xmlGroup.Add(childElement);
                     }
                 }
             }
@@ -506,9 +506,9 @@ namespace MovieEditor.XmlFile
         {
             // The export root carries the starting element's ID. LoadElementData reads that
             // attribute on import.
-            XElement element2 = new XElement(g_ExportElement, new XAttribute(g_ID, element.ID));
-            _ElementGroupToXml(plotData, element, ref element2);
-            return element2;
+            XElement exportElement = new XElement(g_ExportElement, new XAttribute(g_ID, element.ID));
+            _ElementGroupToXml(plotData, element, ref exportElement);
+            return exportElement;
         }
 
         public static List<ElementData> LoadElementData(XElement xml)
@@ -530,7 +530,7 @@ namespace MovieEditor.XmlFile
 
         public static XElement ActionGroupToXML(KAction action)
         {
-            XElement element2;
+            XElement groupActionElement;
             XElement content = new XElement(g_ActionGroup);
             foreach (Guid guid in action.ChildGuids)
             {
@@ -553,8 +553,8 @@ namespace MovieEditor.XmlFile
             }
             // The group action itself is appended after all its children. Readers that walk the
             // group in order meet the children first.
-            element2 = KActionToXml(action);
-            content.Add(element2);
+            groupActionElement = KActionToXml(action);
+            content.Add(groupActionElement);
             return content;
         }
 
@@ -570,8 +570,8 @@ namespace MovieEditor.XmlFile
                 }
                 else
                 {
-                    XElement element2 = ActionGroupToXML(action);
-                    content.Add(element2);
+                    XElement groupElement = ActionGroupToXML(action);
+                    content.Add(groupElement);
                 }
             }
             return content;
@@ -618,18 +618,18 @@ namespace MovieEditor.XmlFile
 
         private static void _FindResourceInElement(XElement element, DoSomethingFunction doSomething)
         {
-            foreach (XElement element2 in element.Elements())
+            foreach (XElement childElement in element.Elements())
             {
-                if (element2.Name == g_Object)
+                if (childElement.Name == g_Object)
                 {
                     // The callback is called with the ResourceName attribute first, then with each
                     // property's resource name, so a resource can be reported twice.
-                    XAttribute attri = element2.Attribute(g_ResourceName);
+                    XAttribute attri = childElement.Attribute(g_ResourceName);
                     if (doSomething != null)
                     {
                         doSomething(attri);
                     }
-                    _FindResourceInObject(element2, doSomething);
+                    _FindResourceInObject(childElement, doSomething);
                 }
             }
         }
