@@ -2579,7 +2579,7 @@ namespace MovieEditor
                         {
                             float fMultiple_NewAction = oriFrameCount / fOriActionLength;
                             float eachFrameLength = PlotDataManager.Instance.PlotData.FrameRate;
-                            float fDisHaveStart = fMultiple_NewAction * fOriActionLength * (float)fAniPlaySpeed / (float)eachFrameLength * 1000;
+                            float fDisHaveStart = fMultiple_NewAction * fOriActionLength * fAniPlaySpeed / eachFrameLength * 1000;
                             _realValue = (startPos + (int)fDisHaveStart) % ((int)fAniLength);
                         }
                         break;

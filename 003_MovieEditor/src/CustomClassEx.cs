@@ -664,7 +664,7 @@ namespace MovieEditor
                             // value shows an empty name.
                             int nValue = (value == null ? 0 : (int)value);
                             string aniName = string.Empty;
-                            switch ((int)nValue)
+                            switch (nValue)
                             {
                                 case 0:
                                     aniName = "原点";

@@ -521,7 +521,7 @@ namespace MovieEditor
         /// </summary>
         public static int GetHotKey(bool bCtrl, bool bAlt, bool bShift, int nKeyValue)
         {
-            int value = (int)nKeyValue;
+            int value = nKeyValue;
             value = value << 1;
             if (bCtrl) 
                 value = value + 1;

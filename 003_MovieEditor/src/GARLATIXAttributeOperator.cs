@@ -773,7 +773,7 @@ namespace MovieEditor
 
             // A branch holds a placeholder int 0 value and no UserData. Set and Update therefore
             // return false for branches.
-            KAttribute attr = new KAttribute(EnumValueType.EVT_NoType, (int)0);
+            KAttribute attr = new KAttribute(EnumValueType.EVT_NoType, 0);
             attr.Name = strName;
             attr.Describe = m_strRCDesc;
             bindNode.Data = attr;
@@ -973,7 +973,7 @@ namespace MovieEditor
             // The vector node itself holds a placeholder value. Its components become float
             // children named X, Y, Z and W, in that order, and Set and Update rely on that child
             // order.
-            KAttribute attr = new KAttribute(EnumValueType.EVT_NoType, (int)0);
+            KAttribute attr = new KAttribute(EnumValueType.EVT_NoType, 0);
             attr.Name = strName;
             attr.Describe = m_strRCDesc;
             attr.UserData = new GARLATIXUserData(attrNode, nSignIndex, GetRCValueType(strType, strEdit));

@@ -1082,7 +1082,7 @@ namespace MovieEditor
             for (int i = 0; i < read.Length; ){
                 // Each character is weighted by 31 to the power of its position. For example, "ab"
                 // gives 97 + 98*31 = 3135. The uint sum wraps silently on long strings.
-                hashed = hashed + (uint)read[i] * (uint)System.Math.Pow((double)31, i);
+                hashed = hashed + (uint)read[i] * (uint)System.Math.Pow(31, i);
                 // With lowTolerance only even positions are hashed, so strings that differ only at
                 // odd positions collide.
                 if (lowTolerance)

@@ -92,7 +92,7 @@ namespace MovieEditor
             /// </summary>
             public int GetFlag()
             {
-                int nFlag = (int)nKey;
+                int nFlag = nKey;
                 nFlag = nFlag << 1;
                 if (bCtrl) 
                     nFlag = nFlag + 1;

@@ -1073,7 +1073,7 @@ namespace MovieEditor.Environment
             EDITOR_CLOUD_PARAM CloudParam = GetEditorCloudParameter(nIndex);
             // NumericUpDown holds a decimal while the engine takes float, so values lose precision
             // past float range.
-            CloudParam.height = (float)(float)parameter.Value;
+            CloudParam.height = (float)parameter.Value;
             // The engine is updated first, then the editor list, so both hold the same values.
             SetCloudByParameter((uint)nIndex, CloudParam);
             SetEditorCloudParameter(nIndex, CloudParam);
@@ -1090,7 +1090,7 @@ namespace MovieEditor.Environment
 
             NumericUpDown parameter = (NumericUpDown)sender;
             EDITOR_CLOUD_PARAM CloudParam = GetEditorCloudParameter(nIndex);
-            CloudParam.speed = (float)(float)parameter.Value;
+            CloudParam.speed = (float)parameter.Value;
             SetCloudByParameter((uint)nIndex, CloudParam);
             SetEditorCloudParameter(nIndex, CloudParam);
         }
@@ -1106,7 +1106,7 @@ namespace MovieEditor.Environment
 
             NumericUpDown parameter = (NumericUpDown)sender;
             EDITOR_CLOUD_PARAM CloudParam = GetEditorCloudParameter(nIndex);
-            CloudParam.size = (float)(float)parameter.Value;
+            CloudParam.size = (float)parameter.Value;
             SetCloudByParameter((uint)nIndex, CloudParam);
             SetEditorCloudParameter(nIndex, CloudParam);
         }
@@ -1122,7 +1122,7 @@ namespace MovieEditor.Environment
 
             NumericUpDown parameter = (NumericUpDown)sender;
             EDITOR_CLOUD_PARAM CloudParam = GetEditorCloudParameter(nIndex);
-            CloudParam.texFactor = (float)(float)parameter.Value;
+            CloudParam.texFactor = (float)parameter.Value;
             SetCloudByParameter((uint)nIndex, CloudParam);
             SetEditorCloudParameter(nIndex, CloudParam);
         }
@@ -1138,7 +1138,7 @@ namespace MovieEditor.Environment
 
             NumericUpDown parameter = (NumericUpDown)sender;
             EDITOR_CLOUD_PARAM CloudParam = GetEditorCloudParameter(nIndex);
-            CloudParam.uvRepeat = (float)(float)parameter.Value;
+            CloudParam.uvRepeat = (float)parameter.Value;
             SetCloudByParameter((uint)nIndex, CloudParam);
             SetEditorCloudParameter(nIndex, CloudParam);
         }
@@ -1154,7 +1154,7 @@ namespace MovieEditor.Environment
 
             NumericUpDown parameter = (NumericUpDown)sender;
             EDITOR_CLOUD_PARAM CloudParam = GetEditorCloudParameter(nIndex);
-            CloudParam.visibility = (float)(float)parameter.Value;
+            CloudParam.visibility = (float)parameter.Value;
             SetCloudByParameter((uint)nIndex, CloudParam);
             SetEditorCloudParameter(nIndex, CloudParam);
         }
@@ -1170,7 +1170,7 @@ namespace MovieEditor.Environment
 
             NumericUpDown parameter = (NumericUpDown)sender;
             EDITOR_CLOUD_PARAM CloudParam = GetEditorCloudParameter(nIndex);
-            CloudParam.alphaRef = (float)(float)parameter.Value;
+            CloudParam.alphaRef = (float)parameter.Value;
             SetCloudByParameter((uint)nIndex, CloudParam);
             SetEditorCloudParameter(nIndex, CloudParam);
         }
@@ -1186,7 +1186,7 @@ namespace MovieEditor.Environment
 
             NumericUpDown parameter = (NumericUpDown)sender;
             EDITOR_CLOUD_PARAM CloudParam = GetEditorCloudParameter(nIndex);
-            CloudParam.angle = (float)(float)parameter.Value;
+            CloudParam.angle = (float)parameter.Value;
             SetCloudByParameter((uint)nIndex, CloudParam);
             SetEditorCloudParameter(nIndex, CloudParam);
         }
@@ -1202,7 +1202,7 @@ namespace MovieEditor.Environment
 
             NumericUpDown parameter = (NumericUpDown)sender;
             EDITOR_CLOUD_PARAM CloudParam = GetEditorCloudParameter(nIndex);
-            CloudParam.blendTexRatio = (float)(float)parameter.Value;
+            CloudParam.blendTexRatio = (float)parameter.Value;
             SetCloudByParameter((uint)nIndex, CloudParam);
             SetEditorCloudParameter(nIndex, CloudParam);
         }

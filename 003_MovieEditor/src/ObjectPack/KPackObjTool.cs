@@ -108,7 +108,7 @@ namespace MovieEditor.ObjectPack
                 }
                 values.AddRange(new KValue[]{
                          new KValue(EnumPropertyType.EPT_ActionStartFrame, 0),
-                         new KValue(EnumPropertyType.EPT_ActionLength, (float)fGroupLenth)
+                         new KValue(EnumPropertyType.EPT_ActionLength, fGroupLenth)
                     }
                 );
                 group = PlotDataManager.Instance.AddAction(ParentElement.ID, EnumActionType.EAT_ActionGroup, values, System.Guid.Empty, Sender, bSenderMessage) as KActionGroup;
