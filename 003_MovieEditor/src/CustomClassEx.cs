@@ -809,8 +809,7 @@ namespace MovieEditor
 
         private Attribute[] ToAttribute(ArrayList attrs)
         {
-            Attribute[] res = (Attribute[])attrs.ToArray(typeof(Attribute));
-            return res;
+            return (Attribute[])attrs.ToArray(typeof(Attribute));
         }
 
         /// <summary>

@@ -601,8 +601,7 @@ namespace MovieEditor
         }
         private KTRSValue CalculateNewPos(KTRSValue pos)
         {
-            KTRSValue trs = pos;
-            return trs;
+            return pos;
         }
         /// <summary>
         /// Creates the parameters for one pasted object: offset position and suffixed name, taken

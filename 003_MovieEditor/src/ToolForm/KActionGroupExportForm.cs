@@ -256,10 +256,9 @@ namespace MovieEditor.ToolForm
             }
             KAction[] actions = this.m_SelectElement.Actions;
             EnumObjectType type = this.m_SelectElement.MovieObject.Type;
-            KAction[] array = actions;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < actions.Length; i++)
             {
-                KAction kAction = array[i];
+                KAction kAction = actions[i];
                 // Bind actions are listed only when their source element ID is -1. Track, TrackCLK
                 // and TrackBlur actions are never listed.
                 if (kAction.Type != EnumActionType.EAT_Bind || (int)kAction[EnumPropertyType.EPT_Action_Bind_SourceElementID] == -1)
