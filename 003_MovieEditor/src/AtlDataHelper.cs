@@ -123,7 +123,7 @@ namespace MovieEditor
         {
             //string[260]
 
-            int nOffset = 2 * 260;
+            int nOffset = 2 * EnumBufferDefine.ENUM_MAX_PATH_SIZE;
 
             // The terminator is added before truncation, so it is only written when the text is
             // shorter than 260 chars.
@@ -132,7 +132,7 @@ namespace MovieEditor
             char[] srcCharArray = str.ToCharArray();
 
             // Chars are copied as UTF-16. Longer strings are cut to 260 chars.
-            Marshal.Copy(srcCharArray, 0, m_CurPtr, srcCharArray.Length > 260 ? 260 : srcCharArray.Length);
+            Marshal.Copy(srcCharArray, 0, m_CurPtr, srcCharArray.Length > EnumBufferDefine.ENUM_MAX_PATH_SIZE ? EnumBufferDefine.ENUM_MAX_PATH_SIZE : srcCharArray.Length);
    
             // Always advances a fixed slot of 260 UTF-16 chars (520 bytes), whatever the string
             // length, so the next field starts at the same offset.
@@ -510,7 +510,7 @@ namespace MovieEditor
         public void CopyTo(out string _str)
         {
             //string[260]
-            int nOffset = 2 * 260;
+            int nOffset = 2 * EnumBufferDefine.ENUM_MAX_PATH_SIZE;
             // Reads UTF-16 up to the first null. The slot still advances a full 520 bytes,
             // matching CopyFrom(string).
             _str= Marshal.PtrToStringUni(m_CurPtr);
@@ -523,7 +523,7 @@ namespace MovieEditor
             //string[260]
             for (int i = 0; i < nCount; i++)
             {
-                int nOffset = 2 * 260;
+                int nOffset = 2 * EnumBufferDefine.ENUM_MAX_PATH_SIZE;
                 // Each entry takes a fixed 520-byte slot. For example, 3 strings advance 1560
                 // bytes.
                 strArray[i] = Marshal.PtrToStringUni(m_CurPtr);

@@ -35,7 +35,7 @@ namespace MovieEditor
 
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1046;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_GetAllLayerInfo;
 
             // Per layer the buffer holds one UInt32 id plus 130*4 chars of name. Example: 3 layers
             // give 3*4 + 3*2*520 = 3132 bytes.
@@ -87,7 +87,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1045;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_GetLayerCount;
 
             InteractiveHelper<KMovieCommandArg> m_CommandHelper = new InteractiveHelper<KMovieCommandArg>();
             m_CommandHelper.OnAction(ref arg, EngineLayer.atlEditor.OnAction);
@@ -100,7 +100,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1047;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_GetLayerElementCount;
             arg.nTag = (Int32)uLayerID;
 
             InteractiveHelper<KMovieCommandArg> m_CommandHelper = new InteractiveHelper<KMovieCommandArg>();
@@ -118,7 +118,7 @@ namespace MovieEditor
 
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1048;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_GetLayerElementIDs;
 
             // An empty layer skips the engine call and gives an empty list.
             if (uLayerElementCount != 0)
@@ -152,7 +152,7 @@ namespace MovieEditor
 
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1049;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_GetLayerObjectIDs;
             arg.nTag = (Int32)uLayerID;
 
             // Sized by the element count from 1047. Unlike GetLayerElementIDs, this still calls
@@ -184,7 +184,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1040;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_AddLayer;
 
             // The layer name is marshalled into an unmanaged buffer, which is freed once the
             // engine call returns.
@@ -204,7 +204,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1041;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_RemoveLayer;
             arg.nTag = (Int32)uLayerID;
 
             InteractiveHelper<KMovieCommandArg> m_CommandHelper = new InteractiveHelper<KMovieCommandArg>();
@@ -218,7 +218,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1042;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_AddActorToLayer;
             arg.nTag = (Int32)uLayerID;
             arg.nPropertyType = listObjID.Count;
 
@@ -244,7 +244,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1043;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_RemoveActorFromLayer;
             arg.nTag = (Int32)uLayerID;
             arg.nPropertyType = listObjID.Count;
 
@@ -267,7 +267,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1044;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_SelectActorInLayer;
             arg.nTag = (Int32)uLayerID;
 
             InteractiveHelper<KMovieCommandArg> m_CommandHelper = new InteractiveHelper<KMovieCommandArg>();
@@ -281,7 +281,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1050;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_ShowLayerElement;
             arg.nTag = (Int32)uLayerID;
 
             InteractiveHelper<KMovieCommandArg> m_CommandHelper = new InteractiveHelper<KMovieCommandArg>();
@@ -292,7 +292,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1051;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_HideLayerElement;
             arg.nTag = (Int32)uLayerID;
 
             InteractiveHelper<KMovieCommandArg> m_CommandHelper = new InteractiveHelper<KMovieCommandArg>();
@@ -303,7 +303,7 @@ namespace MovieEditor
         {
             KMovieCommandArg arg;
             arg = new KMovieCommandArg();
-            arg.nActionType = 1052;
+            arg.nActionType = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_RenameLayer;
             arg.nTag = (Int32)uLayerID;
 
             AtlDataHelper bufferHelper = new AtlDataHelper(strLayerName);

@@ -157,9 +157,9 @@ namespace MovieEditor.ActorEditor
             // The added "\0" ends the string inside its slot, so text left over in the rest of the
             // slot is not read back.
             string _Value = sName + "\0";
-            int nSize = 260 * 2;
+            int nSize = EnumBufferDefine.ENUM_MAX_PATH_SIZE * 2;
             char[] _Chars = _Value.ToCharArray();
-            Marshal.Copy(_Chars, 0, curPtr, _Chars.Length > 260 ? 260 : _Chars.Length);
+            Marshal.Copy(_Chars, 0, curPtr, _Chars.Length > EnumBufferDefine.ENUM_MAX_PATH_SIZE ? EnumBufferDefine.ENUM_MAX_PATH_SIZE : _Chars.Length);
 
             curPtr = Helper.MovePtr(curPtr, nSize);
             curLength -= nSize;
@@ -177,7 +177,7 @@ namespace MovieEditor.ActorEditor
             int nUseSize = 0;
 
             sName = Marshal.PtrToStringUni(curPtr);
-            int nSize = 260 * sizeof(char);
+            int nSize = EnumBufferDefine.ENUM_MAX_PATH_SIZE * sizeof(char);
 
             curPtr = Helper.MovePtr(curPtr, nSize);
             curLength -= nSize;
@@ -377,7 +377,7 @@ namespace MovieEditor.ActorEditor
                 case EnumPropertyType.EPT_Object_Actor_MetaFaceDefJson:
                 case EnumPropertyType.EPT_Object_Actor_BodyDefIni:
                     // A single 260-char UTF-16 path slot, 520 bytes.
-                    nSize = 260 * 2;
+                    nSize = EnumBufferDefine.ENUM_MAX_PATH_SIZE * 2;
                     break;
                 case EnumPropertyType.EPT_Object_Actor_FaceParams:
                     nSize = sizeof(float) * 26;
@@ -390,7 +390,7 @@ namespace MovieEditor.ActorEditor
                     nSize = KMaterialDetailData.GetBufferSize();
                     break;
                 case EnumPropertyType.EPT_Object_Actor_MetaFacePoseParams:
-                    nSize = sizeof(float) * 146;
+                    nSize = sizeof(float) * MetaBoneParamClassify.MAX_MATE_POSE_NUM;
                     break;
                 default:
                     break;
@@ -437,7 +437,7 @@ namespace MovieEditor.ActorEditor
                 case EnumPropertyType.EPT_Object_Actor_MetaFacePoseParams:
                     {
                         float[] _Val = _Value as float[];
-                        tempHelper.CopyFrom(_Val, 146);
+                        tempHelper.CopyFrom(_Val, MetaBoneParamClassify.MAX_MATE_POSE_NUM);
                         break;
                     }
                 default:
@@ -477,7 +477,7 @@ namespace MovieEditor.ActorEditor
                 case EnumPropertyType.EPT_Object_Actor_FaceDefIni:
                 case EnumPropertyType.EPT_Object_Actor_MetaFaceDefJson:
                 case EnumPropertyType.EPT_Object_Actor_BodyDefIni:
-                    nSize = 260 * 2;
+                    nSize = EnumBufferDefine.ENUM_MAX_PATH_SIZE * 2;
                     break;
                 case EnumPropertyType.EPT_Object_Actor_FaceParams:
                     nSize = sizeof(float) * 26;
@@ -486,16 +486,16 @@ namespace MovieEditor.ActorEditor
                     nSize = sizeof(float) * (31 * 6 + 1);
                     break;
                 case EnumPropertyType.EPT_Object_Actor_MetaFacePoseParams:
-                    nSize = sizeof(float) * 146;
+                    nSize = sizeof(float) * MetaBoneParamClassify.MAX_MATE_POSE_NUM;
                     break;
                 case EnumPropertyType.EPT_MovieActor_Part:
                     // Two path slots, read back below as two strings in order.
-                    nSize = 260 * 2 * 2;
+                    nSize = EnumBufferDefine.ENUM_MAX_PATH_SIZE * 2 * 2;
                     break;
                 case EnumPropertyType.EPT_MovieActor_Sockets:
                     // Recursive call to read the socket count first, then one 520-byte slot per
                     // socket. For example 3 sockets give 3120 bytes.
-                    nSize = (int)GetObjectProperty(MovieActor, EnumPropertyType.EPT_MovieActor_SocketNum, 0) * 2 * 260;
+                    nSize = (int)GetObjectProperty(MovieActor, EnumPropertyType.EPT_MovieActor_SocketNum, 0) * 2 * EnumBufferDefine.ENUM_MAX_PATH_SIZE;
                     break;
                 case EnumPropertyType.EPT_MovieActor_SocketNum:
                 case EnumPropertyType.EPT_MovieActor_CanSplitAni:
@@ -561,8 +561,8 @@ namespace MovieEditor.ActorEditor
                     }
                 case EnumPropertyType.EPT_Object_Actor_MetaFacePoseParams:
                     {
-                        float[] _Val = new float[146];
-                        tempHelper.CopyTo(_Val, 146);
+                        float[] _Val = new float[MetaBoneParamClassify.MAX_MATE_POSE_NUM];
+                        tempHelper.CopyTo(_Val, MetaBoneParamClassify.MAX_MATE_POSE_NUM);
                         _ReturnVal = _Val;
                         break;
                     }
@@ -588,7 +588,7 @@ namespace MovieEditor.ActorEditor
                     {
                         // The slot count comes from the buffer length, so it matches the count
                         // used when sizing above.
-                        int nSize1 = tempHelper.Length / (260 * 2);
+                        int nSize1 = tempHelper.Length / (EnumBufferDefine.ENUM_MAX_PATH_SIZE * 2);
                         string[] _Vec = new string[nSize1];
                         tempHelper.CopyTo(_Vec, nSize1);
                         _ReturnVal = _Vec;
@@ -722,7 +722,7 @@ namespace MovieEditor.ActorEditor
                 _Arg.nPropertyID = 0;
                 _Arg.nTag = nColorID;
 
-                AtlDataHelper TempHelper = new AtlDataHelper((260 * 2) + (sizeof(int) * 2));
+                AtlDataHelper TempHelper = new AtlDataHelper((EnumBufferDefine.ENUM_MAX_PATH_SIZE * 2) + (sizeof(int) * 2));
                 _Arg.pbyBuffer = TempHelper.Ptr;
                 _Arg.nBufferLength = TempHelper.Length;
 
@@ -752,7 +752,7 @@ namespace MovieEditor.ActorEditor
             _Arg.nPropertyID = 0;
             _Arg.nTag = 0;
 
-            AtlDataHelper TempHelper = new AtlDataHelper(2 * sizeof(int) + 260 * 2 + 3 * sizeof(float));
+            AtlDataHelper TempHelper = new AtlDataHelper(2 * sizeof(int) + EnumBufferDefine.ENUM_MAX_PATH_SIZE * 2 + 3 * sizeof(float));
             _Arg.pbyBuffer = TempHelper.Ptr;
             _Arg.nBufferLength = TempHelper.Length;
             TempHelper.CopyFrom(nModelHandle);

@@ -507,7 +507,7 @@ namespace MovieEditor.ToolForm
                 atlDataHelper.CopyFrom(actionEntry.LocalSpace ? 1 : 0);
             }
             KMovieCommandArg data = default(KMovieCommandArg);
-            data.nActionType  = 82;
+            data.nActionType  = (int)MOVIEEDITOR_ACTION_TYPE.ME_ACTION_ExportActionGroup;
             // The engine receives a raw pointer and length into the unmanaged buffer. The buffer
             // is freed only after OnAction returns, so it has to stay alive until then.
             data.nBufferLength = atlDataHelper.Length;
