@@ -576,17 +576,17 @@ namespace MovieEditor
         private Quaternion EulerToQuaternion(double fYaw, double fPitch, double fRoll)
         {
             Quaternion q = new Quaternion();
-            double v1 = Math.Cos(fRoll * 0.5);
-            double v2 = Math.Sin(fRoll * 0.5);
-            double v3 = Math.Cos(fPitch * 0.5);
-            double v4 = Math.Sin(fPitch * 0.5);
-            double v5 = Math.Cos(fYaw * 0.5);
-            double v6 = Math.Sin(fYaw * 0.5);
+            double cosHalfRoll = Math.Cos(fRoll * 0.5);
+            double sinHalfRoll = Math.Sin(fRoll * 0.5);
+            double cosHalfPitch = Math.Cos(fPitch * 0.5);
+            double sinHalfPitch = Math.Sin(fPitch * 0.5);
+            double cosHalfYaw = Math.Cos(fYaw * 0.5);
+            double sinHalfYaw = Math.Sin(fYaw * 0.5);
 
-            q.w = (v1) * (v3) * (v5) + (v2) * (v4) * (v6);
-            q.x = (v1) * (v4) * (v5) + (v2) * (v3) * (v6);
-            q.y = (v1) * (v3) * (v6) - (v2) * (v4) * (v5);
-            q.z = (v2) * (v3) * (v5) - (v1) * (v4) * (v6);
+            q.w = (cosHalfRoll) * (cosHalfPitch) * (cosHalfYaw) + (sinHalfRoll) * (sinHalfPitch) * (sinHalfYaw);
+            q.x = (cosHalfRoll) * (sinHalfPitch) * (cosHalfYaw) + (sinHalfRoll) * (cosHalfPitch) * (sinHalfYaw);
+            q.y = (cosHalfRoll) * (cosHalfPitch) * (sinHalfYaw) - (sinHalfRoll) * (sinHalfPitch) * (cosHalfYaw);
+            q.z = (sinHalfRoll) * (cosHalfPitch) * (cosHalfYaw) - (cosHalfRoll) * (sinHalfPitch) * (sinHalfYaw);
             return q;
         }
         private Vector3 RotateVectorByQuaternion(Vector3 v, Quaternion q)

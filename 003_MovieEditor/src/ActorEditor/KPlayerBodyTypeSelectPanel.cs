@@ -39,11 +39,11 @@ namespace MovieEditor.ActorEditor
             int i = 0;
             foreach (var item in ItemList)
             {
-                ListViewItem item2 = new ListViewItem();
-                item2.Text = item.BodyTypeName;
+                ListViewItem listItem = new ListViewItem();
+                listItem.Text = item.BodyTypeName;
                 // Counted before the filter so Tag keeps the position in the full list, not in the
                 // filtered view; moving it after the continue would shift indices.
-                item2.Tag = i++;
+                listItem.Tag = i++;
 
                 if (m_strSearchName != "")
                 {
@@ -53,7 +53,7 @@ namespace MovieEditor.ActorEditor
                     }
                 }
 
-                listView1.Items.Add(item2);
+                listView1.Items.Add(listItem);
             }
         }
 
