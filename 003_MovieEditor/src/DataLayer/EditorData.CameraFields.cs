@@ -43,14 +43,12 @@ namespace MovieEditor.DataLayer
         /// </summary>
         public string CameraPosToString()
         {
-            string str = m_CameraPosX.ToString("f3") + "," + m_CameraPosY.ToString("f3") + "," + m_CameraPosZ.ToString("f3");
-            return str;
+            return m_CameraPosX.ToString("f3") + "," + m_CameraPosY.ToString("f3") + "," + m_CameraPosZ.ToString("f3");
         }
 
         public string CameraLookAtToString()
         {
-            string str = m_CameraLookAtX.ToString("f3") + "," + m_CameraLookAtY.ToString("f3") + "," + m_CameraLookAtZ.ToString("f3");
-            return str;
+            return m_CameraLookAtX.ToString("f3") + "," + m_CameraLookAtY.ToString("f3") + "," + m_CameraLookAtZ.ToString("f3");
         }
 
         public string CameraRollToString()
