@@ -40,7 +40,7 @@ namespace MovieEditor.DataLayer
         public static int Size()
         {
             // obj=260*2*3,KTRSValue=12*3
-            return 260 * 2 * 3 + 12 * 3;
+            return DataHelper.MAX_PATH * 2 * 3 + 12 * 3;
         }
         #endregion
     }
