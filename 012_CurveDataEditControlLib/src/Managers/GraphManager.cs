@@ -416,7 +416,7 @@ namespace CurveDataEditControlLib.Managers
             scale = Math.Round(scale, 2);
             if (scale >= GraphSetting.CanvasXMaxScale)
             {
-                int newXValueQuotiety = xValueQuotiety/5;
+                int newXValueQuotiety = xValueQuotiety/GraphSetting.XValueScaleOffset;
                 if (newXValueQuotiety == 0) return canvasXScale;
                 xValueQuotiety = newXValueQuotiety;
                 ResetCanvasXScale();
@@ -430,7 +430,7 @@ namespace CurveDataEditControlLib.Managers
             scale = Math.Round(scale, 2);
             if (scale >= GraphSetting.CanvasYMaxScale)
             {
-                int newYValueQuotiety = yValueQuotiety / 5;
+                int newYValueQuotiety = yValueQuotiety / GraphSetting.YValueScaleOffset;
                 if (newYValueQuotiety == 0) return canvasYScale;
                 yValueQuotiety = newYValueQuotiety;
                 ResetCanvasYScale();
@@ -456,7 +456,7 @@ namespace CurveDataEditControlLib.Managers
             scale = Math.Round(scale, 2);
             if (scale <= GraphSetting.CanvasXMinScale)
             {
-                xValueQuotiety *= 5;
+                xValueQuotiety *= GraphSetting.XValueScaleOffset;
                 ResetCanvasXScale();
                 return canvasXScale;
             }
@@ -468,7 +468,7 @@ namespace CurveDataEditControlLib.Managers
             scale = Math.Round(scale, 2);
             if (scale <= GraphSetting.CanvasYMinScale)
             {
-                yValueQuotiety *= 5;
+                yValueQuotiety *= GraphSetting.YValueScaleOffset;
                 ResetCanvasYScale();
                 return canvasYScale;
             }
@@ -720,16 +720,16 @@ namespace CurveDataEditControlLib.Managers
             {
                 while (newScale > GraphSetting.CanvasXMaxScale)
                 {
-                    newScale /= 5;
-                    newxValueQuotiety /= 5;
+                    newScale /= GraphSetting.XValueScaleOffset;
+                    newxValueQuotiety /= GraphSetting.XValueScaleOffset;
                 }
             }
             else
             {
                 while (newScale < GraphSetting.CanvasXMinScale)
                 {
-                    newScale *= 5;
-                    newxValueQuotiety *= 5;
+                    newScale *= GraphSetting.XValueScaleOffset;
+                    newxValueQuotiety *= GraphSetting.XValueScaleOffset;
                 }
             }
 
@@ -748,16 +748,16 @@ namespace CurveDataEditControlLib.Managers
             {
                 while (newScale > GraphSetting.CanvasYMaxScale)
                 {
-                    newScale /= 5;
-                    newyValueQuotiety /= 5;
+                    newScale /= GraphSetting.YValueScaleOffset;
+                    newyValueQuotiety /= GraphSetting.YValueScaleOffset;
                 }
             }
             else
             {
                 while (newScale < GraphSetting.CanvasYMinScale)
                 {
-                    newScale *= 5;
-                    newyValueQuotiety *= 5;
+                    newScale *= GraphSetting.YValueScaleOffset;
+                    newyValueQuotiety *= GraphSetting.YValueScaleOffset;
                 }
             }
             newyValueQuotiety = Math.Max(newyValueQuotiety, 1);
