@@ -92,7 +92,7 @@ namespace AnimationTimeShaftControlLib.Controls
             Panel.SetZIndex(this, 1);
 
             // Main lane height matches the 24-unit height of the plus canvases.
-            this.nodeCanvas.Height = 24;
+            this.nodeCanvas.Height = GraphSetting.NodeCanvasDefaultHeight;
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace AnimationTimeShaftControlLib.Controls
         {
             Canvas plusNodeCanvas = new Canvas()
                                         {
-                                            Height = 24,
+                                            Height = GraphSetting.NodeCanvasDefaultHeight,
                                             Background = GraphSetting.SequenceBackgroundBrush,
                                             Tag = plusNodeCanvasGroup.Count + 1,
                                         };

@@ -113,7 +113,7 @@ namespace AnimationTimeShaftControlLib.Elements
         {
             // Centres the controller vertically in a 24-pixel row and raises it by 1. Example: a
             // height of 10 gives (24-10)/2-1 = 6.
-            centerPosition.Y = (24d - GraphSetting.FrameControlerSize.Height) / 2 - 1;
+            centerPosition.Y = (GraphSetting.NodeCanvasDefaultHeight - GraphSetting.FrameControlerSize.Height) / 2 - 1;
 
             renderRect = new Rect(centerPosition, GraphSetting.FrameControlerSize);
             canvasRenderRect = new Rect(

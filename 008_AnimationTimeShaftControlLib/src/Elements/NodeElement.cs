@@ -201,7 +201,7 @@ namespace AnimationTimeShaftControlLib.Elements
         /// Each row index adds 24 px below the sequence's Y. GetElementRect uses the same 24 px
         /// height.
         /// </summary>
-        internal double CanvasY { get { return this.currentSequenceElement.CenterPosition.Y + canvasIndex * 24.0; } } // 该元素（NodeElement）在Canvas中的位置
+        internal double CanvasY { get { return this.currentSequenceElement.CenterPosition.Y + canvasIndex * GraphSetting.NodeCanvasDefaultHeight; } } // 该元素（NodeElement）在Canvas中的位置
 
         internal double End { get { return (this.centerPosition.X + this.width); } } // NodeControl的结束位置
 
@@ -733,7 +733,7 @@ namespace AnimationTimeShaftControlLib.Elements
 
         internal Rect GetElementRect()
         {
-            return new Rect(this.CanvasX, this.CanvasY, this.width, 24);
+            return new Rect(this.CanvasX, this.CanvasY, this.width, GraphSetting.NodeCanvasDefaultHeight);
         }
 
         internal bool PointInElement(Point p)

@@ -601,7 +601,7 @@ namespace AnimationTimeShaftControlLib.Elements
 
             // Rows are 24 units tall, counted from the top of this sequence. A y of 50 below the
             // top gives row 2.
-            int index = (int)(y2 / 24d);
+            int index = (int)(y2 / GraphSetting.NodeCanvasDefaultHeight);
             if (index < 0)
             {
                 index = 0;

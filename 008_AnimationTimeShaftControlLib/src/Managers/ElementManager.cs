@@ -113,7 +113,7 @@ namespace AnimationTimeShaftControlLib.Managers
         {
             if (sequenceElement.CurrentSequenceControl.NodeCanvas.ActualHeight == 0)
             {
-                return 24;
+                return GraphSetting.NodeCanvasDefaultHeight;
             }
 
             return sequenceElement.CurrentSequenceControl.NodeCanvas.ActualHeight;
@@ -189,7 +189,7 @@ namespace AnimationTimeShaftControlLib.Managers
         // Get SequenceElement height
         public static double GetHeight(SequenceElement sequenceElement)
         {
-            double height = 24;
+            double height = GraphSetting.NodeCanvasDefaultHeight;
 
             // When the parameter display is off, the height is not increased.
             if (sequenceElement.ParameterVisible == false)
@@ -197,7 +197,7 @@ namespace AnimationTimeShaftControlLib.Managers
                 return height;
             }
 
-            height += sequenceElement.NodeCount * 24d;
+            height += sequenceElement.NodeCount * GraphSetting.NodeCanvasDefaultHeight;
             return height;
         }
         #endregion
