@@ -180,7 +180,7 @@ namespace SequenceManageControlLib.Controls
 
         internal SequenceGroupManageControl GetSequenceGroupManageControl(int id, out int controlIndex)
         {
-            controlIndex = -1;
+            controlIndex = ApplicationSetting.InvalidID;
             // The index is the child position in playerGroupStackPanel, counting the header, so it
             // can be passed straight to InsertSequenceGroupManageControl. It is -1 when no group
             // has that ID.

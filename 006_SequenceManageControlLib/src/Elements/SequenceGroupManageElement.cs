@@ -269,7 +269,7 @@ namespace SequenceManageControlLib.Elements
 
             _lastMouseClickNameTextBlockTime = dateTime;
 
-            if (span.TotalMilliseconds > 250) return;
+            if (span.TotalMilliseconds > ApplicationSetting.MouseDoubleClickWaitMiniseconds) return;
 
             var strName = WindowManager.ShowInputTextWindow(CurrentSequenceGroupElement.Name, "重命名");
 
