@@ -392,7 +392,7 @@ namespace AnimationTimeShaftControlLib.Managers
 			applicationTimer = new DispatcherTimer();
 			// Polls four times a second to auto scroll while a drag holds the mouse near a
 			// viewport edge. See AutoScrollAndResizeCanvas.
-			applicationTimer.Interval = TimeSpan.FromMilliseconds((double)250);
+			applicationTimer.Interval = TimeSpan.FromMilliseconds(250);
 			applicationTimer.Tick += applicationTimer_Tick;
 			applicationTimer.Start();
 		}
@@ -3554,7 +3554,7 @@ namespace AnimationTimeShaftControlLib.Managers
 		#region AnimationTimer
 		internal void UpdateAnimationTimer()
 		{
-			animationTimer.Interval = TimeSpan.FromMilliseconds((double)ApplicationSetting.AnimaitonTimerInterval);
+			animationTimer.Interval = TimeSpan.FromMilliseconds(ApplicationSetting.AnimaitonTimerInterval);
 		}
 
 		void InitAnimationTimer()
@@ -3564,7 +3564,7 @@ namespace AnimationTimeShaftControlLib.Managers
 				return;
 			}
 			animationTimer = new DispatcherTimer();
-			animationTimer.Interval = TimeSpan.FromMilliseconds((double)ApplicationSetting.AnimaitonTimerInterval);
+			animationTimer.Interval = TimeSpan.FromMilliseconds(ApplicationSetting.AnimaitonTimerInterval);
 			animationTimer.Tick += animationTimer_Tick;
 		}
 

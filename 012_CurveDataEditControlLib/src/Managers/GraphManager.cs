@@ -919,9 +919,9 @@ namespace CurveDataEditControlLib.Managers
         {
             // Offsets left of the minRenderX limit are pulled back to it. Offsets below zero are
             // pulled back to zero, which WPF cannot scroll past anyway.
-            if (!double.IsNaN(minRenderX) && newOffset < ((double)minRenderX + zeroValuePosition.X))
+            if (!double.IsNaN(minRenderX) && newOffset < (minRenderX + zeroValuePosition.X))
             {
-                newOffset = (double)minRenderX + zeroValuePosition.X;
+                newOffset = minRenderX + zeroValuePosition.X;
             }
             if (newOffset < 0) newOffset = 0;
             canvasScrollViewer.ScrollToHorizontalOffset(newOffset);
@@ -1069,7 +1069,7 @@ namespace CurveDataEditControlLib.Managers
             UpdateCanvasYScale(yScale, 0);
 
             loadedCanvasWidth = (double)managerData["canvasWidth"];
-            curveEditCanvas.Width = (double)loadedCanvasWidth;
+            curveEditCanvas.Width = loadedCanvasWidth;
 
             loadedCanvasHeight= (double)managerData["canvasHeight"];
             curveEditCanvas.Height = loadedCanvasHeight;

@@ -243,8 +243,8 @@ namespace CurveDataEditControlLib.Utils
 
         public static Point GetCenterPosition(Rect regionRect)
         {
-            double x = (double)((int)((regionRect.Left + regionRect.Right) / 2));
-            double y = (double)((int)((regionRect.Top + regionRect.Bottom) / 2));
+            double x = (int)((regionRect.Left + regionRect.Right) / 2);
+            double y = (int)((regionRect.Top + regionRect.Bottom) / 2);
             return new Point(x, y);
         }
 
@@ -783,7 +783,7 @@ namespace CurveDataEditControlLib.Utils
 
         public static double LogicalX2RenderX(GraphManager graphManager, double logicalX)
         {
-            return LogicalX2RenderX(graphManager.ZeroValuePosition.X, graphManager.CanvasXScale, (double)graphManager.XValueQuotiety, logicalX);
+            return LogicalX2RenderX(graphManager.ZeroValuePosition.X, graphManager.CanvasXScale, graphManager.XValueQuotiety, logicalX);
         }
 
         public static double LogicalX2RenderX(double zeroValuePositionX, double canvasXScale, double xValueQuotiety, double logicalX)
@@ -795,7 +795,7 @@ namespace CurveDataEditControlLib.Utils
 
         public static double LogicalY2RenderY(GraphManager graphManager, double logicalY)
         {
-            return LogicalY2RenderY(graphManager.ZeroValuePosition.Y, graphManager.CanvasYScale, (double)graphManager.YValueQuotiety, logicalY);
+            return LogicalY2RenderY(graphManager.ZeroValuePosition.Y, graphManager.CanvasYScale, graphManager.YValueQuotiety, logicalY);
         }
 
         public static double LogicalY2RenderY(double zeroValuePositionY, double canvasYScale, double yValueQuotiety, double logicalY)
