@@ -34,8 +34,7 @@ namespace CurveDataEditControlLib.Controls
 
         private Effect GetRenderEffect()
         {
-            BlurEffect blurEffect = new BlurEffect();
-            return blurEffect;
+            return new BlurEffect();
         }
 
         /// <summary>

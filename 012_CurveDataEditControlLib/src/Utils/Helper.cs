@@ -719,8 +719,7 @@ namespace CurveDataEditControlLib.Utils
                 double endY = (intersectionY - y2) * GraphSetting.LineSmoothOffsetRate;
                 aimY = y2 + endY;
             }
-            Point p = new Point(aimX, aimY);
-            return p;
+            return new Point(aimX, aimY);
         }
 
         //点到直线价格算法获取点的距离
@@ -947,8 +946,7 @@ namespace CurveDataEditControlLib.Utils {
     internal static partial class Helper {
 
         public static int LogicalX2Frame(GraphManager graphManager, Double logicalX) {
-            int frame = (int)Math.Round(logicalX / GraphSetting.FrameWidth);
-            return frame;
+            return (int)Math.Round(logicalX / GraphSetting.FrameWidth);
         }
 
     }
