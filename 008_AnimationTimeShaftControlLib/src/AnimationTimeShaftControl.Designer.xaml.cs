@@ -1060,13 +1060,12 @@ namespace AnimationTimeShaftControlLib
         {
             // Collects matches from every player group into a new list. An empty list, never null,
             // comes back when nothing matches or there are no player groups.
-            List<SequenceGroupElement> nodes = new List<SequenceGroupElement>();
-            foreach (var pge in currentGraphManager.PlayerGroupElementData.Values)
+            List<SequenceGroupElement> sequenceGroupElements = new List<SequenceGroupElement>();
+            foreach (var playerGroupElement in currentGraphManager.PlayerGroupElementData.Values)
             {
-                var temp = pge.GetSequenceGroupElement(findSequenceGroupElement);
-                nodes.AddRange(temp);
+                sequenceGroupElements.AddRange(playerGroupElement.GetSequenceGroupElement(findSequenceGroupElement));
             }
-            return nodes;
+            return sequenceGroupElements;
         }
         
         /// <summary>
@@ -1086,12 +1085,12 @@ namespace AnimationTimeShaftControlLib
             // A fresh list is built on each call, grouped by player group in the order
             // PlayerGroupElements yields them. Adding to or removing from it does not change the
             // timeline.
-            List<SequenceGroupElement> nodes = new List<SequenceGroupElement>();
+            List<SequenceGroupElement> sequenceGroupElements = new List<SequenceGroupElement>();
             foreach (var playerGroupElement in currentGraphManager.PlayerGroupElements)
             {
-                nodes.AddRange(playerGroupElement.SequenceGroupElements);
+                sequenceGroupElements.AddRange(playerGroupElement.SequenceGroupElements);
             }
-            return nodes;
+            return sequenceGroupElements;
         }
 
         #endregion

@@ -592,8 +592,8 @@ namespace AnimationTimeShaftControlLib.Elements
         /// <returns>画布索引。</returns>
         internal int GetNodeCanvasIndex(double y)
         {
-            double y2 = y - centerPosition.Y;
-            if (y2 < 0)
+            double yInSequence = y - centerPosition.Y;
+            if (yInSequence < 0)
             {
                 // -1 means the point lies above this sequence.
                 return -1;
@@ -601,7 +601,7 @@ namespace AnimationTimeShaftControlLib.Elements
 
             // Rows are 24 units tall, counted from the top of this sequence. A y of 50 below the
             // top gives row 2.
-            int index = (int)(y2 / GraphSetting.NodeCanvasDefaultHeight);
+            int index = (int)(yInSequence / GraphSetting.NodeCanvasDefaultHeight);
             if (index < 0)
             {
                 index = 0;
