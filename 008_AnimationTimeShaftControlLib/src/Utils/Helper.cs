@@ -199,11 +199,11 @@ namespace AnimationTimeShaftControlLib.Utils
         // The string is converted to color
         public static Color String2Color(string str)
         {
-            string[] ss = str.Split(new char[] { ',' });
-            byte a = byte.Parse(ss[0]);
-            byte r = byte.Parse(ss[1]);
-            byte g = byte.Parse(ss[2]);
-            byte b = byte.Parse(ss[3]);
+            string[] channels = str.Split(new char[] { ',' });
+            byte a = byte.Parse(channels[0]);
+            byte r = byte.Parse(channels[1]);
+            byte g = byte.Parse(channels[2]);
+            byte b = byte.Parse(channels[3]);
 
             return Color.FromArgb(a, r, g, b);
         }
