@@ -61,7 +61,7 @@ namespace CurveDataManageControlLib.Managers {
 			lineControl.LineName = line.Name;
 			lineControl.Checked = true;
 			lineControl.ColorLabelVisible = false;
-			lineControl.CurrentYValue = documentManager.TimeShaftCursorFrame;
+			lineControl.CurrentYValue = line.GetLogicalY(documentManager.TimeShaftCursorFrame);
 			lineControl.YValueBoxVisible = line.Editable;
 			lineControl.Editable = line.Editable;
 			if(line.Editable) {

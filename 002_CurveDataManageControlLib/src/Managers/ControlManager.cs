@@ -148,8 +148,8 @@ namespace CurveDataManageControlLib.Managers
             lineControl.LineName = line.Name;
             lineControl.Checked = true;
             lineControl.ColorLabelVisible = false;
-            // The cursor frame is stored as the Y value shown in the new row.
-            lineControl.CurrentYValue = documentManager.TimeShaftCursorFrame;
+            // The new row shows the line's Y value at the cursor frame.
+            lineControl.CurrentYValue = line.GetLogicalY(documentManager.TimeShaftCursorFrame);
             lineControl.YValueBoxVisible = line.Editable;
             lineControl.Editable = line.Editable;
             if (line.Editable)
