@@ -349,10 +349,10 @@ namespace SequenceManageControlLib.Elements
         /// </summary>
         internal void UpdateControlVisible()
         {
-            // The visibility shown comes from the sequence element's Visible, not from this
-            // object's visible field. Collapsed takes the control out of layout, so later
+            // The control is shown only when both the sequence element's Visible and this
+            // object's visible field are set. Collapsed takes the control out of layout, so later
             // sequences move up.
-            this.currentSequenceManageControl.Visibility = this.currentSequenceElement.Visible ? Visibility.Visible : Visibility.Collapsed;
+            this.currentSequenceManageControl.Visibility = this.currentSequenceElement.Visible && this.visible ? Visibility.Visible : Visibility.Collapsed;
         }
     }
 }
