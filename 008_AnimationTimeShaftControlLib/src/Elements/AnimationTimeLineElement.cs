@@ -87,15 +87,15 @@ namespace AnimationTimeShaftControlLib.Elements
         }
 
         /// <summary>
-        /// Each relative move also advances the frame by one, so callers are expected to move one
-        /// frame's width per call.
+        /// Each relative move also advances the frame by the frames that moveOffset spans, so one
+        /// frame's width moves one frame.
         /// </summary>
         public void Move(double moveOffset)
         {
             double newPositionX = centerPosition.X + moveOffset;
             centerPosition.X = newPositionX;
             UpdateControlPosition();
-            currentFrame++;
+            currentFrame += Helper.RenderValue2Frame(currentGraphManager, moveOffset);
         }
 
         public void MoveTo(double newX, int newFrame)

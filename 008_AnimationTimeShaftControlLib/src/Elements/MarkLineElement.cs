@@ -1,5 +1,6 @@
 using AnimationTimeShaftControlLib.Controls;
 using AnimationTimeShaftControlLib.Managers;
+using AnimationTimeShaftControlLib.Utils;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -123,7 +124,7 @@ namespace AnimationTimeShaftControlLib.Elements
             double newX = centerPosition.X + moveOffset;
             centerPosition.X = newX;
             UpdateControlPosition();
-            CurrentFrame++;
+            CurrentFrame += Helper.RenderValue2Frame(CurrentGraphManager, moveOffset);
         }
 
         /// <summary>
