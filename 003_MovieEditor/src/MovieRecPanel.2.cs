@@ -16,6 +16,11 @@ namespace MovieEditor
         Dictionary<string, int> m_FliterTypeDictionary = new Dictionary<string, int>();
         private bool _isMakeGIF = false;
         private bool _isMakeAVI = false;
+        /// <summary>
+        /// Set by button_Rec_Click when a box fails to parse, so the record button does not start
+        /// a recording.
+        /// </summary>
+        private bool m_bRecParamFailed = false;
 
 		public MovieRecPanel(SceneForm _Parent)
 		{
@@ -250,6 +255,7 @@ namespace MovieEditor
 		
         private void button_Rec_Click(object sender, EventArgs e)
         {
+            m_bRecParamFailed = false;
             try
             {
                 int nHeight = int.Parse(this.textBox_Height.Text);
@@ -314,6 +320,7 @@ namespace MovieEditor
             {
                 string szMessage = "MovieRecPanel::button_Rec_Click :" + ex.Message;
                 MessageBox.Show(szMessage);
+                m_bRecParamFailed = true;
             }
         }
 
@@ -373,8 +380,10 @@ namespace MovieEditor
             {
                 // Settings are saved before the state changes to REC, so recording starts with
                 // what is on screen. If parsing fails, button_Rec_Click shows its own message and
-                // returns, and recording still starts with the previously saved values.
+                // recording does not start.
                 button_Rec_Click(sender, e);       
+                if (m_bRecParamFailed)
+                    return;
                 PlotDataManager.Instance.ChangeMovieEditorState(null, EnumMovieEditorState.MES_REC,true);
                 // The flags are read only at record start and are acted on later by
                 // AutoMakeAVIandGIF, when the state leaves REC. Changing the check boxes during a

@@ -245,15 +245,16 @@ namespace MovieEditor
         }
 
         // 修改录制参数
-        private void ModifyRecordParam()
+        private bool ModifyRecordParam()
         {
             try
             {
                 int nHeight = int.Parse(textBox_Height.Text);
                 int nWidth = int.Parse(textBox_Width.Text);
-                // A parse failure on any box goes to the message box. The record parameters are
-                // set before the pre-render boxes are read, so a bad pre-render value still leaves
-                // the new size, fps and type applied, but sends no pre-render commands.
+                // A parse failure on any box goes to the message box and returns false, so the
+                // record button does not start a recording. The record parameters are set before
+                // the pre-render boxes are read, so a bad pre-render value still leaves the new
+                // size, fps and type applied, but sends no pre-render commands.
                 float fInv = float.Parse(textBox_Inv.Text);
                 string strImageType = comboBox_ImageType.SelectedItem as string;
 
@@ -300,7 +301,9 @@ namespace MovieEditor
             catch (System.Exception ex)
             {
                 MessageBox.Show("MovieRecPanel::ModifyRecordParam()" + ex.Message);
+                return false;
             }
+            return true;
         }
 
         private void button_Modity_Click(object sender, EventArgs e)
@@ -411,7 +414,8 @@ namespace MovieEditor
                 return;
             }
 
-            ModifyRecordParam();
+            if (!ModifyRecordParam())
+                return;
 
             PlayController.BeginRecord();
 
