@@ -586,10 +586,9 @@ namespace MovieEditor
         /// </summary>
         public event EventHandler OnValueChanged;
         /// <summary>
-        /// Returns every facial control to zero by writing the backing fields directly, so
-        /// SetProperty is bypassed and no PropertyChanged is raised for any of them. Bound views
-        /// keep showing the old values until they re-read the properties, for example by raising
-        /// PropertyChanged with a null or empty name. OnValueChanged is not raised here either.
+        /// Returns every facial control to zero by writing the backing fields directly, then
+        /// raises PropertyChanged once with an empty name, so bound views re-read every property.
+        /// OnValueChanged is not raised here.
         /// </summary>
         public void Reset()
         {
@@ -686,6 +685,7 @@ namespace MovieEditor
             _L_mouth_lipsPressU = 0;
             _L_mouth_tightenU = 0;
             _L_mouth_tightenD = 0;
+            OnPropertyChanged(string.Empty);
         }
     }
 }

@@ -1,6 +1,7 @@
 extern alias editor;
 
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using editor::MovieEditor;
 using editor::MovieEditor.DataLayer;
@@ -30,6 +31,23 @@ namespace MovieEditor.Tests.Screens
             {
                 panel.Close();
             }
+        }
+
+        /// <summary>Reset tells the bound views that the controls changed, so they show the neutral pose.</summary>
+        [Fact]
+        public void FacePoseViewModel_Reset_NotifiesTheBoundViews()
+        {
+            FacePoseUserControlVM vm = new FacePoseUserControlVM();
+            vm.R_Brow_Up_Dowm = 0.5;
+            vm.C_Mouth_UDRL = new System.Windows.Point(0.2, -0.3);
+            List<string> changed = new List<string>();
+            vm.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+            vm.Reset();
+
+            Assert.Equal(0, vm.R_Brow_Up_Dowm);
+            Assert.Contains(changed, name => string.IsNullOrEmpty(name) || name == "R_Brow_Up_Dowm");
+            Assert.Contains(changed, name => string.IsNullOrEmpty(name) || name == "C_Mouth_UDRL");
         }
     }
 }
