@@ -156,6 +156,28 @@ namespace MovieEditor.Tests.Screens
         }
 
         [Fact]
+        public void Capture_PlaysTheClientsFramesOnTheFaceWhileItCaptures()
+        {
+            string sources = EditorLayer.StartupPath + "/source/";
+            AiFacialCaptureForm form = Open(sources);
+            Process client = null;
+            try
+            {
+                KElement actor = SelectNewActor();
+                float[] original = Face(actor);
+                TestUtil.ClosingMessageBoxes(() => Press(form, "button_StartFacialCapture"));
+                client = TestUtil.Field<Process>(form, "m_FacialCaptureProcess");
+                PumpUntil(() => !Face(actor).SequenceEqual(original));
+            }
+            finally
+            {
+                if (client != null)
+                    client.WaitForExit(15000);
+                form.Close(); // as the user closes it: the screen leaves the views
+            }
+        }
+
+        [Fact]
         public void TextConvert_PostsTheTextToTheServerAndMakesItsFramesTheAction()
         {
             string sources = TestUtil.NewFolder() + "/source/";
