@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -21,17 +22,17 @@ namespace MovieEditor.DataLayer
             {
                 KTRSValue KeyValue = new KTRSValue();
                 string[] Valuelist = content.Split(new char[] { ',' });
-                // float.Parse uses the current culture, so text written with ',' as the decimal
-                // separator would split into the wrong fields.
-                KeyValue.TranX = float.Parse(Valuelist[0]);
-                KeyValue.TranY = float.Parse(Valuelist[1]);
-                KeyValue.TranZ = float.Parse(Valuelist[2]);
-                KeyValue.ScaleX = float.Parse(Valuelist[3]);
-                KeyValue.ScaleY = float.Parse(Valuelist[4]);
-                KeyValue.ScaleZ = float.Parse(Valuelist[5]);
-                KeyValue.RotationX = float.Parse(Valuelist[6]);
-                KeyValue.RotationY = float.Parse(Valuelist[7]);
-                KeyValue.RotationZ = float.Parse(Valuelist[8]);
+                // The invariant culture reads the '.' decimals that ToString writes, whatever the
+                // user's locale.
+                KeyValue.TranX = float.Parse(Valuelist[0], CultureInfo.InvariantCulture);
+                KeyValue.TranY = float.Parse(Valuelist[1], CultureInfo.InvariantCulture);
+                KeyValue.TranZ = float.Parse(Valuelist[2], CultureInfo.InvariantCulture);
+                KeyValue.ScaleX = float.Parse(Valuelist[3], CultureInfo.InvariantCulture);
+                KeyValue.ScaleY = float.Parse(Valuelist[4], CultureInfo.InvariantCulture);
+                KeyValue.ScaleZ = float.Parse(Valuelist[5], CultureInfo.InvariantCulture);
+                KeyValue.RotationX = float.Parse(Valuelist[6], CultureInfo.InvariantCulture);
+                KeyValue.RotationY = float.Parse(Valuelist[7], CultureInfo.InvariantCulture);
+                KeyValue.RotationZ = float.Parse(Valuelist[8], CultureInfo.InvariantCulture);
                 return KeyValue;
             }
             catch (Exception ex)
@@ -118,9 +119,9 @@ namespace MovieEditor.DataLayer
                  {
                      Positon3D Key = new Positon3D();
                      string[] Valuelist = content.Split(new char[] { ',' });
-                     Key.X = float.Parse(Valuelist[0]);
-                     Key.Y = float.Parse(Valuelist[1]);
-                     Key.Z = float.Parse(Valuelist[2]);
+                     Key.X = float.Parse(Valuelist[0], CultureInfo.InvariantCulture);
+                     Key.Y = float.Parse(Valuelist[1], CultureInfo.InvariantCulture);
+                     Key.Z = float.Parse(Valuelist[2], CultureInfo.InvariantCulture);
                      return Key;
                  }
                  catch (Exception ex)
@@ -134,7 +135,7 @@ namespace MovieEditor.DataLayer
 
              public override string ToString()
              {
-                 string text = this.X.ToString("f3") + "," + this.Y.ToString("f3") + "," + this.Z.ToString("f3");
+                 string text = this.X.ToString("f3", CultureInfo.InvariantCulture) + "," + this.Y.ToString("f3", CultureInfo.InvariantCulture) + "," + this.Z.ToString("f3", CultureInfo.InvariantCulture);
 
                  return text;
              }
@@ -231,7 +232,7 @@ namespace MovieEditor.DataLayer
                 Value.Control2 = Positon3D.Parse(Valuelist[2]);
 
                 Value.InterType = int.Parse(Valuelist[3]);
-                Value.Speed = float.Parse(Valuelist[4]);
+                Value.Speed = float.Parse(Valuelist[4], CultureInfo.InvariantCulture);
                 Value.SegmentCount = int.Parse(Valuelist[5]);
 
                 // The segment function type is stored as an int but written and read as its enum
@@ -254,7 +255,7 @@ namespace MovieEditor.DataLayer
             string text = this.KeyPoint.ToString() +";"+ 
                 this.Control1.ToString() + ";" + this.Control2.ToString() + ";" +
                 this.InterType.ToString() + ";" +
-                this.Speed.ToString("f3") + ";" +   
+                this.Speed.ToString("f3", CultureInfo.InvariantCulture) + ";" +   
                 this.SegmentCount.ToString()
                 +";"+((EnumSegmentFunctionType)this.SegmentFunctionType).ToString()
                 ;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace MovieEditor.DataLayer
 {
@@ -43,25 +44,25 @@ namespace MovieEditor.DataLayer
         /// </summary>
         public string CameraPosToString()
         {
-            return m_CameraPosX.ToString("f3") + "," + m_CameraPosY.ToString("f3") + "," + m_CameraPosZ.ToString("f3");
+            return m_CameraPosX.ToString("f3", CultureInfo.InvariantCulture) + "," + m_CameraPosY.ToString("f3", CultureInfo.InvariantCulture) + "," + m_CameraPosZ.ToString("f3", CultureInfo.InvariantCulture);
         }
 
         public string CameraLookAtToString()
         {
-            return m_CameraLookAtX.ToString("f3") + "," + m_CameraLookAtY.ToString("f3") + "," + m_CameraLookAtZ.ToString("f3");
+            return m_CameraLookAtX.ToString("f3", CultureInfo.InvariantCulture) + "," + m_CameraLookAtY.ToString("f3", CultureInfo.InvariantCulture) + "," + m_CameraLookAtZ.ToString("f3", CultureInfo.InvariantCulture);
         }
 
         public string CameraRollToString()
         {
-            return m_CameraRoll.ToString("f3");
+            return m_CameraRoll.ToString("f3", CultureInfo.InvariantCulture);
         }
 
         #endregion
 
         /// <summary>
         /// Expects "x,y,z". On any failure it shows a message box and returns the value built so
-        /// far, so fields not yet parsed stay 0. float.Parse uses the current culture's decimal
-        /// separator.
+        /// far, so fields not yet parsed stay 0. The numbers are read with '.' decimals, as the
+        /// ToString methods above write them.
         /// </summary>
         public static float3 Parsefloat3(string content)
         {
@@ -69,9 +70,9 @@ namespace MovieEditor.DataLayer
             try
             {
                 string[] xyzString = content.Split(',');
-                value.x = float.Parse(xyzString[0]);
-                value.y = float.Parse(xyzString[1]);
-                value.z = float.Parse(xyzString[2]);
+                value.x = float.Parse(xyzString[0], CultureInfo.InvariantCulture);
+                value.y = float.Parse(xyzString[1], CultureInfo.InvariantCulture);
+                value.z = float.Parse(xyzString[2], CultureInfo.InvariantCulture);
 
                 return value;
             }

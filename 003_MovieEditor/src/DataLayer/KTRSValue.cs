@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -82,23 +83,23 @@ namespace MovieEditor.DataLayer
 
             StringBuilder stb = new StringBuilder(64);
 
-            stb.Append(TranX.ToString("f3"));
+            stb.Append(TranX.ToString("f3", CultureInfo.InvariantCulture));
             stb.Append(",");
-            stb.Append(TranY.ToString("f3"));
+            stb.Append(TranY.ToString("f3", CultureInfo.InvariantCulture));
             stb.Append(",");
-            stb.Append(TranZ.ToString("f3"));
+            stb.Append(TranZ.ToString("f3", CultureInfo.InvariantCulture));
             stb.Append(",");
-            stb.Append(ScaleX.ToString("f3"));
+            stb.Append(ScaleX.ToString("f3", CultureInfo.InvariantCulture));
             stb.Append(",");
-            stb.Append(ScaleY.ToString("f3"));
+            stb.Append(ScaleY.ToString("f3", CultureInfo.InvariantCulture));
             stb.Append(",");
-            stb.Append(ScaleZ.ToString("f3"));
+            stb.Append(ScaleZ.ToString("f3", CultureInfo.InvariantCulture));
             stb.Append(",");
-            stb.Append(RotationX.ToString("f3"));
+            stb.Append(RotationX.ToString("f3", CultureInfo.InvariantCulture));
             stb.Append(",");
-            stb.Append(RotationY.ToString("f3"));
+            stb.Append(RotationY.ToString("f3", CultureInfo.InvariantCulture));
             stb.Append(",");
-            stb.Append(RotationZ.ToString("f3"));
+            stb.Append(RotationZ.ToString("f3", CultureInfo.InvariantCulture));
             return stb.ToString();
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Linq;
 using MovieEditor.DataLayer;
 using System.Windows.Forms;
@@ -236,7 +237,7 @@ namespace MovieEditor.XmlFile
                     // All values are parsed before any field is assigned, so a parse failure in
                     // pos or lookat leaves editData unchanged. A failure in float.Parse here also
                     // happens before the assignments.
-                    editData.m_CameraRoll = float.Parse(strCameraRoll);
+                    editData.m_CameraRoll = float.Parse(strCameraRoll, CultureInfo.InvariantCulture);
                     editData.CameraPos = pos;
                     editData.CameraLookAt = lookat;
                 }

@@ -3,6 +3,7 @@ namespace MovieEditor.XmlFile
     using MovieEditor.DataLayer;
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Windows.Forms;
     using System.Xml.Linq;
 
@@ -152,9 +153,8 @@ namespace MovieEditor.XmlFile
                 {
                     float3 cameraPos = EditorData.Parsefloat3(strPos);
                     float3 cameraLookAt = EditorData.Parsefloat3(strLookAt);
-                    // float.Parse uses the current culture, so the text must match the separator
-                    // that the writer's culture produced.
-                    editData.m_CameraRoll = float.Parse(strRoll);
+                    // The roll is read with '.' decimals, as CameraRollToString writes it.
+                    editData.m_CameraRoll = float.Parse(strRoll, CultureInfo.InvariantCulture);
                     editData.CameraPos = cameraPos;
                     editData.CameraLookAt = cameraLookAt;
                 }

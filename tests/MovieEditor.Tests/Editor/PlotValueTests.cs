@@ -2,8 +2,10 @@ extern alias editor;
 
 using System.Globalization;
 using System.Threading;
+using System.Xml.Linq;
 using editor::MovieEditor.DataLayer;
 using editor::MovieEditor.TimeLine;
+using editor::MovieEditor.XmlFile;
 using Xunit;
 
 namespace MovieEditor.Tests.Editor
@@ -23,6 +25,78 @@ namespace MovieEditor.Tests.Editor
             Assert.Equal(saved.ToString(), loaded.ToString());
             Assert.Equal(-30f, loaded.RotationZ);
             Assert.Equal(0.5f, loaded.ScaleZ);
+        }
+
+        // One track key as a file written on a '.' decimal locale holds it: key point, control points, type, speed,
+        // segment count and segment function.
+        private const string TrackKeyText =
+            "1.500,-2.000,3.250,1.000,2.000,0.500,10.000,20.000,-30.000;0.100,0.200,0.300;-0.100,-0.200,-0.300;1;1.500;4;ESFT_SIN";
+
+        private static void UnderACommaDecimalCulture(System.Action act)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                act();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void TrsValue_UnderACommaDecimalCulture_SurvivesItsSavedTextAndReadsAnEarlierFile()
+        {
+            UnderACommaDecimalCulture(() =>
+            {
+                KTRSValue saved = new KTRSValue();
+                saved.TranX = 1.5f; saved.TranY = -2f; saved.RotationZ = -30f;
+
+                KTRSValue loaded = KTRSValue.Parse(saved.ToString());
+                KTRSValue earlier = KTRSValue.Parse("1.500,-2.000,3.250,1.000,2.000,0.500,10.000,20.000,-30.000");
+
+                Assert.Equal(1.5f, loaded.TranX);
+                Assert.Equal(-2f, loaded.TranY);
+                Assert.Equal(-30f, loaded.RotationZ);
+                Assert.Equal(1.5f, earlier.TranX);
+                Assert.Equal(0.5f, earlier.ScaleZ);
+            });
+        }
+
+        [Fact]
+        public void Track_UnderACommaDecimalCulture_ReadsAnEarlierFileAndSurvivesItsSavedText()
+        {
+            UnderACommaDecimalCulture(() =>
+            {
+                KTrack track = KTrack.Parse(TrackKeyText);
+
+                Assert.Equal(1.5f, track[0].KeyPoint.TranX);
+                Assert.Equal(0.2f, track[0].Control1.Y);
+                Assert.Equal(-0.3f, track[0].Control2.Z);
+                Assert.Equal(1.5f, track[0].Speed);
+                Assert.Equal(TrackKeyText, KTrack.Parse(track.ToString()).ToString());
+            });
+        }
+
+        [Fact]
+        public void EditorCamera_UnderACommaDecimalCulture_SurvivesItsSavedTextAndReadsAnEarlierFile()
+        {
+            UnderACommaDecimalCulture(() =>
+            {
+                EditorData saved = new EditorData();
+                saved.CameraPosAnLookAtRoll = new float[] { 1.5f, -2f, 3.25f, 0.5f, 0f, -1.75f, 0.25f };
+                EditorData loaded = new EditorData();
+                EditorData earlier = new EditorData();
+
+                XmlConverter.XmlToEditorData(new XElement("PlotData", XmlConverter.EditorDataToXml(saved)), ref loaded);
+                XmlConverter.XmlToEditorData(XElement.Parse(
+                    "<PlotData><EditorData CameraPos=\"1.500,-2.000,3.250\" CameraLookAt=\"0.500,0.000,-1.750\" CameraRoll=\"0.250\" /></PlotData>"), ref earlier);
+
+                Assert.Equal(saved.CameraPosAnLookAtRoll, loaded.CameraPosAnLookAtRoll);
+                Assert.Equal(saved.CameraPosAnLookAtRoll, earlier.CameraPosAnLookAtRoll);
+            });
         }
 
         [Fact]
