@@ -320,9 +320,10 @@ namespace MovieEditor.DataLayer
                     if (str != "")
                     {
                         // A key that fails to parse comes back as null after its own message box
-                        // and is still added to the list.
+                        // and is skipped like an empty segment.
                         KTrackKey key = KTrackKey.Parse(str);
-                        track.m_listKey.Add(key);
+                        if (key != null)
+                            track.m_listKey.Add(key);
                     }
                 }
 

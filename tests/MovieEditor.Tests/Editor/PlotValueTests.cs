@@ -81,6 +81,15 @@ namespace MovieEditor.Tests.Editor
         }
 
         [Fact]
+        public void Track_AKeyThatFailsToParseIsLeftOutAndTheRestKept()
+        {
+            KTrack track = null;
+            TestUtil.ClosingMessageBoxes(() => track = KTrack.Parse(TrackKeyText + "#" + TrackKeyText.Replace("ESFT_SIN", "ESFT_BOUNCE")));
+
+            Assert.Equal(TrackKeyText, track.ToString());
+        }
+
+        [Fact]
         public void EditorCamera_UnderACommaDecimalCulture_SurvivesItsSavedTextAndReadsAnEarlierFile()
         {
             UnderACommaDecimalCulture(() =>
