@@ -398,7 +398,7 @@ namespace MovieEditor
                             int FarMountainIndex = (int)actionEnvFarMountain[EnumPropertyType.EPT_Action_EnvFarMountain_Index];
                             EnvFarMountainDescCLR farMountainDesc = new EnvFarMountainDescCLR();
                             EngineLayer.environment.GetFarMountainParameters(ref farMountainDesc, (uint)FarMountainIndex);
-                            fRetValue = farMountainDesc.fBotmBlendHeight;
+                            fRetValue = farMountainDesc.fBlendTextureRatio;
                             break;
                         }
                     case EnumPropertyType.EPT_Action_EnvFarMountain_Radius:

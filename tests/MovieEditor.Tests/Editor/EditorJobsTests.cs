@@ -61,6 +61,27 @@ namespace MovieEditor.Tests.Editor
         }
 
         [Fact]
+        public void FarMountainKey_TakesTheLayersBlendTextureRatio()
+        {
+            EditorStart.EditorStartTests.LoadScene();
+            uint layer = EngineLayer.environment.GetFarMountainCount();
+            EngineLayer.environment.AddFarMountain(new MovieEngineCLR.EnvFarMountainDescCLR { strTexturePath = @"\data\a.tga", strBlendTexturePath = "", fBotmBlendHeight = 7f, fBlendTextureRatio = 0.25f, fArrUp = new float[3] });
+            try
+            {
+                KActionEnvFarMountain action = new KActionEnvFarMountain();
+                action.AddKValue(EnumPropertyType.EPT_Action_EnvFarMountain_Index, (int)layer);
+                double value = 0;
+
+                Assert.True(KFrameKeyHelper.GetValue(new KFrameKeyHelper.Param { GroupType = EnumPropertyType.EPT_Action_EnvFarMountain_BlendTextureRatio, SelectedAction = action }, ref value));
+                Assert.Equal(0.25, value);
+            }
+            finally
+            {
+                EngineLayer.environment.DeleteFarMountain(layer);
+            }
+        }
+
+        [Fact]
         public void History_RemovingAnElementThatIsGone_LeavesTheNextEditItsOwnUndoStep()
         {
             Start();
