@@ -1342,6 +1342,7 @@ namespace MovieEditor.DataLayer
                     frameRate = EditorLayer.m_fFrameRateInConfig;
                 }
             }
+            Instance.PlotData.MaxFrame = plotSaveData.nMaxFrame;
             Instance.PlotData.FrameRate = frameRate;
             CommandHelper.SetPlotProperty(EnumPropertyType.EPT_Plot_FrameRate, frameRate);
 

@@ -2277,6 +2277,7 @@ namespace MovieEditor.DataLayer
             string mapPath = plotSaveData.strMapPath;
             PlotDataManager.Instance.PlotData.MapId = mapId;
             PlotDataManager.Instance.PlotData.MapPath = mapPath;
+            PlotDataManager.Instance.PlotData.MaxFrame = plotSaveData.nMaxFrame;
             Instance.UpdateAllView(null, ViewEventId.BeforeLoadScene, mapId, mapPath);
 
             // Files marked version "1.0.0" store timelines in the older form and go through

@@ -255,8 +255,8 @@ namespace MovieEditor.XmlFile
         #region load
         /// <summary>
         /// Throws when the root is not "PlotData". MapId and CurElementsId are required, and their
-        /// absence throws. Version and FrameRate are optional and keep PlotSaveData's defaults when
-        /// absent.
+        /// absence throws. MaxFrame, Version and FrameRate are optional and keep PlotSaveData's
+        /// defaults when absent.
         /// </summary>
         public static PlotSaveData XmlToPlotDataEx(XElement xml)
         {
@@ -269,6 +269,11 @@ namespace MovieEditor.XmlFile
             plotData.nMapId = Int32.Parse(xml.Attribute(g_MapID).Value);
 
             plotData.nCurElementID = uint.Parse(xml.Attribute(g_CurElementsId).Value);
+            XAttribute maxFrameAttribute = xml.Attribute(g_MaxFrame);
+            if (null != maxFrameAttribute)
+            {
+                plotData.nMaxFrame = Int32.Parse(maxFrameAttribute.Value);
+            }
             XAttribute versionAttribute = xml.Attribute(g_Version);
             if (null != versionAttribute)
             {

@@ -236,8 +236,8 @@ namespace MovieEditor.XmlFile
             {
                 throw new Exception("It's not 'PlotData' file!");
             }
-            // MapId and CurElementsId are required and throw if absent. MapPath, VERSION and
-            // FrameRate are optional and keep the PlotSaveData defaults when missing.
+            // MapId and CurElementsId are required and throw if absent. MapPath, MaxFrame, VERSION
+            // and FrameRate are optional and keep the PlotSaveData defaults when missing.
             PlotSaveData data = new PlotSaveData {
                 nMapId = int.Parse(xml.Attribute(g_MapID).Value),
                 nCurElementID = uint.Parse(xml.Attribute(g_CurElementsId).Value)
@@ -246,6 +246,11 @@ namespace MovieEditor.XmlFile
             if (mapPathAttribute != null)
             {
                 data.strMapPath = mapPathAttribute.Value;
+            }
+            XAttribute maxFrameAttribute = xml.Attribute(g_MaxFrame);
+            if (maxFrameAttribute != null)
+            {
+                data.nMaxFrame = int.Parse(maxFrameAttribute.Value);
             }
             XAttribute versionAttribute = xml.Attribute(g_Version);
             if (versionAttribute != null)

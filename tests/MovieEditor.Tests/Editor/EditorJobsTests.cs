@@ -61,6 +61,32 @@ namespace MovieEditor.Tests.Editor
         }
 
         [Fact]
+        public void Plot_SavedToAFile_LoadsBackItsFrameLengthAfterALongerPlot()
+        {
+            Start();
+            PlotDataManager manager = PlotDataManager.Instance;
+            manager.ClearPloatData();
+            KElement actor = NewActor();
+            // The plot's length grows with a long action, which is then deleted; a short one stays.
+            List<KValue> frames = new List<KValue> { new KValue(EnumPropertyType.EPT_ActionStartFrame, 12), new KValue(EnumPropertyType.EPT_ActionLength, 200f) };
+            manager.RemoveAction(manager.AddAction(actor.ID, EnumActionType.EAT_Visible, frames, Guid.Empty, null).ID, null);
+            frames = new List<KValue> { new KValue(EnumPropertyType.EPT_ActionStartFrame, 12), new KValue(EnumPropertyType.EPT_ActionLength, 30f) };
+            manager.AddAction(actor.ID, EnumActionType.EAT_Visible, frames, Guid.Empty, null);
+            int savedMaxFrame = manager.MaxFrame;
+            string file = Path.Combine(TestUtil.NewFolder(), "plot.kms");
+            Assert.True(manager.SaveKmsToXml(file));
+
+            // A longer plot is made, then the saved one is opened again.
+            manager.ClearPloatData();
+            List<KValue> longer = new List<KValue> { new KValue(EnumPropertyType.EPT_ActionStartFrame, savedMaxFrame), new KValue(EnumPropertyType.EPT_ActionLength, 100f) };
+            manager.AddAction(NewActor().ID, EnumActionType.EAT_Visible, longer, Guid.Empty, null);
+            manager.ClearPloatData();
+            Assert.True(manager.LoadKms(file));
+
+            Assert.Equal(savedMaxFrame, manager.MaxFrame);
+        }
+
+        [Fact]
         public void FarMountainKey_TakesTheLayersBlendTextureRatio()
         {
             EditorStart.EditorStartTests.LoadScene();
