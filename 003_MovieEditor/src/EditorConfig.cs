@@ -1046,12 +1046,11 @@ namespace MovieEditor
         #endregion
 
         #region VK按键键值表
-        public Dictionary<string, string> mapUIRealKeyCodes
+        public Dictionary<uint, string> mapUIRealKeyCodes
         {
             get
             {
-                // This getter returns m_mapUIHotKeys, not m_mapUIRealKeyCodes.
-                return m_mapUIHotKeys;
+                return m_mapUIRealKeyCodes;
             }
         }
         public void LoadUIRealKeyCodes()

@@ -189,6 +189,29 @@ namespace MovieEditor.Tests.Editor
         }
 
         [Fact]
+        public void EditorConfig_RealKeyCodeTableHoldsTheCodesOfTheHotKeyFile()
+        {
+            string saved = EditorLayer.m_StartupPath;
+            try
+            {
+                EditorLayer.m_StartupPath = TestUtil.NewFolder();
+                Directory.CreateDirectory(Path.Combine(EditorLayer.m_StartupPath, "ResourcePack", "hotkey"));
+                // Ctrl+S (0x20053) and F5 (0x74).
+                File.WriteAllText(Path.Combine(EditorLayer.m_StartupPath, "ResourcePack", "hotkey", "default.txt"), "name\tkey1\tkey2\nsave\t131155\t116\n");
+
+                EditorConfig.Instance.LoadUIRealKeyCodes();
+
+                System.Collections.IDictionary codes = EditorConfig.Instance.mapUIRealKeyCodes;
+                Assert.Equal("Ctrl + S", codes[0x20053u]);
+                Assert.Equal("F5", codes[0x74u]);
+            }
+            finally
+            {
+                EditorLayer.m_StartupPath = saved;
+            }
+        }
+
+        [Fact]
         public void EditorConfig_ASavedClientObjectOnlyOptionLoadsBack()
         {
             string saved = EditorLayer.m_StartupPath;
