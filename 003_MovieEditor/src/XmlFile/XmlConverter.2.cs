@@ -282,7 +282,7 @@ namespace MovieEditor.XmlFile
             XAttribute frameRateAttribute = xml.Attribute(g_FrameRate);
             if (null != frameRateAttribute)
             {
-                plotData.fFrameRate = float.Parse(frameRateAttribute.Value);
+                plotData.fFrameRate = float.Parse(frameRateAttribute.Value, CultureInfo.InvariantCulture);
             }
             // Each element is loaded independently. A failing one is added as null rather than
             // aborting the whole load, so consumers of listElementData must expect null entries.

@@ -260,7 +260,7 @@ namespace MovieEditor.XmlFile
             XAttribute frameRateAttribute = xml.Attribute(g_FrameRate);
             if (frameRateAttribute != null)
             {
-                data.fFrameRate = float.Parse(frameRateAttribute.Value);
+                data.fFrameRate = float.Parse(frameRateAttribute.Value, CultureInfo.InvariantCulture);
             }
             data.listProperty = _LoadPlotProperty(xml);
             List<ElementData> list = new List<ElementData>();

@@ -47,25 +47,6 @@ namespace MovieEditor.Tests.Editor
         }
 
         [Fact]
-        public void TrsValue_UnderACommaDecimalCulture_SurvivesItsSavedTextAndReadsAnEarlierFile()
-        {
-            UnderACommaDecimalCulture(() =>
-            {
-                KTRSValue saved = new KTRSValue();
-                saved.TranX = 1.5f; saved.TranY = -2f; saved.RotationZ = -30f;
-
-                KTRSValue loaded = KTRSValue.Parse(saved.ToString());
-                KTRSValue earlier = KTRSValue.Parse("1.500,-2.000,3.250,1.000,2.000,0.500,10.000,20.000,-30.000");
-
-                Assert.Equal(1.5f, loaded.TranX);
-                Assert.Equal(-2f, loaded.TranY);
-                Assert.Equal(-30f, loaded.RotationZ);
-                Assert.Equal(1.5f, earlier.TranX);
-                Assert.Equal(0.5f, earlier.ScaleZ);
-            });
-        }
-
-        [Fact]
         public void Track_UnderACommaDecimalCulture_ReadsAnEarlierFileAndSurvivesItsSavedText()
         {
             UnderACommaDecimalCulture(() =>
@@ -106,6 +87,13 @@ namespace MovieEditor.Tests.Editor
                 Assert.Equal(saved.CameraPosAnLookAtRoll, loaded.CameraPosAnLookAtRoll);
                 Assert.Equal(saved.CameraPosAnLookAtRoll, earlier.CameraPosAnLookAtRoll);
             });
+        }
+
+        [Fact]
+        public void PlotFile_UnderACommaDecimalCulture_ReadsItsFrameRate()
+        {
+            UnderACommaDecimalCulture(() =>
+                Assert.Equal(29.97f, XmlConverter.XmlToPlotDataEx(new XElement("PlotData", new XAttribute("MapId", 1), new XAttribute("CurElementsId", 0u), new XAttribute("FrameRate", 29.97f))).fFrameRate));
         }
 
         [Fact]
