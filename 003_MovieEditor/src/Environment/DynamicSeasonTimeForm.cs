@@ -84,13 +84,15 @@ namespace MovieEditor.Environment
             m_environment = environment;
             KEnvironmentManager.Instance.AddEnvironmentView(this);
 
-            UpdateParameters();
             bool bUseSeason = false;
             float fSeason = 0.0f;
             float fSeasonIntensity = 0.0f;
             // The season values read from the engine are 0 to 1, as the designer Maximum of 1
             // shows. The sliders use the same values times 100, so 0.35 becomes 35.
             m_scene.GetSeasonParam(ref bUseSeason, ref fSeason, ref fSeasonIntensity);
+            // Read first: the refresh moves the season time slider, whose handler sends the enable
+            // box and intensity, still at their designer defaults, to the scene.
+            UpdateParameters();
             checkBox_EnableSeason.Checked = bUseSeason;
             slider_SeasonTime.Value = (int)(fSeason * 100.0f);
             numericUpDown_SeasonTime.Value = (decimal)fSeason;

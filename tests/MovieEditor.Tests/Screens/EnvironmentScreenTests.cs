@@ -82,6 +82,31 @@ namespace MovieEditor.Tests.Screens
         }
 
         /// <summary>
+        /// The season panel opened on a scene whose season is on, late in the year and at some intensity: it shows
+        /// those values and leaves them in the scene.
+        /// </summary>
+        [Fact]
+        public void SeasonTime_OpeningThePanelKeepsTheScenesSeasonSettings()
+        {
+            Assert.True(EditorStart.EditorStartTests.Start());
+            MovieEngineCLR.KGSceneCLR scene = new MovieEngineCLR.KGSceneCLR();
+            scene.UpdateSeasonRelativeYearTime(0.75f);
+            scene.SetSeasonParam(true, 0.75f, 0.5f);
+
+            using (DynamicSeasonTimeForm panel = new DynamicSeasonTimeForm(scene, scene.GetEnvironment()))
+            {
+                bool bUseSeason = false;
+                float fSeason = 0f, fIntensity = 0f;
+                scene.GetSeasonParam(ref bUseSeason, ref fSeason, ref fIntensity);
+                Assert.True(bUseSeason);
+                Assert.Equal(0.5f, fIntensity);
+                Assert.True(TestUtil.Field<CheckBox>(panel, "checkBox_EnableSeason").Checked);
+                Assert.Equal(0.5m, TestUtil.Field<NumericUpDown>(panel, "numericUpDown_SeasonIntensity").Value);
+                KEnvironmentManager.Instance.RemoveEnvironmentView(panel);
+            }
+        }
+
+        /// <summary>
         /// The environment window's lens flare panel (KEnvMainForm.InitLensFlarePanle) on an environment whose flare
         /// descriptor names no texture: it lists the sun's flares and loads no texture, with no box for a file "\".
         /// </summary>
