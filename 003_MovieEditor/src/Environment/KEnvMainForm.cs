@@ -708,6 +708,12 @@ namespace MovieEditor.Environment
                     // This reads the engine option and writes it straight back without change. The
                     // engine is re-applied after the light flags above have been cached.
                     EngineLayer.atlEngine.SetEngineOption(enginOption);
+                    // The WSSM flags go to the engine through the editor's engine option; the cover
+                    // map flag and blur brightness have no engine setter and stay cached only.
+                    KENGINE_OPTION engineOption = CommandHelper.GetEngineOption();
+                    engineOption.bEnableWSSM = m_nEnableWssm;
+                    engineOption.bEnableWSSMBlur = m_nEnableWssmBlur;
+                    CommandHelper.SetEngineOption(engineOption);
 
 
                     List<EDITOR_CLOUD_PARAM> cloudList = new List<EDITOR_CLOUD_PARAM>();

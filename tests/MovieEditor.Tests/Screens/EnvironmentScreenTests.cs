@@ -82,6 +82,35 @@ namespace MovieEditor.Tests.Screens
         }
 
         /// <summary>
+        /// An environment file whose WSSM and WSSM blur flags are on, loaded while the engine has them off: the engine
+        /// option takes the file's flags.
+        /// </summary>
+        [Fact]
+        public void LoadingAnEnvironmentFileSetsItsWssmFlagsOnTheEngine()
+        {
+            KEnvMainForm env = OpenEnvironment();
+            string strFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "env_wssm_" + System.Guid.NewGuid().ToString("N") + ".json");
+            KEnvGlobalLighting lighting = TestUtil.Field<KEnvGlobalLighting>(env, "m_GlobalLightingForm");
+            Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject
+            {
+                { "enableWssm", 1 }, { "enableWssmBlur", 1 },
+                { "cloudList", new Newtonsoft.Json.Linq.JObject() }, { "farMountainList", new Newtonsoft.Json.Linq.JObject() },
+                { "oldSkyWeather", Newtonsoft.Json.Linq.JToken.FromObject(TestUtil.Field<DynamicWeatherForm>(env, "m_WeatherPanel").EditorWeatherParam) },
+                { "oldSkySkyBox", Newtonsoft.Json.Linq.JToken.FromObject(TestUtil.Field<DynamicSkyBoxForm>(env, "m_SkyBoxPanel").EditorSkyBoxParam) },
+                { "sunlight", Newtonsoft.Json.Linq.JToken.FromObject(lighting.EditorSunLightParam) },
+                { "moonlight", Newtonsoft.Json.Linq.JToken.FromObject(lighting.EditorMoonLightParam) },
+                { "envMap", Newtonsoft.Json.Linq.JToken.FromObject(lighting.EditorEnvMap) },
+            };
+            System.IO.File.WriteAllText(strFile, json.ToString());
+
+            env.LoadNewEnvParam(strFile);
+            editor::KENGINE_OPTION option = CommandHelper.GetEngineOption();
+            Assert.Equal(1, option.bEnableWSSM);
+            Assert.Equal(1, option.bEnableWSSMBlur);
+            System.IO.File.Delete(strFile);
+        }
+
+        /// <summary>
         /// The season panel opened on a scene whose season is on, late in the year and at some intensity: it shows
         /// those values and leaves them in the scene.
         /// </summary>
