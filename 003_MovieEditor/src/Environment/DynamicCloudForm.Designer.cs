@@ -13,6 +13,12 @@ namespace MovieEditor.Environment  // 动态云
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
+            // The view was registered in the constructor; a disposed view must not stay in the
+            // manager's list, or later broadcasts update its disposed controls.
+            if (disposing)
+            {
+                KEnvironmentManager.Instance.RemoveEnvironmentView(this);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -6,6 +6,12 @@ namespace MovieEditor.Environment
 
         protected override void Dispose(bool disposing)
         {
+            // The view was registered in the constructor; a disposed view must not stay in the
+            // manager's list, or later broadcasts update its disposed controls.
+            if (disposing)
+            {
+                KEnvironmentManager.Instance.RemoveEnvironmentView(this);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
