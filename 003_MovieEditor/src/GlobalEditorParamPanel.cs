@@ -1622,7 +1622,6 @@ namespace MovieEditor
         {
             if (m_bEnableToEngine == false)
                 return;
-            checkBoxX_DOF_UseParam.Checked = false;
             CommandHelper.EnablePostRender(EnumPostRender.EP_EFFECT_DOFUSEPARAM, checkBoxX_DOF_UseParam.Checked);
         }
         #region ShockWare Control Message
