@@ -799,7 +799,7 @@ namespace MovieEditor.ToolForm
         private string FacialDataOffset(string receivedData)
         {
             // There are always 26 output slots. Positions the server does not send stay 0.
-            int[] intArray = new int[26];
+            float[] floatArray = new float[26];
             try
             {
                 //翻译处理：
@@ -812,9 +812,9 @@ namespace MovieEditor.ToolForm
                     if (i >= 26)
                         break;
 
-                    // Each output is the original value plus the received offset, both read as
-                    // whole numbers. For example, original 10 with offset -3 gives 7.
-                    intArray[i] = Convert.ToInt32(valueCollectionOringianl[i]) + Convert.ToInt32(valueCollectionReceived[i]);
+                    // Each output is the original value plus the received offset. For example,
+                    // original 10.5 with offset -3 gives 7.5.
+                    floatArray[i] = Convert.ToSingle(valueCollectionOringianl[i]) + Convert.ToSingle(valueCollectionReceived[i]);
                 }
             }
             catch (Exception ex)
@@ -822,7 +822,7 @@ namespace MovieEditor.ToolForm
                 MessageBox.Show("Error Offset received data,"+ex.Message);
             }
             // The result is tab-joined so LoadFrameData can split it back into values.
-            return String.Join("\t", intArray);
+            return String.Join("\t", floatArray);
         }
 
         #endregion

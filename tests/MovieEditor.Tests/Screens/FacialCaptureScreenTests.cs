@@ -32,10 +32,12 @@ namespace MovieEditor.Tests.Screens
             return EditorLayer.MainFrm.OwnedForms.OfType<AiFacialCaptureForm>().Last();
         }
 
-        /// <summary>A new actor, selected in the main window's outline.</summary>
-        private static KElement SelectNewActor()
+        /// <summary>A new actor, with the given face if any, selected in the main window's outline.</summary>
+        private static KElement SelectNewActor(float[] face = null)
         {
             KElement actor = PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_ACTOR), null);
+            if (face != null)
+                CommandHelper.SetObjectProperty(actor.MovieObject.ID, EnumPropertyType.EPT_Object_Actor_FaceParams, 0, face);
             EditorStartTests.Click("buttonOutLineView_Click");
             Form outline = TestUtil.Field<Form>(EditorLayer.MainFrm, "m_outLineView");
             AdvTree tree = TestUtil.Field<AdvTree>(outline, "advTreeItem");
@@ -194,6 +196,33 @@ namespace MovieEditor.Tests.Screens
                 Assert.True(File.Exists(Path.Combine(received, "ReceivedAudio.wav")));
                 Assert.Equal((float)Directory.GetFiles(received, "*.txt").Length, (float)FaceAction(actor)[EnumPropertyType.EPT_ActionLength]);
                 Assert.Equal("你好", File.ReadAllText(Directory.GetFiles(sources + "../AI/FacialCapture/TextConv/").Single()));
+            }
+            finally
+            {
+                form.Close(); // as the user closes it: the screen leaves the views
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void TextConvert_AddsTheServersOffsetsToAFaceWithFractions()
+        {
+            FacialServer.Server server = StartServer();
+            AiFacialCaptureForm form = Open(TestUtil.NewFolder() + "/source/");
+            try
+            {
+                KElement actor = SelectNewActor(Values(k => k + 0.5f));
+                TestUtil.Field<Control>(form, "textBox_TextContent").Text = "a";
+                Press(form, "button_Text_Convert");
+                PumpUntil(() => FaceAction(actor) != null);
+
+                // The server's offset of channel k for the character 'a'.
+                float[] expected = Values(k => k + 0.5f + (('a' >> k % 8) + 'a' * (k + 1)) % 11 - 5);
+                for (int k = 0; k < 26; k++)
+                {
+                    KTimeLine channel = (KTimeLine)FaceAction(actor)[(EnumPropertyType)((int)EnumPropertyType.EPT_Action_FaceLift_Animation + 1 + k)];
+                    Assert.Equal(expected[k], channel.TimeLines[0].FrameKeys.Single().Y);
+                }
             }
             finally
             {
