@@ -742,6 +742,9 @@ namespace MovieEditor
                 object objValue = (BaseClass[sender.ID].ParamValue);
                 if (objValue is KVectorBase)
                 {
+                    // The component is written into the vector itself, so the old value is kept
+                    // as a copy.
+                    objold = ((ICloneable)objValue).Clone();
                     KVectorBase vBase = objValue as KVectorBase;
                     // The new value must be a boxed float; any other type throws on the cast.
                     vBase[newType] = (float)e.newvalue;
@@ -752,8 +755,8 @@ namespace MovieEditor
 
             object objCur = (BaseClass[sender.ID].ParamValue);
 
-            // The event carries the whole old value and the current value, which for vectors is
-            // the same mutated object as before.
+            // The event carries the whole old value and the current value; for vectors the old
+            // value is the copy taken before the write.
             if (this.MyValueChangeEvent != null)
             {
                 MtlValueChangeEventArgs myArgs = new MtlValueChangeEventArgs(BaseClass, sender.ID, objCur, objold);

@@ -340,6 +340,9 @@ namespace MovieEditor
                 // unchanged, but the property value below is still updated.
                 if(objectVal is MovieEditor.DataLayer.KVectorBase)
                 {
+                    // The component is written into the vector itself, so the old value is kept
+                    // as a copy.
+                    oldValue = ((ICloneable)objectVal).Clone();
                     MovieEditor.DataLayer.KVectorBase vec = objectVal as MovieEditor.DataLayer.KVectorBase;
                     vec[nIndex] = (float)e.newvalue;
                 }

@@ -232,5 +232,24 @@ namespace MovieEditor.Tests.Editor
                 EditorConfig.Instance.ActorCreateOption = savedOption;
             }
         }
+
+        [Fact]
+        public void MaterialGrid_EditingOneComponentOfAVector_ReportsTheVectorBeforeTheEdit()
+        {
+            KMaterial material = new KMaterial();
+            KVector3 vector = new KVector3();
+            vector.X = 1f; vector.Y = 2f; vector.Z = 3f;
+            material.AddParam("tint", new MTL_PARAM(0, 0, vector));
+            MaterailClass grid = new MaterailClass();
+            MtlValueChangeEventArgs change = null;
+            grid.MyValueChangeEvent += (sender, e) => change = e;
+            grid.Attch(material);
+
+            // The user types 5 into the Y row of the property grid.
+            System.ComponentModel.TypeDescriptor.GetProperties(grid)["Y"].SetValue(grid, 5f);
+
+            Assert.Equal(2f, ((KVector3)change.OldValue).Y);
+            Assert.Equal(5f, ((KVector3)change.NewValue).Y);
+        }
     }
 }
