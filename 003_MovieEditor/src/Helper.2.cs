@@ -968,14 +968,17 @@ namespace MovieEditor
 		public static uint CalculateHash(string read, bool lowTolerance = false)
 		{
 			uint num = 0u;
+			uint power = 1u;
 			for (int i = 0; i < read.Length; i++)
 			{
-				num += (uint)read[i] * (uint)Math.Pow(31.0, (double)i);
+				num += (uint)read[i] * power;
+				power *= 31u;
 				if (lowTolerance)
 				{
 					// With lowTolerance the extra increment skips every second character, so only
 					// positions 0, 2, 4... count, with weights 31^0, 31^2, 31^4...
 					i++;
+					power *= 31u;
 				}
 			}
 			return num;

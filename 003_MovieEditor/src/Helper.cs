@@ -1079,16 +1079,18 @@ namespace MovieEditor
         public static uint CalculateHash(string read, bool lowTolerance = false)
         {
             uint hashed = 0;
+            uint power = 1;
             for (int i = 0; i < read.Length; ){
                 // Each character is weighted by 31 to the power of its position. For example, "ab"
-                // gives 97 + 98*31 = 3135. The uint sum wraps silently on long strings.
-                hashed = hashed + (uint)read[i] * (uint)System.Math.Pow(31, i);
+                // gives 97 + 98*31 = 3135. The power and the uint sum wrap silently on long strings.
+                hashed = hashed + (uint)read[i] * power;
                 // With lowTolerance only even positions are hashed, so strings that differ only at
                 // odd positions collide.
                 if (lowTolerance)
                     i += 2;
                 else
                     i++;
+                power = lowTolerance ? power * 31 * 31 : power * 31;
             }
             return hashed;
         }

@@ -251,5 +251,36 @@ namespace MovieEditor.Tests.Editor
             Assert.Equal(2f, ((KVector3)change.OldValue).Y);
             Assert.Equal(5f, ((KVector3)change.NewValue).Y);
         }
+
+        [Fact]
+        public void SceneList_APlotOnEitherOfTwoMapsWithALongCommonStart_FindsItsOwnMap()
+        {
+            Start();
+            string sources = TestUtil.NewFolder() + "/";
+            Directory.CreateDirectory(sources + "Map/forest");
+            File.WriteAllText(sources + "Map/forest/forest_scene_day.map", "map");
+            File.WriteAllText(sources + "Map/forest/forest_scene_night.map", "map");
+            System.Reflection.FieldInfo sourcesDir = typeof(EditorLayer).GetField("m_SourcesDir", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            object saved = sourcesDir.GetValue(null);
+            try
+            {
+                sourcesDir.SetValue(null, sources);
+                using (SceneList list = new SceneList())
+                {
+                    List<SceneList.MapData> maps = TestUtil.Field<List<SceneList.MapData>>(list, "m_DIYMapList");
+                    Assert.Equal(2, maps.Count);
+                    foreach (SceneList.MapData map in maps)
+                    {
+                        // A plot saved on the map holds its id and path; opening the plot selects the map by them.
+                        list.SetSelectedMap(map.nId, map.strMapPath);
+                        Assert.Equal(map.strMapPath, list.FilePath);
+                    }
+                }
+            }
+            finally
+            {
+                sourcesDir.SetValue(null, saved);
+            }
+        }
     }
 }
