@@ -393,15 +393,24 @@ namespace MovieEditor
             }
 
             // For the 180 type, the check uses integer division, e.g. 6840 / 900 = 7 passes, while
-            // 3999 / 1000 = 3 is rejected.
+            // 3999 / 1000 = 3 is rejected. A size that does not parse, or a height of 0, shows the
+            // same error as ModifyRecordParam and does not start a recording.
             if (comboBox_MovieRecType.SelectedIndex == (int)EditorDefine.MOVIE_REC_TYPE.MRT_180)
             {
-                int nHeight = int.Parse(textBox_Height.Text);
-                int nWidth = int.Parse(textBox_Width.Text);
-
-                if (nWidth / nHeight < 4)
+                try
                 {
-                    MessageBox.Show("宽高比小于4!");
+                    int nHeight = int.Parse(textBox_Height.Text);
+                    int nWidth = int.Parse(textBox_Width.Text);
+
+                    if (nWidth / nHeight < 4)
+                    {
+                        MessageBox.Show("宽高比小于4!");
+                        return;
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show("MovieRecPanel::ModifyRecordParam()" + ex.Message);
                     return;
                 }
             }

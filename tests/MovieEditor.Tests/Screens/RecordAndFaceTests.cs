@@ -33,6 +33,28 @@ namespace MovieEditor.Tests.Screens
             }
         }
 
+        /// <summary>In the 180 type, a height of 0 shows the error and starts no recording.</summary>
+        [Fact]
+        public void MovieRecPanel_Record180WithAZeroHeight_ShowsTheErrorAndDoesNotRecord()
+        {
+            SceneForm sceneForm = EditorStart.EditorStartTests.LoadScene();
+            TestUtil.ClosingMessageBoxes(() => TestUtil.Field<DevComponents.DotNetBar.ButtonItem>(sceneForm, "buttonItem_MovieRec").RaiseClick());
+            Form panel = TestUtil.Field<Form>(sceneForm, "m_RecPanel");
+            try
+            {
+                TestUtil.Field<ComboBox>(panel, "comboBox_MovieRecType").SelectedIndex = (int)EditorDefine.MOVIE_REC_TYPE.MRT_180;
+                TestUtil.Field<Control>(panel, "textBox_Height").Text = "0";
+                TestUtil.Field<Control>(panel, "textBoxX_OutputDirFormat").Text = "metest_" + Guid.NewGuid().ToString("N");
+                TestUtil.ClosingMessageBoxes(() => TestUtil.Field<Button>(panel, "button_Play").PerformClick());
+                Assert.NotEqual(EnumMovieEditorState.MES_REC, PlotDataManager.Instance.EditorState);
+                System.IO.Directory.Delete((string)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_MovieRec_OutputDirectory));
+            }
+            finally
+            {
+                panel.Close();
+            }
+        }
+
         /// <summary>Reset tells the bound views that the controls changed, so they show the neutral pose.</summary>
         [Fact]
         public void FacePoseViewModel_Reset_NotifiesTheBoundViews()
