@@ -831,7 +831,8 @@ namespace MovieEditor
 
         /// <summary>
         /// This is marshalled with Invoke because it is also reached from the save-hotkey worker
-        /// thread. Modify is cleared only when the user picks a target file in the dialog.
+        /// thread. Modify is cleared only when the user picks a target file in the dialog, after
+        /// the scene's environment parameters are written to that file.
         /// </summary>
         private void SaveWeather()
         {
@@ -851,6 +852,7 @@ namespace MovieEditor
                         {
                             return;
                         }
+                        m_SceneForm.SaveEnvironmentParam(saveFileDialog1.FileName, saveFileDialog1.FileName, true);
                         KEnvironmentManager.Instance.Modify = false;
                     }
                 }
