@@ -585,14 +585,30 @@ namespace MovieEditor
                 return;
             }
         }
+
+        /// <summary>
+        /// Wraps one value in double quotes so the receiving process reads it as a single argument;
+        /// null becomes an empty quoted argument.
+        /// </summary>
+        private static string QuoteArgument(string value)
+        {
+            if (value == null)
+                return "\"\"";
+            string escaped = value.Replace("\"", "\\\"");
+            // Backslashes at the end are doubled so the closing quote is not read as escaped. For
+            // example, C:\out\ becomes "C:\out\\", which parses back to C:\out\.
+            int nTrailing = escaped.Length - escaped.TrimEnd('\\').Length;
+            return "\"" + escaped + new string('\\', nTrailing) + "\"";
+        }
+
         void MakeAviCommand(string sources, string saveFile, string texFormat, double frameRate, bool isCompress)
         {
             System.Diagnostics.ProcessStartInfo startinfo = new System.Diagnostics.ProcessStartInfo();
             startinfo.UseShellExecute = false;
             startinfo.FileName = Application.StartupPath + "\\AVIMaker.exe";
-            // Arguments are joined by single spaces without quoting, so a path containing spaces
-            // splits into several arguments. The bool is written as True or False.
-            startinfo.Arguments = string.Format("{0} {1} {2} {3} {4} {5}", "-avi", sources, saveFile, texFormat, frameRate, isCompress);
+            // Arguments are joined by single spaces, with the two paths quoted so that a path
+            // containing spaces stays one argument. The bool is written as True or False.
+            startinfo.Arguments = string.Format("{0} {1} {2} {3} {4} {5}", "-avi", QuoteArgument(sources), QuoteArgument(saveFile), texFormat, frameRate, isCompress);
             startinfo.Verb = "runas"; // 以管理员身份运行AVIMAKER
             if (System.IO.File.Exists(startinfo.FileName))
             {
@@ -610,7 +626,7 @@ namespace MovieEditor
             System.Diagnostics.ProcessStartInfo startinfo = new System.Diagnostics.ProcessStartInfo();
             startinfo.UseShellExecute = false;
             startinfo.FileName = Application.StartupPath + "\\AVIMaker.exe";
-            startinfo.Arguments = string.Format("{0} {1} {2} {3} {4}", "-gif", sources, saveFile, texFormat, frameRate);
+            startinfo.Arguments = string.Format("{0} {1} {2} {3} {4}", "-gif", QuoteArgument(sources), QuoteArgument(saveFile), texFormat, frameRate);
             startinfo.Verb = "runas"; // 以管理员身份运行AVIMaker
             if (System.IO.File.Exists(startinfo.FileName))
             {
