@@ -888,8 +888,9 @@ namespace MovieEditor
 
                 saveFileDialog1.InitialDirectory = initDir;
                 saveFileDialog1.FileName = Path.GetFileName(m_strSaveFileName);
-                saveFileDialog1.ShowDialog();
-                if (saveFileDialog1.FileName == "")
+                // The name is filled in above, so a cancelled dialog is told by its result and not
+                // by an empty FileName.
+                if (saveFileDialog1.ShowDialog() != DialogResult.OK)
                 {
                     return false;
                 }

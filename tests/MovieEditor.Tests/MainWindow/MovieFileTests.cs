@@ -81,6 +81,35 @@ namespace MovieEditor.Tests.MainWindow
             EditorStart.EditorStartTests.LoadScene(); // a scene again for the tests that follow
         }
 
+        /// <summary>Save As cancelled in its file dialog writes no file and keeps the movie's file.</summary>
+        [Fact]
+        public void SaveAs_CancelledInTheDialog_WritesNothing()
+        {
+            EditorStart.EditorStartTests.LoadScene();
+            string file = Path.Combine(TestUtil.NewFolder(), "metest_" + Guid.NewGuid().ToString("N") + ".kms");
+            File.WriteAllText(file, "");
+            SetMainField("m_strSaveFileName", file);
+
+            TestUtil.Answer("file dialog", dialog => dialog.GetType().Name == "DialogForm", dialog =>
+            {
+                BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+                FileDialog owner = (FileDialog)dialog.GetType().GetField("owner", own).GetValue(dialog);
+                ((Button)typeof(FileDialog).GetField("cancelButton", own).GetValue(owner)).PerformClick();
+            });
+            try
+            {
+                EditorStart.EditorStartTests.Click("buttonSaveAs_Click");
+
+                // The dialog had the movie's file name filled in; a cancel must not save under it in the working folder.
+                Assert.False(File.Exists(Path.GetFileName(file)));
+                Assert.Equal(file, TestUtil.Field<object>(EditorLayer.MainFrm, "m_strSaveFileName"));
+            }
+            finally
+            {
+                File.Delete(Path.GetFileName(file));
+            }
+        }
+
         [Fact]
         public void AutoSave_SetInItsDialog_WritesTheMovieWhenDue()
         {
