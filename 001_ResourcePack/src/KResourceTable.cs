@@ -180,7 +180,8 @@ namespace ResourcePack
         }
         /// <summary>
         /// FileName is set even when the file cannot be opened. Any exception, including a
-        /// duplicate ID from AddResouce, ends the load silently and keeps the rows already added.
+        /// duplicate ID from AddResouce, ends the load, keeps the rows already added and is passed
+        /// on to the caller with this method's name in its message.
         /// </summary>
         public void LoadFromFile(string strFileName)
         {
@@ -225,6 +226,7 @@ namespace ResourcePack
             catch (System.Exception e)
             {
                 string tmp = "ResrouceHelper::LoadFromFile " + e.Message;
+                throw new System.Exception(tmp, e);
             }
         }
         /// <summary>

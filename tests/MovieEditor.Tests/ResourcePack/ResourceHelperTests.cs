@@ -44,6 +44,18 @@ namespace MovieEditor.Tests.ResourcePack
             Assert.Equal(ResourceType.ERT_ANI, loaded.GetResourceInfo(7).ResourceType);
         }
 
+        /// <summary>A table file with two rows of one ID fails its load (the editor's start reports it) instead of leaving half a table.</summary>
+        [Fact]
+        public void TableFileWithADuplicateIdFailsTheLoad()
+        {
+            string file = Path.Combine(TestUtil.NewFolder(), "Mdl.rt");
+            File.WriteAllText(file, "ID\tName\tSourcePath\tShellPath\n3\tHero\tdata\\models\\Hero.mdl\tRoot\\Hero\n3\tLamp\tdata\\models\\Lamp.mdl\tRoot\\Lamp\n");
+
+            KResourceTable table = new KResourceTable(ResourceType.ERT_MDL);
+            System.Exception e = Assert.ThrowsAny<System.Exception>(() => table.LoadFromFile(file));
+            Assert.Contains("LoadFromFile", e.Message);
+        }
+
         [Fact]
         public void ReloadedTableForgetsPathsOfTheFormerFile()
         {
