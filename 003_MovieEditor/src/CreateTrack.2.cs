@@ -19,6 +19,11 @@ namespace MovieEditor
         private uint m_TrackElementId = uint.MaxValue;
         private bool m_bPickObjMode = false;
         private bool m_bActived = false;
+        /// <summary>
+        /// Set while GetParams fills the controls from the selected track, so the whole-number
+        /// start-angle and end-radius sliders are not written back to the track.
+        /// </summary>
+        private bool m_bGettingParams = false;
         private TrackPointEditPanel m_TrackPointEditPanel = null;//新的路径编辑功能面板 2013.8.19
         EnumDataTrackType m_TrackType = EnumDataTrackType.EDTT_BASE;      
         /// <summary>
@@ -594,7 +599,7 @@ namespace MovieEditor
 
         private void slider_angleStart_ValueChanged(object sender, EventArgs e)
         {
-            if (m_TrackElementId != uint.MaxValue)
+            if (m_TrackElementId != uint.MaxValue && !m_bGettingParams)
             {
                 KElement trackElement = PlotDataManager.Instance.PlotData.GetElement(m_TrackElementId);
                 // The slider shows degrees from -180 to 180, but the property stores radians. For
@@ -641,7 +646,7 @@ namespace MovieEditor
 
         private void slider_EndRadius_ValueChanged(object sender, EventArgs e)
         {
-            if (m_TrackElementId != uint.MaxValue)
+            if (m_TrackElementId != uint.MaxValue && !m_bGettingParams)
             {
                 KElement trackElement = PlotDataManager.Instance.PlotData.GetElement(m_TrackElementId);
                 float fValue = 0;
@@ -707,9 +712,11 @@ namespace MovieEditor
             if (m_TrackElementId != uint.MaxValue)
             {
                 // Assigning the control values below raises their ValueChanged handlers, which
-                // write back to the track in m_TrackElementId. Callers must therefore set
-                // m_TrackElementId to this track before calling.
+                // write back to the track in m_TrackElementId (all but the two sliders, which
+                // would round the values). Callers must therefore set m_TrackElementId to this
+                // track before calling.
                 KElement trackElement = PlotDataManager.Instance.PlotData.GetElement(m_TrackElementId);
+                m_bGettingParams = true;
                 m_TrackType = (EnumDataTrackType)CommandHelper.GetObjectProperty(trackElement.MovieObject.ID, EnumPropertyType.EPT_DATATRACK_EXPARAM_TrackType, 0);
                 slider_PointNum.Value = (int)CommandHelper.GetObjectProperty(trackElement.MovieObject.ID, EnumPropertyType.EPT_DATATRACK_EXPARAM_ControlNum, 0);
                 slider_angleStart.Value = (int)((float)CommandHelper.GetObjectProperty(trackElement.MovieObject.ID, EnumPropertyType.EPT_DATATRACK_EXPARAM_StartRadian, 0) * 180.0f / 3.1415925f);
@@ -728,6 +735,7 @@ namespace MovieEditor
                 {
                     slider_EndRadius.Value = (int)((fValue - 1) * 10);
                 }
+                m_bGettingParams = false;
             }
             else
             {

@@ -37,11 +37,16 @@ namespace MovieEditor
         private uint m_TrackElementId = uint.MaxValue;
         private bool m_bActived = false;//编辑路径变成有效？
         /// <summary>
-        /// Holds the last end-radius ratio computed in slider_EndRadius_ValueChanged. RefreshParams
-        /// writes this field rather than reading the slider, so it keeps its value after the
-        /// selected track changes.
+        /// Holds the end-radius ratio of the selected track: GetParams reads it from the track and
+        /// slider_EndRadius_ValueChanged computes it. RefreshParams writes this field rather than
+        /// reading the slider.
         /// </summary>
         private float fvalue;
+        /// <summary>
+        /// Set while GetParams fills the controls from the selected track, so the whole-number
+        /// start-angle and end-radius sliders are not written back to the track.
+        /// </summary>
+        private bool m_bGettingParams;
         /// <summary>
         /// Static and shared. It is set before an object is loaded in hand, so placement knows
         /// which shape is being built. GetParams overwrites it from the selected track.
@@ -705,7 +710,7 @@ namespace MovieEditor
 
         private void slider_angleStart_ValueChanged(object sender, EventArgs e)
         {
-            if (m_TrackElementId != uint.MaxValue)
+            if (m_TrackElementId != uint.MaxValue && !m_bGettingParams)
             {
                 KElement pTrack = PlotDataManager.Instance.GetElement(m_TrackElementId);
                 // The slider works in whole degrees from -180 to 180 and is stored in radians,
@@ -764,7 +769,7 @@ namespace MovieEditor
 
         private void slider_EndRadius_ValueChanged(object sender, EventArgs e)
         {
-            if (m_TrackElementId != uint.MaxValue)
+            if (m_TrackElementId != uint.MaxValue && !m_bGettingParams)
             {
                 KElement pTrack = PlotDataManager.Instance.GetElement(m_TrackElementId);
                 // Maps slider_EndRadius (-50..50) to an end-radius ratio from 0 to 6. Negative
@@ -845,6 +850,7 @@ namespace MovieEditor
                 KElement pTrack = PlotDataManager.Instance.GetElement(m_TrackElementId);
 
                 #region 获取实例属性
+                m_bGettingParams = true;
                 m_TrackType = (EnumDataTrackType)CommandHelper.GetObjectProperty(pTrack.MovieObject.ID, EnumPropertyType.EPT_DATATRACK_EXPARAM_TrackType);
                 slider_PointNum.Value = (int)CommandHelper.GetObjectProperty(pTrack.MovieObject.ID, EnumPropertyType.EPT_DATATRACK_EXPARAM_ControlNum);
                 slider_angleStart.Value = (int)((float)CommandHelper.GetObjectProperty(pTrack.MovieObject.ID, EnumPropertyType.EPT_DATATRACK_EXPARAM_StartRadian) * 180 / 3.1415925f);
@@ -862,8 +868,10 @@ namespace MovieEditor
                 {
                     slider_EndRadius.Value = (int)((fslider - 1.0) * 10);
                 }
+                fvalue = fslider;
 
                 RefreshParams(pTrack);
+                m_bGettingParams = false;
                 #endregion 获取实例属性
             }
             else
@@ -878,7 +886,12 @@ namespace MovieEditor
         {
             KObject pObject = element.MovieObject;
             pObject[EnumPropertyType.EPT_DATATRACK_EXPARAM_ControlNum] = slider_PointNum.Value;
-            pObject[EnumPropertyType.EPT_DATATRACK_EXPARAM_StartRadian] = slider_angleStart.Value * 3.1415925f / 180f;
+            // During GetParams the track keeps its stored angle rather than the whole-degree
+            // slider value.
+            if (!m_bGettingParams)
+            {
+                pObject[EnumPropertyType.EPT_DATATRACK_EXPARAM_StartRadian] = slider_angleStart.Value * 3.1415925f / 180f;
+            }
             pObject[EnumPropertyType.EPT_DATATRACK_EXPARAM_Radius] = doubleInput_Radius.Value;
             pObject[EnumPropertyType.EPT_DATATRACK_EXPARAM_IfColockWise] = checkBox_clockWise.Checked;
 

@@ -218,6 +218,36 @@ namespace MovieEditor.Tests.MainWindow
             }
         }
 
+        /// <summary>
+        /// Choosing a track in the track tab's list shows its start angle on the whole-degree slider; the track keeps its
+        /// own angle (0.5 radians, about 28.65 degrees), in the engine and in the plot data.
+        /// </summary>
+        [Fact]
+        public void TrackTool_ChoosingATrackKeepsItsFractionalStartAngle()
+        {
+            ToolPanel tools = Tools();
+            TestUtil.Field<DevComponents.DotNetBar.TabControl>(tools, "tabControl1").SelectedTab = TestUtil.Field<TabItem>(tools, "tabItem_Track");
+            CreateTrack tool = ToolPanel.GetCreateTrack;
+            KElement track = PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_DATATRACK), null);
+            try
+            {
+                PlotDataManager.Instance.ChangeObjectValue(null, track.MovieObject.ID, EnumPropertyType.EPT_DATATRACK_EXPARAM_StartRadian, 0.5f, true);
+                AdvTree tracks = TestUtil.Field<AdvTree>(tool, "advTree1");
+                // The list has its window, as on screen (the main window is not shown here), so a choice raises AfterNodeSelect.
+                Assert.NotEqual(IntPtr.Zero, tracks.Handle);
+                tracks.SelectedNode = null;
+                tracks.SelectedNode = tracks.FindNodeByName(track.MovieObject.Name);
+
+                Assert.Equal(28, TestUtil.Field<DevComponents.DotNetBar.Controls.Slider>(tool, "slider_angleStart").Value);
+                Assert.Equal(0.5f, CommandHelper.GetObjectProperty(track.MovieObject.ID, EnumPropertyType.EPT_DATATRACK_EXPARAM_StartRadian));
+                Assert.Equal(0.5f, track.MovieObject[EnumPropertyType.EPT_DATATRACK_EXPARAM_StartRadian]);
+            }
+            finally
+            {
+                PlotDataManager.Instance.RemoveElement(track.ID, null);
+            }
+        }
+
         /// <summary>Subset 0's property of a scene node, written to or read from the engine.</summary>
         private static void Engine(EnumAtlAction action, uint objId, int propertyType, AtlDataHelper buffer)
         {
