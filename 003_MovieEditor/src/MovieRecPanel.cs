@@ -587,18 +587,13 @@ namespace MovieEditor
         }
 
         /// <summary>
-        /// Wraps one value in double quotes so the receiving process reads it as a single argument;
-        /// null becomes an empty quoted argument.
+        /// Wraps a path in double quotes so the receiving process reads it as a single argument. A
+        /// trailing backslash is doubled so it does not escape the closing quote: C:\out\ becomes
+        /// "C:\out\\".
         /// </summary>
         private static string QuoteArgument(string value)
         {
-            if (value == null)
-                return "\"\"";
-            string escaped = value.Replace("\"", "\\\"");
-            // Backslashes at the end are doubled so the closing quote is not read as escaped. For
-            // example, C:\out\ becomes "C:\out\\", which parses back to C:\out\.
-            int nTrailing = escaped.Length - escaped.TrimEnd('\\').Length;
-            return "\"" + escaped + new string('\\', nTrailing) + "\"";
+            return "\"" + value + (value.EndsWith("\\") ? "\\" : "") + "\"";
         }
 
         void MakeAviCommand(string sources, string saveFile, string texFormat, double frameRate, bool isCompress)

@@ -134,6 +134,15 @@ namespace MovieEditor.Tests
             finally { over.Set(); }
         }
 
+        /// <summary>Runs act under a locale that writes and reads ',' as the decimal separator.</summary>
+        public static void UnderACommaDecimalCulture(Action act)
+        {
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { act(); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);

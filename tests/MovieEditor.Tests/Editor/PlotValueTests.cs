@@ -1,7 +1,5 @@
 extern alias editor;
 
-using System.Globalization;
-using System.Threading;
 using System.Xml.Linq;
 using editor::MovieEditor.DataLayer;
 using editor::MovieEditor.TimeLine;
@@ -32,24 +30,10 @@ namespace MovieEditor.Tests.Editor
         private const string TrackKeyText =
             "1.500,-2.000,3.250,1.000,2.000,0.500,10.000,20.000,-30.000;0.100,0.200,0.300;-0.100,-0.200,-0.300;1;1.500;4;ESFT_SIN";
 
-        private static void UnderACommaDecimalCulture(System.Action act)
-        {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-            try
-            {
-                act();
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
-        }
-
         [Fact]
         public void Track_UnderACommaDecimalCulture_ReadsAnEarlierFileAndSurvivesItsSavedText()
         {
-            UnderACommaDecimalCulture(() =>
+            TestUtil.UnderACommaDecimalCulture(() =>
             {
                 KTrack track = KTrack.Parse(TrackKeyText);
 
@@ -73,7 +57,7 @@ namespace MovieEditor.Tests.Editor
         [Fact]
         public void EditorCamera_UnderACommaDecimalCulture_SurvivesItsSavedTextAndReadsAnEarlierFile()
         {
-            UnderACommaDecimalCulture(() =>
+            TestUtil.UnderACommaDecimalCulture(() =>
             {
                 EditorData saved = new EditorData();
                 saved.CameraPosAnLookAtRoll = new float[] { 1.5f, -2f, 3.25f, 0.5f, 0f, -1.75f, 0.25f };
@@ -92,7 +76,7 @@ namespace MovieEditor.Tests.Editor
         [Fact]
         public void PlotFile_UnderACommaDecimalCulture_ReadsItsFrameRate()
         {
-            UnderACommaDecimalCulture(() =>
+            TestUtil.UnderACommaDecimalCulture(() =>
                 Assert.Equal(29.97f, XmlConverter.XmlToPlotDataEx(new XElement("PlotData", new XAttribute("MapId", 1), new XAttribute("CurElementsId", 0u), new XAttribute("FrameRate", 29.97f))).fFrameRate));
         }
 
@@ -114,18 +98,12 @@ namespace MovieEditor.Tests.Editor
             KFrameTimeLine line = new KFrameTimeLine();
             line.FrameData = new double[] { 1.5, 2.25, -3 };
 
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-            try
+            TestUtil.UnderACommaDecimalCulture(() =>
             {
                 KFrameTimeLine copy = (KFrameTimeLine)line.Clone();
 
                 Assert.Equal(new double[] { 1.5, 2.25, -3 }, copy.FrameData);
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            });
         }
     }
 }

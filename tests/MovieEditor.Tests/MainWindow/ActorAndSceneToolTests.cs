@@ -131,6 +131,14 @@ namespace MovieEditor.Tests.MainWindow
         /// The main window's tool panel (property grid, RC panel, ...), made as MainForm.LoadScene makes it on a
         /// load: before the scene form. LoadScene first makes the animation panel, a WPF control Mono cannot make.
         /// </summary>
+        /// <summary>The tool panel's track tab, opened.</summary>
+        private static CreateTrack TrackTool()
+        {
+            ToolPanel tools = Tools();
+            TestUtil.Field<DevComponents.DotNetBar.TabControl>(tools, "tabControl1").SelectedTab = TestUtil.Field<TabItem>(tools, "tabItem_Track");
+            return ToolPanel.GetCreateTrack;
+        }
+
         private static ToolPanel Tools()
         {
             SceneForm scene = EditorStartTests.LoadScene();
@@ -190,9 +198,7 @@ namespace MovieEditor.Tests.MainWindow
         [Fact]
         public void TrackTool_TrackFromAKeyTrackActionReadsItsKeyPointsFromTheEngine()
         {
-            ToolPanel tools = Tools();
-            TestUtil.Field<DevComponents.DotNetBar.TabControl>(tools, "tabControl1").SelectedTab = TestUtil.Field<TabItem>(tools, "tabItem_Track");
-            CreateTrack tool = ToolPanel.GetCreateTrack;
+            CreateTrack tool = TrackTool();
             KElement actor = PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_ACTOR), null);
             List<KValue> frames = new List<KValue> { new KValue(EnumPropertyType.EPT_ActionStartFrame, 0), new KValue(EnumPropertyType.EPT_ActionLength, 30f) };
             PlotDataManager.Instance.AddAction(actor.ID, EnumActionType.EAT_KeyTrack, frames, Guid.Empty, null);
@@ -225,9 +231,7 @@ namespace MovieEditor.Tests.MainWindow
         [Fact]
         public void TrackTool_ChoosingATrackKeepsItsFractionalStartAngle()
         {
-            ToolPanel tools = Tools();
-            TestUtil.Field<DevComponents.DotNetBar.TabControl>(tools, "tabControl1").SelectedTab = TestUtil.Field<TabItem>(tools, "tabItem_Track");
-            CreateTrack tool = ToolPanel.GetCreateTrack;
+            CreateTrack tool = TrackTool();
             KElement track = PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_DATATRACK), null);
             try
             {

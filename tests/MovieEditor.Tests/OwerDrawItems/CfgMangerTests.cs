@@ -1,7 +1,5 @@
 using System.Drawing;
-using System.Globalization;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using OwerDrawItems;
 using Xunit;
@@ -45,16 +43,7 @@ namespace MovieEditor.Tests.OwerDrawItems
         [Fact]
         public void ConfigurationsSavedUnderACommaDecimalCultureLoadBack()
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-            try
-            {
-                ConfigurationsSavedToFileLoadBack();
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            TestUtil.UnderACommaDecimalCulture(ConfigurationsSavedToFileLoadBack);
         }
 
         [Fact]

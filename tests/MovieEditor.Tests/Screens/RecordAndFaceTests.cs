@@ -16,34 +16,29 @@ namespace MovieEditor.Tests.Screens
         [Fact]
         public void MovieRecPanel_RecordWithAnUnparsableSize_ShowsTheErrorAndDoesNotRecord()
         {
-            SceneForm sceneForm = EditorStart.EditorStartTests.LoadScene();
-            TestUtil.ClosingMessageBoxes(() => TestUtil.Field<DevComponents.DotNetBar.ButtonItem>(sceneForm, "buttonItem_MovieRec").RaiseClick());
-            Form panel = TestUtil.Field<Form>(sceneForm, "m_RecPanel");
-            try
-            {
-                TestUtil.Field<Control>(panel, "textBox_Width").Text = "abc";
-                TestUtil.Field<Control>(panel, "textBoxX_OutputDirFormat").Text = "metest_" + Guid.NewGuid().ToString("N");
-                TestUtil.ClosingMessageBoxes(() => TestUtil.Field<Button>(panel, "button_Play").PerformClick());
-                Assert.NotEqual(EnumMovieEditorState.MES_REC, PlotDataManager.Instance.EditorState);
-                System.IO.Directory.Delete((string)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_MovieRec_OutputDirectory));
-            }
-            finally
-            {
-                panel.Close();
-            }
+            RecordDoesNotStart(panel => TestUtil.Field<Control>(panel, "textBox_Width").Text = "abc");
         }
 
         /// <summary>In the 180 type, a height of 0 shows the error and starts no recording.</summary>
         [Fact]
         public void MovieRecPanel_Record180WithAZeroHeight_ShowsTheErrorAndDoesNotRecord()
         {
+            RecordDoesNotStart(panel =>
+            {
+                TestUtil.Field<ComboBox>(panel, "comboBox_MovieRecType").SelectedIndex = (int)EditorDefine.MOVIE_REC_TYPE.MRT_180;
+                TestUtil.Field<Control>(panel, "textBox_Height").Text = "0";
+            });
+        }
+
+        /// <summary>Opens the recording panel, fills its boxes, presses record and sees no recording start.</summary>
+        private static void RecordDoesNotStart(Action<Form> fillBoxes)
+        {
             SceneForm sceneForm = EditorStart.EditorStartTests.LoadScene();
             TestUtil.ClosingMessageBoxes(() => TestUtil.Field<DevComponents.DotNetBar.ButtonItem>(sceneForm, "buttonItem_MovieRec").RaiseClick());
             Form panel = TestUtil.Field<Form>(sceneForm, "m_RecPanel");
             try
             {
-                TestUtil.Field<ComboBox>(panel, "comboBox_MovieRecType").SelectedIndex = (int)EditorDefine.MOVIE_REC_TYPE.MRT_180;
-                TestUtil.Field<Control>(panel, "textBox_Height").Text = "0";
+                fillBoxes(panel);
                 TestUtil.Field<Control>(panel, "textBoxX_OutputDirFormat").Text = "metest_" + Guid.NewGuid().ToString("N");
                 TestUtil.ClosingMessageBoxes(() => TestUtil.Field<Button>(panel, "button_Play").PerformClick());
                 Assert.NotEqual(EnumMovieEditorState.MES_REC, PlotDataManager.Instance.EditorState);
