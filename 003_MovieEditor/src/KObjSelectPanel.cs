@@ -92,7 +92,7 @@ namespace MovieEditor
 
         /// <summary>
         /// Only the top level passes _CanSelect; children are added by AddSubNode whatever their
-        /// type or ignore status.
+        /// type, but an ignored child is left out with its own children.
         /// </summary>
         void AddBaseNode()
         {
@@ -123,6 +123,8 @@ namespace MovieEditor
         /// </summary>
         void AddSubNode(Node parentNode, KElement element)
         {
+            if (m_listIgnoreElements != null && m_listIgnoreElements.Contains(element.ID))
+                return;
             Node i_Node = new Node();
             i_Node.Name = element.MovieObject.Name;
             i_Node.Text = element.MovieObject.Text;

@@ -1,5 +1,7 @@
 extern alias editor;
 
+using System.Collections.Generic;
+using System.Linq;
 using editor::MovieEditor;
 using editor::MovieEditor.DataLayer;
 using editor::MovieEditor.ObjectPack;
@@ -42,6 +44,39 @@ namespace MovieEditor.Tests.Screens
 
                 Assert.False(root.Cells[1].Checked);
                 Assert.False(root.Cells[2].Checked);
+            }
+        }
+
+        /// <summary>
+        /// "Move to" never offers an object being moved as its own new parent, also where it sits inside a group;
+        /// the group's other members stay on offer.
+        /// </summary>
+        [Fact]
+        public void MoveTo_LeavesOutTheMovedObjectInsideItsGroup()
+        {
+            Assert.True(EditorStart.EditorStartTests.Start());
+            KElement group = PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_GROUP), null);
+            KElement stays = PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_POINTLIGHT), null);
+            KElement moved = PlotDataManager.Instance.AddNewElement(new ObjectParam(EnumObjectType.MOT_POINTLIGHT), null);
+            // Both lights in the group, as packing leaves them (packing itself needs WPF).
+            group.AddChild(stays);
+            group.AddChild(moved);
+            try
+            {
+                using (ElementHierarchySelectPanel dialog = new ElementHierarchySelectPanel())
+                {
+                    dialog.Init(new List<uint> { moved.ID });
+                    Node groupNode = dialog.Controls.OfType<AdvTree>().Single().Nodes.Cast<Node>().Single(node => (uint)node.Tag == group.ID);
+
+                    Assert.Equal(new object[] { stays.ID }, groupNode.Nodes.Cast<Node>().Select(node => node.Tag));
+                }
+            }
+            finally
+            {
+                group.RemoveChild(stays);
+                group.RemoveChild(moved);
+                foreach (KElement el in new[] { moved, stays, group })
+                    PlotDataManager.Instance.RemoveElement(el.ID, null);
             }
         }
     }
