@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -43,19 +44,19 @@ namespace MovieEditor
                 String[] strPos = str.ToString().Trim().Split(',');
                 // Source Y and Z are swapped into editor Y and Z, and every coordinate is scaled
                 // by 2.54; for example "10,20,30" becomes X 25.4, Y 76.2, Z 50.8.
-                frameData.Position.X = float.Parse(strPos[0])*2.54f;
-                frameData.Position.Y = float.Parse(strPos[2])*2.54f;
-                frameData.Position.Z = float.Parse(strPos[1])*2.54f;
+                frameData.Position.X = float.Parse(strPos[0], CultureInfo.InvariantCulture)*2.54f;
+                frameData.Position.Y = float.Parse(strPos[2], CultureInfo.InvariantCulture)*2.54f;
+                frameData.Position.Z = float.Parse(strPos[1], CultureInfo.InvariantCulture)*2.54f;
 
                 FileHelper.ReadIniFile(index, "LookAt", "0,0,0", str, nStrMaxLen, strFileName);
                 strPos = str.ToString().Trim().Split(',');
-                frameData.LookatPosition.X = float.Parse(strPos[0])*2.54f;
-                frameData.LookatPosition.Y = float.Parse(strPos[2])*2.54f;
-                frameData.LookatPosition.Z = float.Parse(strPos[1])*2.54f;
+                frameData.LookatPosition.X = float.Parse(strPos[0], CultureInfo.InvariantCulture)*2.54f;
+                frameData.LookatPosition.Y = float.Parse(strPos[2], CultureInfo.InvariantCulture)*2.54f;
+                frameData.LookatPosition.Z = float.Parse(strPos[1], CultureInfo.InvariantCulture)*2.54f;
 
                 FileHelper.ReadIniFile(index, "FOV", "55", str, nStrMaxLen, strFileName);
                 // The FOV value is stored as read, with no unit scaling.
-                frameData.fFov = float.Parse(str.ToString().Trim());
+                frameData.fFov = float.Parse(str.ToString().Trim(), CultureInfo.InvariantCulture);
                 frameData.nFrame = i;
 
                 CameraFrameDataList.Add(frameData);
@@ -161,11 +162,11 @@ namespace MovieEditor
                     // points carry the same value as the key, which flattens the curve at every
                     // key.
                     str1 += frameData.nFrame.ToString() + ",";
-                    str1 += value.ToString("f3") + ",";
+                    str1 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                     str1 += "0,";
-                    str1 += value.ToString("f3") + ",";
+                    str1 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                     str1 += "0,";
-                    str1 += value.ToString("f3") + ",";
+                    str1 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                     str1 += LineType.Bezier.ToString();
                     str1 += "%";
                 }
@@ -189,7 +190,7 @@ namespace MovieEditor
                     // The values use the "f3" format under the current culture, so a culture with
                     // a decimal comma would also put commas inside the numbers that this list
                     // splits on.
-                    str2 += value.ToString("f3") + ",";
+                    str2 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                 }
                 if (str2.EndsWith(","))
                 {
@@ -226,11 +227,11 @@ namespace MovieEditor
                         case 2: value = frameData.LookatPosition.Z; break;
                     }
                     str1 += frameData.nFrame.ToString() + ",";
-                    str1 += value.ToString("f3") + ",";
+                    str1 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                     str1 += "0,";
-                    str1 += value.ToString("f3") + ",";
+                    str1 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                     str1 += "0,";
-                    str1 += value.ToString("f3") + ",";
+                    str1 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                     str1 += LineType.Bezier.ToString();
                     str1 += "%";
                 }
@@ -249,7 +250,7 @@ namespace MovieEditor
                         case 1: value = frameData.LookatPosition.Y; break;
                         case 2: value = frameData.LookatPosition.Z; break;
                     }
-                    str2 += value.ToString("f3") + ",";
+                    str2 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                 }
                 if (str2.EndsWith(","))
                 {
@@ -294,11 +295,11 @@ namespace MovieEditor
                 float value = 0f;
                 value = frameData.fFov;
                 str1 += frameData.nFrame.ToString() + ",";
-                str1 += value.ToString("f3") + ",";
+                str1 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                 str1 += "0,";
-                str1 += value.ToString("f3") + ",";
+                str1 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                 str1 += "0,";
-                str1 += value.ToString("f3") + ",";
+                str1 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                 str1 += LineType.Bezier.ToString();
                 str1 += "%";
             }
@@ -312,7 +313,7 @@ namespace MovieEditor
             {
                 float value = 0f;
                 value = frameData.fFov;
-                str2 += value.ToString("f3") + ",";
+                str2 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
             }
             if (str2.EndsWith(","))
             {

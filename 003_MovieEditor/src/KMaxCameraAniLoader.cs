@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 
 using System.Windows.Forms;
@@ -60,18 +61,18 @@ namespace MovieEditor
                 // The file's second component becomes Z and its third becomes Y, and every
                 // component is multiplied by 2.54. For example, "1,2,3" gives X=2.54, Y=7.62,
                 // Z=5.08.
-                frameData.Position.X = float.Parse(strBuf[0]) * 2.54f;
-                frameData.Position.Y = float.Parse(strBuf[2]) * 2.54f;
-                frameData.Position.Z = float.Parse(strBuf[1]) * 2.54f;
+                frameData.Position.X = float.Parse(strBuf[0], CultureInfo.InvariantCulture) * 2.54f;
+                frameData.Position.Y = float.Parse(strBuf[2], CultureInfo.InvariantCulture) * 2.54f;
+                frameData.Position.Z = float.Parse(strBuf[1], CultureInfo.InvariantCulture) * 2.54f;
 
                 FileHelper.ReadIniFile(strFrameID, "LookAt", "0,0,0", sb, nTotalLen, strFileName);
                 strBuf = sb.ToString().Trim().Split(new char[] { ',' });
-                frameData.LookatPosition.X = float.Parse(strBuf[0]) * 2.54f;
-                frameData.LookatPosition.Y = float.Parse(strBuf[2]) * 2.54f;
-                frameData.LookatPosition.Z = float.Parse(strBuf[1]) * 2.54f;
+                frameData.LookatPosition.X = float.Parse(strBuf[0], CultureInfo.InvariantCulture) * 2.54f;
+                frameData.LookatPosition.Y = float.Parse(strBuf[2], CultureInfo.InvariantCulture) * 2.54f;
+                frameData.LookatPosition.Z = float.Parse(strBuf[1], CultureInfo.InvariantCulture) * 2.54f;
 
                 FileHelper.ReadIniFile(strFrameID, "FOV", "55", sb, nTotalLen, strFileName);
-                frameData.fFov = float.Parse(sb.ToString().Trim());
+                frameData.fFov = float.Parse(sb.ToString().Trim(), CultureInfo.InvariantCulture);
 
                 frameData.nFrame = i;
 
@@ -206,11 +207,11 @@ namespace MovieEditor
                         strString1 += data.nFrame.ToString() + ",";
                         // Values are written with three decimals, so finer precision from the file
                         // is lost here.
-                        strString1 += fValue.ToString("f3") + ",";
+                        strString1 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                         strString1 += "0" + ",";
-                        strString1 += fValue.ToString("f3") + ",";
+                        strString1 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                         strString1 += "0" + ",";
-                        strString1 += fValue.ToString("f3") + ",";
+                        strString1 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                         strString1 += LineType.Linear.ToString();
                         strString1 += "%";
                     }
@@ -244,7 +245,7 @@ namespace MovieEditor
                                 break;
                         }
 
-                        strString2 += fValue.ToString("f3") + ",";
+                        strString2 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                     }
 
                     if (strString2.EndsWith(","))
@@ -297,11 +298,11 @@ namespace MovieEditor
                         }
 
                         strString1 += data.nFrame.ToString() + ",";
-                        strString1 += fValue.ToString("f3") + ",";
+                        strString1 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                         strString1 += "0" + ",";
-                        strString1 += fValue.ToString("f3") + ",";
+                        strString1 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                         strString1 += "0" + ",";
-                        strString1 += fValue.ToString("f3") + ",";
+                        strString1 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                         strString1 += LineType.Linear.ToString();
                         strString1 += "%";
                     }
@@ -332,7 +333,7 @@ namespace MovieEditor
                                 break;
                         }
 
-                        strString2 += fValue.ToString("f3") + ",";
+                        strString2 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                     }
 
                     if (strString2.EndsWith(","))
@@ -386,11 +387,11 @@ namespace MovieEditor
                     fValue = data.fFov;
 
                     strString1 += data.nFrame.ToString() + ",";
-                    strString1 += fValue.ToString("f3") + ",";
+                    strString1 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                     strString1 += "0" + ",";
-                    strString1 += fValue.ToString("f3") + ",";
+                    strString1 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                     strString1 += "0" + ",";
-                    strString1 += fValue.ToString("f3") + ",";
+                    strString1 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                     strString1 += LineType.Linear.ToString();
                     strString1 += "%";
                 }
@@ -408,7 +409,7 @@ namespace MovieEditor
                     float fValue = 0;
                     fValue = data.fFov;
                     
-                    strString2 += fValue.ToString("f3") + ",";
+                    strString2 += fValue.ToString("f3", CultureInfo.InvariantCulture) + ",";
                 }
 
                 if (strString2.EndsWith(","))

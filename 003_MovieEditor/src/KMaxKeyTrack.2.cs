@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Text;
 using System.Windows;
@@ -44,16 +45,16 @@ namespace MovieEditor
                 String[] strPos = str.ToString().Trim().Split(',');
                 int nFrameIndex = i + nStartFrame;
 
-                float fPosX = float.Parse(strPos[0]) * 2.54f;
+                float fPosX = float.Parse(strPos[0], CultureInfo.InvariantCulture) * 2.54f;
                 KFrameTimeLine timelineX = timeLineTrans.TimeLines[0];
                 AddFrameKey(timelineX, nFrameIndex, fPosX);
 
                 // The same Y/Z swap and 2.54 scaling as the camera loader are applied here.
-                fPosX = float.Parse(strPos[2]) * 2.54f;
+                fPosX = float.Parse(strPos[2], CultureInfo.InvariantCulture) * 2.54f;
                 KFrameTimeLine timelineY = timeLineTrans.TimeLines[1];
                 AddFrameKey(timelineY, nFrameIndex, fPosX);
 
-                fPosX = float.Parse(strPos[1]) * 2.54f;
+                fPosX = float.Parse(strPos[1], CultureInfo.InvariantCulture) * 2.54f;
                 KFrameTimeLine timelineZ = timeLineTrans.TimeLines[2];
                 AddFrameKey(timelineZ, nFrameIndex, fPosX);
             }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using MovieEditor.TimeLine;
 using CurveDataEditControlLib.Utils;
 using System.Text;
@@ -51,17 +52,17 @@ namespace MovieEditor
 
                 int nCurFrame = i + nStartFrame;
                 // For example, a file value of 10 becomes 25.4 on the timeline.
-                float fValue = float.Parse(strBuf[0]) * 2.54f;
+                float fValue = float.Parse(strBuf[0], CultureInfo.InvariantCulture) * 2.54f;
 
                 KFrameTimeLine timeline = timeLineTrans.TimeLines[0];
                 AddFrameKey(timeline, nCurFrame, fValue);
 
-                fValue = float.Parse(strBuf[2]) * 2.54f;
+                fValue = float.Parse(strBuf[2], CultureInfo.InvariantCulture) * 2.54f;
                 timeline = timeLineTrans.TimeLines[1];
                 AddFrameKey(timeline, nCurFrame, fValue);
 
 
-                fValue = float.Parse(strBuf[1]) * 2.54f;
+                fValue = float.Parse(strBuf[1], CultureInfo.InvariantCulture) * 2.54f;
                 timeline = timeLineTrans.TimeLines[2];
                 AddFrameKey(timeline, nCurFrame, fValue);
             }

@@ -29,11 +29,12 @@ namespace MovieEditor.Tests.MainWindow
             string file = TestUtil.NewFolder() + "/cam.ini";
             File.WriteAllText(file, "[ROOT]\nframeNum=2\n"
                 + "[0frame]\nPosition=0,0,0\nLookAt=0,10,0\nFOV=50\n"
-                + "[1frame]\nPosition=1,2,3\nLookAt=0,10,0\nFOV=55\n"
+                + "[1frame]\nPosition=1,2,3\nLookAt=0,10,0\nFOV=55.5\n"
                 + "[2frame]\nPosition=2,4,6\nLookAt=0,10,0\nFOV=60\n");
             HashSet<uint> before = new HashSet<uint>(PlotDataManager.Instance.PlotData.Elements.Select(el => el.ID));
 
-            new KMaxCameraAniLoader().ImportMaxAni(file);
+            // The file writes '.' decimals; a locale with ',' decimals reads them the same.
+            TestUtil.UnderACommaDecimalCulture(() => TestUtil.ClosingMessageBoxes(() => new KMaxCameraAniLoader().ImportMaxAni(file)));
 
             List<KElement> added = PlotDataManager.Instance.PlotData.Elements.Where(el => !before.Contains(el.ID)).ToList();
             try
@@ -51,7 +52,7 @@ namespace MovieEditor.Tests.MainWindow
                 KElement director = added.Single(el => el.MovieObject.Type == EnumObjectType.MOT_DIRECTOR);
                 KTimeLine fov = (KTimeLine)director.Actions.Single(a => a.Type == EnumActionType.EAT_CameraPerspective)
                     [EnumPropertyType.EPT_Action_CameraPerspective_FovTimeLine];
-                Assert.Equal(new[] { 50.0, 55.0, 60.0 }, fov.TimeLines[0].FrameKeys.Select(k => k.Y));
+                Assert.Equal(new[] { 50.0, 55.5, 60.0 }, fov.TimeLines[0].FrameKeys.Select(k => k.Y));
                 KAction active = director.Actions.Single(a => a.Type == EnumActionType.EAT_CameraActive);
                 Assert.Equal((int)camera.ID, (int)active[EnumPropertyType.EPT_Action_ActiveCameraElementID]);
             }
@@ -60,6 +61,28 @@ namespace MovieEditor.Tests.MainWindow
                 foreach (KElement el in added)
                     PlotDataManager.Instance.RemoveElement(el.ID, null);
             }
+        }
+
+        /// <summary>
+        /// A Max key track dropped on the timeline (a ".track" file) is read into a key track's position timeline, in
+        /// the file's '.' decimals whatever the locale; the panel's drop makes the action from this.
+        /// </summary>
+        [Fact]
+        public void MaxTrackDrop_ReadsTheFilesDecimalPositions()
+        {
+            Assert.True(EditorStartTests.Start());
+            string file = TestUtil.NewFolder() + "/walk.track";
+            File.WriteAllText(file, "[ROOT]\nframeNum=2\n[0frame]\nPosition=0,0,0\n[1frame]\nPosition=12.5,0.5,2.25\n");
+            KMaxKeyTrack track = new KMaxKeyTrack();
+
+            TestUtil.UnderACommaDecimalCulture(() => track.LoadData(file, 10));
+
+            Assert.Equal(1, track.MaxFrame);
+            Assert.Equal(new[] { 10, 11 }, track.timeLineTrans.TimeLines[0].FrameKeys.Select(k => k.nFrame));
+            // X from the first value, Y from the third, Z from the second, each times 2.54.
+            Assert.Equal(31.75, track.timeLineTrans.TimeLines[0].FrameKeys[1].Y, 3);
+            Assert.Equal(5.715, track.timeLineTrans.TimeLines[1].FrameKeys[1].Y, 3);
+            Assert.Equal(1.27, track.timeLineTrans.TimeLines[2].FrameKeys[1].Y, 3);
         }
 
         /// <summary>The main window's "export batch place info": the save dialog is answered as a user would.</summary>
