@@ -187,9 +187,8 @@ namespace MovieEditor
                         case 1: value = frameData.Position.Y; break;
                         case 2: value = frameData.Position.Z; break;
                     }
-                    // The values use the "f3" format under the current culture, so a culture with
-                    // a decimal comma would also put commas inside the numbers that this list
-                    // splits on.
+                    // The values use the "f3" format with '.' decimals, so no comma falls inside a
+                    // number that this list splits on.
                     str2 += value.ToString("f3", CultureInfo.InvariantCulture) + ",";
                 }
                 if (str2.EndsWith(","))
