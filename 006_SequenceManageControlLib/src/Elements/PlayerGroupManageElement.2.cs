@@ -128,10 +128,9 @@ namespace SequenceManageControlLib.Elements
 
             BindEvent();
 
-            // The control is inserted before the last child, so whatever sits at the end of
-            // SequenceStackPanel stays last. This assumes the panel already has at least one
-            // child; with an empty panel the index would be -1.
-            this.currentGraphManager.SequenceStackPanel.Children.Insert(this.currentGraphManager.SequenceStackPanel.Children.Count - 1, this.currentPlayerGroupManageControl);
+            // The panel starts empty (its span label sits beside it), so every new group row goes
+            // at its end, in the order of the timeline's rows.
+            this.currentGraphManager.SequenceStackPanel.Children.Add(this.currentPlayerGroupManageControl);
         }
 
         internal void UpdateControlVisible()

@@ -98,9 +98,9 @@ namespace SequenceManageControlLib.Elements
 
             BindEvent();
 
-            // Inserting at Count - 1 keeps the panel's last child last, so every new group row
-            // goes just before it.
-            CurrentGraphManager.SequenceStackPanel.Children.Insert(CurrentGraphManager.SequenceStackPanel.Children.Count - 1, CurrentPlayerGroupManageControl);
+            // The panel starts empty (its span label sits beside it), so every new group row goes
+            // at its end, in the order of the timeline's rows.
+            CurrentGraphManager.SequenceStackPanel.Children.Add(CurrentPlayerGroupManageControl);
         }
 
         #endregion

@@ -121,7 +121,7 @@ namespace AnimationTimeShaftControlLib.Controls
         public FrameControler GetFrameControler(Point p)
         {
             // Rows are matched only by the first controller's vertical span, so all controllers of
-            // a node are taken to share one row. The first row that holds a controller under the
+            // a node are taken to share one row. The first row that holds a shown controller under the
             // point wins.
             foreach (KeyValuePair<int, List<FrameControler>> current in frameControlerDic)
             {
@@ -145,7 +145,7 @@ namespace AnimationTimeShaftControlLib.Controls
                 //但是需要需要显示真实控制器的节点时，则需要在鼠标进入一次的情况下，通过这个编辑Id去获取当前这个节点下的控制器，然后渲染出来
                 editableAbbreviateLineNodeID = current.Key;
 
-                FrameControler frameControler = frameControlerList.Find(a => a.PointInCanvasRenderRect(p));    //注意判断鼠标位置的时候，使用的是Canvas坐标
+                FrameControler frameControler = frameControlerList.Find(a => a.Visible && a.PointInCanvasRenderRect(p));    //注意判断鼠标位置的时候，使用的是Canvas坐标
                 if (frameControler != null)
                 {
                     return frameControler;

@@ -131,7 +131,7 @@ namespace AnimationTimeShaftControlLib.Controls
                 editableAbbreviateLineNodeID = listPair.Key;
                 frameControler = frameControlers.Find((FrameControler a) =>
                 {
-                    return a.PointInCanvasRenderRect(p);
+                    return a.Visible && a.PointInCanvasRenderRect(p);
                 });
                 if (frameControler != null)
                 {
